@@ -1,0 +1,32 @@
+using UnityEngine;
+
+namespace Evmera.AdUnit
+{
+	/// <summary>
+	/// Size configurator for 3D mesh ad units.
+	/// </summary>
+	public class MeshSizeConfigurator : SizeConfigurator
+	{
+		public override void MaintainRatio(GameObject gameObject, ViewData viewData)
+		{
+		}
+
+		protected override float GetXValue(ViewData viewData, float parentScale)
+		{
+			return 0f;
+		}
+
+		protected override float GetYValue(ViewData viewData, float parentScale)
+		{
+			return 0f;
+		}
+
+		/// <summary>
+		/// Unlike the X and Y values, the Z value also takes the current vector.
+		/// </summary>
+		protected override float GetZValue(ViewData viewData, Vector3 vector, float parentScale)
+		{
+			return 0f;
+		}
+	}
+}

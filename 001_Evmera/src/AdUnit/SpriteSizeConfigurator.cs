@@ -1,0 +1,29 @@
+using UnityEngine;
+
+namespace Evmera.AdUnit
+{
+	/// <summary>
+	/// Size configurator for 2D sprite ad units.
+	/// </summary>
+	public class SpriteSizeConfigurator : SizeConfigurator
+	{
+		public override void MaintainRatio(GameObject gameObject, ViewData viewData)
+		{
+		}
+
+		protected override float GetXValue(ViewData viewData, float parentScale)
+		{
+			return 0f;
+		}
+
+		protected override float GetYValue(ViewData viewData, float parentScale)
+		{
+			return 0f;
+		}
+
+		protected override float GetZValue(ViewData viewData, Vector3 vector, float parentScale)
+		{
+			return 0f;
+		}
+	}
+}

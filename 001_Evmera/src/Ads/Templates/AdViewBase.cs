@@ -1,0 +1,465 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Evmera.Framework;
+using Evmera.Utility;
+using System.Collections.Generic;
+using Evmera.Core2;
+using Evmera.Bootstrap;
+
+namespace Evmera.Ads.Templates
+{
+	internal abstract class AdViewBase : ContextBase, IAdEvents
+	{
+		public abstract void Update();
+
+		public abstract void Show();
+
+		protected abstract void OnDataReceived();
+
+		/// <summary>
+		/// Adding the same handler twice makes it fire twice. Removing it takes out its last
+		/// occurrence only. A null handler leaves the list unchanged.
+		/// </summary>
+		public void AddInitialized(Action handler)
+		{
+			this.initialized = (Action)Delegate.Combine(this.initialized, handler);
+		}
+
+		public void RemoveInitialized(Action handler)
+		{
+			this.initialized = (Action)Delegate.Remove(this.initialized, handler);
+		}
+
+		public void AddLoaded(Action handler)
+		{
+			this.loaded = (Action)Delegate.Combine(this.loaded, handler);
+		}
+
+		public void RemoveLoaded(Action handler)
+		{
+			this.loaded = (Action)Delegate.Remove(this.loaded, handler);
+		}
+
+		public void AddFailed(Action handler)
+		{
+			this.failed = (Action)Delegate.Combine(this.failed, handler);
+		}
+
+		public void RemoveFailed(Action handler)
+		{
+			this.failed = (Action)Delegate.Remove(this.failed, handler);
+		}
+
+		public void AddClosed(Action handler)
+		{
+			this.closed = (Action)Delegate.Combine(this.closed, handler);
+		}
+
+		public void RemoveClosed(Action handler)
+		{
+			this.closed = (Action)Delegate.Remove(this.closed, handler);
+		}
+
+		public void AddClicked(Action handler)
+		{
+			this.clicked = (Action)Delegate.Combine(this.clicked, handler);
+		}
+
+		public void RemoveClicked(Action handler)
+		{
+			this.clicked = (Action)Delegate.Remove(this.clicked, handler);
+		}
+
+		public void AddShown(Action value)
+		{
+			this.shown = (Action)Delegate.Combine(this.shown, value);
+		}
+
+		public void RemoveShown(Action value)
+		{
+			this.shown = (Action)Delegate.Remove(this.shown, value);
+		}
+
+		/// <summary>
+		/// Message subscribers receive the event's string payload; all other events carry no data.
+		/// </summary>
+		public void AddMessageReceived(Action<string> handler)
+		{
+			this.messageReceived = (Action<string>)Delegate.Combine(this.messageReceived, handler);
+		}
+
+		public void RemoveMessageReceived(Action<string> handler)
+		{
+			this.messageReceived = (Action<string>)Delegate.Remove(this.messageReceived, handler);
+		}
+
+		public void AddRewarded(Action handler)
+		{
+			this.rewarded = (Action)Delegate.Combine(this.rewarded, handler);
+		}
+
+		public void RemoveRewarded(Action handler)
+		{
+			this.rewarded = (Action)Delegate.Remove(this.rewarded, handler);
+		}
+
+		public virtual Texture Thumbnail()
+		{
+			return this.texture;
+		}
+
+		protected virtual void SetTexture(Texture value)
+		{
+			this.texture = value;
+		}
+
+		public RatioEntry GetAdSize()
+		{
+			return this.adSize;
+		}
+
+		private void SetAdSize(RatioEntry size)
+		{
+			this.adSize = size;
+		}
+
+		public static int GetDefaultIndex()
+		{
+			return AdViewBase.defaultIndex;
+		}
+
+		protected static void SetIndex2(int index)
+		{
+			AdViewBase.defaultIndex = index;
+		}
+
+		/// <summary>
+		/// Both registries are keyed by int and are shared by every view instance.
+		/// </summary>
+		static AdViewBase()
+		{
+			AdViewBase.views = new Dictionary<int, AdViewBase>();
+			AdViewBase.cachedViews = new Dictionary<int, AdViewBase>();
+		}
+
+        protected AdViewBase()
+        {
+        }
+
+        /// <summary>
+        /// Records the size so GetAdSize can return it; the parameterless constructor leaves it at
+        /// its default.
+        /// </summary>
+        protected AdViewBase(RatioEntry size)
+        {
+            this.SetAdSize(size);
+        }
+
+        /// <summary>
+        /// A non-empty url always wins over stored markup. The url field is overwritten even when
+        /// the argument is empty, so a previous url is lost.
+        /// </summary>
+        public virtual void OpenUrl(string url)
+        {
+            this.url = url;
+            if (!string.IsNullOrEmpty(url))
+            {
+                this.LogEvent("Show_Call");
+                base.mU(38, url);
+                return;
+            }
+            // On this path url is null or empty, so WL and mU receive that value alongside the
+            // markup.
+            if (!string.IsNullOrEmpty(this.adMarkup))
+            {
+                base.WL(url, this.adMarkup);
+                base.mU(32, url);
+                return;
+            }
+            // Reached when neither a url nor markup is available; a failure is reported instead of
+            // loading.
+            this.WN("Undefined url and adm data for loading");
+            Debug.Log("" + "Undefined url and adm data for loading");
+            this.LogEvent("Show_Failed");
+        }
+
+        /// <summary>
+        /// Nothing is released or reset unless a pending action exists. GetPendingAction also
+        /// disposes JR and calls Ws(2) before returning.
+        /// </summary>
+        public virtual void Show2()
+        {
+            if (this.GetPendingAction() == null)
+            {
+                return;
+            }
+            // A result of -2 returns without clearing the tracking url or resetting. Values
+            // outside -2..6 skip the releases but still reset.
+            switch (this.mv())
+            {
+                case -2:
+                    return;
+                case -1:
+                    this.Release(9);
+                    break;
+                case 0:
+                    this.Release(3);
+                    break;
+                case 1:
+                    this.Release(6);
+                    this.Release(4);
+                    break;
+                case 2:
+                    this.Release(5);
+                    this.Release(7);
+                    break;
+                case 3:
+                    this.Release(13);
+                    this.Release(11);
+                    break;
+                case 4:
+                    this.Release(8);
+                    break;
+                case 5:
+                    this.Release(10);
+                    this.Release(12);
+                    break;
+                case 6:
+                    this.Release(15);
+                    this.Release(16);
+                    break;
+            }
+            // The tracking url is cleared before Reset, so overrides of Reset see it already
+            // cleared.
+            this.SetTrackingUrl(null);
+            this.Reset();
+        }
+
+        public virtual void Close()
+        {
+            // Ws(1) runs before the releases, in the same order SetAdMarkup uses.
+            base.Ws(1);
+            this.Release(42);
+            this.Release(40);
+        }
+
+        public virtual void Reload()
+        {
+            this.LogEvent("Close_Call");
+            base.mu(41);
+            // Without mJ nothing can be notified, so only the failure is logged.
+            if (this.mJ == null)
+            {
+                this.LogEvent("Close_Failed");
+                return;
+            }
+            // WD is called before mJ.NH so it acts while mJ is still set.
+            base.WD(this, "Close");
+            this.mJ.NH();
+        }
+
+        /// <summary>
+        /// Skips the refresh while no texture has been set.
+        /// </summary>
+        public virtual void TextureUpdateAvalable()
+        {
+            if (this.texture != null)
+            {
+                this.Update();
+            }
+        }
+
+        public virtual void Scroll(Vector2 delta)
+        {
+            this.Show();
+            this.Release(2);
+        }
+
+        public virtual void SetAdMarkup(string markup)
+        {
+            base.Ws(1);
+            this.CallJs(43, markup);
+            this.CallJs(40, markup);
+        }
+
+        /// <summary>
+        /// Hide goes through Show2, so the same pending-action check applies before Release(2).
+        /// </summary>
+        public virtual void Hide()
+        {
+            this.Show2();
+            this.Release(2);
+        }
+
+        public virtual void SetTrackingUrl(string trackingUrl)
+        {
+        }
+
+        /// <summary>
+        /// The order matters. JR is disposed and Ws(2) applied first. Subtype-specific releases
+        /// follow, then self-disposal. Update runs before mJ is cleared, and the OnReset hook runs
+        /// last on the cleared state.
+        /// </summary>
+        public virtual void Reset()
+        {
+            this.Initialize();
+            this.Release(6);
+            this.Release(4);
+            // Views of type abc release 21; all other views release 9.
+            if (this is abc)
+            {
+                this.Release(21);
+            }
+            else
+            {
+                this.Release(9);
+            }
+            // Only views that implement IDisposable are disposed here; the view itself is not
+            // removed from any registry.
+            IDisposable disposable = this as IDisposable;
+            if (disposable != null)
+            {
+                disposable.Dispose();
+            }
+            this.Update();
+            this.mJ = null;
+            this.OnReset();
+        }
+
+        /// <summary>
+        /// Hook for subclasses, called at the end of Reset once mJ is null.
+        /// </summary>
+        protected virtual void OnReset()
+        {
+        }
+
+        protected void Initialize()
+        {
+            IDisposable disposable = this.JR as IDisposable;
+            if (disposable != null)
+            {
+                disposable.Dispose();
+            }
+            base.Ws(2);
+        }
+
+        /// <summary>
+        /// Same steps as Reset but non-virtual, so subclass overrides of Reset and its call site do
+        /// not change this sequence.
+        /// </summary>
+        private void ResetInternal()
+        {
+            this.Initialize();
+            this.Release(6);
+            this.Release(4);
+            if (this is abc)
+            {
+                this.Release(21);
+            }
+            else
+            {
+                this.Release(9);
+            }
+            IDisposable disposable = this as IDisposable;
+            if (disposable != null)
+            {
+                disposable.Dispose();
+            }
+            this.Update();
+            this.mJ = null;
+            this.OnReset();
+        }
+
+        private void ClearState()
+        {
+        }
+
+        private void LogEvent(string eventName = "")
+        {
+        }
+
+        private static void ClearCache()
+        {
+        }
+
+        private Action GetPendingAction()
+        {
+            IDisposable disposable = this.JR as IDisposable;
+            if (disposable != null)
+            {
+                disposable.Dispose();
+            }
+            base.Ws(2);
+            return null;
+        }
+
+        /// <summary>
+        /// Thin wrappers that forward a code, and optionally a payload, to the base context.
+        /// </summary>
+        public void Release(int code)
+        {
+            base.mu(code);
+        }
+
+        public void CallJs(int code, string data)
+        {
+            base.mU(code, data);
+        }
+
+        private Action initialized;
+
+        private Action loaded;
+
+        private Action failed;
+
+        private Action closed;
+
+        private Action clicked;
+
+        private Action shown;
+
+        private Action<string> messageReceived;
+
+        private Action rewarded;
+
+        private Texture texture;
+
+        private RatioEntry adSize;
+
+        protected string url;
+
+        protected string adMarkup;
+
+        /// <summary>
+        /// Declared here for subclasses; nothing in this class reads or writes it.
+        /// </summary>
+        protected bool isLoading;
+
+        private static Dictionary<int, AdViewBase> views;
+
+        private static Dictionary<int, AdViewBase> cachedViews;
+
+        private const string UndefinedDataMessage = "Undefined url and adm data for loading";
+
+        private const int State0 = 0;
+
+        private static int defaultIndex;
+
+        private const int State2 = 2;
+
+        private const int State3 = 3;
+
+        private const int State7 = 7;
+
+        private const int State4 = 4;
+
+        private const int State6 = 6;
+
+        private const int State5 = 5;
+
+        private const int StateNone = -1;
+
+        private const int State1 = 1;
+    }
+}

@@ -1,0 +1,128 @@
+using System;
+using Evmera.Ads.Templates;
+using Evmera.Core2;
+using Evmera.Framework;
+using Evmera.Native;
+using UnityEngine;
+using Debug = Evmera.Native.OES_Debug;
+
+
+namespace Evmera.Ads
+{
+    /// <summary>
+    /// Base for ad views that show a Java web view as a texture. It owns the Java object, the
+    /// external texture and its RenderTexture copy.
+    /// </summary>
+    internal abstract class WebViewTextureBase : AdViewBase, IBridgeChannel
+    {
+        protected const string WebViewClassName = "com.evmera.android.webviewtexture.EvmeraWebView";
+        protected const string InitializeMethodName = "Initialize";
+        protected const string GetTextureIdMethodName = "getTextureId";
+        protected const string LoadUrlMethodName = "loadUrl";
+        protected const string LoadHtmlMethodName = "loadHtml";
+        protected const string DrawMethodName = "draw";
+        protected const string UpdateMethodName = "update";
+        protected const string DestroyMethodName = "destroy";
+        protected const string TouchMethodName = "touch";
+
+        protected AndroidJavaObject WebViewJavaObject;
+        private bool drawing;
+        private Texture outputTexture;
+        private RenderTexture renderTexture;
+
+        protected Texture GetOutputTexture()
+        {
+            return outputTexture;
+        }
+
+        protected void SetOutputTexture(Texture value)
+        {
+            outputTexture = value;
+        }
+
+        protected RenderTexture GetRenderTexture()
+        {
+            return renderTexture;
+        }
+
+        protected void SetRenderTexture(RenderTexture value)
+        {
+            renderTexture = value;
+        }
+
+        protected WebViewTextureBase(RatioEntry config, int index) : base(config, index)
+        {
+        }
+
+        #region IWebView
+
+        public override void Show()
+        {
+        }
+
+        /// <summary>
+        /// Forwards scroll input to the Java view as a touch at (x, y). If no Java object exists
+        /// yet, it only logs.
+        /// </summary>
+        public override void Scroll(Vector2 input)
+        {
+            if (WebViewJavaObject != null)
+            {
+                WebViewJavaObject.Call(TouchMethodName, input.x, input.y);
+            }
+            else
+            {
+                OES_Debug.Log("touch is null");
+            }
+        }
+
+        /// <summary>
+        /// Creates the Java view at Width x Height and wraps its GPU texture id in a Unity external
+        /// texture. That texture is copied into a RenderTexture, which is then shown on Title.
+        /// </summary>
+        protected override void OnDataReceived()
+        {
+            OES_Debug.Log($"Start InitializeInternal");
+
+            // drawing is set before the Java initialize call, so it stays true even if texture
+            // creation fails below.
+            drawing = true;
+            WebViewJavaObject.Call(InitializeMethodName, Context, Width, Height);
+
+            int textureId = WebViewJavaObject.Call<int>(GetTextureIdMethodName);
+            // Id 0 means the Java side produced no texture. Returning here leaves _isInitialized
+            // false and no material changes.
+            if (textureId == 0)
+            {
+                OES_Debug.Log($"Texture ID CreationFailed");
+
+                return;
+            }
+
+            OES_Debug.Log($"Start Texture a creation");
+
+            const string fileURL = "com.evmera.android.OES.Texture";
+            var viewTexture = new RenderTexture((int)Width, (int)Height, 0, RenderTextureFormat.ARGB32);
+            SetOutputTexture(Texture2D.CreateExternalTexture((int)Width, (int)Height, TextureFormat.RGBA32, false, false, new IntPtr(textureId)));
+            GetOutputTexture().name = fileURL;
+            GetOutputTexture().filterMode = FilterMode.Bilinear;
+            viewTexture.name = "com.Unity.android." + Width + "x" + Height + "OES.Texture";
+            SetRenderTexture(viewTexture);
+            Texture texture = GetOutputTexture();
+            ExternalTextureCopier.CopyTexture(texture, GetRenderTexture());
+            // Drawn one queue step before the shader's default, ahead of objects that use that
+            // shader's own queue.
+            Title.sharedMaterial.renderQueue = Title.sharedMaterial.shader.renderQueue - 1;
+            // The material shows the RenderTexture copy, not the external texture itself.
+            TitleMaterial.mainTexture = viewTexture;
+            Title.sharedMaterial = TitleMaterial;
+
+            Title.sharedMaterial.mainTextureOffset = Vector2.zero;
+            Title.sharedMaterial.mainTextureScale = new Vector2(1, 1);
+            // Set only after the texture and material are fully assigned.
+            _isInitialized = true;
+        }
+
+        #endregion
+    }
+}

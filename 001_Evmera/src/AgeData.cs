@@ -1,0 +1,25 @@
+using System;
+
+namespace Evmera
+{
+    public class AgeData
+    {
+        private readonly int birthValue;
+        private readonly ushort extraValue;
+
+        internal AgeData(int value1, ushort value2)
+        {
+            birthValue = value1;
+            extraValue = value2;
+        }
+
+        /// <summary>
+        /// The stored int is passed to the DateTime ticks constructor, and only the Year of the
+        /// result is returned.
+        /// </summary>
+        public int GetYearOfBirth()
+        {
+            return new DateTime(birthValue).Year;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Evmera.Bootstrap
+{
+    /// <summary>
+    /// Reset returns the implementer to its initial state.
+    /// </summary>
+    internal interface IResettable
+    {
+        void Reset();
+    }
+}

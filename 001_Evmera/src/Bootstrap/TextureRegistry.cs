@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using Evmera.Utility;
+
+namespace Evmera.Bootstrap
+{
+    /// <summary>
+    /// Defers image reloads until the lifetime beacon becomes active, then flushes every deferred
+    /// holder in one pass.
+    /// </summary>
+    internal static class TextureRegistry
+    {
+        private static readonly List<TextureHolder> pendingHolders;
+
+        static TextureRegistry()
+        {
+            pendingHolders = new List<TextureHolder>();
+            // The list is cleared after iterating rather than during it, because removing items
+            // inside the foreach would throw.
+            aAP.DI(LifetimeBeacon.Instance).DG((float _) => {
+                foreach (var item in pendingHolders)
+                {
+                    item.Reset();
+                }
+                pendingHolders.Clear();
+            });
+        }
+
+        internal static void Unregister(TextureHolder holder)
+        {
+            if (LifetimeBeacon.IsActive)
+            {
+                holder.Reset();
+            }
+            else
+            {
+                // The same holder can be added more than once and would then be reset once per
+                // entry when the list flushes.
+                pendingHolders.Add(holder);
+            }
+        }
+
+        internal static void Register(TextureHolder holder)
+        {
+            // While the beacon is inactive, nothing is removed. A holder queued earlier stays
+            // pending until the next flush.
+            if (!LifetimeBeacon.IsActive)
+            {
+                return;
+            }
+            pendingHolders.Remove(holder);
+        }
+    }
+}

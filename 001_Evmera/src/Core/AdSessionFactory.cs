@@ -1,0 +1,16 @@
+namespace Evmera.Core
+{
+	using Evmera.AdUnit;
+	using Evmera.Utility;
+
+	/// <summary>
+	/// Builds a web-view ad from a render type and the session data.
+	/// </summary>
+	internal class AdSessionFactory : IFactory<WebViewAd, RenderType, AdSessionData>
+	{
+		public WebViewAd Create(RenderType renderType, AdSessionData adSessionDataDescription)
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+namespace Evmera
+{
+    /// <summary>
+    /// Menu placement; its settings are stored in the serialized field and reported to shared
+    /// placement logic.
+    /// </summary>
+    public sealed class InMenuUnit : BaseUnit
+    {
+        [SerializeField] private AdUnit.InMenuUnitConfiguration configuration;
+
+        public AdUnit.InMenuUnitConfiguration InMenuConfiguration { get; internal set; }
+        public override AdUnit.UnitConfiguration Configuration { get; }
+        public override AdUnit.UnitType UnitType { get; }
+    }
+}

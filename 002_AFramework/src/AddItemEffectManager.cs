@@ -1,0 +1,275 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using DG.Tweening;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using Random = UnityEngine.Random;
+
+public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffectManager>
+{
+	/// <summary>
+	/// Pools flying reward icons and animates them toward the bars, raising coin events when they
+	/// land.
+	/// </summary>
+	[SerializeField]
+	private Sprite[] itemSprites;
+
+	[SerializeField]
+	private GameObject itemSpritePrefab;
+
+	[SerializeField]
+	private Transform coinBarTarget;
+
+	[SerializeField]
+	private GameObject coinBarObject;
+
+	[SerializeField]
+	private Transform heartBarTarget;
+
+	[SerializeField]
+	private GameObject heartBarObject;
+
+	[SerializeField]
+	private Transform magnetBarTarget;
+
+	[SerializeField]
+	private GameObject magnetBarObject;
+
+	[SerializeField]
+	private GameObject rewardItemPanel;
+
+	[SerializeField]
+	private GameObject itemUIPrefab;
+
+	[SerializeField]
+	private GameObject itemRewardUIPrefab;
+
+	[SerializeField]
+	private RectTransform itemRewardUIRect;
+
+	[SerializeField]
+	private Canvas canvasForUI;
+
+	public int countShowUI;
+
+	[Space]
+	[SerializeField]
+	private int maxItems;
+
+	private Queue<GameObject> itemsSpriteQueue;
+
+	private Queue<GameObject> itemsUIQueue;
+
+	private Queue<GameObject> itemsRewardUIQueue;
+
+	[Space]
+	[SerializeField]
+	private float minAnimDuration;
+
+	[SerializeField]
+	private float maxAnimDuration;
+
+	[SerializeField]
+	private Ease easeType;
+
+	private void Awake()
+	{
+		// Queues must exist before PrepareItems fills each with maxItems objects.
+		this.itemsSpriteQueue = new Queue<GameObject>();
+		this.itemsUIQueue = new Queue<GameObject>();
+		this.itemsRewardUIQueue = new Queue<GameObject>();
+		this.PrepareItems();
+	}
+
+	private void PrepareItems()
+	{
+		for (int i = 0; i < this.maxItems; i++)
+		{
+			GameObject item = Object.Instantiate<GameObject>(this.itemSpritePrefab);
+			// The parent is chosen once here: under the reward panel if it is active at startup,
+			// otherwise under the home screen, which must already exist.
+			bool activeSelf = this.rewardItemPanel.activeSelf;
+			if (activeSelf)
+			{
+				item.transform.SetParent(this.rewardItemPanel.transform);
+			}
+			else
+			{
+				item.transform.SetParent(HomeScreen.instance.transform);
+			}
+			item.transform.localScale = Vector3.one;
+			item.SetActive(false);
+			item.transform.localEulerAngles = Vector3.zero;
+			this.itemsSpriteQueue.Enqueue(item);
+			GameObject uiItem = Object.Instantiate<GameObject>(this.itemUIPrefab);
+			uiItem.transform.SetParent(HomeScreen.instance.transform);
+			uiItem.transform.localScale = Vector3.one;
+			uiItem.SetActive(false);
+			uiItem.transform.localEulerAngles = Vector3.zero;
+			this.itemsUIQueue.Enqueue(uiItem);
+			GameObject uiRewardItem = Object.Instantiate<GameObject>(this.itemRewardUIPrefab);
+			uiRewardItem.transform.SetParent(this.itemRewardUIRect);
+			uiRewardItem.transform.localScale = Vector3.one;
+			uiRewardItem.SetActive(false);
+			uiRewardItem.GetComponent<RectTransform>().sizeDelta = new Vector2(150f, 150f);
+			uiRewardItem.transform.localEulerAngles = Vector3.zero;
+			this.itemsRewardUIQueue.Enqueue(uiRewardItem);
+		}
+	}
+
+	public void ShowItemsSprite(TypeItem itemType, Vector3 collectedPos, Vector3 targetPos, int amount)
+	{
+		foreach (GameObject obj in AddItemEffectManager.CloneList<GameObject>(this.itemRewardUIRect.transform.Cast<Transform>().Select((Transform x) => x.gameObject).ToList<GameObject>()))
+		{
+			Object.Destroy(obj);
+		}
+		for (int i = 0; i < amount; i++)
+		{
+			// Reward UI items rotate through their queue, so calls reuse them in turn.
+			GameObject itemReward = this.itemsRewardUIQueue.Dequeue();
+			itemReward.transform.localEulerAngles = Vector3.zero;
+			// First sibling, so it draws behind its siblings.
+			itemReward.GetComponent<RectTransform>().SetAsFirstSibling();
+			// Includes inactive children, so hidden parts also switch to the new item type.
+			BaseAttributeItemReward[] componentsInChildren = itemReward.GetComponentsInChildren<BaseAttributeItemReward>(true);
+			for (int j = 0; j < componentsInChildren.Length; j++)
+			{
+				componentsInChildren[j].Show(itemType);
+			}
+			this.itemsRewardUIQueue.Enqueue(itemReward);
+			GameObject item = this.itemsSpriteQueue.Dequeue();
+			// World position, set before activation so the sprite does not appear first at an old
+			// spot.
+			item.transform.position = collectedPos;
+			item.SetActive(true);
+			base.StartCoroutine(this.AnimateAddItemToMainBar(itemType, item, collectedPos, amount, 1, null));
+		}
+	}
+
+	public void ShowItemsUI(TypeItem itemType, int amountItem, int valueReward, Action callBack = null)
+	{
+		GameObject item = this.itemsUIQueue.Dequeue();
+		item.SetActive(true);
+		RectTransform component = item.GetComponent<RectTransform>();
+		// The coroutine receives (0, 400), read before the move tween starts.
+		component.anchoredPosition = new Vector3(0f, 400f, 0f);
+		// Width and scale follow valueReward: 2 gives a 400 × 200 rect scaled ×2.
+		component.sizeDelta = new Vector2((float)(200 * valueReward), 200f);
+		component.DOAnchorPos(new Vector3(0f, 200f, 0f), 1f, false);
+		component.DOScaleX((float)valueReward, 1f);
+		component.DOScaleY((float)valueReward, 1f);
+		base.StartCoroutine(this.AnimateAddItemToMainBar(itemType, item, component.anchoredPosition, amountItem, valueReward, callBack));
+	}
+
+	private IEnumerator AnimateAddItemToMainBar(TypeItem itemType, GameObject itemRewardShow, Vector3 startPos, int amount, int valueItem, Action callback)
+	{
+		int amountItem = amount;
+		int valueOfOneItem = valueItem;
+		// Used only for the world-space move in the last branch.
+		float duration = Random.Range(this.minAnimDuration, this.maxAnimDuration);
+		// 0.2 s pause before the sound and flight start.
+		yield return new WaitForSeconds(0.2f);
+		GameObject item = itemRewardShow;
+		AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_05_GET_GOLD_HEART_COIN, 0f);
+		Vector3 targetPos = (itemType == global::TypeItem.COIN_BUS) ? this.coinBarTarget.position : this.coinBarTarget.position;
+		RectTransform start = item.GetComponent<RectTransform>();
+		bool flag = start != null;
+		if (flag)
+		{
+			// The panel's state is read when the flight starts, not when the item was pooled.
+			bool activeSelf = this.rewardItemPanel.activeSelf;
+			if (activeSelf)
+			{
+				start.DOAnchorPos(new Vector3(0f, 20f, 0f), 0.3f, false).OnComplete(delegate
+				{
+					start.DOScaleX((float)valueOfOneItem, 0.1f);
+					start.DOScaleY((float)valueOfOneItem, 0.1f);
+					start.GetComponent<RectTransform>().sizeDelta = new Vector2(200f, 200f);
+					// Scales with value: 1 ends at (-1000, 350). Coin-bus items take 0.5 s, others
+					// 0.3 s.
+					start.DOAnchorPos(new Vector3((float)(-1000 * valueOfOneItem), (float)(350 * valueOfOneItem), 0f), 0.5f - ((itemType == global::TypeItem.COIN_BUS) ? 0f : 0.2f), false).OnComplete(delegate
+					{
+						item.gameObject.SetActive(false);
+						bool flag7 = itemType == global::TypeItem.COIN_BUS;
+						if (flag7)
+						{
+							AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
+							// Logs amount × value coins once per landing item.
+							StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
+						}
+						Action onUpdateCoinEvent = this.OnUpdateCoinEvent;
+						if (onUpdateCoinEvent != null)
+						{
+							onUpdateCoinEvent();
+						}
+						Action callback2 = callback;
+						if (callback2 != null)
+						{
+							callback2();
+						}
+					});
+				});
+			}
+			else
+			{
+				start.DOAnchorPos(new Vector3(Random.Range(0f, 100f), Random.Range(0f, 100f), 0f), 0.3f, false).OnComplete(delegate
+				{
+					start.DOScaleX((float)valueOfOneItem, 0.1f);
+					start.DOScaleY((float)valueOfOneItem, 0.1f);
+					start.GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 100f);
+					// Random.Range with ints excludes the upper bound, so the end lands at x -100
+					// to -1 and y 900 to 999.
+					start.DOAnchorPos(new Vector3((float)(-100 + Random.Range(0, 100)), (float)(900 + Random.Range(0, 100)), 0f), 0.5f - ((itemType == global::TypeItem.COIN_BUS) ? 0f : 0.2f), false).OnComplete(delegate
+					{
+						item.gameObject.SetActive(false);
+						bool flag7 = itemType == global::TypeItem.COIN_BUS;
+						if (flag7)
+						{
+							AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
+							StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
+						}
+						// The coin event fires before the caller's callback.
+						Action onUpdateCoinEvent = this.OnUpdateCoinEvent;
+						if (onUpdateCoinEvent != null)
+						{
+							onUpdateCoinEvent();
+						}
+						Action callback2 = callback;
+						if (callback2 != null)
+						{
+							callback2();
+						}
+					});
+				});
+			}
+		}
+		else
+		{
+			// Items without a RectTransform fly in world space to the coin bar with the configured
+			// ease.
+			item.transform.DOMove(targetPos, duration, false).SetEase(this.easeType).OnComplete(delegate
+			{
+				item.SetActive(false);
+				bool flag2 = itemType == global::TypeItem.COIN_BUS;
+				if (flag2)
+				{
+					AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
+					StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
+				}
+				Action onUpdateCoinEvent = this.OnUpdateCoinEvent;
+				if (onUpdateCoinEvent != null)
+				{
+					onUpdateCoinEvent();
+				}
+				Action callback2 = callback;
+				if (callback2 != null)
+				{
+					callback2();
+				}
+			});
+		}
+		yield break;
+	}
+}

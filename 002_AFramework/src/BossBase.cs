@@ -1,0 +1,260 @@
+using System;
+using Spine;
+using Spine.Unity;
+using UnityEngine;
+
+// Token: 0x020000B9 RID: 185
+public class BossBase : MonoBehaviour
+{
+	// Token: 0x0600043E RID: 1086 RVA: 0x0003A704 File Offset: 0x00038904
+	protected void StartData()
+	{
+		// The bar's width at start counts as full health, and the starting bossHeath as the
+		// maximum. This must run before any damage.
+		this.maxHeathWidth = this.heathValue.sizeDelta.x;
+		this.maxHeath = this.bossHeath;
+		this.SetHeathValueUI();
+		// Switches the world into boss mode and hides the banner ad for the fight.
+		WorldGameController.Instance.isBossMode = true;
+		if (SingletonMono<UIPlayController>.Instance != null)
+		{
+			SingletonMono<UIPlayController>.Instance.activeStatusAdBanner = false;
+			SingletonMono<UIPlayController>.Instance.ActiveAdsBanner(false);
+		}
+	}
+
+	// Token: 0x0600043F RID: 1087 RVA: 0x0000F948 File Offset: 0x0000DB48
+	private void SetHeathValueUI()
+	{
+		// Width follows the health fraction, clamped to 0..502. With maxHeathWidth 400 and 250 of
+		// 1000 health, the width is 100.
+		this.heathValue.sizeDelta = new Vector2(Mathf.Clamp(this.maxHeathWidth * (this.bossHeath / this.maxHeath), 0f, 502f), this.heathValue.sizeDelta.y);
+	}
+
+	// Token: 0x06000440 RID: 1088 RVA: 0x0003A75C File Offset: 0x0003895C
+	public virtual void TakeDameByPlayer(object[] _value)
+	{
+		// A positive damageTarger overrides the equipped melee weapon's attack.
+		if (this.damageTarger > 0)
+		{
+			this.playerDamage = this.damageTarger;
+		}
+		else
+		{
+			this.playerDamage = SingletonMono<DataManager>.Instance.playerData.itemMelee.attack;
+		}
+		// Health never drops below zero and is capped at 5858.
+		this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 5858f);
+		// For Troll_Boss9 and Robot_Boss10 the damage is subtracted a second time under that
+		// boss's own cap, so each hit costs them twice playerDamage.
+		if (this.enemyName == EnemyName.Troll_Boss9)
+		{
+			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 3738f);
+		}
+		else if (this.enemyName == EnemyName.Robot_Boss10)
+		{
+			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 6978f);
+		}
+		this.SetHeathValueUI();
+		this.PlayEffTakeDame();
+		if (this.bossHeath <= 0f)
+		{
+			this.DefeatBoss();
+		}
+	}
+
+	// Token: 0x06000441 RID: 1089 RVA: 0x0003A83C File Offset: 0x00038A3C
+	private void ShowEffHeathAttack(Transform _tranTarget, int damage)
+	{
+		TextUI component = (UnityEngine.Object.Instantiate(Resources.Load("Effect_Text", typeof(GameObject))) as GameObject).GetComponent<TextUI>();
+		if (component != null)
+		{
+			// A random offset of up to 1 unit in x and y spreads repeated numbers, and z -10.42
+			// places the text in front.
+			component.transform.position = _tranTarget.position + new Vector3(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), -10.42f);
+			component.ShowDame(damage.ToString());
+		}
+	}
+
+	// Token: 0x06000442 RID: 1090 RVA: 0x0000F998 File Offset: 0x0000DB98
+	protected void PlayEffTakeDame()
+	{
+		// Integer Random.Range excludes the upper bound, so this picks Player_Attack_Hit1, 2 or 3.
+		UnityEngine.Object.Instantiate<GameObject>(Resources.Load("HitEffect/Player_Attack_Hit" + UnityEngine.Random.Range(1, 4).ToString()) as GameObject, base.gameObject.transform.position, Quaternion.identity);
+	}
+
+	// Token: 0x06000443 RID: 1091 RVA: 0x0000F9DA File Offset: 0x0000DBDA
+	public virtual void DefeatBoss()
+	{
+		// The coin reward is optional; the dead event is posted either way.
+		if (this.objCoinKillBoss != null)
+		{
+			this.objCoinKillBoss.SetActive(true);
+		}
+		this.SetPostEventDead();
+	}
+
+	// Token: 0x06000444 RID: 1092 RVA: 0x0003A89C File Offset: 0x00038A9C
+	public virtual void SetAnimation(string name, bool loop = true, float time = 1f, Action _callBack = null)
+	{
+		// Asking for the animation that is already current does nothing, so a loop is not
+		// restarted.
+		if (this.currentAnimName == name)
+		{
+			return;
+		}
+		this.currentAnimName = name;
+		if (this.skeletonAnimation != null)
+		{
+			this.skeletonAnimation.state.SetAnimation(0, name, loop).TimeScale = time;
+			// The handler goes on the state's Complete event, which fires when any track entry
+			// completes, not only this one.
+			this.skeletonAnimation.state.Complete += delegate (TrackEntry trackEntry)
+			{
+				if (_callBack != null)
+				{
+					_callBack();
+				}
+			};
+		}
+	}
+
+	// Token: 0x06000445 RID: 1093 RVA: 0x0000F9F5 File Offset: 0x0000DBF5
+	public void ChangeColorRed()
+	{
+		// Tints through the skeleton's RGB; alpha is left as it is.
+		this.skeletonAnimation.skeleton.R = 1f;
+		this.skeletonAnimation.skeleton.G = 0f;
+		this.skeletonAnimation.skeleton.B = 0f;
+	}
+
+	// Token: 0x06000446 RID: 1094 RVA: 0x0000FA2D File Offset: 0x0000DC2D
+	public void ChangeColorWhite()
+	{
+		this.skeletonAnimation.skeleton.R = 1f;
+		this.skeletonAnimation.skeleton.G = 1f;
+		this.skeletonAnimation.skeleton.B = 1f;
+	}
+
+	// Token: 0x06000447 RID: 1095 RVA: 0x0003A934 File Offset: 0x00038B34
+	protected void CheckFlipToPlayer()
+	{
+		this.CheckFlipToPosTarget(WorldGameController.Instance.player.transform.position.x);
+	}
+
+	// Token: 0x06000448 RID: 1096 RVA: 0x0003A98C File Offset: 0x00038B8C
+	protected void CheckFlipToPosTarget(float x)
+	{
+		// flipRight false means the art faces left at scale 1. Either way the boss is turned
+		// toward x, and at equal x it faces right.
+		if (!this.flipRight)
+		{
+			if (base.transform.position.x > x)
+			{
+				this._valueFlip = 1f;
+			}
+			else
+			{
+				this._valueFlip = -1f;
+			}
+		}
+		else if (base.transform.position.x > x)
+		{
+			this._valueFlip = -1f;
+		}
+		else
+		{
+			this._valueFlip = 1f;
+		}
+		// Replaces the whole scale, so any non-unit scale on this transform is lost.
+		base.transform.localScale = new Vector3(this._valueFlip, 1f, 1f);
+	}
+
+	// Token: 0x06000449 RID: 1097 RVA: 0x0000FA65 File Offset: 0x0000DC65
+	private void SetPostEventDead()
+	{
+		TimerEvent.Current.postEvent(EventGame.OnCodesShowHidButtonCommonInGame, null);
+	}
+
+	// Token: 0x0600044A RID: 1098 RVA: 0x0003AA24 File Offset: 0x00038C24
+	public virtual void SetTriggerPlayerTarget()
+	{
+		// Plays the intro once, then loops Idle and opens this boss's dialog when the intro
+		// completes.
+		this.SetAnimation("Animation1", false, 1f, delegate()
+		{
+			this.SetAnimation("Idle", true, 1f, null);
+			if (SingletonMono<UIPlayController>.Instance != null)
+			{
+				SingletonMono<UIPlayController>.Instance.ShowDialogBoss(this.enemyName);
+			}
+		});
+	}
+
+	// Token: 0x040003B6 RID: 950
+	public EnemyName enemyName;
+
+	// Token: 0x040003B7 RID: 951
+	[Header("ani setting")]
+	public bool flipRight;
+
+	// Token: 0x040003B8 RID: 952
+	[Header("SkeletonAnimation References")]
+	[SerializeField]
+	protected SkeletonAnimation skeletonAnimation;
+
+	// Token: 0x040003B9 RID: 953
+	[Header("Status")]
+	[SerializeField]
+	protected float bossHeath;
+
+	// Token: 0x040003BA RID: 954
+	[SerializeField]
+	protected int playerDamage;
+
+	// Token: 0x040003BB RID: 955
+	[SerializeField]
+	protected RectTransform heathValue;
+
+	// Token: 0x040003BC RID: 956
+	[Header("animator")]
+	[SerializeField]
+	private Animator animator;
+
+	// Token: 0x040003BD RID: 957
+	private float maxHeathWidth;
+
+	// Token: 0x040003BE RID: 958
+	private float maxHeath;
+
+	// Token: 0x040003BF RID: 959
+	[SerializeField]
+	protected Rigidbody2D rb2;
+
+	// Token: 0x040003C0 RID: 960
+	protected string currentAnimName;
+
+	// Token: 0x040003C1 RID: 961
+	[Header("Stun Config")]
+	[SerializeField]
+	protected float timeCountDownStun;
+
+	// Token: 0x040003C2 RID: 962
+	protected float _timeCountDown;
+
+	// Token: 0x040003C3 RID: 963
+	[SerializeField]
+	[Header("Kill Boss Config")]
+	protected GameObject stunObj;
+
+	// Token: 0x040003C4 RID: 964
+	[SerializeField]
+	[Header("Coin Kill Boss")]
+	protected GameObject objCoinKillBoss;
+
+	// Token: 0x040003C5 RID: 965
+	private int damageTarger;
+
+	// Token: 0x040003C6 RID: 966
+	private float _valueFlip;
+}

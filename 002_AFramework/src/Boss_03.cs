@@ -1,0 +1,296 @@
+using Com.LuisPedroFonseca.ProCamera2D;
+using DG.Tweening;
+using Spine;
+using Spine.Unity;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+public class Boss_03 : BossBase
+{
+	[Header("Attack 2")]
+	[SerializeField] private Transform transAttack2Right;
+
+	[SerializeField] private Transform transAttack2Left;
+
+	[SerializeField] private float posYStun = -2;
+
+	[SerializeField] private float posYFlyMax = -1;
+
+	[SerializeField] private Transform posAttack2_1;
+
+	[SerializeField] private Transform posAttack2_2;
+
+	[SpineAnimation] [Header("Anim")] [SerializeField]
+	private string anim_Attack1 = "atk1";
+
+	[SerializeField] [SpineAnimation] 
+	private string anim_Attack2;
+
+	[SerializeField] [SpineAnimation] 
+	private string anim_Idle;
+
+	[SpineAnimation]  [SerializeField]
+	private string anim_Run;
+
+	[SpineAnimation] [SerializeField]
+	private string anim_Stun;
+
+	[SpineAnimation] [SerializeField]
+	private string anim_StunLoop;
+
+	[SpineAnimation] [SerializeField]
+	private string anim_StunHit;
+
+	[Header("Speed")] [SerializeField]
+	private float speed;
+
+	private bool CheckStun;
+
+	private bool takeDameByPlayer;
+
+	private bool moveToEnd;
+	
+	private GameObject vfxEchant;
+
+	[SerializeField] private ProCamera2DShake shake;
+
+	private bool checkAttack2_Pos1;
+	
+	private void Start()
+	{
+	}
+
+
+	public override void SetTriggerPlayerTarget()
+	{
+		
+	}
+
+	private void BossMoveNormal()
+	{
+		if (bossState == BossState.Die || stopMove)
+			return;
+		if (CheckStun == true)
+			return;
+	}
+
+	private void CheckFlip()
+	{
+		if (transform.position.x == transAttack2Right.position.x)
+		{
+		}
+
+		if (transform.position.x == transAttack2Left.position.x)
+		{
+		}
+	}
+
+	private void BossMoveToPosRandom(bool _checkStun = false)
+	{
+	}
+
+	private void MovePosAttack2()
+	{
+		if (bossState == BossState.Die || CheckStun)
+			return;
+
+		Vector3 posLeft = posAttack2_1.position;
+		Vector3 posRight = posAttack2_2.position;
+		Vector3 posAttack = posLeft;
+
+		// Alternates targets: the first call goes to posAttack2_1, the next to posAttack2_2, and
+		// so on.
+		if (checkAttack2_Pos1)
+		{
+			posAttack = posRight;
+			checkAttack2_Pos1 = false;
+		}
+		else
+		{
+			checkAttack2_Pos1 = true;
+		}
+			
+		gameObject.transform.DOMove(posAttack, 0.5f);
+	}
+
+	private void CompletedAttack2()
+	{
+		if (bossState == BossState.Die || CheckStun)
+			return;
+		stopMove = true;
+		ActiveVFXEchant();
+		skeletonAnimation.state.SetAnimation(0, anim_Attack2, false)
+			.Complete += (trackEntry) =>
+		{
+			// Checked again because the boss can die or be stunned while Attack2 is playing.
+			if (bossState == BossState.Die || CheckStun)
+				return;
+			// Act only when the finished entry is the Attack2 animation, since
+			// TrackEntry.ToString() gives the animation name.
+			if (trackEntry != null && trackEntry.ToString() == anim_Attack2)
+			{
+				// Stops the move tween on this transform so the boss stays put while the bullets
+				// fire.
+				DOTween.Kill(gameObject.transform);
+				SpawBullet();
+
+				skeletonAnimation.state.SetAnimation(0, anim_Idle, true);
+				StartCoroutine(IESpawVFXAttackBullet(1f));
+				StartCoroutine(IEActiveVFXEchant(0.75f));
+				if (this != null)
+				{
+					// Invoke looks the method up by name, so renaming BossMoveNormal breaks this
+					// without a compile error.
+					Invoke("BossMoveNormal", 0.5f);
+				}
+
+			}
+		};
+	}
+
+	private void MoveAttackPlayer()
+	{
+		if (bossState == BossState.Die || CheckStun)
+			return;
+		// Face the player: scale x is 1 when the boss is to the player's right, and -1 otherwise,
+		// including equal x.
+		float f = transform.position.x - player.transform.position.x;
+		if (f > 0f)
+		{
+			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+		}
+		else
+		{
+			gameObject.transform.localScale = new Vector3(-1f, 1f, 1f);
+		}
+
+		Vector3 position = transform.position;
+		position.x = player.transform.position.x;
+		StartCoroutine(IEWaitVFXAttackBullet(1.5f));
+		StartCoroutine(IEWaitAttackAnimation(0.5f));
+		gameObject.transform.DOMove(position, 3f).OnComplete(delegate
+		{
+		});
+	}
+
+	private void HandleAnimationStateEvent(TrackEntry trackEntry, Spine.Event e)
+	{
+		if (bossState == BossState.Die)
+		{
+			return;
+		}
+
+		if (e.ToString() == "shakeattack")
+		{
+			
+		}
+		else if (e.ToString() == "bullet")
+		{
+			SpawBullet();
+		}
+		else if (e.ToString() == "done")
+		{
+			skeletonAnimation.state.SetAnimation(0, anim_Idle, true);
+		}
+		else if (e.ToString() == "loopstun")
+		{
+			PlayAnimStunLoop();
+		}
+	}
+
+	private void SpawBullet()
+	{
+		if (bossState == BossState.Die || CheckStun)
+			return;
+		GameObject g = BulletPool.Instacne.GetBulletPool_1();
+		if (g != null)
+		{
+			// The bullet stays inactive until its position, direction and settings are all set.
+			g.SetActive(false);
+			g.transform.position = bossShootPoint.position;
+			// Only a scale x of exactly 1 shoots right; any other value shoots left.
+			if (transform.localScale.x == 1f)
+			{
+				g.gameObject.transform.right = Vector3.right;
+				g.GetComponent<BulletPool_1>().shootDirection = Vector3.right;
+			}
+			else
+			{
+				g.gameObject.transform.right = Vector3.left;
+				g.GetComponent<BulletPool_1>().shootDirection = Vector3.left;
+			}
+
+			// The prefab must have a BulletPool_1 on the first child of its first child.
+			BulletPool_1 bulletPool =
+				g.gameObject.transform.GetChild(0).GetChild(0).GetComponent<BulletPool_1>();
+			bulletPool.defaultNumberShootEnd = 10;
+			bulletPool.AllowToShootRandomly = true;
+			bulletPool.AllowShootRotate = true;
+			g.SetActive(true);
+		}
+	}
+
+	private void Update()
+	{
+	}
+
+
+	private void PlayAnimStunLoop()
+	{
+		skeletonAnimation.state.SetAnimation(0, anim_StunLoop, true);
+		transform.position = new Vector3(transform.position.x, posYStun, transform.position.z);
+	}
+
+	private void PlayAnimEndStun()
+	{
+		// The lightning effect spawns only while checkSpawVFX is false, then grows to 1.5 over 0.5
+		// s.
+		if (!checkSpawVFX)
+		{
+			checkSpawVFX = true;
+			GameObject g = Instantiate(GameController.instance.dataPrefab.vfxNomarBossAcqriousLighting, transform);
+			g.transform.localPosition = new Vector3(0, 0, 0);
+			g.transform.localScale = new Vector3(1, 1, 1);
+			g.transform.DOKill();
+			g.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.5f);
+		}
+		
+		skeletonAnimation.state.AddAnimation(0, anim_Idle, true, 0);
+	}
+
+
+	private void CompletedAnimAttack1()
+	{
+	}
+
+	public override void TakeDameByPlayer(object[] _value)
+	{
+		takeDameByPlayer = true;
+		if (bossState == BossState.Die || CheckStun)
+			return;
+		SpawnStartEchanBulletAttackVFX();
+		if (takeDameByPlayer == true)
+		{
+			// While stopMove is set (for example during Attack2), a hit does not switch the state
+			// to TakeDame.
+			if (stopMove)
+				return;
+			bossState = BossState.TakeDame;
+		}
+	}
+
+	private void SpawnStartEchanBulletAttackVFX()
+	{
+	}
+
+	private void ActiveVFXEchant()
+	{
+		if (vfxEchant != null)
+		{
+			// Kill any running tween first so two scale tweens don't compete.
+			vfxEchant.transform.DOKill();
+			vfxEchant.transform.DOScale(new Vector3(1.75f, 1.75f, 1.75f), 0.5f);
+			vfxEchant.SetActive(true);
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class ChongChongTransform : MonoBehaviour
+{
+	private void Awake()
+	{
+		this.temp.x = base.transform.localScale.x * -1f;
+		this.temp.y = base.transform.localScale.y;
+		this.temp.z = base.transform.localScale.z;
+	}
+
+	/// <summary>
+	/// Awake stores the mirror of the starting x scale, for example -2 becomes 2. Whenever x turns
+	/// negative, the scale is reset to that stored value.
+	/// </summary>
+	private void Update()
+	{
+		if (base.transform.localScale.x < 0f)
+		{
+			base.transform.localScale = this.temp;
+		}
+	}
+
+	private Vector3 temp;
+}

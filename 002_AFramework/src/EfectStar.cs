@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Token: 0x02000107 RID: 263
+public class EfectStar : MonoBehaviour
+{
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using Spine;
+using Spine.Unity;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.Serialization;
+
+[Serializable]
+public class GameData
+{
+    /// <summary>
+    /// Not initialized here, so it stays null until assigned or deserialized.
+    /// </summary>
+    public List<LevelInfoData> levelsInfo;
+}

@@ -1,0 +1,371 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DG.Tweening;
+using Firebase.Analytics;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityEngine.Purchasing.Extension;
+using FreeExtension;
+using TMPro;
+
+public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasController>
+{
+    [SerializeField] private Text textlv;
+    [SerializeField] private RectTransform gamePanel;
+    [SerializeField] [Header("BUTTON")]private Button pauseButton, skipButton, homeButton, replayButton, aboutUsButton, closeAboutUsButton;
+    [SerializeField] private Button skipLevelCoinButton, reviveAdsButton, noReviveButton;
+    [SerializeField] [Header("OBJECT")]private GameObject controlUIGameplayObject, revivePanelObject, aboutUsPanelObject, levelInfoObj;
+    [Header("Pos Key")] public RectTransform keyFireRect;
+    public RectTransform keyFakeBlack;
+    [Header("Pos Heart")] [SerializeField] private RectTransform heartRect;
+    [Header("Pos Magnet")] [SerializeField] private RectTransform magnetRect;
+    [SerializeField] [Header("MUSIC FX")]private Button musicButton;
+    [SerializeField] private GameObject musicCheck;
+    [SerializeField] private Button soundFXButton;
+    [SerializeField] private GameObject soundFXCheck;
+    [SerializeField] private Button vibrateButton;
+    [SerializeField] private GameObject vibrateCheck;
+    [Header("Use Magnet")] [SerializeField] private TextMeshProUGUI timeMagnet;
+    [Header("Fake Obj")] private List<GameObject> listObjFake;
+    /// <summary>
+    /// Static, so it is shared across scenes and instances. The countdown resets it to 0 when the
+    /// magnet expires.
+    /// </summary>
+    public static float useMagnet;
+    private bool justActive;
+    private Coroutine magnetCoroutine;
+    [SerializeField] private Controlinking controlinkings;
+    [SerializeField] [Header("--AttackButton--")]private GameObject attackButton;
+    [Header("CollectionStar")]
+    [SerializeField] GameObject starCollectionObject;
+    [SerializeField] Image starCollectionGroundImage;
+    [Header("Gems")]
+    [SerializeField] GemsUI gemsUI;
+
+
+    public override void Awake()
+    {
+        base.Awake();
+    }
+    
+    /// <summary>
+    /// Hides the pause button once the game is won or failed. It never shows it again.
+    /// </summary>
+    public void CheckButton()
+    {
+        if (GameManager.Instance.gameState == GameState.Win || GameManager.Instance.gameState == GameState.Fail)
+        {
+            pauseButton.gameObject.SetActive(false);
+            return;
+        }
+    }
+
+    #region PosHeart/Magnet
+
+    /// <summary>
+    /// Stops any running countdown first, so only one coroutine ever decrements the shared timer.
+    /// With isNew false, the countdown resumes from the stored remaining time.
+    /// </summary>
+    private void ActiveMagnet(bool isNew)
+    {
+        ResetControl();
+        if (magnetCoroutine != null)
+        {
+            StopCoroutine(magnetCoroutine);
+        }
+        if (isNew)
+        {
+            GameManager.Instance.timeCountMagnet = DatabaseManager.gameConfig.dataPowerUp.totalTime;
+        }
+
+        magnetCoroutine = StartCoroutine(CountDownMagnet());
+    }
+    
+    private void ActiveKey(bool active)
+    {
+       
+    }
+
+    private IEnumerator CheckFireMagnet()
+    {
+        yield return null;
+    }
+    
+    /// <summary>
+    /// Counts the magnet timer down in steps of 0.1 s of play time. The wait on GameState.Play
+    /// freezes it while paused, won or failed. The label shows the value from before each tick.
+    /// </summary>
+    private IEnumerator CountDownMagnet()
+    {
+        while (GameManager.Instance.timeCountMagnet >= 0)
+        {
+            // Shows the tens and units of the whole seconds, so 12.7 displays as "00:12". A value
+            // of 100 or more puts three digits after the colon.
+            timeMagnet.text =
+                $"00:{(int) GameManager.Instance.timeCountMagnet / 10}{(int) GameManager.Instance.timeCountMagnet % 10}";
+            // While a fish goal has been active for more than 1, each tick takes 0.4 instead of
+            // 0.1, so the timer drains four times faster.
+            if (GameManager.Instance.isHaveFish && GameManager.Instance.timeActiveFishGoal > 1)
+            {
+                GameManager.Instance.timeCountMagnet -= (float) 0.4;
+            }
+            else
+            {
+                GameManager.Instance.timeCountMagnet -= (float) 0.1;
+            }
+
+            // Once the timer goes below zero, the special weapon is stopped. The timer is then
+            // refilled to totalTime, ready for the next activation.
+            if (GameManager.Instance.timeCountMagnet < 0)
+            {
+                useMagnet = 0;
+                EventDispatcherSolo.current.DispatcherEvent(EventName.DE_ACTIVE_OR_STOP_SPECIALaWEAPON,
+                    new GameEvent.ActiveOrStopSpecialWeapon(null, false));
+                ResetControl();
+
+                GameManager.Instance.timeCountMagnet = DatabaseManager.gameConfig.dataPowerUp.totalTime;
+                yield break;
+            }
+
+            yield return new WaitUntil(() => GameManager.Instance.gameState == GameState.Play);
+            yield return new WaitForSeconds(0.1f);
+        }
+
+        yield break;
+    }
+
+    /// <summary>
+    /// Formats seconds as mm:ss, for example 75.5 gives "01:15". Zero or negative values leave the
+    /// label unchanged.
+    /// </summary>
+    private void DisplayTime(float timeToDisplay)
+    {
+        if (timeToDisplay <= 0)
+            return;
+        var minutes = Mathf.FloorToInt(timeToDisplay / 60);
+        var seconds = Mathf.FloorToInt(timeToDisplay - (minutes * 60));
+        timeMagnet.text =string.Format("{0:00}:{1:00}", minutes, seconds);
+    }
+
+    #endregion
+    
+    private void SetBackGroundImage()
+    {
+    }
+
+    public void ResetControl()
+    {
+        
+    }
+    
+    public void SetLevelText()
+    {
+        //set text
+        textlv.text = DatabaseManager.worldConfig.worlds[DataManager.Context.CurrentWorldPlayer].NameText;
+        // CurrentLevelPlayer is compared as a 1-based number against the world's level count.
+        // Either way, it is appended unchanged after the world name.
+        if (DataManager.Context.CurrentLevelPlayer - 1 <
+            DatabaseManager.worldConfig.worlds[DataManager.Context.CurrentWorldPlayer].Levels.Count)
+        {
+            textlv.text +=
+                " " + (DataManager.Context.CurrentLevelPlayer);
+        }
+        else
+        {
+            textlv.text +=
+                " " + (DataManager.Context.CurrentLevelPlayer);
+        }
+
+    }
+    
+    public void YesRateBtnClick()
+    {
+        AnalyticEvent.LogRate();
+    }
+    
+    public void LaterRateBtnClick()
+    {
+    }
+    
+    public void ReviveWithCoinBtnClick()
+    {
+    }
+
+    #region Skip Level/Revive Ads
+    
+    public void ReviveWithAdsBtnClick()
+    {
+    }
+
+    public void OnPressGoldFreeBtnClick()
+    {
+    }
+
+    public void NoReviveBtnClick()
+    {
+    }
+    
+    #endregion
+    
+    #region Pause/Replay/AboutUs/DoubleReward/Home/
+
+    public void PauseBtnClick()
+    {
+    }
+
+    public void ResumeBtnClick()
+    {
+        
+    }
+    
+    public void ReplayBtnClick()
+    {
+    }
+
+    /// <summary>
+    /// The level info is hidden while the About Us panel is open and shown again when the panel is
+    /// closed.
+    /// </summary>
+    public void AboutUsBtnClick()
+    {
+        ActiveLevelInfo(false);
+    }
+    
+    public void CloseAboutUsPanel()
+    {
+        ActiveLevelInfo(true);
+    }
+
+    public void DoubleRewardBtnClick()
+    {
+    }
+
+    public void HomeBtnClick()
+    {
+    }
+
+    #endregion
+    
+    
+    #region Skip Level
+
+    public void SkipLevelCoinBtnClick()
+    {
+    }
+
+    public void SkipLevelAdsBtnClick()
+    {
+    }
+
+    public void NextBtnClick()
+    {
+    }
+
+    #endregion
+
+    #region Revive
+
+    public void ShowRevivePanel()
+    {
+    }
+
+    #endregion
+
+    #region Set Local Things
+
+    public void SetActiveControlUIGameplay(bool value)
+    {
+        controlUIGameplayObject.SetActive(value);
+    }
+
+    public void SetPosKey(bool isFire, Vector2 startPos, Vector2 target, Action call = null, bool isCageKey = false)
+    {
+    }
+
+    private GameObject GetFakeObj(string name)
+    {
+        return new GameObject();
+    }
+
+    public void SetPosHeart(Vector2 startPos)
+    {
+    }
+
+    public void SetPosMagnet(Vector2 startPos)
+    {
+        
+    }
+    
+    public void SetHeartRevive()
+    {
+        
+    }
+
+    public void SetHeartReviveByPet(GameObject _pet)
+    {
+    }
+
+    public void SetPosPet3Revive(GameObject _pet)
+    {
+
+    }
+
+    public void ActiveLevelInfo(bool active)
+    {
+    }
+
+    public void MusicButtonClick()
+    {
+
+    }
+    
+    private void SetupMusic()
+    {
+    }
+
+    public void SoundFXButtonClick()
+    {
+
+    }
+
+    private void SetupSoundFX()
+    {
+    }
+
+    public void VibrateButtonClick()
+    {
+
+    }
+
+    private void SetupVibrate()
+    {
+    }
+
+    public void CheckShowStarCollection(int totalAmount)
+    {
+        // A total of zero or less hides the star bar.
+        starCollectionObject.SetActive(totalAmount > 0);
+    }
+
+    public void FillStarCollection(int totalAmount, int currentAmount)
+    {
+
+    }
+
+    /// <summary>
+    /// Gives the gem counter's transform, used as a position target.
+    /// </summary>
+    public Transform CollectGem()
+    {
+        return gemsUI.transform;
+    }
+
+    public void ShowGemAdd()
+    {
+
+    }
+
+    #endregion
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class PlatformMoveItem : MonoBehaviour
+{
+    [Header("Rope Move")]
+    [SerializeField] private Transform ropeMove;
+    [Header("Pos Move")]
+    [SerializeField] private Transform posStart;
+    [SerializeField] private Transform posEnd;
+    private bool checkMoveToEnd = false;
+    [SerializeField, Header("---Setting Push Button---")] private int numberButton;
+    private int _countNumberButton = 0;
+
+    private void Start()
+    {
+    }
+
+    public void MoveToEnd()
+    {
+
+        // posEnd's local position is applied in ropeMove's parent space, so they line up only
+        // under the same parent. The move takes 0.5 s at constant speed.
+        ropeMove.transform.DOLocalMove(posEnd.localPosition, 0.5f).
+            SetEase(Ease.Linear);
+    }
+
+    public void MoveToStart()
+    {
+        // Same 0.5 s linear move, back to posStart.
+        ropeMove.transform.DOLocalMove(posStart.localPosition, 0.5f).
+            SetEase(Ease.Linear);
+    }
+}

@@ -1,0 +1,93 @@
+using Spine.Unity.Examples;
+using UnityEngine;
+
+public class Saw : MonoBehaviour
+{
+    public float speedRotate;
+
+    public float speedMove;
+
+    [SerializeField]
+    private Transform pos1;
+
+    [SerializeField]
+    private Transform pos2;
+
+    [SerializeField]
+    private Transform saw;
+
+    private float move;
+
+    private float rotate;
+
+    [SerializeField]
+    private bool moveY;
+
+    private void Awake()
+    {
+        this.saw = this.saw.transform;
+    }
+
+    /// <summary>
+    /// MoveX sets moveY once x reaches pos2, and nothing clears it, so only MoveY runs from then
+    /// on.
+    /// </summary>
+    private void FixedUpdate()
+    {
+        if (this.moveY)
+        {
+            this.MoveY();
+        }
+        else
+        {
+            this.MoveX();
+        }
+        this.Rotation();
+    }
+
+    /// <summary>
+    /// The angle falls by speedRotate * 10 degrees per second; speedRotate 3 gives 30 degrees per
+    /// second. When the read-back angle is exactly 0, rotate is reset to 360.
+    /// </summary>
+    private void Rotation()
+    {
+        this.saw.transform.eulerAngles = new Vector3(0f, 0f, this.rotate);
+        if (this.saw.transform.eulerAngles.z != 0f)
+        {
+            this.rotate -= this.speedRotate * 10f * Time.deltaTime;
+        }
+        else
+        {
+            this.rotate = 360f;
+        }
+    }
+
+    private void MoveX()
+    {
+        this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, this.pos1.position, this.speedMove * Time.deltaTime);
+        // Requested on every physics step while moving.
+        SoundManager.ShareInstance.PlaySFXe("SawProcesses");
+        // Exact float comparisons, which hold only when MoveTowards lands on the target. The
+        // second step toward pos2 runs in the same physics step as the arrival at pos1.x.
+        if (this.saw.transform.position.x == this.pos1.position.x)
+        {
+            this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, this.pos2.position, this.speedMove * Time.deltaTime);
+            SoundManager.ShareInstance.PlaySFXe("SawProcesses");
+        }
+        if (this.saw.transform.position.x == this.pos2.position.x)
+        {
+            this.moveY = true;
+        }
+    }
+
+    private void MoveY()
+    {
+        this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, this.pos2.position, this.speedMove * Time.deltaTime);
+        SoundManager.ShareInstance.PlaySFXe("SawProcesses");
+        if (this.saw.transform.position.y == this.pos2.position.y)
+        {
+            this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, this.pos1.position, this.speedMove * Time.deltaTime);
+            SoundManager.ShareInstance.PlaySFXe("SawProcesses");
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using DG.Tweening;
+
+public class SplashController : MonoBehaviour
+{
+    private void Start()
+    {
+    }
+
+    /// <summary>
+    /// Replaces the current scene, so the splash objects are unloaded.
+    /// </summary>
+    private void DoJoinGame()
+    {
+        SceneManager.LoadScene(SceneName.MAIN_MENU);
+    }
+}

@@ -1,0 +1,803 @@
+using System;
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public partial class Stamina : MonoBehaviour
+{
+	/// <summary>
+	/// Drives the daily screen: the seven-day check-in boxes, the mission tab with its 11-point
+	/// progress bar, the ad-based stamina claim and the coin and skip purchases.
+	/// </summary>
+	[SerializeField]
+	private Animator animatorBtn;
+
+	public static Stamina Instance;
+
+	public GameObject popDaily;
+
+	public GameObject popOutStamina;
+
+	public GameObject btnClam;
+
+	public GameObject popDailyBonus;
+
+	public GameObject popDailymission;
+
+	public GameObject btndailymission;
+
+	public GameObject btndailybonus;
+
+	public GameObject imadailymission;
+
+	public GameObject imadailybonus;
+
+	public GameObject[] box;
+
+	public Image[] imalock;
+
+	public Image[] day;
+
+	public RectTransform partical;
+
+	public Text textPoint;
+
+	public Image line2;
+
+	public Animator[] animbox;
+
+	public string[] Quest;
+
+	private int dayCount;
+
+	private DateTime DayLate;
+
+	private DateTime DayNext;
+
+	public TimeSpan x;
+
+	public Text textCDBonus;
+
+	public bool canGetBonus;
+
+	private TimeSpan timex;
+
+	private DateTime timeFree;
+
+	private void Awake()
+	{
+		// The animator is optional in the inspector, so it is only disabled when one is assigned.
+		bool flag = this.animatorBtn != null;
+		if (flag)
+		{
+			this.animatorBtn.enabled = false;
+		}
+	}
+
+	private void Start()
+	{
+		this.checkDailyBonus();
+	}
+
+	private void FixedUpdate()
+	{
+		// Runs every physics step, so the countdown text is rebuilt many times a second.
+		this.DayNext = DateTime.Now;
+		// Only the day-of-month is compared, so DayLate moves forward once when that number
+		// changes.
+		bool flag = this.DayNext.Day != this.DayLate.Day;
+		if (flag)
+		{
+			this.DayLate = this.DayNext;
+		}
+		// Fields print unpadded, so 1 h 5 min 9 s shows as 1:5:9.
+		this.timex = this.timeFree - this.DayNext;
+		this.textCDBonus.text = string.Format("{0}:{1}:{2}", this.timex.Hours, this.timex.Minutes, this.timex.Seconds);
+	}
+
+	public void clam()
+	{
+		// Over 12 hours since the last claim gives 7200, otherwise 3600; the popup below shows 60
+		// for 7200 and 30 for anything else.
+		Config.addStamina = ((DateTime.Now.Ticks - PlayerPrefsX.GetClam() > 12 * TimeSpan.TicksPerHour) ? 7200 : 3600);
+		// Whole hours, truncated, measured before the ad plays: 13.9 hours logs as 13.
+		int hour = (int)((DateTime.Now.Ticks - PlayerPrefsX.GetClam()) / TimeSpan.TicksPerHour);
+		AdsController.instance.ShowRewardedAd(delegate
+		{
+			// The claim time is stored only inside the reward callback.
+			PlayerPrefsX.SetClam(DateTime.Now.Ticks);
+			AppsflyerController.logAppsflyerEvents("Offline_Accumulated_Stamina", new Dictionary<string, string>
+			{
+				{
+					"Hour",
+					hour.ToString()
+				}
+			});
+			PopupManager.instance.showPopupReceiveText(Loc.Get("RECEIVE_TEXT") + " " + ((Config.addStamina != 7200) ? 30 : 60), Loc.Get("WATCH_AD"), null);
+		}, "");
+	}
+
+	public void DailyBounus()
+	{
+		// The flag is cleared first so a second tap falls to the error popup until checkDailyBonus
+		// sets it again.
+		bool flag = this.canGetBonus;
+		if (flag)
+		{
+			this.canGetBonus = false;
+			this.textCDBonus.text = Loc.Get("CAN_RECEIVE_BONUS");
+			AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_SPINER_0108, 0f);
+			// On streak day 1 every box is hidden before the current one opens.
+			bool flag2 = PlayerPrefsX.GetWeekly() == 1;
+			if (flag2)
+			{
+				foreach (GameObject gameObject in this.box)
+				{
+					gameObject.SetActive(false);
+				}
+			}
+			// Indexed by the streak value, which can reach 7 before it wraps, so animbox needs
+			// eight entries.
+			this.animbox[PlayerPrefsX.GetWeekly()].gameObject.SetActive(true);
+			this.animbox[PlayerPrefsX.GetWeekly()].SetTrigger("open");
+			// Must run before the streak advances below, because it reads the current day from
+			// Weekly.
+			this.checkBoxqua();
+			// Restarts the countdown at 0:2:0.
+			this.timeFree = DateTime.Now.AddMinutes(2.0);
+			AppsflyerController.logAppsflyerEvents("Daily_Check-in", new Dictionary<string, string>
+			{
+				{
+					"StartDate",
+					PlayerPrefsX.GetWeekly().ToString()
+				}
+			});
+			// Wraps after 7: values 0 to 6 advance by one and 7 returns to 0.
+			bool flag3 = PlayerPrefsX.GetWeekly() > 6;
+			if (flag3)
+			{
+				PlayerPrefsX.SetWeekly(0);
+			}
+			else
+			{
+				int num = PlayerPrefsX.GetWeekly();
+				PlayerPrefsX.SetWeekly(++num);
+			}
+			// Claim time in ticks; checkDailyBonus measures the 24 h and 48 h windows from it.
+			PlayerPrefsX.SetDailyBonus(DateTime.Now.Ticks);
+		}
+		else
+		{
+			PopupManager.instance.showPopupError(Loc.Get("POP_DAILY_BONUS"), "", null);
+		}
+	}
+
+	public void DailyMission()
+	{
+		AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_SPINER_0108, 0f);
+		// Rebuilds the quest text and progress bar before the tab is shown.
+		this.checkQuest();
+		bool activeSelf = this.popDaily.activeSelf;
+		if (activeSelf)
+		{
+			// The selected tab gets the _001 sprite and the other tab _002.
+			this.btndailymission.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_mission_001");
+			this.btndailybonus.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_bonus_002");
+			this.imadailymission.SetActive(true);
+			this.imadailybonus.SetActive(false);
+		}
+	}
+
+	public void btnDailybonus()
+	{
+		AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_SPINER_0108, 0f);
+		bool activeSelf = this.popDaily.activeSelf;
+		if (activeSelf)
+		{
+			this.btndailybonus.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_bonus_001");
+			this.btndailymission.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_mission_002");
+			this.imadailybonus.SetActive(true);
+			this.imadailymission.SetActive(false);
+		}
+	}
+
+	public void btnDailymission()
+	{
+		AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_SPINER_0108, 0f);
+		// Toggles the mission popup; claimed days are refreshed only when it opens.
+		bool flag = this.popDailymission.activeSelf;
+		if (!flag)
+		{
+			this.checkPoint();
+			this.popDailymission.SetActive(true);
+		}
+		else
+		{
+			this.popDailymission.SetActive(false);
+		}
+	}
+
+	public void xdaily()
+	{
+		PopupManager.instance.hidePopupDaily();
+	}
+
+	public void BuyStamina()
+	{
+		PopupManager.instance.hidePopupDaily();
+	}
+
+	public void xOutStamina()
+	{
+		this.popOutStamina.SetActive(false);
+	}
+
+	public void okOutStamina()
+	{
+		this.popOutStamina.SetActive(false);
+	}
+
+	public void buyGold()
+	{
+		// The skip event is logged only when the mission tab is showing.
+		bool flag = this.imadailymission.activeSelf;
+		if (flag)
+		{
+			AppsflyerController.logAppsflyerEvents("Daily_Mission_skip", new Dictionary<string, string>
+			{
+				{
+					"StartDate",
+					(this.count + 1).ToString()
+				}
+			});
+		}
+		AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.GOLD, new Vector3(560f, 960f), new Vector3(-625f, 1145f), 1);
+		// Adds 1500 to the stored coin total, then raises both coin events.
+		PlayerPrefs.SetInt("Tongtien", PlayerPrefs.GetInt("Tongtien") + 1500);
+		Action onUpdateCoinEvent = this.OnUpdateCoinEvent;
+		if (onUpdateCoinEvent != null)
+		{
+			onUpdateCoinEvent();
+		}
+		Action onSpendCoinEvent = this.OnSpendCoinEvent;
+		if (onSpendCoinEvent != null)
+		{
+			onSpendCoinEvent();
+		}
+	}
+
+	public void buyItemSkip()
+	{
+		StatisticManager.WriteChangePackInGame(Loc.Get("NAME_PACKAGE_1"), "3", "coin_skip", "limie_pack", PlayerPrefsX.GetLevel().ToString(), "play_level", "10", "add");
+		AppsflyerController.logAppsflyerEvents("Popup_Limited_Item", new Dictionary<string, string>
+		{
+			{
+				"Level",
+				SceneManager.GetActiveScene().name
+			}
+		});
+		// These are assignments, not increments: a second purchase leaves the counts at 3 and 10.
+		Config.countPackItem1 = 3;
+		Config.countItemSkip = 10;
+		HomeScreen.instance.setTextSkip();
+	}
+
+	private void checkQuest()
+	{
+		// Eight entries, indices 0 to 7; entries 1 and 4 embed the current limited level.
+		this.Quest = new string[]
+		{
+			Loc.Get("QUEST_0"),
+			Loc.Get("QUEST_1") + PlayerPrefsX.GetLimitedLevel() + Loc.Get("QUEST_2"),
+			Loc.Get("QUEST_3"),
+			Loc.Get("QUEST_4"),
+			Loc.Get("QUEST_5") + PlayerPrefsX.GetLimitedLevel() + Loc.Get("QUEST_6"),
+			Loc.Get("QUEST_7"),
+			Loc.Get("QUEST_8"),
+			Loc.Get("QUEST_9")
+		};
+		// Either branch stores the raw counter unchanged.
+		bool flag = PlayerPrefsX.GetVideoQuest() >= 15;
+		if (flag)
+		{
+			PlayerPrefsX.SetQuestCount1(PlayerPrefsX.GetVideoQuest());
+		}
+		else
+		{
+			PlayerPrefsX.SetQuestCount1(PlayerPrefsX.GetVideoQuest());
+		}
+		bool flag2 = PlayerPrefsX.GetRetryQuest() >= 30;
+		if (flag2)
+		{
+			PlayerPrefsX.SetQuestCount3(PlayerPrefsX.GetRetryQuest());
+		}
+		else
+		{
+			PlayerPrefsX.SetQuestCount3(PlayerPrefsX.GetRetryQuest());
+		}
+		bool flag3 = PlayerPrefsX.GetWinQuest() >= 30;
+		if (flag3)
+		{
+			PlayerPrefsX.SetQuestCount4(PlayerPrefsX.GetWinQuest());
+		}
+		else
+		{
+			PlayerPrefsX.SetQuestCount4(PlayerPrefsX.GetWinQuest());
+		}
+		// A missing maxLevel key counts as 0.
+		int questCount = PlayerPrefsX.GetUnlockQuest() + PlayerPrefs.GetInt("maxLevel", 0);
+		PlayerPrefsX.SetQuestCount5(questCount);
+		bool flag4 = PlayerPrefsX.GetL2Quest() >= 2;
+		if (flag4)
+		{
+			PlayerPrefsX.SetQuestCount6(PlayerPrefsX.GetL2Quest());
+		}
+		else
+		{
+			PlayerPrefsX.SetQuestCount6(PlayerPrefsX.GetL2Quest());
+		}
+		bool flag5 = PlayerPrefsX.GetL3Quest() >= 2;
+		if (flag5)
+		{
+			PlayerPrefsX.SetQuestCount7(PlayerPrefsX.GetL3Quest());
+		}
+		else
+		{
+			PlayerPrefsX.SetQuestCount7(PlayerPrefsX.GetL3Quest());
+		}
+		// Points are shown out of 11.
+		this.textPoint.text = PlayerPrefsX.GetPointPrefs().ToString() + "/11";
+		int pointPrefs = PlayerPrefsX.GetPointPrefs();
+		// Kills any running tween first so the new width or snap is not overridden by an older
+		// target.
+		this.line2.rectTransform.DOKill(false);
+		// Width is 27 + 27 × points, e.g. 5 points gives 162; a full bar is set to 318 directly.
+		bool flag6 = pointPrefs == 11;
+		if (flag6)
+		{
+			this.line2.rectTransform.sizeDelta = new Vector2(318f, 30f);
+		}
+		else
+		{
+			this.line2.rectTransform.DOSizeDelta(new Vector2((float)(27 + 27 * pointPrefs), 30f), 0.1f, false);
+		}
+		// The marker follows the bar only while claim slot 1 holds 0 or 1.
+		bool flag7 = PlayerPrefsX.GetPointClampPrefs(1) == 0 || PlayerPrefsX.GetPointClampPrefs(1) == 1;
+		if (flag7)
+		{
+			this.partical.DOKill(false);
+			bool flag8 = pointPrefs == 11;
+			if (flag8)
+			{
+				this.partical.anchoredPosition = new Vector2(318f, 0f);
+			}
+			else
+			{
+				// Same x formula as the bar, so the marker sits at the bar's end.
+				this.partical.DOAnchorPos(new Vector2((float)(27 + 27 * pointPrefs), 0f), 0.1f, false);
+			}
+		}
+	}
+
+	public void checkPoint()
+	{
+		// box and imalock are indexed with day's indices, so they need at least as many entries.
+		for (int i = 0; i < this.day.Length; i++)
+		{
+			bool flag = PlayerPrefsX.GetPointClampPrefs(i) == 1;
+			if (flag)
+			{
+				this.day[i].color = new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.box[i].SetActive(false);
+				this.imalock[i].gameObject.SetActive(true);
+			}
+		}
+	}
+
+	public void checkBoxqua()
+	{
+		// Day 7 clears the box row and is then handled as day 1.
+		this.dayCount = PlayerPrefsX.GetWeekly();
+		bool flag = this.dayCount == 7;
+		if (flag)
+		{
+			this.checkAnimHopQua();
+			this.dayCount = 1;
+		}
+		// Marks this day's slot as claimed, which checkPoint later reads.
+		PlayerPrefsX.SetPointClampPrefs(this.dayCount, 1);
+		int swe = this.dayCount;
+		// Day 1 or 7 takes the else branch; 0 and 3 match no case here.
+		if (swe != 1)
+		{
+			if (swe == 2)
+			{
+				// Quest must already hold at least Weekly entries and count + 1 entries.
+				int num = PlayerPrefsX.GetWeekly() - 1;
+				int num2 = PlayerPrefsX.GetWeekly() - 1;
+				// num2 is Weekly minus one, incremented once, so this writes back the value just
+				// read and the streak is unchanged here.
+				PlayerPrefsX.SetWeekly(++num2);
+				bool flag2 = this.count == 0;
+				if (flag2)
+				{
+					// Adds 75 coins and flies 15 gold sprites.
+					PlayerPrefs.SetInt("Tongtien", PlayerPrefs.GetInt("Tongtien") + 75);
+					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.GOLD, new Vector3(50f, 235f, 0f), default(Vector3), 15);
+				}
+				else
+				{
+					Config.addStamina = 15;
+					AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_08_POINT, 0f);
+					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN_BUS, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
+				}
+				bool flag3 = this.count >= 1;
+				if (flag3)
+				{
+					this.Quest[this.count] = this.Quest[this.count].Replace(Loc.Get("QUEST_3"), Loc.Get("QUEST_10"));
+				}
+				else
+				{
+					bool flag4 = this.count == 0;
+					if (flag4)
+					{
+						// Replacing the entry's whole text with QUEST_0 sets the entry to QUEST_0.
+						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+					}
+					else
+					{
+						this.Quest[this.count] = this.Quest[this.count].Replace(Loc.Get("QUEST_3"), Loc.Get("QUEST_10"));
+					}
+				}
+				// Only day 2 updates DayLate and returns early.
+				this.DayLate = DateTime.Now;
+				return;
+			}
+			if (swe == 4)
+			{
+				int num = PlayerPrefsX.GetWeekly() - 1;
+				int num2 = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++num2);
+				bool flag5 = this.count == 1;
+				if (flag5)
+				{
+					this.Quest[this.count] = Loc.Get("QUEST_10");
+				}
+				else
+				{
+					bool flag6 = this.count == 0;
+					if (flag6)
+					{
+						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+					}
+					else
+					{
+						bool flag7 = this.count >= 2;
+						if (flag7)
+						{
+							this.Quest[this.count] = Loc.Get("QUEST_10");
+						}
+						else
+						{
+							bool flag8 = this.count == 1;
+							if (flag8)
+							{
+								this.Quest[this.count] = Loc.Get("QUEST_10");
+							}
+						}
+					}
+				}
+			}
+			else if (swe == 5)
+			{
+				int num = PlayerPrefsX.GetWeekly() - 1;
+				int num2 = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++num2);
+				bool flag9 = this.count == 2;
+				if (flag9)
+				{
+					this.Quest[this.count] = Loc.Get("QUEST_10");
+				}
+				else
+				{
+					bool flag10 = this.count == 0;
+					if (flag10)
+					{
+						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+					}
+					else
+					{
+						bool flag11 = this.count >= 2;
+						if (flag11)
+						{
+							this.Quest[this.count] = Loc.Get("QUEST_10");
+						}
+						else
+						{
+							bool flag12 = this.count == 1;
+							if (flag12)
+							{
+								this.Quest[this.count] = Loc.Get("QUEST_10");
+							}
+						}
+					}
+				}
+			}
+			else if (swe == 6)
+			{
+				int num = PlayerPrefsX.GetWeekly() - 1;
+				int num2 = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++num2);
+				bool flag13 = this.count == 3;
+				if (flag13)
+				{
+					this.Quest[this.count] = Loc.Get("QUEST_10");
+				}
+				else
+				{
+					bool flag14 = this.count == 0;
+					if (flag14)
+					{
+						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+					}
+					else
+					{
+						bool flag15 = this.count >= 2;
+						if (flag15)
+						{
+							this.Quest[this.count] = Loc.Get("QUEST_10");
+						}
+						else
+						{
+							bool flag16 = this.count == 1;
+							if (flag16)
+							{
+								this.Quest[this.count] = Loc.Get("QUEST_10");
+							}
+						}
+					}
+				}
+			}
+			else if (swe == 7)
+			{
+				int num = PlayerPrefsX.GetWeekly() - 1;
+				int num2 = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++num2);
+				bool flag17 = this.count == 4;
+				if (flag17)
+				{
+					this.Quest[this.count] = Loc.Get("QUEST_10");
+				}
+				else
+				{
+					bool flag18 = this.count == 0;
+					if (flag18)
+					{
+						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+					}
+					else
+					{
+						bool flag19 = this.count >= 2;
+						if (flag19)
+						{
+							this.Quest[this.count] = Loc.Get("QUEST_10");
+						}
+						else
+						{
+							bool flag20 = this.count == 1;
+							if (flag20)
+							{
+								this.Quest[this.count] = Loc.Get("QUEST_10");
+							}
+						}
+					}
+				}
+			}
+			else if (swe == 8)
+			{
+				int num = PlayerPrefsX.GetWeekly() - 1;
+				int num2 = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++num2);
+				bool flag21 = this.count == 5;
+				if (flag21)
+				{
+					this.Quest[this.count] = Loc.Get("QUEST_10");
+				}
+				else
+				{
+					bool flag22 = this.count == 0;
+					if (flag22)
+					{
+						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+					}
+					else
+					{
+						bool flag23 = this.count >= 2;
+						if (flag23)
+						{
+							this.Quest[this.count] = Loc.Get("QUEST_10");
+						}
+						else
+						{
+							bool flag24 = this.count == 1;
+							if (flag24)
+							{
+								this.Quest[this.count] = Loc.Get("QUEST_10");
+							}
+						}
+					}
+				}
+			}
+			else if (swe == 9)
+			{
+				int num = PlayerPrefsX.GetWeekly() - 1;
+				int num2 = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++num2);
+				bool flag25 = this.count == 6;
+				if (flag25)
+				{
+					this.Quest[this.count] = Loc.Get("QUEST_10");
+				}
+				else
+				{
+					bool flag26 = this.count == 0;
+					if (flag26)
+					{
+						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+					}
+					else
+					{
+						bool flag27 = this.count >= 2;
+						if (flag27)
+						{
+							this.Quest[this.count] = Loc.Get("QUEST_10");
+						}
+						else
+						{
+							bool flag28 = this.count == 1;
+							if (flag28)
+							{
+								this.Quest[this.count] = Loc.Get("QUEST_10");
+							}
+						}
+					}
+				}
+			}
+		}
+		else
+		{
+			int num = PlayerPrefsX.GetWeekly() - 1;
+			int num2 = PlayerPrefsX.GetWeekly() - 1;
+			PlayerPrefsX.SetWeekly(++num2);
+			bool flag29 = this.count == 0;
+			if (flag29)
+			{
+				this.Quest[num] = Loc.Get("QUEST_10");
+				this.count = 0;
+			}
+			else
+			{
+				// Sets 15 stamina and flies 15 coin sprites.
+				Config.addStamina = 15;
+				AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_08_POINT, 0f);
+				AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN_BUS, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
+				bool flag30 = this.count >= 2;
+				if (flag30)
+				{
+					this.Quest[this.count] = Loc.Get("QUEST_10");
+				}
+				else
+				{
+					bool flag31 = this.count == 1;
+					if (flag31)
+					{
+						this.Quest[this.count] = Loc.Get("QUEST_10");
+					}
+					else
+					{
+						this.Quest[this.count] = Loc.Get("QUEST_10");
+					}
+				}
+			}
+		}
+	}
+
+	public void checkDailyBonus()
+	{
+		this.dayNow = DateTime.Now;
+		// Nothing is checked unless the home popup is open.
+		bool activeSelf = this.pophome.activeSelf;
+		if (activeSelf)
+		{
+			this.dayNow = DateTime.Now;
+			// 24 hours since the last claim unlocks the bonus; timeFree is set to now so the
+			// countdown reads zero.
+			bool flag = this.dayNow - new DateTime(PlayerPrefsX.GetDailyBonus()) >= TimeSpan.FromHours(24.0);
+			if (flag)
+			{
+				this.timeFree = DateTime.Now;
+				// A gap of 48 hours or more resets the streak to 0; 30 hours keeps it, 50 hours
+				// resets it.
+				bool flag2 = this.dayNow - new DateTime(PlayerPrefsX.GetDailyBonus()) >= TimeSpan.FromHours(48.0);
+				if (flag2)
+				{
+					PlayerPrefsX.SetWeekly(0);
+				}
+				else
+				{
+					// Colours the previous day's slot, one index below the streak value.
+					this.StartCoroutine(this.colorPoint(PlayerPrefsX.GetWeekly() - 1, 1f));
+				}
+				this.imadailymission.SetActive(false);
+				this.imadailybonus.SetActive(true);
+				GameDataManager.RewardDailyBonus();
+				this.btndailybonus.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_bonus_001");
+				this.canGetBonus = true;
+				// Clears all claim slots and shows every box again.
+				this.resetPoint();
+				bool flag3 = PlayerPrefsX.GetDailyLogin() != 0;
+				if (flag3)
+				{
+					Dictionary<string, string> dictionary = new Dictionary<string, string>();
+					dictionary.Add(SMXEventDataKey.DailyBonus, PlayerPrefsX.GetWeekly().ToString());
+					TonbookManager.Instance.LogTonbookEvent(TonbookManager.TonbookEventName.DayLogin, dictionary);
+				}
+			}
+			bool flag4 = PlayerPrefsX.GetDailyLogin() == 0;
+			if (flag4)
+			{
+				this.popDailyBonus.SetActive(true);
+				this.btndailybonus.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_bonus_001");
+				GameDataManager.RewardDailyBonus();
+			}
+			else
+			{
+				this.popDailyBonus.SetActive(false);
+			}
+		}
+	}
+
+	public void checkAnimHopQua()
+	{
+		// Hard-coded to 7, so day, imalock and box each need seven entries.
+		for (int i = 0; i < 7; i++)
+		{
+			this.day[i].color = new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+			this.imalock[i].gameObject.SetActive(false);
+			// Switching each day object off and on again makes its components run OnEnable again.
+			this.day[i].gameObject.SetActive(false);
+			this.day[i].gameObject.SetActive(true);
+		}
+		for (int j = 0; j < 7; j++)
+		{
+			this.day[j].color = new Color32(0, 0, 0, 0);
+			this.box[j].SetActive(true);
+			this.box[j].gameObject.SetActive(false);
+			this.imalock[j].gameObject.SetActive(false);
+		}
+	}
+
+	public void resetPoint()
+	{
+		// Bounded by imalock's length while day and box use the same index, so they need at least
+		// as many entries.
+		for (int i = 0; i < this.imalock.Length; i++)
+		{
+			this.day[i].color = new Color32(0, 0, 0, 0);
+			this.box[i].SetActive(true);
+			this.imalock[i].gameObject.SetActive(false);
+		}
+		// Clears claim slots 0 to 10; only slots holding 1 are rewritten.
+		for (int j = 0; j < 11; j++)
+		{
+			bool flag = PlayerPrefsX.GetPointClampPrefs(j) == 1;
+			if (flag)
+			{
+				PlayerPrefsX.SetPointClampPrefs(j, 0);
+			}
+		}
+	}
+}

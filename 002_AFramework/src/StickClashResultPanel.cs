@@ -1,0 +1,327 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Common;
+using Common.GameConfig;
+using Common.Utils;
+using DG.Tweening;
+using Firebase.Analytics;
+using Firebase.Messaging;
+using MagicTiles;
+using MoreMountains.NiceVibrations;
+using Spine;
+using Spine.Unity;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Result screen for a stick-clash level. All its state is rebuilt in OnEnable, so every activation
+/// shows the result again.
+/// </summary>
+public class StickClashResultPanel : MonoBehaviour
+{
+    [SerializeField] private TextMeshProUGUI resultTitleText;
+    [SerializeField] private Button noThanksButton;
+    [SerializeField] private TextMeshProUGUI levelText;
+
+    [Header("Win popup")] [SerializeField] private GameObject winPopup;
+    [SerializeField] private GameObject coinAdsReward;
+    [SerializeField] private TextMeshProUGUI coinAdsRewardValueText;
+
+    [SerializeField] private Button getAdsRewardButton;
+    private int coinAdsRewardValue;
+
+    [Header("Lose popup")] [SerializeField]
+    private GameObject losePopup;
+
+    [SerializeField] private Button replayButton;
+
+    [SerializeField] private Button x2CoinRewardButton;
+    [SerializeField] private TextMeshProUGUI currentCoinEarnStepValueText;
+    [SerializeField] private TextMeshProUGUI xRewardCoinValueBtnText;
+    [SerializeField] private GameObject iconCoinXReward;
+    [SerializeField] private GameObject iconCoinRewardNormal;
+
+    [Header("Fire/Ice animation")] [SerializeField]
+    private SkeletonGraphic playerFireSke;
+
+    [SerializeField] private SkeletonGraphic playerIceSke;
+    [SerializeField] private GameObject fireHeadSkin25;
+
+    [Header("Sword")] [SerializeField] private Image swordItem;
+    [SerializeField] private Sprite[] swordSprites;
+    [SerializeField] private CharacterStickClashAnimationController characterStickClashAnimationController;
+
+    private int swordID;
+
+
+    private void Start()
+    {
+    }
+
+    private void OnEnable()
+    {
+        ShowResult();
+    }
+
+    private void ShowResult()
+    {
+        noThanksButton.gameObject.SetActive(false);
+        var level = StickClashGameController.Instance().Level;
+        levelText.SetText(level.ToString());
+        StickClashTriggerController.Instance.SetStatusCrowd(StickClashTriggerController.TypeStatusCrowd
+            .Idle);
+        if (StickClashGameController.isPassLevel)
+        {
+            SoundManager.Instance.PlaySound(SoundManager.CONGRATS);
+            winPopup.SetActive(true);
+            resultTitleText.SetText("LEVEL COMPLETE");
+            // The "+step" text uses the saved level, defaulting to 1. The coins granted further
+            // down use the controller's level instead.
+            var level_ = PlayerPrefs.GetInt(Constants.KEY_LEVEL, 1);
+            int step_ = StickClashManager.Instance().GetStepCoinByLevel(level_);
+            currentCoinEarnStepValueText.text = "+" + step_;
+            // The plain coin icon shows only for levels 1 to 10, the same range in which the x2
+            // callback grants coins.
+            if (level <= 10) iconCoinRewardNormal.SetActive(true);
+            else iconCoinRewardNormal.SetActive(false);
+
+            var availableAnimation = new List<int>();
+            for (int i = 0; i < 27; i++)
+            {
+                // Animations 6, 16 and 19 are skipped. That leaves 24 ids, and the integer
+                // Random.Range picks an index from 0 to 23.
+                if (i == 6 || i == 16 || i == 19) continue;
+                availableAnimation.Add(i);
+            }
+
+            var animationIdx = Random.Range(0, availableAnimation.Count);
+            characterStickClashAnimationController.SetAnimationState(0, availableAnimation[animationIdx], true);
+
+            SetRewardAdsWin();
+            // On a win the button appears about 1.5 s after enable: a 0.5 s tween delay plus a 1 s
+            // coroutine wait. On a loss nothing here turns it back on.
+            DOVirtual.DelayedCall(0.5f, () => StartCoroutine(DelayShowNoThanksButton()));
+            // The chest panel opens 0.7 s after enable, only on levels 5, 15, 20 and 30.
+            if (level == 5 || level == 15 || level == 20 || level == 30)
+            {
+                DOVirtual.DelayedCall(0.7f, () =>
+                {
+                    UIManager.Instance().ShowUIView(ViewId.StickClashOpenChestPanel.ToString(), false, null,
+                        false);
+                });
+            }
+        }
+        else
+        {
+            SoundManager.Instance.PlaySound(SoundManager.LOSE);
+            losePopup.SetActive(true);
+            resultTitleText.SetText("LEVEL FAILED");
+            playerFireSke.gameObject.SetActive(true);
+            // A time scale of zero freezes the fire skeleton on its current pose.
+            playerFireSke.timeScale = 0;
+            playerIceSke.gameObject.SetActive(false);
+            fireHeadSkin25.SetActive(false);
+        }
+
+        // This coroutine is stopped if the panel is deactivated before the frame ends.
+        StartCoroutine(SetCharSkin(DataStickClashController.Instance().CurrentSkinIDAnimation));
+        if (!string.IsNullOrEmpty(DataStickClashController.Instance().CurrentSkinHatOnAnimation) &&
+            characterStickClashAnimationController)
+        {
+            if (characterStickClashAnimationController.skinHatSocket != null &&
+                characterStickClashAnimationController.skinContainer)
+            {
+                HatStickClashController.instance.CurrentHatOn(characterStickClashAnimationController.skinHatSocket
+                    .transform,
+                    characterStickClashAnimationController.skinContainer, 0);
+            }
+        }
+
+
+        // Coins are granted inside OnEnable, so each activation of a winning panel grants them
+        // once more.
+        if (StickClashGameController.isPassLevel)
+        {
+            DataStickClashController.Instance().GainCoin(
+                StickClashManager.Instance().GetStepCoinByLevel(level));
+        }
+
+        swordID = PlayerPrefs.GetInt(Constants.KEY_CHOSEN_SWORD_SKIN, 0);
+        // -1 means no sword chosen. Any other value indexes swordSprites directly and must be
+        // below its length.
+        if (swordID != -1)
+        {
+            swordItem.sprite = swordSprites[swordID];
+            swordItem.GetComponent<RectTransform>().sizeDelta = new Vector2(600, 600);
+            swordItem.SetNativeSize();
+        }
+    }
+
+    IEnumerator DelayShowNoThanksButton()
+    {
+        yield return new WaitForSeconds(1f);
+        noThanksButton.gameObject.SetActive(true);
+    }
+
+    private void SetRewardAdsWin()
+    {
+        coinAdsRewardValue = GetUnlockedSwordList();
+        coinAdsRewardValueText.SetText(coinAdsRewardValue.ToString());
+    }
+
+    private int GetUnlockedSwordList()
+    {
+        var allSwordsPrefabs = FirebaseDataManager.Instance.GetSwordPrefabs();
+        var swordsUnlocked = 0;
+        for (var i = 0; i < allSwordsPrefabs.Count; i++)
+        {
+            var swordItem = allSwordsPrefabs[i];
+            var unlockType = (UnlockType)swordItem.unlockType;
+            var locker = DataStickClashController.Instance().GetUnlockSwordSkin(i);
+            // Only Coin and Ads swords count. The lock value is added as-is unless it equals 1, so
+            // the total is a sum of values rather than a count.
+            if (unlockType != UnlockType.Coin && unlockType != UnlockType.Ads) continue;
+            if (locker != 1)
+            {
+                swordsUnlocked += locker;
+            }
+        }
+
+        // The reward is the level coins × that sum × 0.1, truncated. For example, 200 coins with a
+        // sum of 3 gives 60. With no qualifying swords it is 0.
+        return (int)(StickClashManager.Instance().GetCoinByLevel(StickClashGameController.Instance().Level) *
+                     swordsUnlocked * 0.1f);
+    }
+
+    private void GetAdsRewardButtonClick()
+    {
+        AnalyticManager.Instance.LogEvent(Constants.CLICK_GETADS_COIN_WIN_SC);
+        AnalyticManager.Instance.StickClash_CoinADS_Show_Track();
+        AnalyticManager.Instance.LogEvent(Constants.CLICK_ADS_BUTTON);
+    }
+
+    private void ReplayButtonClick()
+    {
+        AnalyticManager.Instance.StickClash_Replay_Track();
+        MMVibrationManager.Haptic(HapticTypes.MediumImpact);
+    }
+
+
+    private void NoThankButtonClick()
+    {
+        if (StickClashGameController.isPassLevel)
+        {
+            AnalyticManager.Instance.LogEvent(Constants.CLICK_NO_THANK_WIN_SC);
+
+            AnalyticManager.Instance.StickClash_NoThank_Track(
+                coinAdsReward.gameObject.activeInHierarchy == false);
+            // Only the win path asks for the next popup to show automatically.
+            PopupController.Instance.autoShowNextPopup = true;
+            UIManager.Instance().HideUIView(ViewId.StickClashResultPanel.ToString());
+            StickClashGameController.Instance().GenerateLevel();
+            MMVibrationManager.Haptic(HapticTypes.MediumImpact);
+            UIManager.Instance().ShowUIView(ViewId.StickClashBasePanel.ToString(), false, null, true);
+        }
+        else
+        {
+            AnalyticManager.Instance.LogEvent(Constants.CLICK_NO_THANK_LOSE_SC);
+
+            AnalyticManager.Instance.StickClash_NoThank_Track(
+                coinAdsReward.gameObject.activeInHierarchy == false);
+            UIManager.Instance().HideUIView(ViewId.StickClashResultPanel.ToString());
+            StickClashGameController.Instance().GenerateLevel();
+            MMVibrationManager.Haptic(HapticTypes.MediumImpact);
+            UIManager.Instance().ShowUIView(ViewId.StickClashBasePanel.ToString(), false, null, true);
+        }
+
+        // Deactivating the panel means the next show runs OnEnable and rebuilds the result.
+        gameObject.SetActive(false);
+    }
+
+    private void x2RewardCoinButtonClick()
+    {
+        // The level is read once at click time and captured for both the analytics and the coin
+        // step.
+        int level = PlayerPrefs.GetInt(Constants.KEY_LEVEL, 1);
+        AnalyticManager.Instance.LogEvent(Constants.CLICK_X2COIN_WIN_SC);
+        AnalyticManager.Instance.StickClash_Win_x2Coin_ADS_Show_Track(level);
+        AnalyticManager.Instance.LogEvent(Constants.CLICK_ADS_BUTTON);
+        UnityAction callback = () =>
+        {
+            // The callback runs at once, and the coins and navigation happen only while the saved
+            // level is 10 or below.
+            if (PlayerPrefs.GetInt(Constants.KEY_LEVEL, 1) <= 10)
+            {
+                Call();
+            }
+
+            void Call()
+            {
+                DataStickClashController.Instance()
+                    .GainCoin(StickClashManager.Instance().GetStepCoinByLevel(level));
+                UIManager.Instance().HideUIView(ViewId.StickClashResultPanel.ToString());
+                UIManager.Instance().ShowUIView(ViewId.StickClashBasePanel.ToString());
+                AnalyticManager.Instance.LogEvent(Constants.WATCH_X2COIN_WIN_SC);
+                DataStickClashController.Instance().CheckQuestComplete_ADS();
+                DataStickClashController.Instance().CheckQuestComplete_CoinSC();
+                AnalyticManager.Instance.StickClash_Win_x2Coin_Track(level);
+                gameObject.SetActive(false);
+                UIManager.Instance().HideUIView(ViewId.StickClashResultPanel.ToString());
+                UIManager.Instance().ShowUIView(ViewId.StickClashBasePanel.ToString());
+            }
+        };
+        callback.Invoke();
+    }
+
+    /// <summary>
+    /// skinId indexes CharacterList, and both skeletons get that same asset. Skin 0 sets up fire, 1
+    /// ice, and 24 both with "present_Head_25". Any other id sets up ice with "attack_{id}", so
+    /// skin 7 uses "attack_7".
+    /// </summary>
+    IEnumerator SetCharSkin(int skinId)
+    {
+        playerFireSke.skeletonDataAsset = playerIceSke.skeletonDataAsset =
+            StickClashManager.Instance().CharacterList[skinId];
+        yield return new WaitForEndOfFrame();
+        if (skinId == 0)
+        {
+            // Initialize(true) rebuilds the skeleton from the new asset, discarding any earlier
+            // skin before the new one is set.
+            playerFireSke.Initialize(true);
+            playerFireSke.Skeleton.SetSkin("attack");
+            playerFireSke.Skeleton.SetSlotsToSetupPose();
+            playerFireSke.AnimationState.Apply(playerFireSke.Skeleton);
+        }
+        else if (skinId == 1)
+        {
+            playerIceSke.Initialize(true);
+            playerIceSke.Skeleton.SetSkin("attack");
+            playerIceSke.Skeleton.SetSlotsToSetupPose();
+            playerIceSke.AnimationState.Apply(playerIceSke.Skeleton);
+        }
+        else if (skinId == 24)
+        {
+            playerFireSke.Initialize(true);
+            playerFireSke.Skeleton.SetSkin("present_Head_25");
+            playerFireSke.Skeleton.SetSlotsToSetupPose();
+            playerFireSke.AnimationState.Apply(playerFireSke.Skeleton);
+
+            playerIceSke.Initialize(true);
+            playerIceSke.Skeleton.SetSkin("present_Head_25");
+            playerIceSke.Skeleton.SetSlotsToSetupPose();
+            playerIceSke.AnimationState.Apply(playerIceSke.Skeleton);
+        }
+        else
+        {
+            playerIceSke.Initialize(true);
+            playerIceSke.Skeleton.SetSkin(string.Format("attack_{0}", skinId));
+            playerIceSke.Skeleton.SetSlotsToSetupPose();
+            playerIceSke.AnimationState.Apply(playerIceSke.Skeleton);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Rows in step and objects in hideObjs are assigned in the inspector.
+/// </summary>
+public class Tutorial01 : MonoBehaviour
+{
+    [SerializeField]
+    private GameObject buttonW;
+    [SerializeField]
+    private touchButton buttonSwap;
+    [SerializeField]
+    private GameObject[] hideObjs;
+    public static Tutorial01 Instance;
+    public GameObject[] step;
+    bool endstep1, endstep2, endstep3, endstep4, endstep5;
+
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,34 @@
+using System.Collections;
+using System.Collections.Generic;
+using Firebase;
+using UnityEngine;
+using Firebase.RemoteConfig;
+using UnityEngine.SceneManagement;
+
+public class splControl : MonoBehaviour
+{
+    int indexScene;
+
+    void Start()
+    {
+        StartCoroutine(LoasSceneStart());
+    }
+
+    IEnumerator LoasSceneStart()
+    {
+        yield return new WaitForSeconds(4f);
+        if (!PlayerPrefs.HasKey("isFirstTime"))
+        {
+            indexScene = 3;
+        }
+        else
+        {
+            indexScene = 2;
+        }
+        SceneManagement.Instance.LoadScenes(3);
+    }
+
+    void UnLockFullSkin()
+    {
+    }
+}
