@@ -138,7 +138,7 @@ public class BetterList<T>
 		}
 		for (int i = 0; i < this.size; i++)
 		{
-			if (this.buffer[i].Equals(item))
+			if (EqualityComparer<T>.Default.Equals(this.buffer[i], item))
 			{
 				return true;
 			}
@@ -155,7 +155,7 @@ public class BetterList<T>
 		}
 		for (int i = 0; i < this.size; i++)
 		{
-			if (this.buffer[i].Equals(item))
+			if (EqualityComparer<T>.Default.Equals(this.buffer[i], item))
 			{
 				return i;
 			}
@@ -170,7 +170,6 @@ public class BetterList<T>
 		{
 			return false;
 		}
-		// Uses the default comparer, while Contains and IndexOf call Equals on each stored item.
 		EqualityComparer<T> @default = EqualityComparer<T>.Default;
 		for (int i = 0; i < this.size; i++)
 		{
@@ -235,6 +234,10 @@ public class BetterList<T>
 	[DebuggerStepThrough]
 	public void Sort(BetterList<T>.CompareFunc comparer)
 	{
+		if (this.buffer != null)
+		{
+			Array.Sort(this.buffer, 0, this.size, Comparer<T>.Create((left, right) => comparer(left, right)));
+		}
 	}
 
 	// Token: 0x0400039C RID: 924

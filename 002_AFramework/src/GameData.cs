@@ -4,7 +4,6 @@ using Spine;
 using Spine.Unity;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Serialization;
 
 [Serializable]
 public class GameData

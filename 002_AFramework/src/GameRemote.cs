@@ -3,7 +3,6 @@ using Spine;
 using Spine.Unity;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Scripting;
 
 /// <summary>
 /// Serialization matches fields by name, so renaming any field drops its stored value.

@@ -3,8 +3,6 @@ using Spine;
 using Spine.Unity;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.U2D;
-using UnityEngine.Serialization;
 
 [Serializable]
 public enum LevelTheme

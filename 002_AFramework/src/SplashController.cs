@@ -6,6 +6,7 @@ public class SplashController : MonoBehaviour
 {
     private void Start()
     {
+        DOVirtual.DelayedCall(2f, DoJoinGame);
     }
 
     /// <summary>

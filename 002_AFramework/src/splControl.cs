@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Firebase;
 using UnityEngine;
-using Firebase.RemoteConfig;
 using UnityEngine.SceneManagement;
 
 public class splControl : MonoBehaviour
@@ -25,7 +24,7 @@ public class splControl : MonoBehaviour
         {
             indexScene = 2;
         }
-        SceneManagement.Instance.LoadScenes(3);
+        SceneManagement.Instance.LoadScenes(indexScene);
     }
 
     void UnLockFullSkin()

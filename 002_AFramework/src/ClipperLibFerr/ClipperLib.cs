@@ -1,5 +1,3 @@
-using N2D = ClipperLibFerr.IntPoint;
-
 namespace ClipperLibFerr
 {
     /// <summary>

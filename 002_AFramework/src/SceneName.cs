@@ -1,0 +1,7 @@
+/// <summary>
+/// The names of the scenes the code loads by name.
+/// </summary>
+public static class SceneName
+{
+    public const string MAIN_MENU = "MainMenu";
+}

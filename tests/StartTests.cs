@@ -1,0 +1,48 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void SplashLeavesForTheMainMenuAfterItsDelay()
+    {
+        Engine.Reset();
+        Engine.AddScene("Splash", () => new GameObject("Splash").AddComponent<SplashController>());
+        Engine.AddScene(SceneName.MAIN_MENU, () => { });
+        Engine.Start("Splash");
+
+        Engine.Run(1.9f);
+        Assert.Equal("Splash", SceneManager.GetActiveScene().name);
+        Engine.Run(0.2f);
+        Assert.Equal(SceneName.MAIN_MENU, SceneManager.GetActiveScene().name);
+        Assert.Null(Object.FindObjectOfType<SplashController>());
+    }
+
+    [Theory]
+    [InlineData(false, 3)]
+    [InlineData(true, 2)]
+    public void SplControlLoadsTheFirstRunSceneOnlyOnTheFirstRun(bool seenBefore, int expectedIndex)
+    {
+        Engine.Reset();
+        Engine.AddScene("Spl", () =>
+        {
+            new GameObject("SceneManagement").AddComponent<SceneManagement>();
+            new GameObject("Splash").AddComponent<splControl>();
+        });
+        for (int i = 1; i <= 3; i++)
+        {
+            Engine.AddScene("Scene" + i, () => { });
+        }
+        if (seenBefore)
+        {
+            PlayerPrefs.SetInt("isFirstTime", 1);
+        }
+        Engine.Start("Spl");
+
+        Engine.Run(3.9f);
+        Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+        Engine.Run(0.2f);
+        Assert.Equal(expectedIndex, SceneManager.GetActiveScene().buildIndex);
+    }
+}
