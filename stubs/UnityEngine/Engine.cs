@@ -416,6 +416,9 @@ namespace UnityEngine
                 case null:
                 case string _:
                     return value;
+                case Events.UnityEvent unityEvent:
+                    // Unity does not carry the listeners added at run time into a copy.
+                    return Activator.CreateInstance(unityEvent.GetType(), true);
                 case Object obj:
                     return map.TryGetValue(obj, out object mapped) ? mapped : obj;
                 case Array array:
