@@ -386,10 +386,11 @@ namespace UnityEngine
         private static readonly Assembly stubAssembly = typeof(Engine).Assembly;
 
         // Copies what Unity serializes (public or [SerializeField] fields of the game's types; all
-        // the state of the stand-ins' own types), pointing references into the original at the copy.
+        // the state of the stand-ins' own types, but not the engine's own bookkeeping of the
+        // component bases), pointing references into the original at the copy.
         private static void CopyFields(object from, object to, Dictionary<object, object> map)
         {
-            for (Type t = from.GetType(); t != null && t != typeof(Object); t = t.BaseType)
+            for (Type t = from.GetType(); t != null && t != typeof(Object) && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 bool native = t.Assembly == stubAssembly;
                 foreach (FieldInfo field in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
