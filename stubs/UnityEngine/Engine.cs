@@ -109,6 +109,21 @@ namespace UnityEngine
             DG.Tweening.DOTween.KillAll();
             Logs.Clear();
             OpenedUrls.Clear();
+            ResetServices();
+        }
+
+        // The service stand-ins' switches and records start anew with each run.
+        private static void ResetServices()
+        {
+            GoogleMobileAds.Api.MobileAds.NoFill = false;
+            UnityEngine.Purchasing.UnityPurchasing.nextPurchaseApproved = false;
+            Firebase.Analytics.FirebaseAnalytics.Logged.Clear();
+            AppsFlyerSDK.AppsFlyer.Sent.Clear();
+            AppsFlyerAdRevenue.Logged.Clear();
+            com.adjust.sdk.Adjust.Tracked.Clear();
+            Unity.Notifications.Android.AndroidNotificationCenter.Channels.Clear();
+            Unity.Notifications.Android.AndroidNotificationCenter.Scheduled.Clear();
+            MoreMountains.NiceVibrations.MMVibrationManager.Played.Clear();
         }
 
         public static void Press(KeyCode key) => Input.Press(key);
