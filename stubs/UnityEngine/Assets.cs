@@ -3,9 +3,14 @@ namespace UnityEngine
 {
     public class Sprite : Object
     {
-    }
+        public Texture2D texture { get; private set; }
 
-    public class ParticleSystem : Component
-    {
+        /// <summary>The sprite's part of its texture, in pixels.</summary>
+        public Rect rect { get; private set; }
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
+        {
+            return new Sprite { texture = texture, rect = rect, name = texture != null ? texture.name : string.Empty };
+        }
     }
 }

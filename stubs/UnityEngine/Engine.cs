@@ -59,6 +59,7 @@ namespace UnityEngine
                 Time.fixedTime += Time.fixedDeltaTime;
                 Time.inFixedStep = true;
                 Broadcast("FixedUpdate");
+                Physics2D.Step(Time.fixedDeltaTime);
                 ResumeCoroutines(c => c.waitingFor is WaitForFixedUpdate);
                 Time.inFixedStep = false;
             }
@@ -722,5 +723,8 @@ namespace UnityEngine
             }
             return found.OrderBy(f => f.Item2).ToList();
         }
+
+        /// <summary>Registers the asset that Resources.Load returns for path.</summary>
+        public static void AddResource(string path, Object asset) => Resources.Register(path, asset);
     }
 }
