@@ -1,0 +1,32 @@
+// Stand-in for Spine's runtime (Spine): a list whose backing array the callers index directly.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Spine
+{
+    public class ExposedList<T> : IEnumerable<T>
+    {
+        public T[] Items = new T[4];
+        public int Count;
+
+        public void Add(T item)
+        {
+            if (Count == Items.Length)
+            {
+                Array.Resize(ref Items, Count * 2);
+            }
+            Items[Count++] = item;
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++)
+            {
+                yield return Items[i];
+            }
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}
