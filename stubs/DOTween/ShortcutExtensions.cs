@@ -1,7 +1,9 @@
 // Stand-in for DOTween's shortcuts (DG.Tweening): tweens of a Transform or RectTransform, whose
-// target is that component, and the calls that kill or play a component's tweens.
+// target is that component (an AudioSource's volume and a ScrollRect's position too), and the
+// calls that kill or play a component's tweens.
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace DG.Tweening
 {
@@ -163,6 +165,18 @@ namespace DG.Tweening
         }
 
         private static float Snap(float value, bool snapping) => snapping ? Mathf.Round(value) : value;
+
+        /// <summary>Fades the volume to endValue.</summary>
+        public static Tweener DOFade(this AudioSource target, float endValue, float duration)
+        {
+            return Tweener.Float(target, () => target.volume, v => target.volume = v, endValue, duration);
+        }
+
+        /// <summary>Scrolls to the horizontal position endValue (0 left, 1 right).</summary>
+        public static Tweener DOHorizontalNormalizedPos(this ScrollRect target, float endValue, float duration)
+        {
+            return Tweener.Float(target, () => target.horizontalNormalizedPosition, v => target.horizontalNormalizedPosition = v, endValue, duration);
+        }
 
         private static Vector2 Snap(Vector2 value, bool snapping) => new Vector2(Snap(value.x, snapping), Snap(value.y, snapping));
 

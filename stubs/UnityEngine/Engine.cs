@@ -110,6 +110,9 @@ namespace UnityEngine
             DG.Tweening.DOTween.KillAll();
             Logs.Clear();
             OpenedUrls.Clear();
+            Resources.Clear();
+            Physics2D.gravity = new Vector2(0f, -9.81f);
+            AudioListener.volume = 1f;
             ResetServices();
         }
 

@@ -24,6 +24,8 @@ namespace UnityEngine
             }
         }
 
+        internal static void Clear() => assets.Clear();
+
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
         public static Object Load(string path) => Load(path, typeof(Object));
