@@ -64,6 +64,8 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 
 	private Queue<GameObject> itemsRewardUIQueue;
 
+	public event Action OnUpdateCoinEvent;
+
 	[Space]
 	[SerializeField]
 	private float minAnimDuration;
@@ -121,10 +123,6 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 
 	public void ShowItemsSprite(TypeItem itemType, Vector3 collectedPos, Vector3 targetPos, int amount)
 	{
-		foreach (GameObject obj in AddItemEffectManager.CloneList<GameObject>(this.itemRewardUIRect.transform.Cast<Transform>().Select((Transform x) => x.gameObject).ToList<GameObject>()))
-		{
-			Object.Destroy(obj);
-		}
 		for (int i = 0; i < amount; i++)
 		{
 			// Reward UI items rotate through their queue, so calls reuse them in turn.
@@ -144,7 +142,7 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 			// spot.
 			item.transform.position = collectedPos;
 			item.SetActive(true);
-			base.StartCoroutine(this.AnimateAddItemToMainBar(itemType, item, collectedPos, amount, 1, null));
+			base.StartCoroutine(this.AnimateAddItemToMainBar(itemType, item, collectedPos, 1, 1, null));
 		}
 	}
 
@@ -172,8 +170,8 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 		// 0.2 s pause before the sound and flight start.
 		yield return new WaitForSeconds(0.2f);
 		GameObject item = itemRewardShow;
-		AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_05_GET_GOLD_HEART_COIN, 0f);
-		Vector3 targetPos = (itemType == global::TypeItem.COIN_BUS) ? this.coinBarTarget.position : this.coinBarTarget.position;
+		SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_05_GET_GOLD_HEART_COIN, 0f);
+		Vector3 targetPos = (itemType == global::TypeItem.HEART) ? this.heartBarTarget.position : ((itemType == global::TypeItem.MAGNET) ? this.magnetBarTarget.position : this.coinBarTarget.position);
 		RectTransform start = item.GetComponent<RectTransform>();
 		bool flag = start != null;
 		if (flag)
@@ -187,15 +185,15 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 					start.DOScaleX((float)valueOfOneItem, 0.1f);
 					start.DOScaleY((float)valueOfOneItem, 0.1f);
 					start.GetComponent<RectTransform>().sizeDelta = new Vector2(200f, 200f);
-					// Scales with value: 1 ends at (-1000, 350). Coin-bus items take 0.5 s, others
+					// Scales with value: 1 ends at (-1000, 350). Coin items take 0.5 s, others
 					// 0.3 s.
-					start.DOAnchorPos(new Vector3((float)(-1000 * valueOfOneItem), (float)(350 * valueOfOneItem), 0f), 0.5f - ((itemType == global::TypeItem.COIN_BUS) ? 0f : 0.2f), false).OnComplete(delegate
+					start.DOAnchorPos(new Vector3((float)(-1000 * valueOfOneItem), (float)(350 * valueOfOneItem), 0f), 0.5f - ((itemType == global::TypeItem.COIN) ? 0f : 0.2f), false).OnComplete(delegate
 					{
 						item.gameObject.SetActive(false);
-						bool flag7 = itemType == global::TypeItem.COIN_BUS;
+						bool flag7 = itemType == global::TypeItem.COIN;
 						if (flag7)
 						{
-							AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
+							SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
 							// Logs amount × value coins once per landing item.
 							StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
 						}
@@ -221,13 +219,13 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 					start.GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 100f);
 					// Random.Range with ints excludes the upper bound, so the end lands at x -100
 					// to -1 and y 900 to 999.
-					start.DOAnchorPos(new Vector3((float)(-100 + Random.Range(0, 100)), (float)(900 + Random.Range(0, 100)), 0f), 0.5f - ((itemType == global::TypeItem.COIN_BUS) ? 0f : 0.2f), false).OnComplete(delegate
+					start.DOAnchorPos(new Vector3((float)(-100 + Random.Range(0, 100)), (float)(900 + Random.Range(0, 100)), 0f), 0.5f - ((itemType == global::TypeItem.COIN) ? 0f : 0.2f), false).OnComplete(delegate
 					{
 						item.gameObject.SetActive(false);
-						bool flag7 = itemType == global::TypeItem.COIN_BUS;
+						bool flag7 = itemType == global::TypeItem.COIN;
 						if (flag7)
 						{
-							AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
+							SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
 							StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
 						}
 						// The coin event fires before the caller's callback.
@@ -252,10 +250,10 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 			item.transform.DOMove(targetPos, duration, false).SetEase(this.easeType).OnComplete(delegate
 			{
 				item.SetActive(false);
-				bool flag2 = itemType == global::TypeItem.COIN_BUS;
+				bool flag2 = itemType == global::TypeItem.COIN;
 				if (flag2)
 				{
-					AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
+					SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
 					StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
 				}
 				Action onUpdateCoinEvent = this.OnUpdateCoinEvent;

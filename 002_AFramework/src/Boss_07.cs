@@ -138,22 +138,22 @@ public class Boss_07 : BossBase
         // This also stops the fly routine, and CompetedAttack2 starts it again.
         StopAllCoroutines();
         PlayAnimationSpine(anim_Attack2, false, 1);
-        SoundController.Instance.PlaySFX("boss_04_sfx_last_hit_start", 1f);
+        SoundManager.Instance.PlaySFX("boss_04_sfx_last_hit_start", 1f);
     }
 
     private void PlaySoundAttack2()
     {
-        SoundController.Instance.PlaySFX("boss_04_sfx_last_hit_start");
+        SoundManager.Instance.PlaySFX("boss_04_sfx_last_hit_start");
     }
 
     private void PlaySoundScream()
     {
-        SoundController.Instance.PlaySFX("boss_04_sfx_scream");
+        SoundManager.Instance.PlaySFX("boss_04_sfx_scream");
     }
 
     private void PlaySoundBoom()
     {
-        SoundController.Instance.PlaySFX("boss_04_sfx_last_hit");
+        SoundManager.Instance.PlaySFX("boss_04_sfx_last_hit");
     }
 
     private void CompetedAttack2()
@@ -227,7 +227,7 @@ public class Boss_07 : BossBase
 
     private void CallFire()
     {
-        SoundController.Instance.PlaySFX("cameraShake_shortMedium");
+        SoundManager.Instance.PlaySFX("cameraShake_shortMedium");
 
         // Smoke always plays on pattern 0's points, whichever pattern is chosen below. The x and y
         // lists are read at the same index, so y must be at least as long as x minus one.

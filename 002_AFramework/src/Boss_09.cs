@@ -368,7 +368,7 @@ public class Boss_09 : BossBase
                 centerBeam = new Vector2(0, 14);
                 scaleHitbox = new Vector2(14, 2f);
 
-                SoundController.Instance.PlaySound(SOUNDCLIP.WARNING_LASER_HORIZION_WARNING);
+                SoundManager.Instance.PlaySound(SOUNDCLIP.WARNING_LASER_HORIZION_WARNING);
                 GameObject damageHitbox;
                 int index = indexSpawVFXAttack3 >= 4 ? 0 :  indexSpawVFXAttack3;
                 indexSpawVFXAttack3++;
@@ -411,7 +411,7 @@ public class Boss_09 : BossBase
                 centerBeam = new Vector2(0, 14);
                 scaleHitbox = new Vector2(14, 2f);
                 
-                SoundController.Instance.PlaySound(SOUNDCLIP.WARNING_LASER_HORIZION_WARNING);
+                SoundManager.Instance.PlaySound(SOUNDCLIP.WARNING_LASER_HORIZION_WARNING);
                 GameObject damageHitbox2;
                 int index2 = indexSpawVFXAttack3 >= 4 ? 0 :  indexSpawVFXAttack3;
                 indexSpawVFXAttack3++;
@@ -464,7 +464,7 @@ public class Boss_09 : BossBase
                 transSpawFire.localEulerAngles = new Vector3(0, 0, 45);
                 transSpawFire.localPosition = new Vector3(5, 6, 0);
 
-                SoundController.Instance.PlaySound(SOUNDCLIP.WARNING_LASER_HORIZION_WARNING);
+                SoundManager.Instance.PlaySound(SOUNDCLIP.WARNING_LASER_HORIZION_WARNING);
                 
                 GameObject damageHitbox;
                 int index = indexSpawVFXAttack3 >= 4 ? 0 :  indexSpawVFXAttack3;
@@ -513,7 +513,7 @@ public class Boss_09 : BossBase
                 transSpawFire.localEulerAngles = new Vector3(0, 0, 315);
                 transSpawFire.localPosition = new Vector3(-5, 6, 0);
 
-                SoundController.Instance.PlaySound(SOUNDCLIP.WARNING_LASER_HORIZION_WARNING);
+                SoundManager.Instance.PlaySound(SOUNDCLIP.WARNING_LASER_HORIZION_WARNING);
                 
                 GameObject damageHitbox2;
                 int index2 = indexSpawVFXAttack3 >= 4 ? 0 :  indexSpawVFXAttack3;

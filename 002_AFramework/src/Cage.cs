@@ -1,5 +1,3 @@
-using ValneVex.Socket;
-using ValneVex.Struct;
 using Spine;
 using Spine.Unity;
 using System;
@@ -14,7 +12,6 @@ public class Cage : SingletonMonoBehaviour<Cage>
 	private void Start()
 	{
 		this.SetSkinPlayer();
-		this.SetCageOpenAnimation();
 	}
 
 	/// <summary>
@@ -84,6 +81,7 @@ public class Cage : SingletonMonoBehaviour<Cage>
 		}
 		else if ((other.tag == "TreasureBoss" || other.tag == "TreasureNormal") && !this.hasWin)
 		{
+			this.hasWin = true;
 			UIController.instance.coinInGame ++;
 			UIController.instance.ShowWinPanel();
 		}
@@ -146,7 +144,7 @@ public class Cage : SingletonMonoBehaviour<Cage>
 		int num;
 		if (animation != null)
 		{
-			num = Mathf.RoundToInt(animation.Duration) * 1000;
+			num = Mathf.RoundToInt(animation.Duration * 1000f);
 		}
 		else
 		{
@@ -179,7 +177,7 @@ public class Cage : SingletonMonoBehaviour<Cage>
 			base.Invoke("SetPlayerAnimation", 0.05f);
 			this.cageAnimation.timeScale = 0.3f;
 			this.cageAnimation.AnimationName = "Cage/Open_Cage";
-			AudioController.instance.PlaySoundEffect("audio_cage_open.ogg");
+			SoundManager.instance.PlaySoundEffect("audio_cage_open.ogg");
 			ParticlesController.instance.StarFlashTres();
 		}
 	}

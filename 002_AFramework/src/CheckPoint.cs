@@ -1,4 +1,3 @@
-using ValneVex.Struct;
 using UnityEngine;
 
 public class CheckPoint : MonoBehaviour
@@ -16,12 +15,17 @@ public class CheckPoint : MonoBehaviour
 	{
 		if (SceneManage.instance.currentCheckpoint != this)
 		{
-			AudioController.instance.PlaySoundEffect("audio_button_sound_8.ogg");
+			SoundManager.instance.PlaySoundEffect("audio_button_sound_8.ogg");
 			EventBus.Publish<CheckPoint>(GameManager.checkPointEvent, this);
 			SceneManage.instance.currentCheckpoint = this;
 			this.displayTextAnimator.SetBool("active", true);
 			ParticlesController.instance.StarFlashOne();
 		}
+	}
+
+	public Vector3 GetCkeckPoint()
+	{
+		return base.transform.position;
 	}
 
 	private void OnTriggerEnter2D(Collider2D other)

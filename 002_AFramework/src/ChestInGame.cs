@@ -1,5 +1,3 @@
-using DataContainer;
-using ValneVex.Struct;
 using Spine;
 using Spine.Unity;
 using System;

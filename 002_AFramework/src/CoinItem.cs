@@ -2,6 +2,11 @@ using UnityEngine;
 
 public class CoinItem : MonoBehaviour
 {
+	private void Start()
+	{
+		this.SetUpStart();
+	}
+
 	/// <summary>
 	/// The fly target is 5.9 units above the player in GM mode and 2.6 units otherwise.
 	/// </summary>
@@ -39,9 +44,10 @@ public class CoinItem : MonoBehaviour
 			this.animator.enabled = false;
 			if (GameManager.instance.soundEffect)
 			{
-				AudioController.instance.PlaySoundEffect("audio_coin_get.ogg");
+				SoundManager.instance.PlaySoundEffect("audio_coin_get.ogg");
 			}
 			UIController.instance.TotalMoneyCollect ++;
+			GameManager.instance.CollectCoin(1);
 		}
 	}
 
@@ -53,12 +59,17 @@ public class CoinItem : MonoBehaviour
 			// The coin shrinks at 15 units/s and flies at 150 units/s. MoveTowards lands exactly
 			// on the target once it is within one step, which lets the equality check below
 			// destroy the coin. A scale of 1 reaches zero in about 0.07 s.
-			base.transform.position = Vector2.MoveTowards(base.transform.position, this.targetMove.position + this.offset, 150f * Time.deltaTime);
+			base.transform.position = Vector3.MoveTowards(base.transform.position, this.targetMove.position + this.offset, 150f * Time.deltaTime);
 			if (base.transform.position == this.targetMove.position + this.offset)
 			{
 				Destroy(base.gameObject);
 			}
 		}
+	}
+
+	private void ShowText()
+	{
+		this.textObject.SetActive(true);
 	}
 
 	private void DisableObject()

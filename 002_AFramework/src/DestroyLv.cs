@@ -11,4 +11,18 @@ public class DestroyLv : MonoBehaviour
 
 	// Token: 0x040005B5 RID: 1461
 	private float timeDie;
+
+	/// <summary>
+	/// After aliveTime seconds the object leaves its Effect where it was and is destroyed.
+	/// </summary>
+	private void Update()
+	{
+		this.timeDie += Time.deltaTime;
+		if (this.timeDie >= (float)this.aliveTime)
+		{
+			this.timeDie = 0f;
+			Instantiate(this.Effect, base.transform.position, Quaternion.identity);
+			Destroy(base.gameObject);
+		}
+	}
 }

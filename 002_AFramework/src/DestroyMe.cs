@@ -5,4 +5,9 @@ public class DestroyMe : MonoBehaviour
 {
 	// Token: 0x040005B6 RID: 1462
 	public float aliveTime;
+
+	private void Start()
+	{
+		Destroy(base.gameObject, this.aliveTime);
+	}
 }

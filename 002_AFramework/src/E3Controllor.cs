@@ -217,7 +217,7 @@ public partial class E3Controllor : MonoBehaviour
 			{
 				if (this.timeDelayAttack > 0f)
 				{
-					AudioControl.Instance.audioSfxEnemyTakeDameOfBullet(_value);
+					SoundManager.Instance.audioSfxEnemyTakeDameOfBullet(_value);
 				}
 				this.eventName = EventName.DestroyConer;
 				this.eventData = this.skeleton.skeleton.Data.FindEvent(this.eventName);

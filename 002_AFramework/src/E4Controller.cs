@@ -288,20 +288,20 @@ public partial class E4Controller : MonoBehaviour
 			if (this.enemyName == EnemyName.OnionHead)
 			{
 				this.PlayAudio(false);
-				AudioControl.Instance.OnClipPlay("Esm_Onion_Die");
+				SoundManager.Instance.OnClipPlay("Esm_Onion_Die");
 			}
 			else if (this.enemyName == EnemyName.Accorn)
 			{
 				this.PlayAudio(false);
-				AudioControl.Instance.OnClipPlay("UI_FllingBomb");
+				SoundManager.Instance.OnClipPlay("UI_FllingBomb");
 			}
 			else if (this.enemyName == EnemyName.RubberFireBoll)
 			{
-				AudioControl.Instance.OnClipPlay("Esm_FireBall_Death");
+				SoundManager.Instance.OnClipPlay("Esm_FireBall_Death");
 			}
 			else if (this.enemyName == EnemyName.GuavaFruit)
 			{
-				AudioControl.Instance.OnClipPlay("Esm_StoneIdol_Die");
+				SoundManager.Instance.OnClipPlay("Esm_StoneIdol_Die");
 			}
 		}
 	}

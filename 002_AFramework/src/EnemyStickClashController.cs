@@ -59,7 +59,7 @@ public abstract class EnemyStickClashController : MonoBehaviour
     {
         Debug.Log("You Losssssssssssss");
         Vibration.VibratePop();
-        AudioController.Ins.PlaySound(AudioController.Ins.lose);
+        SoundManager.Ins.PlaySound(SoundManager.Ins.lose);
         CameraFollow.current.IsFighting(false);
         GameController.current.isPlaying = false;
         FightController.Instance.IsAnimation360AttackActive(false);

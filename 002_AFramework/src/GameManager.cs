@@ -53,6 +53,25 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
     public Sprite[] gameBGSprite;
     private bool justChangetime = false;
 
+    public const string checkPointEvent = "checkPointEvent";
+    public const string takeDameEvent = "takeDameEvent";
+
+    public GameState gameState = GameState.Play;
+    public int skinID;
+    public float timeCountMagnet;
+    public bool isHaveFish;
+    public float timeActiveFishGoal;
+    public bool isClaimX2RewardAds;
+    public bool isClaimX2RewardAdsSkin;
+    public bool isClaimX2SuccessDaily;
+
+    /// <summary>
+    /// Whether sound effects are on, as the settings saved them.
+    /// </summary>
+    public bool soundEffect => PlayerPrefs.GetInt(GameController.SoundKey, 1) == 1;
+
+    public GameObject Player => PlayerController.instance.gameObject;
+
     public override void Awake()
     {
         base.Awake();
@@ -64,6 +83,27 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
     {
         proCamera2D = FindObjectOfType<ProCamera2D>();
         waterCount = 0;
+        levelIndex = SceneManage.instance.GetLevelIndex();
+        wined = PlayerPrefs.GetInt("_win" + levelIndex, 0) == 1;
+        EventBus.Subscribe<ChestInGame>(takeDameEvent, OnChestTakeDame);
+    }
+
+    private void Update()
+    {
+        CheckWaterSFX();
+    }
+
+    private void OnDestroy()
+    {
+        EventBus.Unsubscribe<ChestInGame>(takeDameEvent, OnChestTakeDame);
+    }
+
+    /// <summary>
+    /// The player touched a chest: it opens.
+    /// </summary>
+    private void OnChestTakeDame(ChestInGame chest)
+    {
+        chest.TakeDameByPlayer();
     }
     /// <summary>
     /// Adds the player as a camera target for 0.5 s, the same span as the revive protection, then
@@ -212,8 +252,22 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
         }
     }
 
+    /// <summary>
+    /// Counts collected coins for the level and fills the star bar; the last coin of the level
+    /// completes the coin missions.
+    /// </summary>
     public void CollectCoin(int value)
     {
+        coinCollectOfLevel += value;
+        ResourceController.Coin.SetCoinCollect(coinCollectOfLevel);
+        LevelManager.instance.CollectCoin();
+        int total = LevelManager.instance.totalAmountCoinInLevel;
+        int current = LevelManager.instance.currentAmountCoinCollectInLevel;
+        GamePlayCanvasController.instance.FillStarCollection(total, current);
+        if (current == total)
+        {
+            AllCoinInLevelCollected();
+        }
     }
 
     public void SetTheme()

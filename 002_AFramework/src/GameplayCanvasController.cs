@@ -6,8 +6,6 @@ using Firebase.Analytics;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Purchasing.Extension;
-using FreeExtension;
 using TMPro;
 
 public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasController>
@@ -17,6 +15,11 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     [SerializeField] [Header("BUTTON")]private Button pauseButton, skipButton, homeButton, replayButton, aboutUsButton, closeAboutUsButton;
     [SerializeField] private Button skipLevelCoinButton, reviveAdsButton, noReviveButton;
     [SerializeField] [Header("OBJECT")]private GameObject controlUIGameplayObject, revivePanelObject, aboutUsPanelObject, levelInfoObj;
+    [SerializeField] private GameObject pausePanelObject;
+    [SerializeField] [Header("PRICE")] private int reviveCoin = 100;
+    [SerializeField] private int skipLevelCoin = 200;
+    [SerializeField] private int freeGoldCoin = 100;
+    [SerializeField] private float flyIconTime = 0.5f;
     [Header("Pos Key")] public RectTransform keyFireRect;
     public RectTransform keyFakeBlack;
     [Header("Pos Heart")] [SerializeField] private RectTransform heartRect;
@@ -48,6 +51,16 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     public override void Awake()
     {
         base.Awake();
+        listObjFake = new List<GameObject>();
+    }
+
+    private void Start()
+    {
+        SetupMusic();
+        SetupSoundFX();
+        SetupVibrate();
+        SetLevelText();
+        StartCoroutine(CheckFireMagnet());
     }
     
     /// <summary>
@@ -85,12 +98,20 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     
     private void ActiveKey(bool active)
     {
-       
+        keyFireRect.gameObject.SetActive(active);
+        keyFakeBlack.gameObject.SetActive(!active);
     }
 
+    /// <summary>
+    /// A magnet still in use when the level starts keeps counting from its remaining time.
+    /// </summary>
     private IEnumerator CheckFireMagnet()
     {
         yield return null;
+        if (useMagnet > 0)
+        {
+            ActiveMagnet(false);
+        }
     }
     
     /// <summary>
@@ -155,9 +176,12 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     {
     }
 
+    /// <summary>
+    /// The magnet's time label shows only while a magnet is in use.
+    /// </summary>
     public void ResetControl()
     {
-        
+        timeMagnet.gameObject.SetActive(useMagnet > 0);
     }
     
     public void SetLevelText()
@@ -191,20 +215,36 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     
     public void ReviveWithCoinBtnClick()
     {
+        if (ResourceController.Coin.GetCoin() < reviveCoin)
+        {
+            return;
+        }
+        ResourceController.Coin.CollectCoin(-reviveCoin);
+        Revive();
+    }
+
+    private void Revive()
+    {
+        revivePanelObject.SetActive(false);
+        GameManager.Instance.Revive();
     }
 
     #region Skip Level/Revive Ads
     
     public void ReviveWithAdsBtnClick()
     {
+        AdsController.instance.ShowRewardedAd(Revive);
     }
 
     public void OnPressGoldFreeBtnClick()
     {
+        AdsController.instance.ShowRewardedAd(() => ResourceController.Coin.CollectCoin(freeGoldCoin));
     }
 
     public void NoReviveBtnClick()
     {
+        revivePanelObject.SetActive(false);
+        GameManager.Instance.die();
     }
     
     #endregion
@@ -213,15 +253,22 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
 
     public void PauseBtnClick()
     {
+        GameManager.Instance.gameState = GameState.Pause;
+        GameController.instance.PauseGame();
+        pausePanelObject.SetActive(true);
     }
 
     public void ResumeBtnClick()
     {
-        
+        pausePanelObject.SetActive(false);
+        GameController.instance.ResumeGame();
+        GameManager.Instance.gameState = GameState.Play;
     }
     
     public void ReplayBtnClick()
     {
+        Time.timeScale = 1f;
+        SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 
     /// <summary>
@@ -230,20 +277,28 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     /// </summary>
     public void AboutUsBtnClick()
     {
+        aboutUsPanelObject.SetActive(true);
         ActiveLevelInfo(false);
     }
     
     public void CloseAboutUsPanel()
     {
+        aboutUsPanelObject.SetActive(false);
         ActiveLevelInfo(true);
     }
 
+    /// <summary>
+    /// A rewarded ad pays the level's collected coins once more.
+    /// </summary>
     public void DoubleRewardBtnClick()
     {
+        AdsController.instance.ShowRewardedAd(() => ResourceController.Coin.CollectCoin(GameManager.Instance.coinCollectOfLevel));
     }
 
     public void HomeBtnClick()
     {
+        Time.timeScale = 1f;
+        SceneManager.LoadScene(SceneName.MAIN_MENU);
     }
 
     #endregion
@@ -253,14 +308,26 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
 
     public void SkipLevelCoinBtnClick()
     {
+        if (ResourceController.Coin.GetCoin() < skipLevelCoin)
+        {
+            return;
+        }
+        ResourceController.Coin.CollectCoin(-skipLevelCoin);
+        NextBtnClick();
     }
 
     public void SkipLevelAdsBtnClick()
     {
+        AdsController.instance.ShowRewardedAd(NextBtnClick);
     }
 
+    /// <summary>
+    /// Loads the next level, the scene after this one in the build.
+    /// </summary>
     public void NextBtnClick()
     {
+        Time.timeScale = 1f;
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
     }
 
     #endregion
@@ -269,6 +336,7 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
 
     public void ShowRevivePanel()
     {
+        revivePanelObject.SetActive(true);
     }
 
     #endregion
@@ -280,22 +348,66 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
         controlUIGameplayObject.SetActive(value);
     }
 
+    /// <summary>
+    /// A key icon flies from startPos to target; a key for the HUD then shows in its slot, a key
+    /// for the cage does not.
+    /// </summary>
     public void SetPosKey(bool isFire, Vector2 startPos, Vector2 target, Action call = null, bool isCageKey = false)
     {
+        FlyIcon(GetFakeObj(isFire ? "KeyFire" : "KeyIce"), startPos, target, () =>
+        {
+            if (!isCageKey)
+            {
+                ActiveKey(true);
+            }
+            call?.Invoke();
+        });
     }
 
+    /// <summary>
+    /// Takes a hidden icon of this name from listObjFake, or makes one on the game panel.
+    /// </summary>
     private GameObject GetFakeObj(string name)
     {
-        return new GameObject();
+        foreach (GameObject fake in listObjFake)
+        {
+            if (!fake.activeSelf && fake.name == name)
+            {
+                fake.SetActive(true);
+                return fake;
+            }
+        }
+        GameObject newFake = new GameObject(name);
+        newFake.transform.SetParent(gamePanel);
+        listObjFake.Add(newFake);
+        return newFake;
+    }
+
+    private void FlyIcon(GameObject icon, Vector2 startPos, Vector2 target, Action onArrived)
+    {
+        icon.transform.position = startPos;
+        icon.transform.DOMove(target, flyIconTime).OnComplete(() =>
+        {
+            icon.SetActive(false);
+            onArrived?.Invoke();
+        });
     }
 
     public void SetPosHeart(Vector2 startPos)
     {
+        FlyIcon(GetFakeObj("Heart"), startPos, heartRect.position, null);
     }
 
+    /// <summary>
+    /// The magnet icon flies to its slot, then the magnet is in use and its countdown starts.
+    /// </summary>
     public void SetPosMagnet(Vector2 startPos)
     {
-        
+        FlyIcon(GetFakeObj("Magnet"), startPos, magnetRect.position, () =>
+        {
+            useMagnet = 1;
+            ActiveMagnet(true);
+        });
     }
     
     public void SetHeartRevive()
@@ -314,33 +426,40 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
 
     public void ActiveLevelInfo(bool active)
     {
+        levelInfoObj.SetActive(active);
     }
 
     public void MusicButtonClick()
     {
-
+        GameController.instance.SetMusicState(!GameController.instance.GetMusicState());
+        SetupMusic();
     }
     
     private void SetupMusic()
     {
+        musicCheck.SetActive(GameController.instance.GetMusicState());
     }
 
     public void SoundFXButtonClick()
     {
-
+        GameController.instance.SetSoundState(!GameController.instance.GetSoundState());
+        SetupSoundFX();
     }
 
     private void SetupSoundFX()
     {
+        soundFXCheck.SetActive(GameController.instance.GetSoundState());
     }
 
     public void VibrateButtonClick()
     {
-
+        GameController.instance.SetVibrateState(!GameController.instance.GetVibrateState());
+        SetupVibrate();
     }
 
     private void SetupVibrate()
     {
+        vibrateCheck.SetActive(GameController.instance.GetVibrateState());
     }
 
     public void CheckShowStarCollection(int totalAmount)
@@ -351,7 +470,7 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
 
     public void FillStarCollection(int totalAmount, int currentAmount)
     {
-
+        starCollectionGroundImage.fillAmount = (float)currentAmount / totalAmount;
     }
 
     /// <summary>
@@ -364,7 +483,7 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
 
     public void ShowGemAdd()
     {
-
+        gemsUI.ShowGemAdd();
     }
 
     #endregion

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.InteropServices.ComTypes;
 using DG.Tweening;
 using Spine.Unity;
 using UnityEngine;
@@ -77,8 +76,16 @@ public class GemCompleted : SingletonMonoBehaviour<GemCompleted>
             }
         }
     }
+    /// <summary>
+    /// Shows the first value gems, and the choice prompt while there is a gem to choose.
+    /// </summary>
     private void SetShowGem(int value)
     {
+        gem1.SetActive(value >= 1);
+        gem2.SetActive(value >= 2);
+        gem3.SetActive(value >= 3);
+        txt_Chose.SetActive(value > 0);
+        btn_AdsGem.SetActive(value > 0);
     }
 
     public void HideGem()
@@ -135,8 +142,12 @@ public class GemCompleted : SingletonMonoBehaviour<GemCompleted>
             if (_callBack != null) _callBack();
         };
         currentAnim = name;
-        // The skeleton is disabled 3 s after each call; PlayAnimAttack re-enables it.
-        StartCoroutine(PlayAnim());
+        // The skeleton is disabled 3 s after each call made while the popup is open;
+        // PlayAnimAttack re-enables it.
+        if (gameObject.activeInHierarchy)
+        {
+            StartCoroutine(PlayAnim());
+        }
     }
     
     private IEnumerator PlayAnim()

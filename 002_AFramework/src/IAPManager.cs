@@ -220,7 +220,7 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
 
     public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
     {
-        ControlSound.instance.SFX_PurchaseSucceed();
+        SoundManager.instance.SFX_PurchaseSucceed();
 
         if (string.Equals(args.purchasedProduct.definition.id, removeAds, StringComparison.Ordinal))
         {

@@ -250,7 +250,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 	}
 
 	void CharacterDead(){
-		AudioManager.Instance.PlayingSoundAtLocation(gameObject, "Hit", 0.4f,1.5f);
+		SoundManager.Instance.PlayingSoundAtLocation(gameObject, "Hit", 0.4f,1.5f);
 		playerAnimationControl.SetDeadAnimation();
 		isDead = true;
 		// isDead is set first so Move ignores input during the 1 s before SetReviveDie.

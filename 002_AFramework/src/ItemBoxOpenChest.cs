@@ -21,6 +21,7 @@ public class ItemBoxOpenChest : MonoBehaviour
 
     [Header("OBJECTS")] [SerializeField] private RectTransform objReward;
     [SerializeField] private GameObject objCoinReward, objHeartReward, objMagnetReward, objSkinReward, objSwordReward;
+    [SerializeField] private StaticValue.privateChest rewardType = StaticValue.privateChest.coin;
     private bool hasOpen;
 
     #endregion
@@ -71,13 +72,13 @@ public class ItemBoxOpenChest : MonoBehaviour
         if (this.hasOpen == false)
         {
             this.hasOpen = true;
-            StartCoroutine(this.ShowRewardChest((int)StaticValue.privateChest.key, 10));
+            StartCoroutine(this.ShowRewardChest((int)this.rewardType, 10));
         }
     }
 
     /// <summary>
-    /// The enum name decides the reward. Only "coin" and "health" grant anything, and other names
-    /// show the panel empty. The value is always 10 here.
+    /// The enum name decides the reward, the chest's rewardType here. Only "coin" and "health"
+    /// grant anything, and other names show the panel empty. The value is always 10 here.
     /// </summary>
     IEnumerator ShowRewardChest(int indexType, int value)
     {

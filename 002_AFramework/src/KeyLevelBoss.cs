@@ -9,6 +9,7 @@ public class KeyLevelBoss : MonoBehaviour
 
     private void OnEnable()
     {
+        AddForce();
     }
 
     /// <summary>

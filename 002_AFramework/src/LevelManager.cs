@@ -23,8 +23,8 @@ public class LevelManager : SingletonMonoBehaviour<LevelManager>
     public int currentAmountCoinCollectInLevel;
 
     /// <summary>
-    /// Start assigns CheckPoint1 even if SetCheckPoint ran earlier. After this, SetCheckPoint no
-    /// longer changes it.
+    /// Start assigns CheckPoint1 even if SetCheckPoint ran earlier. After this, each checkpoint the
+    /// player touches replaces it.
     /// </summary>
     void Start()
     {
@@ -32,15 +32,21 @@ public class LevelManager : SingletonMonoBehaviour<LevelManager>
         FindTotalCoinItemInLevel();
         // get checkpoint
         checkPoint = GameObject.Find("CheckPoint1").GetComponent<CheckPoint>();
+        EventBus.Subscribe<CheckPoint>(GameManager.checkPointEvent, SetCheckPoint);
+    }
+
+    private void OnDestroy()
+    {
+        EventBus.Unsubscribe<CheckPoint>(GameManager.checkPointEvent, SetCheckPoint);
     }
 
     /// <summary>
-    /// Counts all CollectCoinItem objects in the level on start.
+    /// Counts all CoinItem objects in the level on start.
     /// </summary>
     private void FindTotalCoinItemInLevel()
     {
         // Search for all coin objects
-        var listItem = GameObject.FindObjectsOfType(typeof(CollectCoinItem)) as CollectCoinItem[];
+        var listItem = GameObject.FindObjectsOfType(typeof(CoinItem)) as CoinItem[];
 
         // FindObjectsOfType returns only active objects. Coins that are inactive at Start or
         // spawned later are not counted.
@@ -65,13 +71,12 @@ public class LevelManager : SingletonMonoBehaviour<LevelManager>
     }
 
     /// <summary>
-    /// Assigns a new checkpoint as current if not already assigned.
+    /// Makes the checkpoint the player touched the current one.
     /// </summary>
     /// <param name="point">New checkpoint to set</param>
     public void SetCheckPoint(CheckPoint point)
     {
-        // The first assignment wins. Once a checkpoint is set, later calls leave it unchanged.
-        if (checkPoint == null)
-            checkPoint = point;
+        checkPoint = point;
+        isChecked = true;
     }
 }

@@ -13,4 +13,13 @@ public class ProgressHeath : MonoBehaviour
     private Image avatarImage;
     [SerializeField]
     private Sprite[] listAvatarSprite;
+
+    /// <summary>
+    /// The bar shows the player's HP and the avatar of the skin worn.
+    /// </summary>
+    private void Update()
+    {
+        healthFillImage.fillAmount = (float)PlayerController.instance.hp / PlayerController.instance.maxHp;
+        avatarImage.sprite = listAvatarSprite[GlobalValue.currentSkin];
+    }
 }

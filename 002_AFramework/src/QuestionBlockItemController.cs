@@ -9,6 +9,7 @@ public class QuestionBlockItemController : MonoBehaviour
     [SerializeField] private SpriteRenderer spriteRenderer;
     [SerializeField] private Sprite normalSprite;
     [SerializeField] private Sprite brokeSprite;
+    [SerializeField] private CoinItem coinItem;
 
     private void Start()
     {
@@ -23,8 +24,8 @@ public class QuestionBlockItemController : MonoBehaviour
     public void Broke()
     {
         // A hit counts only while the block rests at its start height, so hits during the bump are
-        // ignored.
-        if (startPos.y == transform.position.y)
+        // ignored; a broken block gives nothing more.
+        if (!isBroke && startPos.y == transform.position.y)
         {
             isBroke = true;
             spriteRenderer.sprite = brokeSprite;
@@ -38,5 +39,7 @@ public class QuestionBlockItemController : MonoBehaviour
         des.y += 1f;
         // The bump goes 1 unit up in 0.1 s, then back to the start in 0.1 s.
         transform.DOMove(des, 0.1f).OnComplete(() => { transform.DOMove(startPos, 0.1f); });
+        coinItem.gameObject.SetActive(true);
+        coinItem.ShowWithQuestionBlock();
     }
 }

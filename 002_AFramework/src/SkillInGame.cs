@@ -25,12 +25,12 @@ public class SkillInGame : MonoBehaviour
     {
         if (collision.CompareTag("Spider") && PlayerController.ShareInstance != null && GameController.ShareInstance != null)
         {
-            // Indices 0-2 select a skill by position in dictSkin's enumeration order. 3 and up
+            // Indices 0-2 select a skill by position in dictSkill's enumeration order. 3 and up
             // become goblin index skillIndex - 3, so 3 maps to 0.
             if (this.skillIndex < 3)
             {
                 // An already acquired skill only plays Idle and is not granted again.
-                if (!PlayerController.ShareInstance.FindSkill(Enumerable.ElementAt(PlayerController.ShareInstance.dictSkin, this.skillIndex).Key).acquired)
+                if (!PlayerController.ShareInstance.FindSkill(Enumerable.ElementAt(PlayerController.ShareInstance.dictSkill, this.skillIndex).Key).acquired)
                 {
                     this.SetAnimation(this.skillIndex.ToString(), true, 3f);
                     PlayerController.ShareInstance.PlayerAction_AfterSkillCollected(this.skillIndex, this.playerAvatar.sprite);

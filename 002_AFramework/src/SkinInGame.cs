@@ -30,8 +30,8 @@ public class SkinInGame : MonoBehaviour
     {
         if (collision.CompareTag("Spider") && PlayerController.ShareInstance != null)
         {
-            // The check reads the skin named by currentSkin, not the one at skinIndex.
-            if (!PlayerController.ShareInstance.dictSkin[PlayerController.ShareInstance.currentSkin].unlocked)
+            // Only a skin not owned yet is given.
+            if (!Enumerable.ElementAt(PlayerController.ShareInstance.dictSkin, this.skinIndex).Value.unlocked)
             {
                 // The item animation is set here before the callback and set again on success.
                 this.SetAnimation(this.skinIndex.ToString(), true, 3f, false);

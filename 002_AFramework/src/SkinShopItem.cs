@@ -181,7 +181,7 @@ public class SkinShopItem : MonoBehaviour
                 // shown.
                 if (before == false)
                 {
-                    SoundMgr.Instance.Play(SoundLibrary.Instance.unlock);
+                    SoundManager.Instance.Play(SoundLibrary.Instance.unlock);
 
                     lockObject.transform.DOScale(Vector3.zero, 0.1f).SetEase(Ease.OutQuad).OnComplete(() =>
                     {

@@ -346,8 +346,8 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
                     selectButton.SetActive(true);
 
                 // Opening a premium item swaps the music for the looping premium sound.
-                SoundMgr.Instance.StopMusic();
-                SoundMgr.Instance.Play(SoundLibrary.Instance.premium, loop: true);
+                SoundManager.Instance.StopMusic();
+                SoundManager.Instance.Play(SoundLibrary.Instance.premium, loop: true);
 
 
                 premiumInfo.SetActive(true);
@@ -388,7 +388,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
 
         if (currentTheme.GetSkinFalg(skinIndex, skinShopType))
         {
-            SoundMgr.Instance.Play(SoundLibrary.Instance.clickPopup);
+            SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
 
             FirebaseGameData.LogEvent("rw_use", "skin_index", skinIndex);
 
@@ -423,7 +423,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         else
         {
             LoadingFX.Instance.Loading(false);
-            SoundMgr.Instance.Play(SoundLibrary.Instance.clickPopup);
+            SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
 
             LogSFX.Instance.ShowLogMsg(Config.GetNoti(28));
             FirebaseGameData.LogEvent("skin_used_checked");
@@ -436,7 +436,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
     /// </summary>
     public void GetAdsClick()
     {
-        SoundMgr.Instance.Play(SoundLibrary.Instance.clickPopup);
+        SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
 
         int skin = skinIndex;
         MainThemesData currentTheme = GetSkin();
@@ -474,7 +474,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
 
     public void TryClick()
     {
-        SoundMgr.Instance.Play(SoundLibrary.Instance.clickPopup);
+        SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
 
         int skin = skinIndex;
         MainThemesData currentTheme = GetSkin();
@@ -505,7 +505,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
             else if (skinShopType == SkinShopType.Weapon)
                 FirebaseGameData.LogEvent("store_try_weapon_watch_ads_complete", "skin_index", skin, "fire_type", skin + 1);
             LoadingFX.Instance.Loading(false);
-            SoundMgr.Instance.Play(SoundLibrary.Instance.clickPopup);
+            SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
 
             // The try flag is raised and the item is previewed. The preview falls back to
             // CurrentTheme after 0.15 s.
@@ -536,7 +536,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         {
             LoadingFX.Instance.Loading(false);
 
-            SoundMgr.Instance.Play(SoundLibrary.Instance.clickPopup);
+            SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
             animator.SetBool("Open", true);
 
             Close();
@@ -863,7 +863,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
             return;
         }
 
-        SoundMgr.Instance.Play(SoundLibrary.Instance.clickPopup);
+        SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
         DOTween.Kill("SkinShopTween");
 
         FirebaseGameData.LogEvent("store_close");

@@ -129,7 +129,7 @@ public partial class Stamina : MonoBehaviour
 		{
 			this.canGetBonus = false;
 			this.textCDBonus.text = Loc.Get("CAN_RECEIVE_BONUS");
-			AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_SPINER_0108, 0f);
+			SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_SPINER_0108, 0f);
 			// On streak day 1 every box is hidden before the current one opens.
 			bool flag2 = PlayerPrefsX.GetWeekly() == 1;
 			if (flag2)
@@ -177,7 +177,7 @@ public partial class Stamina : MonoBehaviour
 
 	public void DailyMission()
 	{
-		AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_SPINER_0108, 0f);
+		SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_SPINER_0108, 0f);
 		// Rebuilds the quest text and progress bar before the tab is shown.
 		this.checkQuest();
 		bool activeSelf = this.popDaily.activeSelf;
@@ -193,7 +193,7 @@ public partial class Stamina : MonoBehaviour
 
 	public void btnDailybonus()
 	{
-		AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_SPINER_0108, 0f);
+		SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_SPINER_0108, 0f);
 		bool activeSelf = this.popDaily.activeSelf;
 		if (activeSelf)
 		{
@@ -206,7 +206,7 @@ public partial class Stamina : MonoBehaviour
 
 	public void btnDailymission()
 	{
-		AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_SPINER_0108, 0f);
+		SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_SPINER_0108, 0f);
 		// Toggles the mission popup; claimed days are refreshed only when it opens.
 		bool flag = this.popDailymission.activeSelf;
 		if (!flag)
@@ -431,7 +431,7 @@ public partial class Stamina : MonoBehaviour
 				else
 				{
 					Config.addStamina = 15;
-					AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_08_POINT, 0f);
+					SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
 					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN_BUS, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
 				}
 				bool flag3 = this.count >= 1;
@@ -682,7 +682,7 @@ public partial class Stamina : MonoBehaviour
 			{
 				// Sets 15 stamina and flies 15 coin sprites.
 				Config.addStamina = 15;
-				AudioController.Instance.PlaySoundEffect(AudioController.SoundEffect.SFX_08_POINT, 0f);
+				SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
 				AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN_BUS, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
 				bool flag30 = this.count >= 2;
 				if (flag30)

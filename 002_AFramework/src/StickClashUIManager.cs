@@ -205,7 +205,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
 
     void FightButtonClick()
     {
-        SoundController.Instance.PlaySoundClickButton();
+        SoundManager.Instance.PlaySoundClickButton();
 
         // The fight tutorial note is hidden only while the tutorial is still running.
         if (PlayerPrefs.GetInt(ConstDefine.KEY_TUTORIAL) == 0)
@@ -235,7 +235,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     {
         if (!isAds)
         {
-            SoundController.Instance.PlaySoundClickButton();
+            SoundManager.Instance.PlaySoundClickButton();
 
             // Nothing changes unless the coin check passes.
             if (StickClashGameManager.Instance.CheckCoinUpgrade())

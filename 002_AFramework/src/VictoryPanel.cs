@@ -8,6 +8,9 @@ public class VictoryPanel : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
+		this.rewardButton.SetActive(true);
+		this.buttons.SetActive(false);
+		DOVirtual.DelayedCall(1.5f, () => this.buttons.SetActive(true));
 	}
 
 	[SerializeField]

@@ -4,12 +4,6 @@ using System.Linq;
 
 using DG.Tweening;
 
-using KartGame.KartSystems;
-
-using Lofelt.NiceVibrations;
-
-using SG.Gameplay;
-
 using TMPro;
 
 using UnityEngine;
@@ -54,6 +48,7 @@ public partial class VictoryPopup : MonoBehaviour
 		this.indexSlotSlider   = 0;
 		this.arrowMoveLeft     = true;
 		this.noThanksButton.gameObject.SetActive(false);
+		StartCoroutine(DelayShowNoThanks());
 		this.valueCoin         = ResourceController.Coin.GetCoin();
 		this.valueXCoin        = ResourceController.Coin.GetCoinCollect();
 		this.valueRewardCoinText.text = this.valueXCoin * 2 + "(X2)";
@@ -84,7 +79,9 @@ public partial class VictoryPopup : MonoBehaviour
 
 	private void NoThanksButtonClick()
 	{
-		ResourceController.Coin.CollectCoin(this.valueCoin);
+		this.StopSlider();
+		ResourceController.Coin.CollectCoin(this.valueXCoin);
+		ResourceController.Coin.SetCoinCollect(0);
 		AdsController.instance.ShowInterval();
 		this.Hide();
 	}
@@ -92,6 +89,11 @@ public partial class VictoryPopup : MonoBehaviour
 	private void CloseButtonClick()
 	{
 		this.Hide();
+	}
+
+	private void Hide()
+	{
+		this.gameObject.SetActive(false);
 	}
 
 	private void StopAllParticleWin()

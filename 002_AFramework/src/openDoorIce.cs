@@ -5,21 +5,42 @@ public class openDoorIce : MonoBehaviour
 {
 	private void Awake()
 	{
+		Instance = this;
+		this.anim = base.GetComponent<Animator>();
 	}
 
+	private void Start()
+	{
+		if (this.isRescueLevel())
+		{
+			base.StartCoroutine(this.WaitWin());
+		}
+	}
+
+	/// <summary>
+	/// A rescue level is one with a cage to open.
+	/// </summary>
 	private bool isRescueLevel()
 	{
-		return default(bool);
+		return Cage.instance != null;
 	}
 
+	/// <summary>
+	/// Once openIce is set the ice door opens and the level is won.
+	/// </summary>
 	private IEnumerator WaitWin()
 	{
-		return null;
+		yield return new WaitUntil(() => openIce);
+		this.isOpen = true;
+		this.anim.SetTrigger("Open");
+		this.IceDoor.SetActive(false);
+		GameManager.instance.win = true;
+		GameManager.instance.CheckWin();
 	}
 
 	public Vector3 GetVictoryPos()
 	{
-		return default(Vector3);
+		return base.transform.position;
 	}
 
 	private bool isOpen;

@@ -113,7 +113,10 @@ namespace UnityEngine
                 }
                 found.AddRange(go.components.Where(c => !c.destroyed && type.IsInstanceOfType(c)));
             }
-            return found.ToArray();
+            // As in Unity, the array is of the asked type, so `as T[]` on it works.
+            var typed = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(typed);
+            return typed;
         }
     }
 }

@@ -1,0 +1,21 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Runs delayed calls for objects of the level; it makes its own object when none is there.
+/// </summary>
+public class GameHandler : SingletonMonoBehaviour<GameHandler>
+{
+    public static void DelayCall(float delay, Action callBack)
+    {
+        GameHandler handler = instance != null ? instance : new GameObject("GameHandler").AddComponent<GameHandler>();
+        handler.StartCoroutine(handler.CallLater(delay, callBack));
+    }
+
+    private IEnumerator CallLater(float delay, Action callBack)
+    {
+        yield return new WaitForSeconds(delay);
+        callBack?.Invoke();
+    }
+}

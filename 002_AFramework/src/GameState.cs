@@ -1,0 +1,10 @@
+/// <summary>
+/// State of the level session; timers run only while it is Play.
+/// </summary>
+public enum GameState
+{
+    Play,
+    Pause,
+    Win,
+    Fail
+}
