@@ -160,8 +160,12 @@ namespace Evmera
 
         public static Assembly NativeAssembly { get; set; }
 
+        /// <summary>
+        /// Applies the asset's serialized values when the asset is first used.
+        /// </summary>
         public void Initialize()
         {
+            OnValidate();
         }
 
         public static void SetMainCamera(Camera camera)
@@ -223,11 +227,13 @@ namespace Evmera
                 Instance.apiKey = key;
                 Instance.Save();
 
-                // The host comes from the current hardware model, not from the decoded key.
-                Instance.hostUrl = Instance.hardwareModel.Url;
-                // The second '$'-separated field sets the log level; Int32.Parse throws if it is
-                // not an integer.
-                Debug.self.LogLevel = Instance.evmeraLogLevel = (LogLevel) Int32.Parse(keyValues[1]);
+                // The host stays the one the settings hold (hostUrl).
+                // The second '$'-separated field sets the log level when it is an integer.
+                int logLevel;
+                if (keyValues.Length > 1 && Int32.TryParse(keyValues[1], out logLevel))
+                {
+                    Debug.self.LogLevel = Instance.evmeraLogLevel = (LogLevel) logLevel;
+                }
                 Instance.previousAPIKey = key;
             }
             else
@@ -237,6 +243,7 @@ namespace Evmera
                 Instance.apiKey = "";
                 Instance.hostUrl = "";
                 Instance.hardwareModel = new HardwareModel();
+                Instance.previousAPIKey = Instance.apiKey;
             }
 
             bool IsValidInput() => key != null && !key.ToLower().Contains("undefined");

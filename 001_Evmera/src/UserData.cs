@@ -15,6 +15,13 @@ namespace Evmera
         private const string dT = "MelleRex failed to initialize due to missed Gender";
         private const string dt = "MelleRex failed to initialize due to missed UserData. UserData is required.";
 
+        public UserData(AgeSegment userAgeGroup, Gender usersGender, int yearOfBirth = 0)
+        {
+            UserAgeGroup = userAgeGroup;
+            UsersGender = usersGender;
+            YearOfBirth = yearOfBirth;
+        }
+
         public bool IsChild
         {
             get
@@ -26,7 +33,7 @@ namespace Evmera
                     return Singleton<GDPRPremises>.I.IsUnderAge;
                 }
 
-                return UserAgeGroup == AgeSegment.Children;
+                return UserAgeGroup == AgeSegment.Child;
             }
         }
 
@@ -55,22 +62,26 @@ namespace Evmera
         }
 
         /// <summary>
-        /// A null instance, or one whose gender or age group is still NotSpecified, is rejected.
+        /// A null instance, or one whose gender or age group is still Undefined, is rejected with
+        /// the message of what is missing.
         /// </summary>
         public static bool IsValid(UserData userData)
         {
             if (userData == null)
             {
+                UnityEngine.Debug.LogError(dt);
                 return false;
             }
 
-            if (userData.UsersGender == Gender.NotSpecified)
+            if (userData.UsersGender == Gender.Undefined)
             {
+                UnityEngine.Debug.LogError(dT);
                 return false;
             }
 
-            if (userData.UserAgeGroup == AgeSegment.NotSpecified)
+            if (userData.UserAgeGroup == AgeSegment.Undefined)
             {
+                UnityEngine.Debug.LogError(ds);
                 return false;
             }
 

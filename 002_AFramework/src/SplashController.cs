@@ -1,11 +1,13 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
+using Evmera;
 
 public class SplashController : MonoBehaviour
 {
     private void Start()
     {
+        MelleRex.Init(new UserData(AgeSegment.Unknown, Gender.Unknown));
         DOVirtual.DelayedCall(2f, DoJoinGame);
     }
 

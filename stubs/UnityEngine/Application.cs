@@ -25,6 +25,10 @@ namespace UnityEngine
 
         public static string version { get; set; } = "1.0";
 
+        public static string identifier { get; set; } = "com.aframework.game";
+
+        public static string unityVersion { get; set; } = "2021.3.0f1";
+
         public static string persistentDataPath { get; } = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "unity-stand-in")).FullName;
 
         public static void OpenURL(string url) => Engine.OpenedUrls.Add(url);
@@ -35,5 +39,7 @@ namespace UnityEngine
         public static int width { get; set; } = 1080;
 
         public static int height { get; set; } = 1920;
+
+        public static Resolution currentResolution => new Resolution { width = width, height = height };
     }
 }

@@ -124,6 +124,7 @@ namespace UnityEngine
             Unity.Notifications.Android.AndroidNotificationCenter.Channels.Clear();
             Unity.Notifications.Android.AndroidNotificationCenter.Scheduled.Clear();
             MoreMountains.NiceVibrations.MMVibrationManager.Played.Clear();
+            AndroidJavaObject.ResetDevice();
         }
 
         public static void Press(KeyCode key) => Input.Press(key);

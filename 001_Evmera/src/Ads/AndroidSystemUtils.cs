@@ -10,7 +10,7 @@ namespace Evmera.Ads
     /// Android implementation of the platform utilities. Its purchase-named members actually return
     /// the device language and the sound volume level.
     /// </summary>
-    internal class AndroidSystemUtils : EvmeraPlatformBase
+    internal class AndroidSystemUtils : EvmeraPlatformBase, IAndroidNativeUtils
     {
         private const string UserAgentGeneratorClassName = "com.evmera.android.utils.UserAgentGenerator";
         private const string SystemLocaleClassName = "com.evmera.android.utils.SystemLocale";
@@ -37,6 +37,29 @@ namespace Evmera.Ads
             }
             
             base.OnInitialize();
+        }
+
+        /// <summary>
+        /// The web user agent of the device, from the Java generator created at initialization.
+        /// </summary>
+        public override string ProductId()
+        {
+            return UserAgentGeneratorClass.CallStatic<string>(GetUserAgentMethodName);
+        }
+
+        /// <summary>
+        /// The advertising id is not read by this class; the callback is not called.
+        /// </summary>
+        public void RequestAdIdData(nint callback)
+        {
+        }
+
+        /// <summary>
+        /// The neutral IAB record until consent data arrives from the consent callbacks.
+        /// </summary>
+        public NativeIABData RequestIABData()
+        {
+            return Bootstrap.SdkController.LoadIabData();
         }
 
         protected override void OnShow()

@@ -10,6 +10,7 @@ namespace Evmera.Ads
 
         protected override void OnInitialize()
         {
+            base.OnInitialize();
         }
 
         protected override void OnShow()

@@ -3,9 +3,12 @@ using System.Runtime.InteropServices;
 using Evmera.Ads;
 using Evmera.Ads.Templates;
 using Evmera.Core2;
+using Evmera.Native;
 using Evmera.Utility;
+using Evmera.Utility.Misc;
 using JetBrains.Annotations;
 using UnityEngine;
+using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
 
 namespace Evmera.Bootstrap
@@ -33,11 +36,12 @@ namespace Evmera.Bootstrap
 
             public SessionFactoryHandler([NotNull] SessionHolder c)
             {
+                this.sessionHolder = c;
+                SessionFactory = SessionFactory ?? new GameObjectFactory();
             }
 
             /// <summary>
-            /// Processing a factory-backed session means starting it; the stop hook is left for
-            /// subclasses to call.
+            /// Processing a factory-backed session means starting it on a new host object.
             /// </summary>
             public override void Process()
             {
@@ -46,6 +50,9 @@ namespace Evmera.Bootstrap
 
             protected virtual void OnSessionStart()
             {
+                SetHostObject(SessionFactory.Create());
+                InitializeComponents();
+                Login(sessionHolder);
             }
 
             protected virtual void OnSessionStop()
@@ -64,6 +71,7 @@ namespace Evmera.Bootstrap
 
             public override void Process()
             {
+                Login(sessionHolder);
             }
 
             protected void OnSessionPause()
@@ -199,66 +207,137 @@ namespace Evmera.Bootstrap
         /// </summary>
         internal static void AddSdkInitializedListener(Action c)
         {
+            sdkInitialized += c;
         }
 
         internal static void RemoveSdkInitializedListener(Action c)
         {
+            sdkInitialized -= c;
         }
 
         internal static void AddSessionStartedListener(Action c)
         {
+            sessionStarted += c;
         }
 
         internal static void RemoveSessionStartedListener(Action c)
         {
+            sessionStarted -= c;
         }
 
         internal static void AddSessionFailedListener(Action c)
         {
+            sessionFailed += c;
         }
 
         internal static void RemoveSessionFailedListener(Action c)
         {
+            sessionFailed -= c;
         }
 
         internal static void AddSessionDestroyedListener(Action c)
         {
+            sessionDestroyed += c;
         }
 
         internal static void RemoveSessionDestroyedListener(Action c)
         {
+            sessionDestroyed -= c;
         }
 
         internal static void AddSessionRestartedListener(Action c)
         {
+            sessionRestarted += c;
         }
 
         internal static void RemoveSessionRestartedListener(Action c)
         {
+            sessionRestarted -= c;
         }
 
         static SdkBootstrap()
         {
+            sdkInitialized = delegate { };
+            sessionStarted = delegate { };
+            sessionFailed = delegate { };
+            sessionDestroyed = delegate { };
+            sessionRestarted = delegate { };
         }
 
+        /// <summary>
+        /// Announces the SDK and warns when the Unity version is older than the supported ones.
+        /// </summary>
         internal static void ConfigureSdk()
         {
+            Debug.Log(string.Format(InitializingMessage, EvmeraSettings.VERSION, EvmeraSettings.API_VERSION));
+            if (GetUnityVersion() < new Version(2018, 4))
+            {
+                Debug.LogWarning(string.Format(UnsupportedUnityVersionMessage, Application.unityVersion));
+            }
         }
 
+        /// <summary>
+        /// Starts the SDK with the key kept in the settings: the platform, the user data and the
+        /// key are checked first, and a failed check is refused with its message.
+        /// </summary>
         internal static void InitializeWithUserData(UserData c, [Optional] EvmeraLocalFeatures d)
         {
+            ConfigureSdk();
+            if (!IsPlatformSupported())
+            {
+                Refuse(SdkInitFailedMessage);
+                return;
+            }
+            if (!UserData.IsValid(c))
+            {
+                Refuse(InvalidUserDataMessage);
+                return;
+            }
+            if (!IsApiKeyValid(EvmeraSettings.APIKey))
+            {
+                Refuse(InvalidApiKeyMessage);
+                return;
+            }
+            EvmeraSettings.UserData = c;
+            EvmeraSettings.SetLocalSettings(d);
+            Start();
         }
 
         internal static void InitializeWithApiKey(string c, EvmeraSettings.Mode d, bool e, UserData f, [Optional] EvmeraLocalFeatures g)
         {
+            EvmeraSettings.UpdateSettings(c, d, e, f);
+            InitializeWithUserData(f, g);
         }
 
         internal static void StopSession()
         {
+            if (!isStarted)
+            {
+                Debug.Log(SessionAlreadyTerminatedMessage);
+                return;
+            }
+            CleanStart();
+            sessionDestroyed();
+            Debug.Log(SessionDestroyedMessage);
         }
 
+        /// <summary>
+        /// Logs in again on the same host object, with the settings' current user data.
+        /// </summary>
         internal static void RestartSession()
         {
+            if (!isStarted)
+            {
+                Debug.Log(SessionAlreadyTerminatedMessage);
+                return;
+            }
+            currentSession.Reset();
+            LifetimeBeacon.Instance.SetActive(false);
+            CollectSessionState();
+            currentSession = new SessionHolder();
+            new DefaultSessionHandler(currentSession).Process();
+            sessionRestarted();
+            Debug.Log(SessionRestartedMessage);
         }
 
         /// <summary>
@@ -269,6 +348,8 @@ namespace Evmera.Bootstrap
         [RuntimeInitializeOnLoadMethod]
         private static void OnRuntimeLoad()
         {
+            SceneManager.activeSceneChanged -= OnActiveSceneChanged;
+            SceneManager.activeSceneChanged += OnActiveSceneChanged;
         }
 
         /// <summary>
@@ -277,129 +358,250 @@ namespace Evmera.Bootstrap
         /// </summary>
         private static void OnActiveSceneChanged(Scene c, Scene d)
         {
+            if (isStarted)
+            {
+                EvmeraSettings.SetMainCamera(Camera.main);
+            }
         }
 
+        /// <summary>
+        /// Starts the session behind the checks: a host object with the SDK's components, then
+        /// the login.
+        /// </summary>
         private static void Start()
         {
+            if (isStarted)
+            {
+                Debug.Log(SessionAlreadyActiveMessage);
+                return;
+            }
+            CleanStart();
+            isStarted = true;
+            CollectSessionState();
+            currentSession = new SessionHolder();
+            SetSdkReady(true);
+            sdkInitialized();
+            Debug.Log(SdkInitializedMessage);
+            new SessionFactoryHandler(currentSession).Process();
         }
 
         private static void InitializeComponents()
         {
+            GameObject host = GetHostObject();
+            UnityEngine.Object.DontDestroyOnLoad(host);
+            SetAdService(host.AddComponent<AdController>());
+            SetSdkManager(host.AddComponent<AdPresenter>());
+            SetEventsRelay(host.AddComponent<MonoBehaviorEventsManager>());
+            SetSessionControl(host.AddComponent<CommandBufferInjector>());
+            GetEventsRelay().ApplicationPaused += SetPaused;
+            host.GetComponent<QuitHandler>().Quitting += OnApplicationQuit;
+            EvmeraSettings.SetMainCamera(Camera.main);
         }
 
+        /// <summary>
+        /// Gathers what the login reports: the device's description and the user's consent data.
+        /// </summary>
         private static void CollectSessionState()
         {
+            ApplicationSettings.Instance.UpdateApplicationSettings();
+            if (SdkController.Configuration is IAndroidNativeUtils android && EvmeraSettings.UserData != null)
+            {
+                EvmeraSettings.UserData.UpdateIABData(android.RequestIABData());
+            }
         }
 
         private static void ResetState()
         {
-        }
-
-        private static void CleanStart()
-        {
+            isStarted = false;
+            SetSdkReady(false);
+            SetPaused(false);
+            LifetimeBeacon.Instance.SetActive(false);
+            if (currentSession != null)
+            {
+                currentSession.Reset();
+            }
+            currentSession = null;
         }
 
         /// <summary>
-        /// As written this returns false for every key, including null and empty.
+        /// Removes the host object with its components and resets the state.
+        /// </summary>
+        private static void CleanStart()
+        {
+            if (Shared.hostObject != null)
+            {
+                UnityEngine.Object.Destroy(Shared.hostObject);
+            }
+            Shared.hostObject = null;
+            SetAdService(null);
+            SetSdkManager(null);
+            SetEventsRelay(null);
+            SetSessionControl(null);
+            ResetState();
+        }
+
+        /// <summary>
+        /// A key counts only when it is the settings' key and the settings find it valid.
         /// </summary>
         private static bool IsApiKeyValid(string c)
         {
-            return false;
+            return !string.IsNullOrEmpty(c) && c == EvmeraSettings.APIKey && EvmeraSettings.IsAPIKeyValid;
         }
 
         /// <summary>
-        /// As written this reports every platform as unsupported.
+        /// Mobile and desktop players (and the editor) with a .NET 4 runtime; Vulkan only from
+        /// Unity 2019.1. Missing compute shaders are reported but do not stop the SDK.
         /// </summary>
         private static bool IsPlatformSupported()
         {
-            return false;
+            if (Environment.Version.Major < 4)
+            {
+                Debug.LogError(Net35UnsupportedMessage);
+                return false;
+            }
+            if (SystemInfo.graphicsDeviceType == GraphicsDeviceType.Vulkan && GetUnityVersion() < new Version(2019, 1))
+            {
+                Debug.LogError(VulkanUnsupportedMessage);
+                return false;
+            }
+            if (!SystemInfo.supportsComputeShaders)
+            {
+                Debug.LogWarning(ComputeShadersUnsupportedMessage);
+            }
+            RuntimePlatform platform = Application.platform;
+            return Application.isEditor || platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer || platform == RuntimePlatform.OSXPlayer;
+        }
+
+        private static Version GetUnityVersion()
+        {
+            string[] parts = Application.unityVersion.Split('.');
+            int major;
+            int minor;
+            return parts.Length > 1 && int.TryParse(parts[0], out major) && int.TryParse(parts[1], out minor) ? new Version(major, minor) : new Version(0, 0);
+        }
+
+        private static void Refuse(string message)
+        {
+            Debug.LogError(message);
+            sessionFailed();
+        }
+
+        private static void Login(SessionHolder holder)
+        {
+            holder.Login(() => OnSessionStarted(holder), () => OnSessionFailed(holder));
+        }
+
+        /// <summary>
+        /// A reply for a session that has since ended or been replaced is ignored.
+        /// </summary>
+        private static void OnSessionStarted(SessionHolder holder)
+        {
+            if (holder != currentSession)
+            {
+                return;
+            }
+            LifetimeBeacon.Instance.SetActive(true);
+            Debug.Log(EvmeraSettings.SandboxMode ? SandboxSessionStartedMessage : SessionStartedMessage);
+            sessionStarted();
+        }
+
+        private static void OnSessionFailed(SessionHolder holder)
+        {
+            if (holder != currentSession)
+            {
+                return;
+            }
+            Debug.LogError(SessionFailedMessage);
+            sessionFailed();
         }
 
         private static void OnApplicationQuit()
         {
+            StopSession();
         }
 
         /// <summary>
-        /// Returns the default, null, for a GameObject, so callers must handle a missing host.
+        /// Null until a session has made the host object, so callers must handle a missing host.
         /// </summary>
         [CanBeNull]
         public static GameObject GetHostObject()
         {
-            return default(GameObject);
+            return Shared.hostObject;
         }
 
         public static void SetHostObject([NotNull] GameObject c)
         {
+            Shared.hostObject = c;
         }
 
         [CanBeNull]
         public static SessionHolder GetCurrentSession()
         {
-            return null;
+            return currentSession;
         }
 
         [CanBeNull]
         public static AdController GetAdService()
         {
-            return null;
+            return Shared.adController;
         }
 
         private static void SetAdService(AdController c)
         {
+            Shared.adController = c;
         }
 
         [CanBeNull]
         public static AdPresenter GetSdkManager()
         {
-            return null;
+            return Shared.adPresenter;
         }
 
         private static void SetSdkManager(AdPresenter c)
         {
+            Shared.adPresenter = c;
         }
 
         [CanBeNull]
         public static MonoBehaviorEventsManager GetEventsRelay()
         {
-            return null;
+            return Shared.eventsManager;
         }
 
         private static void SetEventsRelay(MonoBehaviorEventsManager c)
         {
+            Shared.eventsManager = c;
         }
 
         [CanBeNull]
         public static CommandBufferInjector GetSessionControl()
         {
-            return null;
+            return Shared.commandBufferInjector;
         }
 
         private static void SetSessionControl(CommandBufferInjector c)
         {
+            Shared.commandBufferInjector = c;
         }
 
-        /// <summary>
-        /// Reads as not ready in every case in the shown code.
-        /// </summary>
         public static bool IsSdkReady()
         {
-            return false;
+            return sdkReady;
         }
 
         private static void SetSdkReady(bool c)
         {
+            sdkReady = c;
         }
 
-        /// <summary>
-        /// Reads as not paused in every case in the shown code.
-        /// </summary>
         public static bool IsPaused()
         {
-            return false;
+            return paused;
         }
 
         private static void SetPaused(bool value)
         {
+            paused = value;
         }
     }
 }

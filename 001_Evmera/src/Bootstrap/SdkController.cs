@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using Evmera.Core2;
 using Evmera.Native;
 using Evmera.TCF2.Core;
+using Evmera.Utilities;
 using Evmera.Utility;
 using UnityEngine;
 
@@ -24,7 +25,7 @@ namespace Evmera.Bootstrap
         /// </summary>
         private const int RetryLimit = 4;
 
-        internal static readonly IBillingService Configuration = new IBillingService();
+        internal static readonly IBillingService Configuration = EvmeraPlatformBase.Create();
 
         internal static Action OnInitialized;
 

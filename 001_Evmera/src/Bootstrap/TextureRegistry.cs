@@ -25,7 +25,7 @@ namespace Evmera.Bootstrap
             });
         }
 
-        internal static void Unregister(TextureHolder holder)
+        internal static void Register(TextureHolder holder)
         {
             if (LifetimeBeacon.IsActive)
             {
@@ -39,7 +39,7 @@ namespace Evmera.Bootstrap
             }
         }
 
-        internal static void Register(TextureHolder holder)
+        internal static void Unregister(TextureHolder holder)
         {
             // While the beacon is inactive, nothing is removed. A holder queued earlier stays
             // pending until the next flush.

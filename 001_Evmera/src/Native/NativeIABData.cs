@@ -13,5 +13,46 @@ namespace Evmera.Native
         internal string Signature;
 
         internal int ResponseCode;
+
+        internal int ErrorCode;
+
+        internal string Message;
+
+        internal float Value;
+
+        internal string fK;
+
+        internal string cn;
+
+        internal int cO;
+
+        internal string fL;
+
+        internal bool aj;
+
+        internal bool hp;
+
+        internal string ht;
+
+        internal int hu;
+
+        internal bool hg;
+
+        internal int he;
+
+        internal bool kR;
+
+        internal int kS;
+
+        internal bool kT;
+
+        internal int kU;
+
+        internal string cp;
+
+        /// <summary>
+        /// The consent string is the record's first IAB field, fK.
+        /// </summary>
+        internal string ConsentString => fK;
     }
 }

@@ -1,10 +1,18 @@
+using Evmera.AdDebug;
+
 namespace Evmera.Communication.Models
 {
     /// <summary>
-    /// The only field this request adds to RequestModel is accessToken.
+    /// Uploads the kept log entries, signed with the session's accessToken.
     /// </summary>
     internal class LogRequestModel : RequestModel
     {
+        public LogRequestModel() : base("log")
+        {
+        }
+
         public string accessToken { get; set; }
+
+        public Log[] logs { get; set; }
     }
 }

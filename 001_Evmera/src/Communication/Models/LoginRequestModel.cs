@@ -11,13 +11,20 @@ namespace Evmera.Communication.Models
         public HardwareModel hardwareDescription { get; private set; }
         public string sdkVersion { get; private set; }
         /// <summary>
-        /// Both dictionaries stay null unless this class assigns them.
+        /// userDescription stays null when the settings restrict user data.
         /// </summary>
         public Dictionary<string, string> userDescription { get; private set; }
         public Dictionary<string, bool> localSettings { get; private set; }
 
-        public LoginRequestModel()
+        public LoginRequestModel() : base("login")
         {
+            clientKey = EvmeraSettings.APIKey;
+            hardwareDescription = EvmeraSettings.GetHardwareModel();
+            sdkVersion = EvmeraSettings.VERSION;
+            UserData userData = EvmeraSettings.UserData;
+            userDescription = EvmeraSettings.RestrictUserData || userData == null ? null : UserData.GetModel(userData);
+            EvmeraLocalFeatures features = EvmeraSettings.GetLocalSettings();
+            localSettings = features != null ? EvmeraLocalFeatures.GetFeatureFlags(features) : new Dictionary<string, bool>();
         }
     }
 }

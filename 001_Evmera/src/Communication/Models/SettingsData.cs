@@ -52,79 +52,79 @@ namespace Evmera.Communication.Models {
 		private const int MIN_REQUESR_SIZE_FOR_COMPRESSION = 100;
 
 		public int[] HttpRequestRetryTimes {
-			get { return default(int[]); }
+			get { return httpRetryTimes != null && httpRetryTimes.Length > 0 ? httpRetryTimes : DEFAULT_HTTP_RETRY_TIMES; }
 		}
 
 		public int AdSessionDuration {
-			get { return default(int); }
+			get { return adSessionDuration > 0 ? adSessionDuration : DEFAULT_ADSESSION_DURATION; }
 		}
 
 		public int RefreshDuration {
-			get { return default(int); }
+			get { return refreshDuration > 0 ? refreshDuration : DEFAULT_REFRESH_DURATION; }
 		}
 
 		public int InactiveRefreshDuration {
-			get { return default(int); }
+			get { return inactiveRefreshDuration > 0 ? inactiveRefreshDuration : DEFAULT_REFRESH_DURATION; }
 		}
 
 		public float AnimatedHtmlUpdateInterval {
-			get { return default(float); }
+			get { return animatedHtmlUpdateInterval > 0 ? (float)animatedHtmlUpdateInterval : DEFAULT_ANIMATED_HTML_UPDATE_INTERVAL; }
 		}
 
 		public float CheckInterval {
-			get { return default(float); }
+			get { return checkInterval > 0 ? (float)checkInterval : DEFAULT_CHECK_INTERVAL; }
 		}
 
 		public float DurationBestCase {
-			get { return default(float); }
+			get { return durationBestCase > 0 ? (float)durationBestCase : DEFAULT_DURATION_BEST_CASE; }
 		}
 
 		public float DurationWorstCase {
-			get { return default(float); }
+			get { return durationWorstCase > 0 ? (float)durationWorstCase : DEFAULT_DURATION_WORST_CASE; }
 		}
 
 		public int LoadHtmlTimeout {
-			get { return default(int); }
+			get { return loadHtmlTimeout > 0 ? loadHtmlTimeout : DEFAULT_LOAD_HTML_DEFAULT_TIMEOUT; }
 		}
 
 		public float HtmlTextureReadyCheckInterval {
-			get { return default(float); }
+			get { return htmlTextureReadyCheckInterval > 0 ? (float)htmlTextureReadyCheckInterval : DEFAULT_HTML_READY_CHECK_INTERVAL; }
 		}
 
 		public int StaticHtmlUpdateTimes {
-			get { return default(int); }
+			get { return staticHtmlUpdateTimes > 0 ? staticHtmlUpdateTimes : DEFAULT_STATIC_HTML_UPDATE_TIMES; }
 		}
 
 		public bool VisibilityCheckEnabled {
-			get { return default(bool); }
+			get { return !visibiltyCheckIsDisabled; }
 		}
 
 		public int OverlapToVisibilityRatio {
-			get { return default(int); }
+			get { return overlapToVisibiltyRatio > 0 ? overlapToVisibiltyRatio : DEFAULT_OVERLAP_TO_VISIBILITY_RATIO; }
 		}
 
 		public int PostImpressionSummaryDelay {
-			get { return default(int); }
+			get { return postImpressionSummaryDelay > 0 ? postImpressionSummaryDelay : DEFAULT_POST_IMPRESSION_SUMMARY_DELAY; }
 		}
 
 		public float StaticHtmlUpdateInterval {
-			get { return default(float); }
+			get { return staticHtmlUpdateInterval > 0 ? (float)staticHtmlUpdateInterval : DEFAULT_STATIC_HTML_UPDATE_INTERVAL; }
 		}
 
 		public int WebViewsLoadCountLimit {
-			get { return default(int); }
+			get { return webViewsLoadCountLimit > 0 ? webViewsLoadCountLimit : DEFAULT_WEBVIEWS_LOAD_COUNT_LIMIT; }
 		}
 
 		public float InMenuUnitGreyScaleMaxDifference {
-			get { return default(float); }
+			get { return menuUnitGrayScaleMaxDifference > 0 ? (float)menuUnitGrayScaleMaxDifference : DEFAULT_IN_MENU_UNIT_GRAYSCALE_MAX_DIFF; }
 		}
 
 		public float InMenuUnitCheckInterval {
-			get { return default(float); }
+			get { return menuUnitCheckInterval > 0 ? (float)menuUnitCheckInterval : DEFAULT_IN_MENU_UNIT_CHECK_INTERVAL; }
 		}
 
 		public int AdPoolCapacity {
-			get { return default(int); }
+			get { return adPoolCapacity > 0 ? adPoolCapacity : DEFAULT_AD_POOL_CAPACITY; }
 		}
 
 		/// <summary>
@@ -132,23 +132,23 @@ namespace Evmera.Communication.Models {
 		/// themselves.
 		/// </summary>
 		public string DestinationUrlBlackList {
-			get { return default(string); }
+			get { return destinationUrlBlackList; }
 		}
 
 		public bool IsTextureTransitionEnabled {
-			get { return default(bool); }
+			get { return isTextureTransitionEnabled; }
 		}
 
 		public float MinTriggerSphereUnitSize {
-			get { return default(float); }
+			get { return minTriggerSphereUnitSize > 0 ? (float)minTriggerSphereUnitSize : DEFAULT_MIN_TRIGGER_SHERE_UNIT_SIZE; }
 		}
 
 		internal bool UiVisibiltyCheckIsDisabled {
-			get { return default(bool); }
+			get { return uiVisibiltyCheckIsDisabled; }
 		}
 
 		internal int MinRequestSizeForCompression {
-			get { return default(int); }
+			get { return minRequestSizeForCompression > 0 ? minRequestSizeForCompression : MIN_REQUESR_SIZE_FOR_COMPRESSION; }
 		}
 
 		/// <summary>

@@ -8,6 +8,10 @@ namespace Evmera.Communication.Models
     /// </summary>
     internal class SignedRequestModel : RequestModel
     {
+        public SignedRequestModel(string tag) : base(tag)
+        {
+        }
+
         public string accessToken { get; set; }
         public string applicationType { get; set; }
     }

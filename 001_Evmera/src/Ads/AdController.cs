@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Evmera.Ads
+{
+    /// <summary>
+    /// The SDK's ad service on the host object.
+    /// </summary>
+    internal class AdController : MonoBehaviour
+    {
+    }
+}
