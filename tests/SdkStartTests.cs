@@ -7,12 +7,16 @@ using System.Threading;
 using Evmera;
 using Evmera.Bootstrap;
 using Evmera.Communication.Models;
+using Evmera.PlatformSpecific;
 using Evmera.TCF2.Core;
 using Evmera.Utility;
 using Evmera.Utility.Misc;
 using EvmeraServer;
+using GlBridgeDevice;
 using Newtonsoft.Json.Linq;
+using System.Runtime.InteropServices;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -268,5 +272,45 @@ public class SdkStartTests : IDisposable
         device.SetPurchaseHandler((value, success, code, message) => language = value);
         Assert.Equal(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, language);
         Assert.Equal("GooglePlay", device.StoreName());
+    }
+
+    [Fact]
+    public void TheSessionFollowsScenesAndTheApplicationsPauseAndQuit()
+    {
+        Camera camera = null;
+        Engine.AddScene("Menu", () => { });
+        Engine.AddScene("Level", () =>
+        {
+            var go = new GameObject("Main Camera") { tag = "MainCamera" };
+            camera = go.AddComponent<Camera>();
+        });
+        Engine.Start("Menu");
+        StartBehindTheKeyCheck();
+        SceneManager.LoadScene("Level");
+        Engine.Step();
+        Assert.Same(camera, EvmeraSettings.Instance.MainCamera);
+
+        GameObject host = SdkBootstrap.GetHostObject();
+        Assert.True(host != null);
+        host.SendMessage("OnApplicationPause", true);
+        Assert.True(SdkBootstrap.IsPaused());
+        host.SendMessage("OnApplicationQuit");
+        Assert.Equal(1, heard["destroyed"]);
+    }
+
+    private delegate void Choice(int confirmed);
+
+    [Fact]
+    public void TheGlbridgeCallsReachTheNativeLibrary()
+    {
+        new NativeDebug().Initialize();
+        Assert.True(GlBridge.DebugInitialized);
+
+        int answer = -1;
+        var choice = new Choice(confirmed => answer = confirmed);
+        new NativeRedirectionDialogBridge().ShowRedirectionDialog("https://example.com/ad", Marshal.GetFunctionPointerForDelegate(choice));
+        GC.KeepAlive(choice);
+        Assert.Equal("https://example.com/ad", GlBridge.LastRedirectionUrl);
+        Assert.Equal(1, answer);
     }
 }

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using Il2CppDummyDll;
 
 namespace Evmera.PlatformSpecific {
@@ -10,6 +11,7 @@ namespace Evmera.PlatformSpecific {
 		/// </summary>
 		[Token(Token = "0x60024F0")]
 		[Address(RVA = "0x8CAA74", Offset = "0x8CAA74", VA = "0x8CAA74")]
+		[DllImport(LIBRARY_NAME)]
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		extern private static void EvmeraInitializeDebug();
 
@@ -18,7 +20,7 @@ namespace Evmera.PlatformSpecific {
 		/// </summary>
 		[Token(Token = "0x60024F1")]
 		[Address(RVA = "0x8CAAE4", Offset = "0x8CAAE4", VA = "0x8CAAE4", Slot = "4")]
-		public void Initialize() { }
+		public void Initialize() { EvmeraInitializeDebug(); }
 
 		[Token(Token = "0x60024F2")]
 		[Address(RVA = "0x8CAAE8", Offset = "0x8CAAE8", VA = "0x8CAAE8")]

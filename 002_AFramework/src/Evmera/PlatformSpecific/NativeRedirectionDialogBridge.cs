@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using Il2CppDummyDll;
 
 namespace Evmera.PlatformSpecific {
@@ -11,6 +12,7 @@ namespace Evmera.PlatformSpecific {
 		/// </summary>
 		[Token(Token = "0x60024FD")]
 		[Address(RVA = "0x8CAD10", Offset = "0x8CAD10", VA = "0x8CAD10")]
+		[DllImport(LIBRARY_NAME)]
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		extern private static void EvmeraShowRedirectionDialog(string url, IntPtr callback);
 
@@ -19,7 +21,7 @@ namespace Evmera.PlatformSpecific {
 		/// </summary>
 		[Token(Token = "0x60024FE")]
 		[Address(RVA = "0x8CADB0", Offset = "0x8CADB0", VA = "0x8CADB0", Slot = "4")]
-		public void ShowRedirectionDialog(string url, IntPtr callback) { }
+		public void ShowRedirectionDialog(string url, IntPtr callback) { EvmeraShowRedirectionDialog(url, callback); }
 
 		[Token(Token = "0x60024FF")]
 		[Address(RVA = "0x8CADBC", Offset = "0x8CADBC", VA = "0x8CADBC")]
