@@ -59,6 +59,7 @@ namespace UnityEngine
                 Time.fixedTime += Time.fixedDeltaTime;
                 Time.inFixedStep = true;
                 Broadcast("FixedUpdate");
+                Physics2D.Step(Time.fixedDeltaTime);
                 ResumeCoroutines(c => c.waitingFor is WaitForFixedUpdate);
                 Time.inFixedStep = false;
             }
@@ -109,6 +110,9 @@ namespace UnityEngine
             DG.Tweening.DOTween.KillAll();
             Logs.Clear();
             OpenedUrls.Clear();
+            Resources.Clear();
+            Physics2D.gravity = new Vector2(0f, -9.81f);
+            AudioListener.volume = 1f;
             ResetServices();
         }
 
@@ -742,5 +746,8 @@ namespace UnityEngine
             }
             return found.OrderBy(f => f.Item2).ToList();
         }
+
+        /// <summary>Registers the asset that Resources.Load returns for path.</summary>
+        public static void AddResource(string path, Object asset) => Resources.Register(path, asset);
     }
 }
