@@ -83,7 +83,8 @@ namespace UnityEngine
         private object Invoke(string methodName, bool isStatic, object[] args)
         {
             object[] values = Unwrap(args ?? new object[0]);
-            MethodInfo method = type?.GetMethods(Flags(isStatic)).FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == values.Length);
+            MethodInfo[] candidates = type?.GetMethods(Flags(isStatic)).Where(m => m.Name == methodName && m.GetParameters().Length == values.Length).ToArray() ?? new MethodInfo[0];
+            MethodInfo method = candidates.FirstOrDefault(m => m.GetParameters().Select((p, i) => values[i] == null || p.ParameterType.IsInstanceOfType(values[i])).All(fits => fits)) ?? candidates.FirstOrDefault();
             if (method == null || (!isStatic && target == null))
             {
                 Missing(methodName);

@@ -35,34 +35,52 @@ namespace Evmera.Framework
 		private const string ModelPropertyName = "model";
 
 		/// <summary>
-		/// Returns null, so callers must treat the headset name as absent.
+		/// The name of the headset while XR is enabled (the head input device, else the XR
+		/// device's model); null without XR, so callers must treat the headset name as absent.
 		/// </summary>
 		internal static string GetXrDeviceName()
 		{
-			return null;
+			if (!IsXrEnabled())
+			{
+				return null;
+			}
+			string name = GetInputDeviceName();
+			if (!string.IsNullOrEmpty(name))
+			{
+				return name;
+			}
+			Type xrDevice = FindType(VrModuleName, XrDeviceTypeName);
+			return xrDevice?.GetProperty(ModelPropertyName)?.GetValue(null) as string;
 		}
 
 		private static bool IsXrEnabled()
 		{
-			return false;
+			Type xrSettings = FindType(VrModuleName, XrSettingsTypeName) ?? FindType(XrModuleName, XrSettingsTypeName);
+			return xrSettings?.GetProperty(EnabledPropertyName)?.GetValue(null) is bool enabled && enabled;
 		}
 
 		private static string GetInputDeviceName()
 		{
-			return null;
+			object device = GetDevice(FindType(XrModuleName, InputDevicesTypeName));
+			return device?.GetType().GetProperty(NamePropertyName)?.GetValue(device) as string;
 		}
 
 		private static object GetDevice(Type type)
 		{
-			return null;
+			Type xrNode = FindType(XrModuleName, XrNodeTypeName);
+			if (type == null || xrNode == null)
+			{
+				return null;
+			}
+			return type.GetMethod(GetDeviceAtXrNodeMethodName)?.Invoke(null, new[] { Enum.ToObject(xrNode, XrNodeValue) });
 		}
 
 		/// <summary>
-		/// Returns null for every lookup; callers must handle a missing type.
+		/// Null when the module or the type is not loaded; callers must handle a missing type.
 		/// </summary>
 		private static Type FindType(string assemblyName, string typeName)
 		{
-			return null;
+			return Type.GetType(XrNamespacePrefix + typeName + ", " + assemblyName);
 		}
 	}
 
