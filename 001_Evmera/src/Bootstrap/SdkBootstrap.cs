@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Evmera.Ads;
 using Evmera.Ads.Templates;
 using Evmera.Core2;
-using Evmera.Native;
 using Evmera.Utility;
 using Evmera.Utility.Misc;
 using JetBrains.Annotations;
