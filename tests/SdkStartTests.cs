@@ -134,6 +134,8 @@ public class SdkStartTests : IDisposable
     {
         server = AdServer.Start();
         server.Settings = new JObject { ["adSessionDuration"] = 120, ["visibiltyCheckIsDisabled"] = true };
+        Android.SharedPreferences.Default.Values["IABTCF_TCString"] = "CPXxRfAPXxRfAAfKABENB";
+        Android.SharedPreferences.Default.Values["IABTCF_gdprApplies"] = 1;
         var features = new EvmeraLocalFeatures();
         EvmeraLocalFeatures.GetFeatureFlags(features)[EvmeraLocalFeatures.CustomViewportFeatureKey] = true;
         EvmeraSettings.SetLocalSettings(features);
@@ -157,6 +159,10 @@ public class SdkStartTests : IDisposable
         Assert.Equal("2", (string)login["userDescription"]["Gender"]);
         Assert.Equal("1990", (string)login["userDescription"]["YoB"]);
         Assert.True((bool)login["localSettings"]["EnabledCustomViewportHandling"]);
+
+        Assert.Equal("CPXxRfAPXxRfAAfKABENB", EvmeraSettings.UserData.ConsentString);
+        Assert.Equal(1, EvmeraSettings.UserData.GDPR);
+        Assert.Equal("", EvmeraSettings.UserData.USPrivacyString);
 
         SessionInfo info = SdkBootstrap.GetCurrentSession().GetSessionInfo();
         Assert.Equal("session-1", info.Token);

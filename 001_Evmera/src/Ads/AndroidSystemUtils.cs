@@ -16,6 +16,8 @@ namespace Evmera.Ads
         private const string SystemLocaleClassName = "com.evmera.android.utils.SystemLocale";
         private const string VolumeKeyListenerClassName = "com.evmera.android.utils.VolumeKeyListener";
         
+        private const string PreferenceManagerClassName = "android.preference.PreferenceManager";
+
         private const string GetSystemLanguageMethodName = "getSystemLanguage";
         private const string CreateMethodName = "Create";
         private const string GetUserAgentMethodName = "GetUserAgent";
@@ -55,11 +57,17 @@ namespace Evmera.Ads
         }
 
         /// <summary>
-        /// The neutral IAB record until consent data arrives from the consent callbacks.
+        /// The IAB consent values a consent tool stored in the default shared preferences (TCF
+        /// string, US privacy string, GDPR applies) over the neutral IAB record.
         /// </summary>
         public NativeIABData RequestIABData()
         {
-            return Bootstrap.SdkController.LoadIabData();
+            NativeIABData data = Bootstrap.SdkController.LoadIabData();
+            AndroidJavaObject preferences = new AndroidJavaClass(PreferenceManagerClassName).CallStatic<AndroidJavaObject>("getDefaultSharedPreferences", Context);
+            data.fK = preferences.Call<string>("getString", "IABTCF_TCString", "");
+            data.cn = preferences.Call<string>("getString", "IABUSPrivacy_String", "");
+            data.cO = preferences.Call<int>("getInt", "IABTCF_gdprApplies", 0);
+            return data;
         }
 
         protected override void OnShow()
