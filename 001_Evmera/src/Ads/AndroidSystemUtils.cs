@@ -10,12 +10,14 @@ namespace Evmera.Ads
     /// Android implementation of the platform utilities. Its purchase-named members actually return
     /// the device language and the sound volume level.
     /// </summary>
-    internal class AndroidSystemUtils : EvmeraPlatformBase
+    internal class AndroidSystemUtils : EvmeraPlatformBase, IAndroidNativeUtils
     {
         private const string UserAgentGeneratorClassName = "com.evmera.android.utils.UserAgentGenerator";
         private const string SystemLocaleClassName = "com.evmera.android.utils.SystemLocale";
         private const string VolumeKeyListenerClassName = "com.evmera.android.utils.VolumeKeyListener";
         
+        private const string PreferenceManagerClassName = "android.preference.PreferenceManager";
+
         private const string GetSystemLanguageMethodName = "getSystemLanguage";
         private const string CreateMethodName = "Create";
         private const string GetUserAgentMethodName = "GetUserAgent";
@@ -37,6 +39,35 @@ namespace Evmera.Ads
             }
             
             base.OnInitialize();
+        }
+
+        /// <summary>
+        /// The web user agent of the device, from the Java generator created at initialization.
+        /// </summary>
+        public override string ProductId()
+        {
+            return UserAgentGeneratorClass.CallStatic<string>(GetUserAgentMethodName);
+        }
+
+        /// <summary>
+        /// The advertising id is not read by this class; the callback is not called.
+        /// </summary>
+        public void RequestAdIdData(nint callback)
+        {
+        }
+
+        /// <summary>
+        /// The IAB consent values a consent tool stored in the default shared preferences (TCF
+        /// string, US privacy string, GDPR applies) over the neutral IAB record.
+        /// </summary>
+        public NativeIABData RequestIABData()
+        {
+            NativeIABData data = Bootstrap.SdkController.LoadIabData();
+            AndroidJavaObject preferences = new AndroidJavaClass(PreferenceManagerClassName).CallStatic<AndroidJavaObject>("getDefaultSharedPreferences", Context);
+            data.fK = preferences.Call<string>("getString", "IABTCF_TCString", "");
+            data.cn = preferences.Call<string>("getString", "IABUSPrivacy_String", "");
+            data.cO = preferences.Call<int>("getInt", "IABTCF_gdprApplies", 0);
+            return data;
         }
 
         protected override void OnShow()
