@@ -4,14 +4,22 @@ using Mirelix;
 
 public class API : SingletonMonoBehaviour<API>
 {
+	private void Start()
+	{
+		StartCoroutine(WaitBanner());
+	}
+
+	/// <summary>
+	/// The player's money, kept under "Tongtien".
+	/// </summary>
 	int GetMoney()
 	{
-		return 100;
+		return PlayerPrefs.GetInt("Tongtien");
 	}
 
 	void SetMoney(int value)
 	{
-
+		PlayerPrefs.SetInt("Tongtien", value);
 	}
 	IEnumerator WaitBanner()
 	{
@@ -29,6 +37,6 @@ public class API : SingletonMonoBehaviour<API>
 
 	void ShowBanner()
     {
-
+		ManagerAds.Instance.ShowBanner(AdType.Bottom);
 	}
 }

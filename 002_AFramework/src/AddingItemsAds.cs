@@ -34,10 +34,10 @@ public class AddingItemsAds : SingletonMonoBehaviour<AddingItemsAds>
     [SerializeField] private Transform magnetTarget;
 
     private int clickCount;
-    private void Awake()
+    public override void Awake()
     {
-        keepObject = false;
-        DontDestroyOnLoad(gameObject);
+        keepObject = true;
+        base.Awake();
     }
     /// <summary>
     /// Every call starts its own coroutine, so overlapping calls fly separate copies. Enum values
@@ -104,14 +104,13 @@ public class AddingItemsAds : SingletonMonoBehaviour<AddingItemsAds>
         SoundManager.instance.Vibration(2);
         SoundManager.instance.PlaySfx(SfxType.Upgrade);
         startTrans = item.transform.position;
-        // No count is credited on this path. One second after landing, this whole object is
-        // destroyed, along with any copies still parented to it.
+        // No count is credited on this path. One second after landing, the copy is destroyed.
         var tw = item.transform.DOMove(magnetTarget.position, 0.7f).SetEase(Ease.OutQuad).OnComplete(() =>
                {
                    item.GetComponent<Animator>().SetTrigger("Open");
                    SoundManager.instance.PlaySfx(SfxType.MagnetBomb);
                    content.SetActive(false);
-                   StartCoroutine(DelayDeactiveMagnet());
+                   StartCoroutine(DelayDeactiveMagnet(item));
                });
         yield return new WaitForSeconds(1f);
     }
@@ -119,10 +118,10 @@ public class AddingItemsAds : SingletonMonoBehaviour<AddingItemsAds>
     /// <summary>
     /// The one-second wait gives the "Open" trigger time to play before teardown.
     /// </summary>
-    IEnumerator DelayDeactiveMagnet()
+    IEnumerator DelayDeactiveMagnet(GameObject item)
     {
         yield return new WaitForSeconds(1f);
         FlyingMagnet.Instance.DeactiveFlyingMagnet();
-        Destroy(gameObject);
+        Destroy(item);
     }
 }

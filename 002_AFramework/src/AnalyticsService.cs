@@ -29,10 +29,30 @@ public class AnalyticsService
     
     public static void RewardVideoAd(RewardType rewardType, RewardID rewardID)
     {
+        if (rewardType == RewardType.Request)
+        {
+            rewardIDIP = rewardID;
+            AdjustTrackEvent(AdjustEventToken.reward_click);
+        }
+        else if (rewardType == RewardType.Completed)
+        {
+            AdjustTrackEvent(AdjustEventToken.reward_completed);
+        }
+        FirebaseAnalytics.LogEvent("reward_video_" + rewardType.ToString().ToLower(), new Parameter("reward_id", rewardID.ToString()));
     }
 
+    /// <summary>
+    /// Logs the impression of the reward last requested; the fourth impression also sends its own
+    /// Adjust event.
+    /// </summary>
     public static void RewardVideoImpression()
     {
+        FirebaseAnalytics.LogEvent("reward_video_impression", new Parameter("reward_id", rewardIDIP.ToString()));
+        AdjustTrackEvent(AdjustEventToken.reward_impression);
+        if (CountImpression("reward_impression_count") == 4)
+        {
+            AdjustTrackEvent(AdjustEventToken.reward_impression_4);
+        }
     }
 
     public static void SetInterValue(InterPosition _interPosition, string level)
@@ -41,12 +61,30 @@ public class AnalyticsService
         interLevel = level;
     }
 
+    /// <summary>
+    /// Logs the impression with the position and level set last; the fifth impression also sends
+    /// its own Adjust event.
+    /// </summary>
     public static void InterImpression()
     {
+        LogEvent("inter_impression", interPosition, interLevel);
+        AdjustTrackEvent(AdjustEventToken.inter_impression);
+        if (CountImpression("inter_impression_count") == 5)
+        {
+            AdjustTrackEvent(AdjustEventToken.inter_impression_5);
+        }
+    }
+
+    private static int CountImpression(string key)
+    {
+        int count = PlayerPrefs.GetInt(key, 0) + 1;
+        PlayerPrefs.SetInt(key, count);
+        return count;
     }
 
     public static void ButtonClick(ChannelID channelID, ButtonID buttonID)
     {
+        LogEvent("button_click", channelID.ToString(), buttonID.ToString());
     }
 
     public static void SkinTracking(SkinType skinType, int skinID)
@@ -84,6 +122,7 @@ public class AnalyticsService
 
     public static void AdsDisplay(RewardID rewardID, ChannelID channelID)
     {
+        LogEvent("ads_display", rewardID.ToString(), channelID.ToString());
     }
 
     public static void AdjustTrackEvent(string eventToken)

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using GoogleMobileAds.Api;
 using UnityEngine;
-using GoogleMobileAds.Common;
 
 public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
 {
@@ -28,6 +27,7 @@ public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
         AD_UNIT_ID = ApplicationEnvironmentSettings.Instance.APP_OPEN_ID;
         
         StartCoroutine(AdsLimit());
+        StartCoroutine(ShowAdCo());
 
 #if UNITY_WSA || (UNITY_EDITOR && UNITY_ANALYTICS_EDITOR)
         Destroy(gameObject);
@@ -45,6 +45,33 @@ public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
              
         timeInterval = timeSplash + 30;
     }
+
+    IEnumerator ShowAdCo()
+    {		
+        Time.timeScale = 0;
+        // Realtime waits keep running while timeScale is 0; a scaled wait would never finish here.
+        yield return new WaitForSecondsRealtime(0.1f);
+		
+        Time.timeScale = 1;
+        yield return new WaitForSecondsRealtime(0.1f);
+    }
+
+    /// <summary>
+    /// Loads an app open ad for AD_UNIT_ID; a loaded ad is kept with its load time.
+    /// </summary>
+    private void LoadAd()
+    {
+        AppOpenAd.Load(AD_UNIT_ID, new AdRequest(), (appOpenAd, error) =>
+        {
+            if (error != null)
+            {
+                Debug.LogFormat("[Ads] Failed to load the app open ad (reason: {0})", error.GetMessage());
+                return;
+            }
+            ad = appOpenAd;
+            loadTime = DateTime.UtcNow;
+        });
+    }
     
     public void OnApplicationPause(bool paused)
     {
@@ -59,7 +86,7 @@ public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
 #if (!UNITY_ANDROID && !UNITY_IOS) || UNITY_EDITOR
             return;
 #else
-            if (Singleton<SceneNavObserver>.Instance != null && Singleton<SceneNavObserver>.Instance.CurrentSceneName() != Constant.MainSceneName && ConfigBuild.Instance._adTheme._AppOpenLoad)
+            if (Singleton<SceneNavObserver>.Instance != null && Singleton<SceneNavObserver>.Instance.CurrentSceneName() != SceneName.MAIN_MENU && ConfigBuild.Instance._adTheme._AppOpenLoad)
             {
                 AppOpenAdManager.Instance.ShowAdIfAvailable();
                 return;

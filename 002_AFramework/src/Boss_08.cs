@@ -297,8 +297,8 @@ public class Boss_08 : BossBase
             // The integer Range gives 0 to 98, compared against the configured banner probability.
             if(UnityEngine.Random.Range(0, 99) < GameContext.getProbabilityBannerShowLowHPBoss())
             {
-                AdsManager.Instance.isBannerAutoShow = true;
-                AdsManager.Instance.checkShowBannerAd();
+                ManagerAds.Instance.isBannerAutoShow = true;
+                ManagerAds.Instance.checkShowBannerAd();
             }
         }
     }

@@ -68,7 +68,7 @@ public class DailyRewards : MonoBehaviour
     {
         ShowDailyReward(0);
         var day = GetDayCount();
-        FirebaseManager.Instance.LogEvent("User_Use_Daily_Login", details);
+        AnalyticManager.Instance.LogEvent("User_Use_Daily_Login", details);
         // Any multiple of 7 grants 1000 coins directly. Other days go to listDay, which is
         // 0-based, so day 1 uses listDay[0].
         if (day % 7 == 0)
@@ -150,7 +150,7 @@ public class DailyRewards : MonoBehaviour
         // The day is read before incrementing. Claiming day 3 stores 4 and logs
         // Get_Daily_Login_Day_3.
         PlayerPrefs.SetInt("days_From_Start", day + 1);
-        FirebaseManager.Instance.LogEvent($"Get_Daily_Login_Day_{day}");
+        AnalyticManager.Instance.LogEvent($"Get_Daily_Login_Day_{day}");
         StartCoroutine(ShowNothank());
         day++;
         if (day <= 7)

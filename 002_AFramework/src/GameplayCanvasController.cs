@@ -182,7 +182,7 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     
     public void YesRateBtnClick()
     {
-        AnalyticEvent.LogRate();
+        AnalyticManager.Instance.LogRate();
     }
     
     public void LaterRateBtnClick()

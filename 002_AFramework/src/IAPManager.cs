@@ -22,7 +22,7 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
     // Start is called before the first frame update
     void Start()
     {
-        
+        InitializePurchasing();
     }
 
     public void InitializePurchasing()
@@ -85,8 +85,12 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
         BuyProductID(special);
     }
 
+    /// <summary>
+    /// Unlimited hearts come with the subscription (full energy).
+    /// </summary>
     public void BuyUnlimitedHeart()
     {
+        BuyProductID(subscription);
     }
     public void BuyRemoveAdsAndCoins()
     {
@@ -138,14 +142,14 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
             {
                 Debug.Log("BuyProductID FAIL. Not purchasing product, either is not found or is not available for purchase");
 
-                MessageMgr.Instance.ShowToast(productId + " not found/is not available");
+                ToastMgr.Instance.Show(productId + " not found/is not available");
             }
         }
         else
         {
             InitializePurchasing();
             Singleton<LogoControl>.instance.ShowIn(-1f);
-            MessageMgr.Instance.ShowToast(productId + " purchase is not initialized/is not available");
+            ToastMgr.Instance.Show(productId + " purchase is not initialized/is not available");
         }
     }
 
@@ -197,6 +201,7 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
         m_StoreController = controller;
         // Store specific subsystem, for accessing device-specific store features.
         m_StoreExtensionProvider = extensions;
+        Singleton<LogoControl>.instance.Hide();
 
         Product subscriptionProduct = controller.products.WithID(subscription);
         bool b = IsSubscriptionValid(subscriptionProduct);
@@ -216,6 +221,7 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
     {
         // Purchasing set-up has not succeeded. Check error for reason. Consider sharing this reason with the user.
         Debug.Log("OnInitializeFailed InitializationFailureReason:" + error);
+        Singleton<LogoControl>.instance.Hide();
     }
 
     public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
@@ -224,6 +230,7 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
 
         if (string.Equals(args.purchasedProduct.definition.id, removeAds, StringComparison.Ordinal))
         {
+            RemoveAds();
             Popup_Iap_Success.Show("removeAds");
         }
         else if (string.Equals(args.purchasedProduct.definition.id, special, StringComparison.Ordinal))
@@ -233,17 +240,42 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
         }
         else if (string.Equals(args.purchasedProduct.definition.id, removeAdsCoins, StringComparison.Ordinal))
         {
+            RemoveAds();
+            SaveData.Instance.AddedCoin(2000, false);
             Popup_Iap_Success.Show("Chi ad + 2k coin");
         }
         else if (string.Equals(args.purchasedProduct.definition.id, removeAdsHeart, StringComparison.Ordinal))
         {
+            RemoveAds();
+            SaveData.Instance.AddedHeart(10);
             Popup_Iap_Success.Show("Chi ad + 10 heart");
         }
+        else if (string.Equals(args.purchasedProduct.definition.id, subscription, StringComparison.Ordinal))
+        {
+            Singleton<FullEnergyController>.Instance.SetAlreadySubcrice(true);
+        }
+        Singleton<LogoControl>.instance.Hide();
         return PurchaseProcessingResult.Complete;
+    }
+
+    /// <summary>
+    /// No more interstitial, banner or app open ads: the flags the ad code reads, and the banners
+    /// go at once.
+    /// </summary>
+    private void RemoveAds()
+    {
+        PlayerPrefs.SetInt("AdShow", 0);
+        SaveData.Instance.isPurchasedAds = 1;
+        if (ManagerAds.Instance != null)
+        {
+            ManagerAds.Instance.HideBanner(AdType.Top);
+            ManagerAds.Instance.HideBanner(AdType.Bottom);
+        }
     }
 
     public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
     {
         Debug.Log($"OnPurchaseFailed: FAIL. Product: '{product.definition.storeSpecificId}', PurchaseFailureReason: {failureReason}");
+        Singleton<LogoControl>.instance.Hide();
     }
 }

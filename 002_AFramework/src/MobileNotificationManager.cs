@@ -5,6 +5,11 @@ public class MobileNotificationManager : MonoBehaviour
 {
     [SerializeField] private string[] titleArray;
 
+    /// <summary>
+    /// The texts of the two reminders, in the order of titleArray.
+    /// </summary>
+    [SerializeField] private string[] textArray;
+
     private void Start()
     {
         // The channel must be registered before sending, and both senders post to this channel id.
@@ -27,6 +32,19 @@ public class MobileNotificationManager : MonoBehaviour
         };
 
         AndroidNotificationCenter.OnNotificationReceived += receivedNotificationHandler;
+    }
+
+    /// <summary>
+    /// Leaving the game schedules the two reminders: one an hour later, and one a day later that
+    /// is sent only once.
+    /// </summary>
+    private void OnApplicationPause(bool paused)
+    {
+        if (paused)
+        {
+            PushNotification(titleArray[0], textArray[0], 3600);
+            PushNotification_Span(titleArray[1], textArray[1], 86400, 0f);
+        }
     }
 
     private void PushNotification(string title, string text, int time)

@@ -47,14 +47,14 @@ public partial class RatePanel : MonoBehaviour
 		{
 			this.ClosePanelAnim();
 			Global.HasRated = true;
-			AnalyticEvent.Instance.LogRateApp((float)this.indexStar);
+			AnalyticManager.Instance.LogRateApp((float)this.indexStar);
 		}
 	}
 
 	public void btnYesRateManu()
 	{
 		Global.HasRated = true;
-		AnalyticEvent.Instance.LogRateApp((float)this.indexStar);
+		AnalyticManager.Instance.LogRateApp((float)this.indexStar);
 	}
 
 	public void BtnLaterRate()

@@ -8,10 +8,10 @@ public class SetLayerAdmix : MonoBehaviour
     private void Start()
     {
         // With no banner the object keeps its scene position.
-        if (WorldAds.instance.bannerHeight > 0)
+        if (ManagerAds.Instance.bannerHeight > 0)
         {
             // Raises the object by the banner height and resets x and z to zero.
-            transform.localPosition = new Vector3(0, WorldAds.instance.bannerHeight, 0);
+            transform.localPosition = new Vector3(0, ManagerAds.Instance.bannerHeight, 0);
         }
     }
 }

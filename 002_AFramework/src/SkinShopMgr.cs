@@ -451,7 +451,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
 
         // The first callback runs when the ad completes and the second when it fails. Only the
         // failure path hides the loading overlay here.
-        MonetizationMgr.Instance.ShowRewardedAds(success =>
+        ManagerAds.Instance.ShowRewardedAds(success =>
         {
             FirebaseGameData.LogEvent("rw_watch_complete", "skin_index", skin);
 
@@ -495,7 +495,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
             FirebaseGameData.LogEvent("store_try_weapon_watch_ads", "skin_index", skin, "fire_type", skin + 1);
         LoadingFX.Instance.Loading(true);
 
-        MonetizationMgr.Instance.ShowRewardedAds(success =>
+        ManagerAds.Instance.ShowRewardedAds(success =>
         {
             FirebaseGameData.LogEvent("rw_watch_complete", "skin_index", skin);
             if (skinShopType == SkinShopType.Rescue)

@@ -105,7 +105,7 @@ public partial class Stamina : MonoBehaviour
 		Config.addStamina = ((DateTime.Now.Ticks - PlayerPrefsX.GetClam() > 12 * TimeSpan.TicksPerHour) ? 7200 : 3600);
 		// Whole hours, truncated, measured before the ad plays: 13.9 hours logs as 13.
 		int hour = (int)((DateTime.Now.Ticks - PlayerPrefsX.GetClam()) / TimeSpan.TicksPerHour);
-		AdsController.instance.ShowRewardedAd(delegate
+		ManagerAds.Instance.ShowRewardedAd(delegate
 		{
 			// The claim time is stored only inside the reward callback.
 			PlayerPrefsX.SetClam(DateTime.Now.Ticks);

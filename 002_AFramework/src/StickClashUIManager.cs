@@ -195,7 +195,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
 
     public void HomeBtnClick()
     {
-        Admob.Instance.ShowInterstitial();
+        ManagerAds.Instance.ShowInterstitial();
 
         // The level is stored in the model before "HomeGame" fires, so listeners read the current
         // level.
@@ -282,7 +282,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
 
             // The callback is stored before the ad is requested, so it is in place by the time the
             // ad reports back.
-            Admob.Instance.admobRewardeAction = StickClashGameManager.Instance.admobResultRewardeAction;
+            ManagerAds.Instance.admobRewardeAction = StickClashGameManager.Instance.admobResultRewardeAction;
             Utils.ShowRewardedAd();
 
         }

@@ -72,7 +72,7 @@ public partial class VictoryPopup : MonoBehaviour
 		ResourceController.Coin.CollectCoin(newValueCoin);
 		// Zeroed after granting so the same collected coins cannot be paid twice.
 		ResourceController.Coin.SetCoinCollect(0);
-		AdsController.instance.ShowInterval();
+		ManagerAds.Instance.ShowInterval();
 		this.Hide();
 	}
 
@@ -85,7 +85,7 @@ public partial class VictoryPopup : MonoBehaviour
 	private void NoThanksButtonClick()
 	{
 		ResourceController.Coin.CollectCoin(this.valueCoin);
-		AdsController.instance.ShowInterval();
+		ManagerAds.Instance.ShowInterval();
 		this.Hide();
 	}
 

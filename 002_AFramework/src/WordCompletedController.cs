@@ -120,7 +120,7 @@ public partial class WordCompletedController : MonoBehaviour
 		this.SetBoxAnimation("Close", false);
 		// The reward is granted only inside the ad callback. If the callback never runs, nothing
 		// is granted, even though the close animation has already played.
-		AdsController.instance.GetReward(() =>
+		ManagerAds.Instance.GetReward(() =>
 		{
             this.GetReward();
 		});
@@ -218,7 +218,7 @@ public partial class WordCompletedController : MonoBehaviour
 		// Level progress advances by one slot for every reward, whichever item it was.
 		LevelController.Instance.CurrentLevelMaterialize.Slot++;
         GUIManager.Instance.UpdateProgress(LevelController.CurrentMap,true,SaveKey.QUITGAME.PROGRESS_SLOT);
-        AdsController.instance.ShowInterval();
+        ManagerAds.Instance.ShowInterval();
 
         // The panel hides 1.25 seconds later, and the reward value stays on screen until then.
         this.StartCoroutine(this.DelayHideAfterGetReward(1.25f));

@@ -116,6 +116,7 @@ namespace UnityEngine
         private static void ResetServices()
         {
             GoogleMobileAds.Api.MobileAds.NoFill = false;
+            GoogleMobileAds.Api.BannerView.Showing.Clear();
             UnityEngine.Purchasing.UnityPurchasing.nextPurchaseApproved = false;
             Firebase.Analytics.FirebaseAnalytics.Logged.Clear();
             AppsFlyerSDK.AppsFlyer.Sent.Clear();
@@ -124,6 +125,7 @@ namespace UnityEngine
             Unity.Notifications.Android.AndroidNotificationCenter.Channels.Clear();
             Unity.Notifications.Android.AndroidNotificationCenter.Scheduled.Clear();
             MoreMountains.NiceVibrations.MMVibrationManager.Played.Clear();
+            TapticPlugin.TapticManager.Successes = 0;
         }
 
         public static void Press(KeyCode key) => Input.Press(key);
@@ -131,6 +133,19 @@ namespace UnityEngine
         public static void Release(KeyCode key) => Input.Release(key);
 
         public static void SetAxis(string name, float value) => Input.SetAxis(name, value);
+
+        /// <summary>The app goes to the background (true) or comes back (false): OnApplicationPause
+        /// to every active behaviour.</summary>
+        public static void Pause(bool paused)
+        {
+            foreach (MonoBehaviour behaviour in LiveBehaviours())
+            {
+                if (behaviour.isActiveAndEnabled)
+                {
+                    Message(behaviour, "OnApplicationPause", paused);
+                }
+            }
+        }
 
         /// <summary>Two colliders start touching: trigger or collision enter messages to both.</summary>
         public static void Touch(Collider2D a, Collider2D b) => Contact(a, b, "Enter");

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 
 namespace AFramework.Promo
@@ -26,9 +27,13 @@ namespace AFramework.Promo
         /// </summary>
         private Texture mCacheTexture;
 
+        /// <summary>
+        /// A promo can show once it names its game and link and its image or video is on disk.
+        /// </summary>
         public bool IsValid()
         {
-            return default(bool);
+            return !string.IsNullOrEmpty(game_name) && !string.IsNullOrEmpty(promoUrl)
+                && (File.Exists(ImageFileDownloaded) || File.Exists(VideoFileDownloaded));
         }
 
         public Texture GetImageTexture(bool cache)
@@ -41,12 +46,12 @@ namespace AFramework.Promo
         /// </summary>
         public static bool operator ==(PromoData left, PromoData right)
         {
-            return default(bool);
+            return ReferenceEquals(left, right);
         }
 
         public static bool operator !=(PromoData left, PromoData right)
         {
-            return default(bool);
+            return !(left == right);
         }
     }
 }

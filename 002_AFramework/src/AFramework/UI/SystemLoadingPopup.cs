@@ -1,4 +1,5 @@
 using TMPro;
+using UnityEngine;
 
 namespace AFramework.UI
 {
@@ -12,10 +13,17 @@ namespace AFramework.UI
         /// </summary>
         private void Awake()
         {
+            mWaitText = GetComponentInChildren<TextMeshProUGUI>();
         }
 
+        /// <summary>
+        /// The wait text grows by a dot each half second of real time, up to three, and starts
+        /// again.
+        /// </summary>
         private void Update()
         {
+            int dots = (int)(Time.unscaledTime * 2f) % 4;
+            mWaitText.text = mWaitText.text.TrimEnd('.') + new string('.', dots);
         }
 
         public SystemLoadingPopup()

@@ -1,0 +1,8 @@
+/// <summary>
+/// Where a banner shows.
+/// </summary>
+public enum AdType
+{
+    Top,
+    Bottom
+}

@@ -1,0 +1,8 @@
+public class ControlSound
+{
+    public static ControlSound instance { get; } = new ControlSound();
+
+    public void SFX_PurchaseSucceed()
+    {
+    }
+}

@@ -1,0 +1,4 @@
+public class GameController : SingletonMonoBehaviour<GameController>
+{
+    public const string VibrateKey = "Vibrate";
+}

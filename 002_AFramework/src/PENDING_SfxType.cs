@@ -1,0 +1,8 @@
+public enum SfxType
+{
+    CoinUp,
+    Drop,
+    HeartUp,
+    MagnetBomb,
+    Upgrade
+}

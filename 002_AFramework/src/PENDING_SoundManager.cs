@@ -1,0 +1,10 @@
+public class SoundManager : SingletonMonoBehaviour<SoundManager>
+{
+    public void Vibration(int type)
+    {
+    }
+
+    public void PlaySfx(SfxType type)
+    {
+    }
+}
