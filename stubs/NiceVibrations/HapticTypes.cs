@@ -5,6 +5,7 @@ namespace MoreMountains.NiceVibrations
     {
         Selection,
         Success,
-        MediumImpact
+        MediumImpact,
+        LightImpact
     }
 }
