@@ -47,11 +47,11 @@ public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
     }
 
     IEnumerator ShowAdCo()
-    {		
+    {
         Time.timeScale = 0;
         // Realtime waits keep running while timeScale is 0; a scaled wait would never finish here.
         yield return new WaitForSecondsRealtime(0.1f);
-		
+
         Time.timeScale = 1;
         yield return new WaitForSecondsRealtime(0.1f);
     }
