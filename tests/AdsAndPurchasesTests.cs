@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using AFramework.Promo;
 using AFramework.UI;
 using com.adjust.sdk;
 using Firebase.Analytics;
@@ -301,5 +303,28 @@ public class AdsAndPurchasesTests
         Assert.Equal("Please wait...", text.GetComponent<TextMeshProUGUI>().text);
         Engine.Run(0.5f);
         Assert.Equal("Please wait", text.GetComponent<TextMeshProUGUI>().text);
+    }
+
+    [Fact]
+    public void APromoIsValidOnceItsImageIsOnDiskAndEqualsOnlyItself()
+    {
+        Engine.Reset();
+        string image = Path.Combine(Application.persistentDataPath, "promo.png");
+        var promo = new PromoData { game_name = "Stick Run", promoUrl = "https://store.example/stick-run", ImageFileDownloaded = image };
+        PromoData none = null;
+
+        Assert.False(promo.IsValid());
+        File.WriteAllBytes(image, new byte[] { 1 });
+        try
+        {
+            Assert.True(promo.IsValid());
+        }
+        finally
+        {
+            File.Delete(image);
+        }
+        Assert.True(none == null);
+        Assert.True(promo != null);
+        Assert.False(promo == new PromoData { game_name = "Stick Run" });
     }
 }
