@@ -2,10 +2,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using AFramework.Anim;
 using AFramework.Promo;
 using AFramework.UI;
 using com.adjust.sdk;
 using Firebase.Analytics;
+using Spine.Unity;
 using GoogleMobileAds.Api;
 using TMPro;
 using Unity.Notifications.Android;
@@ -326,5 +328,64 @@ public class AdsAndPurchasesTests
         Assert.True(none == null);
         Assert.True(promo != null);
         Assert.False(promo == new PromoData { game_name = "Stick Run" });
+    }
+
+    [Fact]
+    public void AdRewardsFlyToTheirCountersAndAreCreditedOnArrival()
+    {
+        Engine.Reset();
+        var go = new GameObject("Flying");
+        go.SetActive(false);
+        AddingItemsAds adding = go.AddComponent<AddingItemsAds>();
+        go.AddComponent<SoundManager>();
+        go.AddComponent<SaveData>();
+        var flyingMagnet = new GameObject("FlyingMagnet");
+        flyingMagnet.AddComponent<FlyingMagnet>();
+        foreach (string item in new[] { "heart", "coin", "magnet" })
+        {
+            var template = new GameObject(item + "Flying", typeof(Animator));
+            template.SetActive(false);
+            template.transform.SetParent(go.transform);
+            Fields.Set(adding, item + "Flying", template);
+            var target = new GameObject(item + "Target");
+            target.transform.position = new Vector3(3f, 5f, 0f);
+            Fields.Set(adding, item + "Target", target.transform);
+        }
+        Fields.Set(adding, "content", new GameObject("Content"));
+        go.SetActive(true);
+
+        adding.ShowFlying(FLyingItemType.Coin, 50);
+        adding.ShowFlying(FLyingItemType.Heart, 2);
+        adding.ShowFlying(FLyingItemType.Magnet, 1);
+        Engine.Run(0.6f);
+        Assert.Equal(0, SaveData.Instance.coin);
+        Engine.Run(0.2f);
+        Assert.Equal(50, SaveData.Instance.coin);
+        Assert.Equal(2, SaveData.Instance.heart);
+        Engine.Run(1.1f);
+
+        Assert.False(flyingMagnet.activeSelf);
+        Assert.True(adding != null);
+        Assert.Equal(3, go.transform.childCount);
+    }
+
+    [Fact]
+    public void TheSpineAutoAnimationPlaysItsEntriesInTurn()
+    {
+        Engine.Reset();
+        var go = new GameObject("Hero");
+        go.SetActive(false);
+        SkeletonAnimation skeleton = go.AddComponent<SkeletonAnimation>();
+        go.AddComponent<AFSpineAutoAnim>().AnimFlowData = new[]
+        {
+            new AutoAnimInfo { name = "appear", duration = 1f },
+            new AutoAnimInfo { name = "idle", loop = true, duration = 2f }
+        };
+        go.SetActive(true);
+
+        Engine.Run(0.5f);
+        Assert.Equal("appear", skeleton.AnimationState.GetCurrent(0).Animation.Name);
+        Engine.Run(0.6f);
+        Assert.Equal("idle", skeleton.AnimationState.GetCurrent(0).Animation.Name);
     }
 }
