@@ -100,13 +100,13 @@ public class AdsAndPurchasesTests
         iap.BuyRemoveAdsAndCoins();
         Assert.Equal(0, PlayerPrefs.GetInt("AdShow", 1));
         Assert.Equal(1, SaveData.Instance.isPurchasedAds);
-        Assert.Equal(2000, SaveData.Instance.coin);
+        Assert.Equal(2000, SaveData.Instance.Coin);
         Assert.True(popup.activeSelf);
         Assert.Equal("Chi ad + 2k coin", popup.GetComponent<Text>().text);
 
         UnityPurchasing.ApproveNextPurchase();
         iap.BuyRemoveAdsAndHeart();
-        Assert.Equal(10, SaveData.Instance.heart);
+        Assert.Equal(10, SaveData.Instance.Heart);
 
         UnityPurchasing.ApproveNextPurchase();
         iap.BuySpecial();
@@ -256,7 +256,10 @@ public class AdsAndPurchasesTests
         button.SetActive(true);
         AnalyticsService.PetTracking(SkinType.Use, 3);
         AnalyticManager.Instance.StickClash_Win_x2Coin_Track(7);
-        AnalyticsService.AdjustTrackEvent(AdjustEventToken.lv5_completed);
+        for (int win = 0; win < 5; win++)
+        {
+            ShowSKAd.WinGameEvent();
+        }
 
         Assert.Equal("GetPet_SkinShop", FirebaseAnalytics.Logged.Single(e => e.Name == "ads_display").Parameters[0].Value);
         Parameter[] pet = FirebaseAnalytics.Logged.Single(e => e.Name == "used_pet").Parameters;
@@ -358,10 +361,10 @@ public class AdsAndPurchasesTests
         adding.ShowFlying(FLyingItemType.Heart, 2);
         adding.ShowFlying(FLyingItemType.Magnet, 1);
         Engine.Run(0.6f);
-        Assert.Equal(0, SaveData.Instance.coin);
+        Assert.Equal(0, SaveData.Instance.Coin);
         Engine.Run(0.2f);
-        Assert.Equal(50, SaveData.Instance.coin);
-        Assert.Equal(2, SaveData.Instance.heart);
+        Assert.Equal(50, SaveData.Instance.Coin);
+        Assert.Equal(2, SaveData.Instance.Heart);
         Engine.Run(1.1f);
 
         Assert.False(flyingMagnet.activeSelf);

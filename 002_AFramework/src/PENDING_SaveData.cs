@@ -2,19 +2,23 @@ using UnityEngine;
 
 public class SaveData : SingletonMonoBehaviour<SaveData>
 {
-    public int isPurchasedAds;
+    public int Coin => PlayerPrefs.GetInt("Coin", 0);
 
-    public int coin;
+    public int Heart => PlayerPrefs.GetInt("Heart", 0);
 
-    public int heart;
-
-    public void AddedCoin(int count, bool isSaleOff, Vector3 position = default)
+    public int isPurchasedAds
     {
-        coin += count;
+        get => PlayerPrefs.GetInt("PurchasedAds", 0);
+        set => PlayerPrefs.SetInt("PurchasedAds", value);
     }
 
-    public void AddedHeart(int count)
+    public void AddedCoin(int value, bool isDouble, Vector3 fromPos = default)
     {
-        heart += count;
+        PlayerPrefs.SetInt("Coin", Coin + (isDouble ? value * 2 : value));
+    }
+
+    public void AddedHeart(int value)
+    {
+        PlayerPrefs.SetInt("Heart", Heart + value);
     }
 }
