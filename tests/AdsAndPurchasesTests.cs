@@ -9,6 +9,7 @@ using com.adjust.sdk;
 using Firebase.Analytics;
 using Spine.Unity;
 using GoogleMobileAds.Api;
+using MoreMountains.NiceVibrations;
 using TMPro;
 using Unity.Notifications.Android;
 using UnityEngine;
@@ -390,5 +391,20 @@ public class AdsAndPurchasesTests
         Assert.Equal("appear", skeleton.AnimationState.GetCurrent(0).Animation.Name);
         Engine.Run(0.6f);
         Assert.Equal("idle", skeleton.AnimationState.GetCurrent(0).Animation.Name);
+    }
+
+    [Fact]
+    public void VibrationReachesTheDeviceByTypeTimeAndPatternWhileTheSettingIsOn()
+    {
+        Engine.Reset();
+        Vibration.Vibrate(HapticTypes.Success);
+        Vibration.VibrateWithTime(200, HapticTypes.MediumImpact);
+        Vibration.Vibrate(new long[] { 0, 100, 50, 100 }, -1, HapticTypes.MediumImpact);
+        PlayerPrefs.SetInt(GameController.VibrateKey, 0);
+        Vibration.Vibrate(HapticTypes.Selection);
+        Vibration.VibratePop();
+
+        Assert.Equal(new[] { HapticTypes.Success }, MMVibrationManager.Played);
+        Assert.Equal(new[] { new long[] { 200 }, new long[] { 0, 100, 50, 100 } }, Android.Vibrator.Played);
     }
 }

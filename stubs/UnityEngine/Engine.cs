@@ -130,6 +130,7 @@ namespace UnityEngine
             Unity.Notifications.Android.AndroidNotificationCenter.Scheduled.Clear();
             MoreMountains.NiceVibrations.MMVibrationManager.Played.Clear();
             TapticPlugin.TapticManager.Successes = 0;
+            AndroidJavaObject.ResetDevice();
         }
 
         public static void Press(KeyCode key) => Input.Press(key);
