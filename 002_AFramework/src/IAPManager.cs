@@ -201,7 +201,6 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
         m_StoreController = controller;
         // Store specific subsystem, for accessing device-specific store features.
         m_StoreExtensionProvider = extensions;
-        Singleton<LogoControl>.instance.Hide();
 
         Product subscriptionProduct = controller.products.WithID(subscription);
         bool b = IsSubscriptionValid(subscriptionProduct);
@@ -210,6 +209,7 @@ public class IAPManager : SingletonMonoBehaviour<IAPManager>, IStoreListener
         Product subscriptionproduct = controller.products.WithID(special);
         bool b2 = IsSubscriptionValid(subscriptionproduct);
         Singleton<FullEnergyController>.Instance.SetAlreadySpecialPack(b2);
+        Singleton<LogoControl>.instance.Hide();
     }
 
     private bool IsSubscriptionValid(Product subscription)
