@@ -213,6 +213,17 @@ public class EnemyStickClashStats
 	public int strength;
 
 	public EnemyStickClashName enemyName;
+
+	public int health;
+
+	public int currentStepFight;
+
+	public int currentLevelFight;
+
+	public void ResetHealth()
+	{
+		health = strength;
+	}
 }
 public enum EventID
 {

@@ -21,6 +21,13 @@ public class EnemyStickClashAnimationController : MonoBehaviour
 
     private void Start()
     {
+        // The fade moves alpha by one 30th each frame, so a full fade takes 30 frames.
+        speedFade = 1f / 30f;
+        SetSkinPlayer();
+        if (nameChar == Constants.Fight.STICKER_NAME_LIST[Constants.Fight.ID_BOSS])
+            SetAnimation(SpineAnimationName.ANIMATION_IDLERIGHTBOSS, true);
+        else
+            SetAnimation(SpineAnimationName.ANIMATION_IDLERIGHT, true);
     }
 
     private void Update()

@@ -1,4 +1,6 @@
 using DG.Tweening;
+using MoreMountains.NiceVibrations;
+using TMPro;
 using UnityEngine;
 
 /// <summary>
@@ -15,6 +17,7 @@ public abstract class EnemyStickClashController : MonoBehaviour
 
     [SerializeField] GameObject shadowFakeObj;
     private Vector2 startShadowPos;
+    [SerializeField] private TextMeshPro fight360Text;
 
     public abstract void Fight();
     public abstract void DelayFightNextStep();
@@ -58,7 +61,7 @@ public abstract class EnemyStickClashController : MonoBehaviour
     private void Lose()
     {
         Debug.Log("You Losssssssssssss");
-        Vibration.VibratePop();
+        MMVibrationManager.Haptic(HapticTypes.Selection);
         AudioController.Ins.PlaySound(AudioController.Ins.lose);
         CameraFollow.current.IsFighting(false);
         GameController.current.isPlaying = false;
@@ -84,6 +87,17 @@ public abstract class EnemyStickClashController : MonoBehaviour
             enemyStat.currentLevelFight = Constants.Fight.LEVEL_ONE_FIGHT;
         }
         enemyStat.currentLevelFight++;
+    }
+
+    /// <summary>
+    /// Shows the run counter over the enemy, when it has a text for it.
+    /// </summary>
+    protected void ShowText360Fight(int number)
+    {
+        if (fight360Text)
+        {
+            fight360Text.text = number.ToString();
+        }
     }
 
     public void SetAlphaValue(float value)

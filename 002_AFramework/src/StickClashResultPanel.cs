@@ -1,13 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Common;
-using Common.GameConfig;
-using Common.Utils;
 using DG.Tweening;
 using Firebase.Analytics;
-using Firebase.Messaging;
-using MagicTiles;
 using MoreMountains.NiceVibrations;
 using Spine;
 using Spine.Unity;
@@ -61,6 +56,10 @@ public class StickClashResultPanel : MonoBehaviour
 
     private void Start()
     {
+        noThanksButton.onClick.AddListener(NoThankButtonClick);
+        getAdsRewardButton.onClick.AddListener(GetAdsRewardButtonClick);
+        replayButton.onClick.AddListener(ReplayButtonClick);
+        x2CoinRewardButton.onClick.AddListener(x2RewardCoinButtonClick);
     }
 
     private void OnEnable()
@@ -71,19 +70,18 @@ public class StickClashResultPanel : MonoBehaviour
     private void ShowResult()
     {
         noThanksButton.gameObject.SetActive(false);
-        var level = StickClashGameController.Instance().Level;
+        var level = GameStickClashManager.Instance.currentGameLevel;
         levelText.SetText(level.ToString());
         StickClashTriggerController.Instance.SetStatusCrowd(StickClashTriggerController.TypeStatusCrowd
             .Idle);
-        if (StickClashGameController.isPassLevel)
+        if (GameStickClashManager.Instance.isWin)
         {
             SoundManager.Instance.PlaySound(SoundManager.CONGRATS);
             winPopup.SetActive(true);
+            losePopup.SetActive(false);
             resultTitleText.SetText("LEVEL COMPLETE");
-            // The "+step" text uses the saved level, defaulting to 1. The coins granted further
-            // down use the controller's level instead.
-            var level_ = PlayerPrefs.GetInt(Constants.KEY_LEVEL, 1);
-            int step_ = StickClashManager.Instance().GetStepCoinByLevel(level_);
+            // The "+step" text shows the coins the completed level earned.
+            int step_ = GameStickClashManager.Instance.GetStepCoinByLevel(level);
             currentCoinEarnStepValueText.text = "+" + step_;
             // The plain coin icon shows only for levels 1 to 10, the same range in which the x2
             // callback grants coins.
@@ -111,7 +109,7 @@ public class StickClashResultPanel : MonoBehaviour
             {
                 DOVirtual.DelayedCall(0.7f, () =>
                 {
-                    UIManager.Instance().ShowUIView(ViewId.StickClashOpenChestPanel.ToString(), false, null,
+                    StickClashUIManager.Instance.ShowUIView(ViewId.StickClashOpenChestPanel.ToString(), false, null,
                         false);
                 });
             }
@@ -120,6 +118,7 @@ public class StickClashResultPanel : MonoBehaviour
         {
             SoundManager.Instance.PlaySound(SoundManager.LOSE);
             losePopup.SetActive(true);
+            winPopup.SetActive(false);
             resultTitleText.SetText("LEVEL FAILED");
             playerFireSke.gameObject.SetActive(true);
             // A time scale of zero freezes the fire skeleton on its current pose.
@@ -140,15 +139,6 @@ public class StickClashResultPanel : MonoBehaviour
                     .transform,
                     characterStickClashAnimationController.skinContainer, 0);
             }
-        }
-
-
-        // Coins are granted inside OnEnable, so each activation of a winning panel grants them
-        // once more.
-        if (StickClashGameController.isPassLevel)
-        {
-            DataStickClashController.Instance().GainCoin(
-                StickClashManager.Instance().GetStepCoinByLevel(level));
         }
 
         swordID = PlayerPrefs.GetInt(Constants.KEY_CHOSEN_SWORD_SKIN, 0);
@@ -183,18 +173,17 @@ public class StickClashResultPanel : MonoBehaviour
             var swordItem = allSwordsPrefabs[i];
             var unlockType = (UnlockType)swordItem.unlockType;
             var locker = DataStickClashController.Instance().GetUnlockSwordSkin(i);
-            // Only Coin and Ads swords count. The lock value is added as-is unless it equals 1, so
-            // the total is a sum of values rather than a count.
+            // Only unlocked Coin and Ads swords count.
             if (unlockType != UnlockType.Coin && unlockType != UnlockType.Ads) continue;
-            if (locker != 1)
+            if (locker == 1)
             {
-                swordsUnlocked += locker;
+                swordsUnlocked++;
             }
         }
 
-        // The reward is the level coins × that sum × 0.1, truncated. For example, 200 coins with a
-        // sum of 3 gives 60. With no qualifying swords it is 0.
-        return (int)(StickClashManager.Instance().GetCoinByLevel(StickClashGameController.Instance().Level) *
+        // The reward is the level coins × that count × 0.1, truncated. For example, 200 coins with
+        // 3 swords gives 60. With no qualifying swords it is 0.
+        return (int)(GameStickClashManager.Instance.GetStepCoinByLevel(GameStickClashManager.Instance.currentGameLevel) *
                      swordsUnlocked * 0.1f);
     }
 
@@ -203,18 +192,29 @@ public class StickClashResultPanel : MonoBehaviour
         AnalyticManager.Instance.LogEvent(Constants.CLICK_GETADS_COIN_WIN_SC);
         AnalyticManager.Instance.StickClash_CoinADS_Show_Track();
         AnalyticManager.Instance.LogEvent(Constants.CLICK_ADS_BUTTON);
+        Admob.Instance.admobRewardeAction = success =>
+        {
+            if (!success) return;
+            DataStickClashController.Instance().GainCoin(coinAdsRewardValue);
+            coinAdsReward.SetActive(false);
+        };
+        Utils.ShowRewardedAd();
     }
 
     private void ReplayButtonClick()
     {
         AnalyticManager.Instance.StickClash_Replay_Track();
         MMVibrationManager.Haptic(HapticTypes.MediumImpact);
+        StickClashUIManager.Instance.HideUIView(ViewId.StickClashResultPanel.ToString());
+        GameStickClashManager.Instance.GenerateLevel();
+        StickClashUIManager.Instance.ShowUIView(ViewId.StickClashBasePanel.ToString(), false, null, true);
+        gameObject.SetActive(false);
     }
 
 
     private void NoThankButtonClick()
     {
-        if (StickClashGameController.isPassLevel)
+        if (GameStickClashManager.Instance.isWin)
         {
             AnalyticManager.Instance.LogEvent(Constants.CLICK_NO_THANK_WIN_SC);
 
@@ -222,10 +222,10 @@ public class StickClashResultPanel : MonoBehaviour
                 coinAdsReward.gameObject.activeInHierarchy == false);
             // Only the win path asks for the next popup to show automatically.
             PopupController.Instance.autoShowNextPopup = true;
-            UIManager.Instance().HideUIView(ViewId.StickClashResultPanel.ToString());
-            StickClashGameController.Instance().GenerateLevel();
+            StickClashUIManager.Instance.HideUIView(ViewId.StickClashResultPanel.ToString());
+            GameStickClashManager.Instance.GenerateLevel();
             MMVibrationManager.Haptic(HapticTypes.MediumImpact);
-            UIManager.Instance().ShowUIView(ViewId.StickClashBasePanel.ToString(), false, null, true);
+            StickClashUIManager.Instance.ShowUIView(ViewId.StickClashBasePanel.ToString(), false, null, true);
         }
         else
         {
@@ -233,10 +233,10 @@ public class StickClashResultPanel : MonoBehaviour
 
             AnalyticManager.Instance.StickClash_NoThank_Track(
                 coinAdsReward.gameObject.activeInHierarchy == false);
-            UIManager.Instance().HideUIView(ViewId.StickClashResultPanel.ToString());
-            StickClashGameController.Instance().GenerateLevel();
+            StickClashUIManager.Instance.HideUIView(ViewId.StickClashResultPanel.ToString());
+            GameStickClashManager.Instance.GenerateLevel();
             MMVibrationManager.Haptic(HapticTypes.MediumImpact);
-            UIManager.Instance().ShowUIView(ViewId.StickClashBasePanel.ToString(), false, null, true);
+            StickClashUIManager.Instance.ShowUIView(ViewId.StickClashBasePanel.ToString(), false, null, true);
         }
 
         // Deactivating the panel means the next show runs OnEnable and rebuilds the result.
@@ -246,16 +246,16 @@ public class StickClashResultPanel : MonoBehaviour
     private void x2RewardCoinButtonClick()
     {
         // The level is read once at click time and captured for both the analytics and the coin
-        // step.
-        int level = PlayerPrefs.GetInt(Constants.KEY_LEVEL, 1);
+        // step: the completed level, as on the panel.
+        int level = GameStickClashManager.Instance.currentGameLevel;
         AnalyticManager.Instance.LogEvent(Constants.CLICK_X2COIN_WIN_SC);
         AnalyticManager.Instance.StickClash_Win_x2Coin_ADS_Show_Track(level);
         AnalyticManager.Instance.LogEvent(Constants.CLICK_ADS_BUTTON);
         UnityAction callback = () =>
         {
-            // The callback runs at once, and the coins and navigation happen only while the saved
-            // level is 10 or below.
-            if (PlayerPrefs.GetInt(Constants.KEY_LEVEL, 1) <= 10)
+            // The callback runs when the ad has rewarded, and the coins and navigation happen only
+            // while the level is 10 or below.
+            if (level <= 10)
             {
                 Call();
             }
@@ -263,19 +263,24 @@ public class StickClashResultPanel : MonoBehaviour
             void Call()
             {
                 DataStickClashController.Instance()
-                    .GainCoin(StickClashManager.Instance().GetStepCoinByLevel(level));
-                UIManager.Instance().HideUIView(ViewId.StickClashResultPanel.ToString());
-                UIManager.Instance().ShowUIView(ViewId.StickClashBasePanel.ToString());
+                    .GainCoin(GameStickClashManager.Instance.GetStepCoinByLevel(level));
+                StickClashUIManager.Instance.HideUIView(ViewId.StickClashResultPanel.ToString());
+                GameStickClashManager.Instance.GenerateLevel();
+                StickClashUIManager.Instance.ShowUIView(ViewId.StickClashBasePanel.ToString());
                 AnalyticManager.Instance.LogEvent(Constants.WATCH_X2COIN_WIN_SC);
                 DataStickClashController.Instance().CheckQuestComplete_ADS();
                 DataStickClashController.Instance().CheckQuestComplete_CoinSC();
                 AnalyticManager.Instance.StickClash_Win_x2Coin_Track(level);
                 gameObject.SetActive(false);
-                UIManager.Instance().HideUIView(ViewId.StickClashResultPanel.ToString());
-                UIManager.Instance().ShowUIView(ViewId.StickClashBasePanel.ToString());
+                StickClashUIManager.Instance.HideUIView(ViewId.StickClashResultPanel.ToString());
+                StickClashUIManager.Instance.ShowUIView(ViewId.StickClashBasePanel.ToString());
             }
         };
-        callback.Invoke();
+        Admob.Instance.admobRewardeAction = success =>
+        {
+            if (success) callback.Invoke();
+        };
+        Utils.ShowRewardedAd();
     }
 
     /// <summary>
@@ -286,7 +291,7 @@ public class StickClashResultPanel : MonoBehaviour
     IEnumerator SetCharSkin(int skinId)
     {
         playerFireSke.skeletonDataAsset = playerIceSke.skeletonDataAsset =
-            StickClashManager.Instance().CharacterList[skinId];
+            GameStickClashManager.Instance.characterList[skinId];
         yield return new WaitForEndOfFrame();
         if (skinId == 0)
         {

@@ -8,6 +8,7 @@ using static ConstDefine;
 using DG.Tweening;
 using AppsFlyerSDK;
 using System;
+using UnityEngine.Events;
 
 /// <summary>
 /// Drives the in-game UI: texts, upgrade buttons, health bars, skins, tutorial notes and the result
@@ -73,6 +74,9 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     GameObject resultPanel;
 
     [SerializeField]
+    GameObject openChestPanel;
+
+    [SerializeField]
     [Header("Coin Request")]
     private GameObject coinRequestPanel;
 
@@ -101,14 +105,58 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     void Start()
     {
         GetHealthBarInfo();
+
+        fightButton.onClick.AddListener(FightButtonClick);
+        upgradeButton.onClick.AddListener(() => UpgradeButtonClick(false));
+        upgradeWithAdsButton.onClick.AddListener(() => UpgradeButtonClick(true));
+        homeButton.onClick.AddListener(HomeBtnClick);
+
+        EventManager.StartListening(EventID.UpdateStickClashModeGameLevel.ToString(), UpdateGameLevelInfoText);
+        EventManager.StartListening(EventID.UpdateStickClashModeCharacterLevel.ToString(), UpdateCharacterInfoText);
+        EventManager.StartListening(EventID.UpdateStickClashModeEnemyLevel.ToString(), UpdatatEnemyInfoText);
+        EventManager.StartListening(EventID.StickClashCharacterLevelUp.ToString(), CharacterLevelUp);
+        EventManager.StartListening(EventID.StickClashModeNextStep.ToString(), NextStep);
+        EventManager.StartListening(EventID.StickClashModeWinLevel.ToString(), SetWithNextLevel);
+        EventManager.StartListening(EventID.StickClashModeWinLevel.ToString(), ShowResult);
+        EventManager.StartListening(EventID.StickClashModeLose.ToString(), ShowResult);
+        EventManager.StartListening(EventID.StickClashModeNextLevel.ToString(), StartLevel);
+        EventManager.StartListening(EventID.StickClashModeReplayLevel.ToString(), StartLevel);
+
+        StartLevel();
     }
 
-    void Update()
+    /// <summary>
+    /// A level starts: the texts and the bar show the fighters, the upgrade panel opens and the
+    /// tutorial shows its note.
+    /// </summary>
+    void StartLevel()
     {
-        if (Input.GetKeyDown(KeyCode.Z))
+        UpdateGameLevelInfoText();
+        SetPosCharAndEnemyInfoUI();
+        upgradePanel.SetActive(true);
+        ChangeHealthBar();
+        CheckTutorial();
+    }
+
+    /// <summary>
+    /// A new step: on the boss step the boss and its creep skin come in.
+    /// </summary>
+    void NextStep()
+    {
+        ChangeHealthBar();
+        if (GameStickClashManager.Instance.levelMode == LevelMode.BOSS)
         {
-            UpdateCharacterInfoText();
+            StartCoroutine(SetBossSkin(GameStickClashManager.Instance.creepSkinData.currentSkin));
         }
+    }
+
+    /// <summary>
+    /// A level up dresses the character in the next skin.
+    /// </summary>
+    void CharacterLevelUp()
+    {
+        int nextSkin = (GameStickClashManager.Instance.characterSkinData.currentSkin + 1) % GameStickClashManager.Instance.characterList.Length;
+        StartCoroutine(SetCharSkin(nextSkin));
     }
 
     void OnDisable()
@@ -122,51 +170,49 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
 
     void UpdateGameLevelInfoText()
     {
-        levelGameText.text = ConstDefine.LEVEL + StickClashGameManager.Instance.level;
+        levelGameText.text = ConstDefine.LEVEL + GameStickClashManager.Instance.currentGameLevel;
     }
 
     void UpdateCharacterInfoText()
     {
-        StickClashGameManager.Instance.SetCharacterStrengthText();
+        characterStrengthInfoText.text = GameStickClashManager.Instance.characterStrength.ToString();
 
-        StickClashGameManager.Instance.SetCharacterLevelText();
+        characterLevelText.text = ConstDefine.LEVEL + GameStickClashManager.Instance.characterLevel;
 
-        characterStrengthText.text = ConstDefine.DAME_GAME_TEXT + StickClashGameManager.Instance.cFigthGame.currentValueGame.ConvertValueOilToString();
+        characterStrengthText.text = ConstDefine.DAME_GAME_TEXT + GameStickClashManager.Instance.characterStrength;
 
         // On the last step only the step number shows; otherwise it shows e.g. "3/5".
-        if (StickClashGameManager.Instance.cFigthGame.currentStep == StickClashGameManager.Instance.cFigthGame.amountStep)
+        if (GameStickClashManager.Instance.currentGameStepOfLevel == ConstDefine.AMOUNT_STEP)
         {
-            stepGameText.text = ConstDefine.WEAPON_LEVEL + StickClashGameManager.Instance.cFigthGame.currentStep;
+            stepGameText.text = ConstDefine.WEAPON_LEVEL + GameStickClashManager.Instance.currentGameStepOfLevel;
         }
         else
         {
-            stepGameText.text = ConstDefine.WEAPON_LEVEL + StickClashGameManager.Instance.cFigthGame.currentStep + "/" + StickClashGameManager.Instance.cFigthGame.amountStep;
+            stepGameText.text = ConstDefine.WEAPON_LEVEL + GameStickClashManager.Instance.currentGameStepOfLevel + "/" + ConstDefine.AMOUNT_STEP;
         }
+
+        UpdateUpgradeValueText();
+        UpdateDameUpgradeNextValueText();
+        UpdateUpgradeWithCoinButton();
     }
 
     void UpdatatEnemyInfoText()
     {
-        enemyLevelText.text = ConstDefine.ENEMY_GAME_TEXT + StickClashGameManager.Instance.enemyFigthGame.currentValueGame.ConvertValueOilToString();
+        enemyLevelText.text = ConstDefine.ENEMY_GAME_TEXT + GameStickClashManager.Instance.enemyStrength;
 
-        // A single enemy state shows the step alone; more shows e.g. "4x2".
-        if (StickClashGameManager.Instance.countNextStateEnemy == 1)
-        {
-            enemyStrengthText.text = ConstDefine.WEAPON_LEVEL + StickClashGameManager.Instance.enemyFigthGame.currentStep;
-        }
-        else
-        {
-            enemyStrengthText.text = ConstDefine.WEAPON_LEVEL + StickClashGameManager.Instance.enemyFigthGame.currentStep + "x" + StickClashGameManager.Instance.countNextStateEnemy;
-        }
+        enemyStrengthInfoText.text = GameStickClashManager.Instance.enemyStrength.ToString();
+
+        enemyStrengthText.text = ConstDefine.WEAPON_LEVEL + GameStickClashManager.Instance.enemyLevel;
     }
 
     void UpdateUpgradeValueText()
     {
-        upgradeValueText.text = ConstDefine.UPGRADE_VALUE_TEXT + StickClashGameManager.Instance.upgradeValue.ConvertValueOilToString();
+        upgradeValueText.text = ConstDefine.UPGRADE_VALUE_TEXT + GameStickClashManager.Instance.GetUpgradeCoin();
     }
 
     void UpdateDameUpgradeNextValueText()
     {
-        upgradeDameNextValueText.text = ConstDefine.UPGRADE_VALUE_REVIEW_TEXT + StickClashGameManager.Instance.upgradeValueNext.ConvertValueOilToString();
+        upgradeDameNextValueText.text = ConstDefine.UPGRADE_VALUE_REVIEW_TEXT + (GameStickClashManager.Instance.characterLevel + 1) * ConstDefine.STRENGTH_PER_LEVEL;
     }
 
     #endregion
@@ -178,15 +224,8 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     /// </summary>
     void SetPosCharAndEnemyInfoUI()
     {
-        StickClashGameManager.Instance.SetCharacterStrengthText();
-        StickClashGameManager.Instance.SetEnemyStrengthText(StickClashGameManager.Instance.countNextStateEnemy);
-
-        StickClashGameManager.Instance.SetCharacterLevelText();
-        StickClashGameManager.Instance.SetEnemyLevelText();
-
-        // Both panels move over 1 second. DOTween.KillAll in OnDisable can cut the move short.
-        characterInfoObj.transform.DOLocalMoveY(StickClashGameManager.Instance.currPosYInfoChar, 1f);
-        enemyInfoObj.transform.DOLocalMoveY(StickClashGameManager.Instance.currPosYInfoEnemy, 1f);
+        UpdateCharacterInfoText();
+        UpdatatEnemyInfoText();
     }
 
     #endregion
@@ -197,9 +236,6 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     {
         Admob.Instance.ShowInterstitial();
 
-        // The level is stored in the model before "HomeGame" fires, so listeners read the current
-        // level.
-        StickClashGameManager.Instance.model.currentLevel = StickClashGameManager.Instance.level;
         EventManager.TriggerEvent("HomeGame");
     }
 
@@ -213,7 +249,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
             note[3].gameObject.SetActive(false);
         }
 
-        StickClashGameManager.Instance.FightButtonClick();
+        GameStickClashManager.Instance.Fight();
 
         UpdateCharacterInfoText();
 
@@ -222,11 +258,11 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
 
         // The creep skin is applied before the skin choices are copied into levelData and
         // characterData.
-        StartCoroutine(SetCreepSkin(StickClashGameManager.Instance.creepSkinData.currentSkin));
+        StartCoroutine(SetCreepSkin(GameStickClashManager.Instance.creepSkinData.currentSkin));
 
-        StickClashGameManager.Instance.levelData.currentSkin = StickClashGameManager.Instance.creepSkinData.currentSkin;
+        GameStickClashManager.Instance.levelData.currentSkin = GameStickClashManager.Instance.creepSkinData.currentSkin;
 
-        StickClashGameManager.Instance.characterData.currentSkin = StickClashGameManager.Instance.characterSkinData.currentSkin;
+        GameStickClashManager.Instance.characterData.currentSkin = GameStickClashManager.Instance.characterSkinData.currentSkin;
 
 
     }
@@ -238,51 +274,50 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
             SoundController.Instance.PlaySoundClickButton();
 
             // Nothing changes unless the coin check passes.
-            if (StickClashGameManager.Instance.CheckCoinUpgrade())
+            if (GameStickClashManager.Instance.CheckCoinUpgrade())
             {
                 handUpgrade.SetActive(false);
                 handAttack.SetActive(true);
 
-                // генерим значение 
-                ChangeHealthBar();
-
                 fightButton.gameObject.SetActive(true);
 
-                StickClashGameManager.Instance.UpgradeButtonClick();
+                GameStickClashManager.Instance.UpgradeButtonClick();
 
-                // sửa movespeed sau mỗi lần ăn chỉ số
-                StickClashGameManager.Instance.SetMoveSpeed();
+                ChangeHealthBar();
 
                 UpdateCharacterInfoText();
 
                 Utils.HidePanel(upgradePanel, 0, Vector3.zero, 0);
 
-                StickClashCharacterController.Instance.AnimationChar(CharacterState.IDLE, true);
+                GameStickClashManager.Instance.characterBoyController.AnimationChar(AnimationDefine.ANIMATION_CHAR_IDLE, true);
+            }
+            else
+            {
+                coinRequestPanel.SetActive(true);
             }
         }
         else
         {
-            StickClashGameManager.Instance.admobResultRewardeAction = (success) =>
+            GameStickClashManager.Instance.admobResultRewardeAction = (success) =>
             {
-                // When the gap to the next value reaches VALUE_UPGRADE, only the texts refresh and
-                // the upgrade panel stays open.
-                if (StickClashGameManager.Instance.upgradeValueNext - StickClashGameManager.Instance.upgradeValue >= ConstDefine.VALUE_UPGRADE)
+                // Only a watched ad raises the fighter, by VALUE_UPGRADE levels.
+                if (!success)
                 {
-                    UpdateUpgradeValueText();
-                    UpdateDameUpgradeNextValueText();
                     return;
                 }
+
+                GameStickClashManager.Instance.Upgrade(GameStickClashManager.Instance.characterLevel + ConstDefine.VALUE_UPGRADE);
 
                 ChangeHealthBar();
 
                 Utils.HidePanel(upgradePanel, 0, Vector3.zero, 0);
 
-                StickClashCharacterController.Instance.AnimationChar(CharacterState.IDLE, true);
+                GameStickClashManager.Instance.characterBoyController.AnimationChar(AnimationDefine.ANIMATION_CHAR_IDLE, true);
             };
 
             // The callback is stored before the ad is requested, so it is in place by the time the
             // ad reports back.
-            Admob.Instance.admobRewardeAction = StickClashGameManager.Instance.admobResultRewardeAction;
+            Admob.Instance.admobRewardeAction = GameStickClashManager.Instance.admobResultRewardeAction;
             Utils.ShowRewardedAd();
 
         }
@@ -295,6 +330,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
 
     void UpdateUpgradeWithCoinButton()
     {
+        upgradeButton.GetComponent<Image>().sprite = GameStickClashManager.Instance.CheckCoinUpgrade() ? blueButtonSprite : grayButtonSprite;
     }
 
     #endregion
@@ -307,6 +343,48 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     }
 
     /// <summary>
+    /// Shows a stick-clash panel by its ViewId name; isHideOther hides the others first.
+    /// </summary>
+    public void ShowUIView(string viewId, bool isHideOther = false, UnityAction onShown = null, bool isAnimation = true)
+    {
+        if (isHideOther)
+        {
+            gamePlayPanel.SetActive(false);
+            resultPanel.SetActive(false);
+            openChestPanel.SetActive(false);
+        }
+
+        GameObject view = GetView(viewId);
+        view.SetActive(true);
+
+        if (isAnimation)
+        {
+            view.transform.localScale = Vector3.zero;
+            view.transform.DOScale(Vector3.one, 0.3f);
+        }
+
+        onShown?.Invoke();
+    }
+
+    public void HideUIView(string viewId)
+    {
+        GetView(viewId).SetActive(false);
+    }
+
+    GameObject GetView(string viewId)
+    {
+        if (viewId == ViewId.StickClashResultPanel.ToString())
+        {
+            return resultPanel;
+        }
+        if (viewId == ViewId.StickClashOpenChestPanel.ToString())
+        {
+            return openChestPanel;
+        }
+        return gamePlayPanel;
+    }
+
+    /// <summary>
     /// isWin is set even when the level is not complete. The coin reward, event and resets happen
     /// only on completion.
     /// </summary>
@@ -314,22 +392,12 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     {
         isWin = true;
 
-        if (StickClashGameManager.Instance.isCompleteLevel)
+        if (GameStickClashManager.Instance.isWin)
         {
-            // The int cast drops any fraction of rewardBossCoin.
-            StickClashGameManager.Instance.model.GetAmountCoinFromInApp((int)StickClashGameManager.Instance.rewardBossCoin);
-
             AppsFlyer.sendEvent(FirebaseEvent.HIT_COMPLETE, new Dictionary<string, string>()
             {
-                [ACTIVITY] = StickClashGameManager.Instance.level.ToString(),
+                [ACTIVITY] = GameStickClashManager.Instance.currentGameLevel.ToString(),
             });
-
-            // After a completed level, the weapon skin and upgrade step go back to 0 and the
-            // character skin name is reset.
-            StickClashGameManager.Instance.model.currWeaponSkin = 0;
-            StickClashGameManager.Instance.model.upgradeWeaponStep = 0;
-
-            StickClashGameManager.Instance.model.currSkinCharName = "Knight_1";
         }
     }
 
@@ -349,13 +417,13 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
 
         isWin = false;
 
-        if (StickClashGameManager.Instance.characterSkinData.currentSkin != skinId)
+        if (GameStickClashManager.Instance.characterSkinData.currentSkin != skinId)
         {
             yield return new WaitForSeconds(1f);
 
-            StickClashGameManager.Instance.characterSkinData.currentSkin = skinId;
+            GameStickClashManager.Instance.characterSkinData.currentSkin = skinId;
 
-            CharacterData charData = StickClashGameManager.Instance.characterData;
+            CharacterData charData = GameStickClashManager.Instance.characterData;
 
             string charName = charData.nameChar.ToString() + "_" + skinId;
 
@@ -364,18 +432,18 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
             // Clear, then set the new asset, then Initialize(true). Skeleton only exists for the
             // new asset after Initialize, so SetSkin must come after it. The "name_id" skin must
             // exist in that data.
-            StickClashGameManager.Instance.characterSke.Clear();
-            StickClashGameManager.Instance.characterSke.skeletonDataAsset = StickClashGameManager.Instance.characterSkinDatasList[skinId].characterSkins[1].skeletonDataAsset;
+            GameStickClashManager.Instance.characterSke.Clear();
+            GameStickClashManager.Instance.characterSke.skeletonDataAsset = GameStickClashManager.Instance.characterList[skinId];
 
-            StickClashGameManager.Instance.characterSke.Initialize(true);
-            StickClashGameManager.Instance.characterSke.Skeleton.SetSkin(charName);
+            GameStickClashManager.Instance.characterSke.Initialize(true);
+            GameStickClashManager.Instance.characterSke.Skeleton.SetSkin(charName);
 
             // The AnimationDefine fields are shared static names. They must be set before
             // AnimationChar reads them.
             AnimationDefine.ANIMATION_CHAR_IDLE = charData.nameAnimIdle[skinId];
             AnimationDefine.ANIMATION_CHAR = charData.nameAnimActive[skinId];
 
-            StickClashCharacterController.Instance.AnimationChar(CharacterState.IDLE, true);
+            GameStickClashManager.Instance.characterBoyController.AnimationChar(AnimationDefine.ANIMATION_CHAR_IDLE, true);
         }
     }
 
@@ -386,9 +454,9 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     /// </summary>
     IEnumerator SetCreepSkin(int skinId)
     {
-        StickClashGameManager.Instance.enemySke.Clear();
+        GameStickClashManager.Instance.enemySke.Clear();
 
-        if (StickClashGameManager.Instance.levelData.currentSkin == 1)
+        if (GameStickClashManager.Instance.levelData.currentSkin == 1)
         {
             bossSke.gameObject.SetActive(false);
         }
@@ -396,22 +464,22 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
         // Skin id 1 maps to entry 0 and any other id maps to entry 1.
         if (skinId == 1)
         {
-            StickClashGameManager.Instance.enemySke.skeletonDataAsset = StickClashGameManager.Instance.creepSkinDataList.enemyCreepSkins[0].skeletonDataAsset;
+            GameStickClashManager.Instance.enemySke.skeletonDataAsset = GameStickClashManager.Instance.creepSkinList[0];
 
             AnimationDefine.ANIMATION_CREEP_IDLE = "Zombie-1/idle";
             AnimationDefine.ANIMATION_CREEP = "Zombie-1/attack";
         }
         else
         {
-            StickClashGameManager.Instance.enemySke.skeletonDataAsset = StickClashGameManager.Instance.creepSkinDataList.enemyCreepSkins[1].skeletonDataAsset;
+            GameStickClashManager.Instance.enemySke.skeletonDataAsset = GameStickClashManager.Instance.creepSkinList[1];
 
             AnimationDefine.ANIMATION_CREEP_IDLE = "Zombie-2/idle";
             AnimationDefine.ANIMATION_CREEP = "Zombie-2/attack";
         }
 
-        StickClashGameManager.Instance.enemySke.Initialize(true);
+        GameStickClashManager.Instance.enemySke.Initialize(true);
 
-        StickClashGameManager.Instance.enemySke.AnimationState.SetAnimation(0, AnimationDefine.ANIMATION_CREEP_IDLE, true);
+        GameStickClashManager.Instance.enemySke.AnimationState.SetAnimation(0, AnimationDefine.ANIMATION_CREEP_IDLE, true);
 
         yield break;
     }
@@ -421,7 +489,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     /// </summary>
     IEnumerator SetBossSkin(int skinId)
     {
-        StickClashGameManager.Instance.enemySke.Clear();
+        GameStickClashManager.Instance.enemySke.Clear();
 
         bossSke.gameObject.SetActive(true);
 
@@ -429,9 +497,9 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
 
         if (skinId == 1)
         {
-            StickClashGameManager.Instance.enemySke.skeletonDataAsset = StickClashGameManager.Instance.creepSkinDataList.enemyCreepSkins[0].skeletonDataAsset;
+            GameStickClashManager.Instance.enemySke.skeletonDataAsset = GameStickClashManager.Instance.creepSkinList[0];
 
-            bossSke.skeletonDataAsset = StickClashGameManager.Instance.bossSkinDataList.enemyBossSkins[0].skeletonDataAsset;
+            bossSke.skeletonDataAsset = GameStickClashManager.Instance.bossSkinList[0];
 
             AnimationDefine.ANIMATION_CREEP_IDLE = "Zombie-1/idle";
             AnimationDefine.ANIMATION_CREEP = "Zombie-1/attack";
@@ -441,9 +509,9 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
         }
         else
         {
-            StickClashGameManager.Instance.enemySke.skeletonDataAsset = StickClashGameManager.Instance.creepSkinDataList.enemyCreepSkins[1].skeletonDataAsset;
+            GameStickClashManager.Instance.enemySke.skeletonDataAsset = GameStickClashManager.Instance.creepSkinList[1];
 
-            bossSke.skeletonDataAsset = StickClashGameManager.Instance.bossSkinDataList.enemyBossSkins[1].skeletonDataAsset;
+            bossSke.skeletonDataAsset = GameStickClashManager.Instance.bossSkinList[1];
 
             AnimationDefine.ANIMATION_CREEP_IDLE = "Zombie-2/idle";
             AnimationDefine.ANIMATION_CREEP = "Zombie-2/attack";
@@ -452,9 +520,9 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
             AnimationDefine.ANIMATION_BOSS = "Boss-2/attack";
         }
 
-        StickClashGameManager.Instance.enemySke.Initialize(true);
+        GameStickClashManager.Instance.enemySke.Initialize(true);
 
-        StickClashGameManager.Instance.enemySke.AnimationState.SetAnimation(0, AnimationDefine.ANIMATION_CREEP_IDLE, true);
+        GameStickClashManager.Instance.enemySke.AnimationState.SetAnimation(0, AnimationDefine.ANIMATION_CREEP_IDLE, true);
 
         bossSke.Initialize(true);
 
@@ -488,15 +556,15 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     /// </summary>
     public void ChangeHealthBar()
     {
-        // Sizes the player bar to its share of upgradeValue + currentValueSpawn. With a 300 wide
+        // Sizes the player bar to its share of the two strengths, the enemy bar to the rest. With a 300 wide
         // bar, 30 upgrade and 70 spawn, the fill is 30%, the width 90 and the x shift -(300-90)/2
         // = -105. With a centred pivot that keeps the left edge in place. The total must be above
         // zero, since 0/0 gives NaN.
         ResetHealthBar();
 
-        float totalHealth = StickClashGameManager.Instance.upgradeValue + StickClashGameManager.Instance.currentValueSpawn;
+        float totalHealth = GameStickClashManager.Instance.characterStrength + GameStickClashManager.Instance.enemyStrength;
 
-        percentFill = StickClashGameManager.Instance.upgradeValue * 100 / totalHealth;
+        percentFill = GameStickClashManager.Instance.characterStrength * 100 / totalHealth;
 
         float changePlayerSizeWidth = percentFill * sizeHealthBarFill.x / 100;
         float changePlayerAnchoredPosX = startPosHealthBarFill.x - (sizeHealthBarFill.x - changePlayerSizeWidth) / 2;
@@ -504,9 +572,13 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
         playerHealthBarFillRect.sizeDelta = new Vector2(changePlayerSizeWidth, sizeHealthBarFill.y);
         playerHealthBarFillRect.anchoredPosition = new Vector2(changePlayerAnchoredPosX, startPosHealthBarFill.y);
 
-        StickClashGameManager.Instance.SetCharacterStrengthText();
+        // The enemy bar fills the rest of the same bar from its right edge.
+        float changeEnemySizeWidth = sizeHealthBarFill.x - changePlayerSizeWidth;
+        enemyHealthBarFillRect.sizeDelta = new Vector2(changeEnemySizeWidth, sizeHealthBarFill.y);
+        enemyHealthBarFillRect.anchoredPosition = new Vector2(startPosHealthBarFill.x + changePlayerSizeWidth / 2, startPosHealthBarFill.y);
 
         StartCoroutine(ChangePlayerHealthBar(2f));
+        StartCoroutine(ChangeEnemyHealthBar(2f));
     }
 
     /// <summary>
@@ -587,16 +659,16 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
             return;
         }
 
-        if (StickClashGameManager.Instance.level == 0 || StickClashGameManager.Instance.level == 1)
+        if (GameStickClashManager.Instance.currentGameLevel == 0 || GameStickClashManager.Instance.currentGameLevel == 1)
         {
-            note[StickClashGameManager.Instance.level].gameObject.SetActive(true);
+            note[GameStickClashManager.Instance.currentGameLevel].gameObject.SetActive(true);
 
-            if (StickClashGameManager.Instance.level == 0)
+            if (GameStickClashManager.Instance.currentGameLevel == 0)
             {
                 note[1].gameObject.SetActive(false);
             }
 
-            if (StickClashGameManager.Instance.level == 1)
+            if (GameStickClashManager.Instance.currentGameLevel == 1)
             {
                 note[0].gameObject.SetActive(false);
                 note[2].gameObject.SetActive(false);
@@ -604,7 +676,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
 
             ArrowAnimation();
         }
-        else if (StickClashGameManager.Instance.level == 2)
+        else if (GameStickClashManager.Instance.currentGameLevel == 2)
         {
             note[0].gameObject.SetActive(false);
             note[1].gameObject.SetActive(false);
@@ -623,7 +695,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     {
         // Level numbers wrap over the map list: level 7 with 5 prefabs gives index 2. An empty
         // listMapPrefab throws, because integer modulo by zero throws.
-        int currentLevelIndex = StickClashGameManager.Instance.level % StickClashGameManager.Instance.listMapPrefab.Length;
+        int currentLevelIndex = GameStickClashManager.Instance.currentGameLevel % GameStickClashManager.Instance.listMapPrefab.Length;
 
         if (OilManager.Instance.envirConfigControllerWithSetting_SO.maps[currentLevelIndex] == null)
         {

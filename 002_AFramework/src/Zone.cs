@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// A zone of a map and the image its level progress shows.
+/// </summary>
+[Serializable]
+public class Zone
+{
+    public Sprite imageLevelProgress;
+}
