@@ -159,6 +159,14 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
         StartCoroutine(SetCharSkin(nextSkin));
     }
 
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Z))
+        {
+            UpdateCharacterInfoText();
+        }
+    }
+
     void OnDisable()
     {
         // This stops every DOTween tween in the game, not only this screen's, including the
@@ -385,8 +393,7 @@ public class StickClashUIManager : SingletonMonoBehaviour<StickClashUIManager>
     }
 
     /// <summary>
-    /// isWin is set even when the level is not complete. The coin reward, event and resets happen
-    /// only on completion.
+    /// Runs when a level is complete: isWin is set and the completion event is sent.
     /// </summary>
     void SetWithNextLevel()
     {
