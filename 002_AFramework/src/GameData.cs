@@ -12,4 +12,12 @@ public class GameData
     /// Not initialized here, so it stays null until assigned or deserialized.
     /// </summary>
     public List<LevelInfoData> levelsInfo;
+
+    /// <summary>
+    /// A saved flag, false until set.
+    /// </summary>
+    public static bool GetDataBool(string key)
+    {
+        return PlayerPrefs.GetInt(key, 0) == 1;
+    }
 }

@@ -22,6 +22,7 @@ public class LevelInfo : MonoBehaviour
             // levelIndex is 1-based, so level 1 reads levelsData[0]. A levelIndex of 0 or past the
             // list throws.
             int idLevel = LevelDataConfig.Instance.levelIndex - 1;
+            levelText.text = "Level " + LevelDataConfig.Instance.levelIndex;
             costText.text = (coinCost = LevelDataManager.Instance.levelsData[idLevel].coinCost) + "";
         }
         else
@@ -41,5 +42,10 @@ public class LevelInfo : MonoBehaviour
     public void OnPressPlayButton()
     {
         if (clicked) return;
+        // Playing takes the level's coins and a life; without them the level does not start.
+        if (SaveData.Instance.coin < coinCost || !livesManager.ConsumeLife()) return;
+        clicked = true;
+        SaveData.Instance.AddedCoin(-coinCost, false, Vector3.zero);
+        SceneMgr.Instance.LoadScene(LevelDataConfig.Instance.levelIndex);
     }
 }

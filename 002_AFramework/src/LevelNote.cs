@@ -6,6 +6,7 @@ public class LevelNote : MonoBehaviour
     [SerializeField] private Sprite[] normal;
     [SerializeField] private Sprite[] rescue;
     [SerializeField] private Sprite[] coin;
+    [SerializeField] private int level;
 
     /// <summary>
     /// BOSS uses the rescue sprites, and any type other than NORMAL or BOSS uses the coin sprites.
@@ -27,13 +28,13 @@ public class LevelNote : MonoBehaviour
             arr = coin;
         }
 
-        // Below the current level, the stored index minus one picks the sprite, so the stored
-        // index must be at least 1. At the current level, levelState must be a valid index.
-        if (PlayerPrefs.GetInt(Config.h_level_index) < WorldProgress.instance.level)
+        // A level passed shows the last sprite, the level reached shows levelState, which must be
+        // a valid index, and a level ahead shows the first.
+        if (level < WorldProgress.instance.level)
         {
-            GetComponent<Image>().sprite = arr[PlayerPrefs.GetInt(Config.h_level_index) - 1];
+            GetComponent<Image>().sprite = arr[arr.Length - 1];
         }
-        else if (PlayerPrefs.GetInt(Config.h_level_index) == WorldProgress.instance.level)
+        else if (level == WorldProgress.instance.level)
         {
             GetComponent<Image>().sprite = arr[levelState];
         }

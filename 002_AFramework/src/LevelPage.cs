@@ -21,6 +21,9 @@ public class LevelPage : MonoBehaviour
     // Page to show first
     private int levelUnlock;
 
+    // Each bullet's scale x as the scene set it
+    private float[] bulletScales;
+
     #region Lifecycle
 
     private void OnEnable()
@@ -81,6 +84,14 @@ public class LevelPage : MonoBehaviour
         }
 
         // Update page selection bullet UI
+        if (bulletScales == null)
+        {
+            bulletScales = new float[bullets.Length];
+            for (int i = 0; i < bullets.Length; i++)
+            {
+                bulletScales[i] = bullets[i].transform.localScale.x;
+            }
+        }
         for (int i = 0; i < bullets.Length; i++)
         {
             var trans = bullets[i].transform.localScale;
@@ -93,13 +104,13 @@ public class LevelPage : MonoBehaviour
                 // The selected bullet sits at -40 + 40i and the others at -34 + 38i. For i = 1
                 // that is x 0 versus x 4.
                 bullets[i].transform.localPosition = new Vector3(-40 + i * 40, -43, 0);
-                trans.x -= 1f;
+                trans.x = bulletScales[i] - 1f;
             }
             else
             {
                 bullets[i].transform.GetChild(0).gameObject.SetActive(false);
                 bullets[i].transform.localPosition = new Vector3(-34 + i * 38, -43, 0);
-                trans.x += 1f;
+                trans.x = bulletScales[i] + 1f;
             }
 
             bullets[i].transform.localScale = trans;

@@ -75,67 +75,163 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
     [Header("Check For Check Charges UI")]
     public bool hasSettedData;
 
+    private const int CoinsAds = 500;
+    private const int HeartAds = 1;
+    private const int MagnetAds = 30;
+    private const string DailyCheckedKey = "daily_checked";
+    private const string TimePackEndKey = "time_pack_end";
+    private const int TimePackSeconds = 86400;
+
     private void OnEnable()
     {
+        SetHomeData();
+        CheckDaily();
+        CheckSpeacialOffer();
+        CheckTimePackOffer();
     }
 
     private void OnDisable()
     {
+        StopAllCoroutines();
     }
     private void CheckSpeacialOffer()
     {
+        // Back from a level that was lost, the special offer is proposed.
+        if (!isHome && !isWin)
+        {
+            CheckShowSpecialOfferPopup();
+        }
     }
     public void SetElements()
     {
+        completedObjects.SetActive(!isHome && isWin);
+        failedObject.SetActive(!isHome && !isWin);
+        doubleReward.SetActive(!isHome && isWin && collectedWinGold > 0);
+        doubleRewardText.text = "+" + collectedWinGold * 2;
+        if (!isHome && isWin)
+        {
+            Activeconfetti();
+        }
+        ActiveTapToPlay();
     }
 
     public void SetHomeData()
     {
+        levelText.text = "LEVEL " + GameController.ShareInstance.playerData.level;
+        coinAdsText.text = "+" + CoinsAds;
+        magnetTimeRewardText.text = MagnetAds + "s";
+        SetElements();
+        hasSettedData = true;
     }
 
     private void CheckDaily()
     {
+        // The daily reward opens by itself on the first visit of each day.
+        string today = System.DateTime.Now.ToString("yyyyMMdd");
+        if (PlayerPrefs.GetString(DailyCheckedKey) != today)
+        {
+            PlayerPrefs.SetString(DailyCheckedKey, today);
+            dailyRewardPopup.SetActive(true);
+        }
     }
 
     private void Activeconfetti()
     {
+        confetti.SetActive(true);
     }
 
     private void ActiveTapToPlay()
     {
+        tapToPlayButton.SetActive(isHome);
+        playButton.SetActive(!isHome);
     }
 
     public void GetCoinsAds()
     {
+        ManagerAds.Instance.ShowReward(success =>
+        {
+            if (success)
+            {
+                SaveData.Instance.AddedCoin(CoinsAds, false, Vector3.zero);
+            }
+        });
     }
 
     public void GetHeartAds()
     {
+        ManagerAds.Instance.ShowReward(success =>
+        {
+            if (success)
+            {
+                SaveData.Instance.AddedHeart(HeartAds);
+            }
+        });
     }
 
     public void GetMagnetAds()
     {
+        ManagerAds.Instance.ShowReward(success =>
+        {
+            if (success)
+            {
+                SaveData.Instance.AddedMagnet(MagnetAds);
+            }
+        });
     }
 
     public void SkipLevelAds()
     {
-
+        ManagerAds.Instance.ShowReward(success =>
+        {
+            if (success)
+            {
+                isHome = false;
+                SceneMgr.Instance.LoadScene(GameController.ShareInstance.playerData.level + 1);
+            }
+        });
     }
 
     public void DoubleRewardAds()
     {
+        ManagerAds.Instance.ShowReward(success =>
+        {
+            if (success)
+            {
+                // The level's gold was credited already: the ad adds as much again.
+                SaveData.Instance.AddedCoin(collectedWinGold, false, Vector3.zero);
+                collectedWinGold = 0;
+                doubleReward.SetActive(false);
+            }
+        });
     }
 
     private void CheckShowSpecialOfferPopup()
     {
+        if (!specialOfferPopup.activeSelf)
+        {
+            ShowSpecialOfferPopup();
+        }
     }
     
     private void ShowSpecialOfferPopup()
     {
+        specialOfferPopup.SetActive(true);
     }
 
     private void CheckTimePackOffer()
     {
+        // The time pack is offered for a day from the first visit.
+        int now = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        if (!PlayerPrefs.HasKey(TimePackEndKey))
+        {
+            PlayerPrefs.SetInt(TimePackEndKey, now + TimePackSeconds);
+        }
+        timeRemaining = PlayerPrefs.GetInt(TimePackEndKey) - now;
+        timePackOfferText.transform.parent.gameObject.SetActive(timeRemaining > 0f);
+        if (timeRemaining > 0f)
+        {
+            StartCoroutine(TimeCountDownPack());
+        }
     }
 
     /// <summary>
@@ -150,31 +246,52 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
     /// </summary>
     IEnumerator TimeCountDownPack()
     {
-        yield return 0;
+        float end = Time.unscaledTime + timeRemaining;
+        while (timeRemaining > 0f)
+        {
+            SetTime();
+            yield return 0;
+            timeRemaining = end - Time.unscaledTime;
+        }
+        timePackOfferText.transform.parent.gameObject.SetActive(false);
     }
 
     void SetTime()
     {
+        System.TimeSpan time = System.TimeSpan.FromSeconds(Mathf.Max(0f, timeRemaining));
+        timePackOfferText.text = string.Format("{0:00}:{1:00}:{2:00}", (int)time.TotalHours, time.Minutes, time.Seconds);
     }
 
     public void PlayGame(bool showInter = false)
     {
+        isHome = false;
+        if (showInter)
+        {
+            ManagerAds.Instance.ShowInterstitial(() => SceneMgr.Instance.LoadScene(GameController.ShareInstance.playerData.level));
+            return;
+        }
+        SceneMgr.Instance.LoadScene(GameController.ShareInstance.playerData.level);
     }
 
     public void PlayStickClashMode()
     {
+        SceneMgr.Instance.LoadSceneWithName(SceneName.STICK_CLASH);
     }
 
     public void SelectLevelButtonClick()
     {
+        isChooseLevelSelected = true;
+        SceneMgr.Instance.LoadSceneWithName(SceneName.SELECT_LEVEL);
     }
 
     public void OpenURL(string URL)
     {
+        Application.OpenURL(URL);
     }
 
     public void RestoreIAP()
     {
+        IAPManager.Instance.RestorePurchases();
     }
 
     string GetSceneIndex()
@@ -185,6 +302,15 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
     
     public void BoxGroupButtonClick()
     {
+        // A second click is taken only from the next frame on.
+        if (!isBoxGroupButtonCanClick)
+        {
+            return;
+        }
+        isBoxGroupButtonCanClick = false;
+        isBoxGroupOpen = !isBoxGroupOpen;
+        boxGroupPanel.SetActive(isBoxGroupOpen);
+        StartCoroutine(DelayBoxGroupButtonCanClick());
     }
 
     /// <summary>
@@ -194,5 +320,6 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
     IEnumerator DelayBoxGroupButtonCanClick()
     {
         yield return 0;
+        isBoxGroupButtonCanClick = true;
     }
 }

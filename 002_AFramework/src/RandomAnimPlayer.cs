@@ -37,7 +37,7 @@ public class RandomAnimPlayer : MonoBehaviour
     private IEnumerator SetRandomAnimBoy()
     {
         yield return new WaitForSeconds(Random.Range(timeMin,timeMax));
-        playerFire.AnimationState.SetAnimation(0, "excessive", false);
+        SetAnimIdleBoy(playerFire.AnimationState.SetAnimation(0, "excessive", false));
         playerFire.AnimationState.AddAnimation(0, "idle",true,1.3f);
     }
 }

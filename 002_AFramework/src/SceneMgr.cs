@@ -60,14 +60,13 @@ public class SceneMgr : SingletonMonoBehaviour<SceneMgr>
 
     public void LoadSceneHome()
     {
-        // Runs through LoadScene, so the name is "level20000" and the level-raise rule applies to
-        // 20000.
-        this.LoadScene(20000);
+        this.LoadSceneWithName(SceneName.MAIN_MENU);
     }
 
     private void LoadAsyncScene(string name)
     {
         this.asyncLoad = SceneManager.LoadSceneAsync(name);
+        this.asyncLoad.allowSceneActivation = false;
         base.StartCoroutine(this.WaitLoadAsyncScene(name));
     }
 

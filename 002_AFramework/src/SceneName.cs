@@ -4,4 +4,6 @@
 public static class SceneName
 {
     public const string MAIN_MENU = "MainMenu";
+    public const string SELECT_LEVEL = "SelectLevel";
+    public const string STICK_CLASH = "StickClash";
 }

@@ -60,6 +60,7 @@ public class SelectLevelPanel : MonoBehaviour
 		}
 		else
 		{
+			this.arrowPageLeftButton.onClick.RemoveAllListeners();
 			this.arrowPageLeftButton.onClick.AddListener(delegate()
 			{
 				this.simple.SetPreviousPage(false);
@@ -75,6 +76,7 @@ public class SelectLevelPanel : MonoBehaviour
 			Debug.Log("CheckArrow 2");
 			return;
 		}
+		this.arrowPageRightButton.onClick.RemoveAllListeners();
 		this.arrowPageRightButton.onClick.AddListener(delegate()
 		{
 			this.simple.SetNextPage(false);

@@ -9,7 +9,7 @@ public class SettingStartGame : MonoBehaviour
 
     public void btnXSetting()
     {
-        base.gameObject.SetActive(false);
+        this.popSetting.SetActive(false);
     }
 
     public void Setting()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,5 +11,16 @@ public class ToastMgr : SingletonMonoBehaviour<ToastMgr>
 
     public void Show(string mess, Action callBack = null)
     {
+        toastText.text = mess;
+        panel.SetActive(true);
+        StopAllCoroutines();
+        StartCoroutine(Hide(callBack));
+    }
+
+    private IEnumerator Hide(Action callBack)
+    {
+        yield return new WaitForSecondsRealtime(2f);
+        panel.SetActive(false);
+        callBack?.Invoke();
     }
 }

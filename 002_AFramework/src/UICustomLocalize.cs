@@ -1,3 +1,4 @@
+using TMPro;
 using UnityEngine;
 
 /// <summary>
@@ -14,19 +15,28 @@ public class UICustomLocalize : MonoBehaviour
 	{
 		set
 		{
+			GetComponent<TMP_Text>().text = value;
 		}
 	}
 
 	private void OnEnable()
 	{
+		// Before Start the label is set by Start itself.
+		if (this.mStarted)
+		{
+			this.OnLocalize();
+		}
 	}
 
 	private void Start()
 	{
+		this.mStarted = true;
+		this.OnLocalize();
 	}
 
 	public void OnLocalize()
 	{
+		this.value = Loc.Get(this.key);
 	}
 
 	public string key;

@@ -5,10 +5,12 @@ public class randomTip : MonoBehaviour
 {
 	private void Awake()
 	{
+		randomTip.Instance = this;
 	}
 
 	private void Start()
 	{
+		this.RandomTip();
 	}
 
 	private void Update()
@@ -17,6 +19,7 @@ public class randomTip : MonoBehaviour
 
 	public void RandomTip()
 	{
+		this.textTip.text = this.tip[Random.Range(0, this.tip.Length)];
 	}
 
 	/// <summary>

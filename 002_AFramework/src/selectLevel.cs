@@ -54,14 +54,13 @@ public class selectLevel : MonoBehaviour
         {
             lockObj.SetActive(false);
         }
+        selectLV();
     }
 
     public void selectLV() {
         if (PlayerPrefs.GetInt("level" + level.ToString()) != 0)
         {
-            // The scene name is the level modulo 10, so level 13 loads scene "3" and level 10
-            // loads scene "0".
-            button.onClick.AddListener(() => SceneManager.LoadScene((level % 10).ToString()));
+            button.onClick.AddListener(() => SceneMgr.Instance.LoadScene(level));
         }
     }
 

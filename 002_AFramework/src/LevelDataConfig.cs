@@ -1,0 +1,7 @@
+/// <summary>
+/// The level chosen to play, 1-based.
+/// </summary>
+public class LevelDataConfig : SingletonMonoBehaviour<LevelDataConfig>
+{
+    public int levelIndex;
+}
