@@ -50,8 +50,7 @@ public class HomeScreenTests
             Engine.AddScene(i < 10 ? "level0" + i : "level" + i, () => { });
         }
         Make<GameController>().playerData.level = level;
-        Make<UIController>();
-        Make<TransitionFX>(("animator", new GameObject("Fader").AddComponent<Animator>()));
+        Make<UIController>(("fader", Hidden("Fader")));
         Make<SceneMgr>();
         Make<ManagerAds>();
         Make<SaveData>();
@@ -139,7 +138,7 @@ public class HomeScreenTests
             case "select": menu.SelectLevelButtonClick(); break;
             case "skip": menu.SkipLevelAds(); break;
         }
-        Engine.Run(0.5f);
+        Engine.Run(1f);
         Assert.Equal(scene, SceneManager.GetActiveScene().name);
     }
 
@@ -151,16 +150,16 @@ public class HomeScreenTests
         MobileAds.NoFill = true;
         menu.GetCoinsAds();
         menu.DoubleRewardAds();
-        Assert.Equal(0, SaveData.Instance.coin);
+        Assert.Equal(0, SaveData.Instance.Coin);
 
         MobileAds.NoFill = false;
         menu.GetCoinsAds();
         menu.GetHeartAds();
         menu.GetMagnetAds();
         menu.DoubleRewardAds();
-        Assert.Equal(620, SaveData.Instance.coin);
-        Assert.Equal(1, SaveData.Instance.heart);
-        Assert.Equal(30, SaveData.Instance.magnet);
+        Assert.Equal(620, SaveData.Instance.Coin);
+        Assert.Equal(1, SaveData.Instance.Heart);
+        Assert.Equal(1, SaveData.Instance.Magnet);
         Assert.False(Field(menu, "doubleReward").activeSelf);
     }
 
@@ -191,10 +190,10 @@ public class HomeScreenTests
         GameController game = GameController.ShareInstance;
         SceneMgr.Instance.LoadScene(9);
         SceneMgr.Instance.LoadScene(3);
-        Assert.True(Object.FindObjectOfType<Animator>().GetBool("GoToBlack"));
-        Engine.Run(0.2f);
+        Assert.True(GameObject.Find("Fader").activeSelf);
+        Engine.Run(0.8f);
         Assert.NotEqual("level09", SceneManager.GetActiveScene().name);
-        Engine.Run(0.3f);
+        Engine.Run(0.2f);
         Assert.Equal("level09", SceneManager.GetActiveScene().name);
         Assert.Equal(9, game.playerData.level);
         Assert.Equal(9, game.SceneName);
@@ -207,7 +206,7 @@ public class HomeScreenTests
         Loader(5);
         GameController game = GameController.ShareInstance;
         SceneMgr.Instance.LoadSceneHome();
-        Engine.Run(0.5f);
+        Engine.Run(1f);
         Assert.Equal(SceneName.MAIN_MENU, SceneManager.GetActiveScene().name);
         Assert.Equal(5, game.playerData.level);
     }
@@ -309,7 +308,7 @@ public class HomeScreenTests
         item.Init(3);
         Engine.Step();
         button.onClick.Invoke();
-        Engine.Run(0.5f);
+        Engine.Run(1f);
 
         Assert.Equal(locked, lockObj.activeSelf);
         Assert.Equal(stars, System.Array.FindAll(star, s => s.activeSelf).Length);
@@ -344,12 +343,12 @@ public class HomeScreenTests
         Assert.Equal("Level 2", title.text);
 
         info.OnPressPlayButton();
-        SaveData.Instance.coin = 500;
+        SaveData.Instance.AddedCoin(500, false);
         info.OnPressPlayButton();
         info.OnPressPlayButton();
-        Engine.Run(0.5f);
+        Engine.Run(1f);
         Assert.Equal("level02", SceneManager.GetActiveScene().name);
-        Assert.Equal(200, SaveData.Instance.coin);
+        Assert.Equal(200, SaveData.Instance.Coin);
     }
 
     [Fact]

@@ -43,7 +43,7 @@ public class LevelInfo : MonoBehaviour
     {
         if (clicked) return;
         // Playing takes the level's coins and a life; without them the level does not start.
-        if (SaveData.Instance.coin < coinCost || !livesManager.ConsumeLife()) return;
+        if (SaveData.Instance.Coin < coinCost || !livesManager.ConsumeLife()) return;
         clicked = true;
         SaveData.Instance.AddedCoin(-coinCost, false, Vector3.zero);
         SceneMgr.Instance.LoadScene(LevelDataConfig.Instance.levelIndex);

@@ -77,7 +77,6 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
 
     private const int CoinsAds = 500;
     private const int HeartAds = 1;
-    private const int MagnetAds = 30;
     private const string DailyCheckedKey = "daily_checked";
     private const string TimePackEndKey = "time_pack_end";
     private const int TimePackSeconds = 86400;
@@ -119,7 +118,7 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
     {
         levelText.text = "LEVEL " + GameController.ShareInstance.playerData.level;
         coinAdsText.text = "+" + CoinsAds;
-        magnetTimeRewardText.text = MagnetAds + "s";
+        magnetTimeRewardText.text = DatabaseManager.gameConfig.dataPowerUp.totalTime + "s";
         SetElements();
         hasSettedData = true;
     }
@@ -174,7 +173,7 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
         {
             if (success)
             {
-                SaveData.Instance.AddedMagnet(MagnetAds);
+                SaveData.Instance.AddedMagnet(1);
             }
         });
     }

@@ -46,6 +46,26 @@ namespace UnityEngine
         {
             return new Texture2D(width, height);
         }
+
+        internal void Resize(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+    }
+
+    public static class ImageConversion
+    {
+        /// <summary>Takes the size of a PNG image (its header); false for other data.</summary>
+        public static bool LoadImage(this Texture2D texture, byte[] data)
+        {
+            if (data == null || data.Length < 24 || data[1] != 'P' || data[2] != 'N' || data[3] != 'G')
+            {
+                return false;
+            }
+            texture.Resize(data[16] << 24 | data[17] << 16 | data[18] << 8 | data[19], data[20] << 24 | data[21] << 16 | data[22] << 8 | data[23]);
+            return true;
+        }
     }
 
     public class RenderTexture : Texture
