@@ -53,6 +53,7 @@ public class HomeScreenTests
         Make<UIController>(("fader", Hidden("Fader")));
         Make<SceneMgr>();
         Make<ManagerAds>();
+        Make<AdsController>();
         Make<SaveData>();
     }
 

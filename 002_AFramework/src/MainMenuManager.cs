@@ -266,8 +266,7 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
         isHome = false;
         if (showInter)
         {
-            ManagerAds.Instance.ShowInterstitial(() => SceneMgr.Instance.LoadScene(GameController.ShareInstance.playerData.level));
-            return;
+            AdsController.instance.ShowInterval();
         }
         SceneMgr.Instance.LoadScene(GameController.ShareInstance.playerData.level);
     }

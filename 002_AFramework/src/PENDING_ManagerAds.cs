@@ -10,9 +10,4 @@ public class ManagerAds : SingletonMonoBehaviour<ManagerAds>
     {
         callback(!MobileAds.NoFill);
     }
-
-    public void ShowInterstitial(Action onClosed)
-    {
-        onClosed();
-    }
 }
