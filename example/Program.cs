@@ -37,7 +37,10 @@ public static class Program
         gameObject.AddComponent<GameController>().playerData.level = 1;
         gameObject.SetActive(true);
         new GameObject("SaveData").AddComponent<SaveData>();
-        new GameObject("ManagerAds").AddComponent<ManagerAds>();
+        var ads = new GameObject("ManagerAds");
+        ads.SetActive(false);
+        Set(ads.AddComponent<ManagerAds>(), "apiInfor", new ApiInfor { IsUseReward = true, IsUseInterstitial = true, RewardId = "rewarded", InterstitialId = "interstitial" });
+        ads.SetActive(true);
         new GameObject("SceneMgr").AddComponent<SceneMgr>();
         var fader = new GameObject("Fader");
         fader.SetActive(false);

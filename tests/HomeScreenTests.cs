@@ -52,9 +52,9 @@ public class HomeScreenTests
         Make<GameController>().playerData.level = level;
         Make<UIController>(("fader", Hidden("Fader")));
         Make<SceneMgr>();
-        Make<ManagerAds>();
-        Make<AdsController>();
+        Make<ManagerAds>(("apiInfor", new ApiInfor { IsUseReward = true, IsUseInterstitial = true, RewardId = "rewarded", InterstitialId = "interstitial" }));
         Make<SaveData>();
+        Engine.Step();
     }
 
     private static MainMenuManager Menu(int level, bool isHome, bool isWin, int winGold = 0)
@@ -143,25 +143,22 @@ public class HomeScreenTests
         Assert.Equal(scene, SceneManager.GetActiveScene().name);
     }
 
-    [Fact]
-    public void AdRewardsAreGrantedOnlyWhenTheAdFills()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void AdRewardsAreGrantedOnlyWhenTheAdFills(bool noFill)
     {
         Engine.Reset();
+        MobileAds.NoFill = noFill;
         MainMenuManager menu = Menu(1, false, true, 120);
-        MobileAds.NoFill = true;
-        menu.GetCoinsAds();
-        menu.DoubleRewardAds();
-        Assert.Equal(0, SaveData.Instance.Coin);
-
-        MobileAds.NoFill = false;
         menu.GetCoinsAds();
         menu.GetHeartAds();
         menu.GetMagnetAds();
         menu.DoubleRewardAds();
-        Assert.Equal(620, SaveData.Instance.Coin);
-        Assert.Equal(1, SaveData.Instance.Heart);
-        Assert.Equal(1, SaveData.Instance.Magnet);
-        Assert.False(Field(menu, "doubleReward").activeSelf);
+        Assert.Equal(noFill ? 0 : 620, SaveData.Instance.Coin);
+        Assert.Equal(noFill ? 0 : 1, SaveData.Instance.Heart);
+        Assert.Equal(noFill ? 0 : 1, SaveData.Instance.Magnet);
+        Assert.Equal(noFill, Field(menu, "doubleReward").activeSelf);
     }
 
     [Fact]

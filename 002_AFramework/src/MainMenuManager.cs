@@ -266,7 +266,7 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
         isHome = false;
         if (showInter)
         {
-            AdsController.instance.ShowInterval();
+            ManagerAds.Instance.ShowInterval();
         }
         SceneMgr.Instance.LoadScene(GameController.ShareInstance.playerData.level);
     }

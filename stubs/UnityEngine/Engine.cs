@@ -120,6 +120,7 @@ namespace UnityEngine
         private static void ResetServices()
         {
             GoogleMobileAds.Api.MobileAds.NoFill = false;
+            GoogleMobileAds.Api.BannerView.Showing.Clear();
             UnityEngine.Purchasing.UnityPurchasing.nextPurchaseApproved = false;
             Firebase.Analytics.FirebaseAnalytics.Logged.Clear();
             AppsFlyerSDK.AppsFlyer.Sent.Clear();
@@ -128,6 +129,7 @@ namespace UnityEngine
             Unity.Notifications.Android.AndroidNotificationCenter.Channels.Clear();
             Unity.Notifications.Android.AndroidNotificationCenter.Scheduled.Clear();
             MoreMountains.NiceVibrations.MMVibrationManager.Played.Clear();
+            TapticPlugin.TapticManager.Successes = 0;
             AndroidJavaObject.ResetDevice();
         }
 
@@ -136,6 +138,19 @@ namespace UnityEngine
         public static void Release(KeyCode key) => Input.Release(key);
 
         public static void SetAxis(string name, float value) => Input.SetAxis(name, value);
+
+        /// <summary>The app goes to the background (true) or comes back (false): OnApplicationPause
+        /// to every active behaviour.</summary>
+        public static void Pause(bool paused)
+        {
+            foreach (MonoBehaviour behaviour in LiveBehaviours())
+            {
+                if (behaviour.isActiveAndEnabled)
+                {
+                    Message(behaviour, "OnApplicationPause", paused);
+                }
+            }
+        }
 
         /// <summary>Two colliders start touching: trigger or collision enter messages to both.</summary>
         public static void Touch(Collider2D a, Collider2D b) => Contact(a, b, "Enter");
@@ -420,6 +435,42 @@ namespace UnityEngine
                         continue;
                     }
                     field.SetValue(to, CopyValue(field.GetValue(from), map, native));
+                }
+            }
+        }
+
+        // A new component of the game's types gets what Unity's serializer gives the fields it
+        // serializes and finds empty: empty strings, arrays and lists, and new serializable objects
+        // (nested as deep as Unity's serializer goes).
+        internal static void FillSerialized(object target, int depth = 0)
+        {
+            for (Type t = target.GetType(); t != null && t.Assembly != stubAssembly; t = t.BaseType)
+            {
+                foreach (FieldInfo field in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    Type type = field.FieldType;
+                    if (!IsSerialized(field) || field.GetValue(target) != null)
+                    {
+                        continue;
+                    }
+                    if (type == typeof(string))
+                    {
+                        field.SetValue(target, string.Empty);
+                    }
+                    else if (type.IsArray && type.GetArrayRank() == 1)
+                    {
+                        field.SetValue(target, Array.CreateInstance(type.GetElementType(), 0));
+                    }
+                    else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        field.SetValue(target, Activator.CreateInstance(type));
+                    }
+                    else if (depth < 10 && type.IsClass && !type.IsAbstract && !typeof(Object).IsAssignableFrom(type) && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+                    {
+                        object value = Activator.CreateInstance(type, true);
+                        FillSerialized(value, depth + 1);
+                        field.SetValue(target, value);
+                    }
                 }
             }
         }
