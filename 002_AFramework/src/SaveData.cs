@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's saved wallet: coins and hearts, the plus skins earned, and whether ads were
+/// The player's saved wallet: coins, hearts and magnets, the plus skins earned, and whether ads were
 /// bought off, which doubles coin rewards.
 /// </summary>
 public class SaveData : SingletonMonoBehaviour<SaveData>
@@ -10,12 +10,15 @@ public class SaveData : SingletonMonoBehaviour<SaveData>
     private const string HeartKey = "Heart";
     private const string PlusSkinKey = "PlusSkin";
     private const string PurchasedAdsKey = "PurchasedAds";
+    private const string MagnetKey = "Magnet";
 
     public int Coin => PlayerPrefs.GetInt(CoinKey, 0);
 
     public int Heart => PlayerPrefs.GetInt(HeartKey, 0);
 
     public int PlusSkin => PlayerPrefs.GetInt(PlusSkinKey, 0);
+
+    public int Magnet => PlayerPrefs.GetInt(MagnetKey, 0);
 
     public int isPurchasedAds
     {
@@ -34,6 +37,11 @@ public class SaveData : SingletonMonoBehaviour<SaveData>
     public void AddedHeart(int value)
     {
         PlayerPrefs.SetInt(HeartKey, Heart + value);
+    }
+
+    public void AddedMagnet(int value)
+    {
+        PlayerPrefs.SetInt(MagnetKey, Magnet + value);
     }
 
     public void AddPlusSkin()
