@@ -5,6 +5,8 @@ public class CharacterController2D : MonoBehaviour
 {
 	private void Update()
 	{
+		this.horizontalMove = Input.GetAxisRaw("Horizontal");
+		this.jump = Input.GetKeyDown(KeyCode.Space);
 		float num = this.horizontalMove * Time.fixedDeltaTime * 10f;
 		this.Move(num, this.jump);
 	}

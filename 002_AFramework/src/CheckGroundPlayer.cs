@@ -13,15 +13,32 @@ public class CheckGroundPlayer : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter2D(Collider2D coll)
     {
-
+        if (IsGround(coll))
+        {
+            fireController.SetCheckGround(true);
+            fireController.SetCheckOnAir(false);
+        }
     }
 
     private void OnTriggerStay2D(Collider2D coll)
     {
+        if (IsGround(coll))
+        {
+            fireController.SetCheckGround(true);
+        }
     }
 
     private void OnTriggerExit2D(Collider2D coll)
     {
-		
+        if (IsGround(coll))
+        {
+            fireController.SetCheckGround(false);
+            fireController.SetCheckOnAir(true);
+        }
+    }
+
+    private bool IsGround(Collider2D coll)
+    {
+        return (m_WhatIsGround.value & (1 << coll.gameObject.layer)) != 0;
     }
 }

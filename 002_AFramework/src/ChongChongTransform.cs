@@ -4,14 +4,14 @@ public class ChongChongTransform : MonoBehaviour
 {
 	private void Awake()
 	{
-		this.temp.x = base.transform.localScale.x * -1f;
+		this.temp.x = Mathf.Abs(base.transform.localScale.x);
 		this.temp.y = base.transform.localScale.y;
 		this.temp.z = base.transform.localScale.z;
 	}
 
 	/// <summary>
-	/// Awake stores the mirror of the starting x scale, for example -2 becomes 2. Whenever x turns
-	/// negative, the scale is reset to that stored value.
+	/// Awake stores the size of the starting x scale, for example -2 and 2 both give 2. Whenever x
+	/// turns negative, the scale is reset to that stored value.
 	/// </summary>
 	private void Update()
 	{

@@ -11,14 +11,23 @@ public class EggPets : MonoBehaviour
 
     void Start()
     {
+        skeleton.AnimationState.SetAnimation(0, "idle", true);
+        skeleton.AnimationState.Event += Event;
     }
 
+    /// <summary>
+    /// The pet waits on the egg while it cracks, and the egg is gone once the crack has played.
+    /// </summary>
     IEnumerator CollectPet()
     {
-        return null;
+        SingletonMonoBehaviour<FireController>.Instance.SetShowOnEgg(transform.position);
+        SetAnimCrack();
+        yield return new WaitForSeconds(skeleton.Skeleton.Data.FindAnimation("crack").Duration);
+        gameObject.SetActive(false);
     }
     void SetAnimCrack()
     {
+        skeleton.AnimationState.SetAnimation(0, "crack", false);
     }
 
 
@@ -28,9 +37,15 @@ public class EggPets : MonoBehaviour
     /// </summary>
     void Event(TrackEntry trackEntry, Spine.Event e)
     {
+        SingletonMonoBehaviour<FireController>.Instance.PetOutEgg();
     }
     void OnTriggerEnter2D(Collider2D coll)
     {
+        if (coll.CompareTag("Player"))
+        {
+            myColiider.enabled = false;
+            StartCoroutine(CollectPet());
+        }
     }
 
 }

@@ -139,6 +139,47 @@ public class PlayerAnimationController : MonoBehaviour
         trackEntry.TimeScale = 1;
         trackEntry.TrackTime = time;
     }
+    /// <summary>
+    /// Plays the state from its start unless it is the one already playing, so a state asked for
+    /// on every step keeps running.
+    /// </summary>
+    public void SetAnimationState(string name, bool loop)
+    {
+        currentAnimationState = playerSkeleton.AnimationState.GetCurrent(0)?.Animation.Name;
+        if (currentAnimationState != name)
+        {
+            SetAnimation(name, loop, 0f);
+        }
+    }
+
+    public void SetJumpAnimation(bool jump)
+    {
+        SetAnimation(jump ? CharacterState.JumpUp : CharacterState.Idle, !jump, 0f);
+    }
+
+    public void SetDoubleJumpAnimation(bool doubleJump)
+    {
+        currentAnimationState = playerSkeleton.AnimationState.GetCurrent(0)?.Animation.Name;
+        if (doubleJump)
+        {
+            SetAnimation(CharacterState.JumpUp2, false, 0f);
+        }
+        else if (currentAnimationState == CharacterState.JumpUp2 || currentAnimationState == CharacterState.JumpUp2_loop)
+        {
+            SetAnimation(CharacterState.Idle, true, 0f);
+        }
+    }
+
+    public void SetJumpDownAnimation(bool jumpDown)
+    {
+        SetAnimation(jumpDown ? CharacterState.JumpDown : CharacterState.Idle, !jumpDown, 0f);
+    }
+
+    public void SetDeadAnimation()
+    {
+        SetAnimation(CharacterState.Die, false, 0f);
+    }
+
     public void SpawSmokeRun()
     {
         // Restarting the timer keeps the next automatic puff a full interval away from this one.

@@ -6,6 +6,7 @@ public class SmokeJump1 : MonoBehaviour
     private Transform jump_1;
     private void OnEnable()
     {
+        SetRotation();
     }
 
     private void SetRotation()

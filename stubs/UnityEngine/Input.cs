@@ -11,6 +11,7 @@ namespace UnityEngine
         Space = 32,
         A = 97,
         D = 100,
+        J = 106,
         S = 115,
         W = 119,
         Z = 122,

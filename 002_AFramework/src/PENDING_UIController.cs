@@ -1,0 +1,12 @@
+/// <summary>
+/// Placeholder for issue 4's UIController: only what the player files call.
+/// </summary>
+public class UIController : SingletonMonoBehaviour<UIController>
+{
+    public bool characterDied;
+
+    public void CharacterDie()
+    {
+        characterDied = true;
+    }
+}

@@ -1,0 +1,423 @@
+using System.Collections.Generic;
+using Spine.Unity;
+using UnityEngine;
+using Xunit;
+
+public class PlayerTests
+{
+    private FireController fire;
+    private PlayerAnimationController anim;
+    private Rigidbody2D body;
+    private Collider2D bodyCollider;
+    private Collider2D groundCheck;
+    private Collider2D ground;
+    private List<string> played;
+
+    /// <summary>The level as a scene holds it: the central objects, the ground and the player
+    /// with its animation, ground check, magnet, hand, box detector and pet spot.</summary>
+    private void Level(PetsMove pet = null, GameObject doorStart = null)
+    {
+        var app = new GameObject("App").AddComponent<AppController>();
+        app.constData = ScriptableObject.CreateInstance<ConstData>();
+        app.constData.listSkinPlayer.Add(new ConstData.SkinPlayer { unlockID = "fire" });
+        new GameObject("Game").AddComponent<GameController>();
+        new GameObject("UI").AddComponent<UIController>();
+        new GameObject("Sound").AddComponent<SoundManager>();
+        new GameObject("Canvas").AddComponent<GamePlayCanvasController>();
+        GamePlayCanvasController.useMagnet = 0;
+        var groundObject = new GameObject("Ground") { layer = LayerMask.NameToLayer("Ground"), tag = "Ground" };
+        ground = groundObject.AddComponent<BoxCollider2D>();
+
+        var go = new GameObject("Fire") { tag = "Player" };
+        go.SetActive(false);
+        body = go.AddComponent<Rigidbody2D>();
+        body.gravityScale = 0f;
+        bodyCollider = go.AddComponent<BoxCollider2D>();
+        anim = go.AddComponent<PlayerAnimationController>();
+        anim.playerSkeleton = go.AddComponent<SkeletonAnimation>();
+        fire = go.AddComponent<FireController>();
+        fire.playerAnimationControl = anim;
+        Fields.Set(fire, "col", bodyCollider);
+        Fields.Set(fire, "m_Rigidbody2D", body);
+        Fields.Set(fire, "meshRenderer", go.AddComponent<MeshRenderer>());
+        fire.Magnet = new GameObject("Magnet");
+        fire.Magnet.transform.SetParent(go.transform);
+        fire.Magnet.SetActive(false);
+        Fields.Set(fire, "handObject", new GameObject("Hand"));
+        var detector = new GameObject("BoxDetector").AddComponent<TargetBoxDetech>();
+        detector.transform.SetParent(go.transform);
+        Fields.Set(fire, "targetBoxDetech", detector);
+        Fields.Set(fire, "pushOffset", 1f);
+        Fields.Set(fire, "whatIsObstaclePush", (LayerMask)LayerMask.GetMask("Obstacle"));
+        fire.hitForce = new Vector2(5f, 5f);
+        fire.posPet = new GameObject("PosPet").transform;
+        fire.posPet.SetParent(go.transform);
+        fire.posPet.localPosition = new Vector3(-1f, 1f, 0f);
+        fire.doorStart = doorStart;
+        Fields.Set(fire, "pet", pet);
+        if (pet != null)
+        {
+            pet.player = fire;
+        }
+        var check = new GameObject("GroundCheck");
+        check.transform.SetParent(go.transform);
+        groundCheck = check.AddComponent<CircleCollider2D>();
+        groundCheck.isTrigger = true;
+        var checkGround = check.AddComponent<CheckGroundPlayer>();
+        Fields.Set(checkGround, "fireController", fire);
+        Fields.Set(checkGround, "m_WhatIsGround", (LayerMask)LayerMask.GetMask("Ground"));
+        go.SetActive(true);
+        played = new List<string>();
+        anim.playerSkeleton.AnimationState.Start += entry => played.Add(entry.Animation.Name);
+        Engine.Step();
+    }
+
+    private string Playing => anim.playerSkeleton.AnimationState.GetCurrent(0).Animation.Name;
+
+    /// <summary>A key pressed for one frame.</summary>
+    private static void Tap(KeyCode key)
+    {
+        Engine.Press(key);
+        Engine.Step();
+        Engine.Release(key);
+    }
+
+    private void Land()
+    {
+        Engine.Touch(groundCheck, ground);
+    }
+
+    private PetsMove Pet()
+    {
+        var go = new GameObject("Pet");
+        go.SetActive(false);
+        var pet = go.AddComponent<PetsMove>();
+        pet.speed = 10f;
+        Fields.Set(pet, "timeDelayFollowToPlayer", 0.2f);
+        Fields.Set(pet, "distance", 1f);
+        Fields.Set(pet, "petMagnet", new GameObject("PetMagnet"));
+        Fields.Set(pet, "bodyMesh", go.AddComponent<MeshRenderer>());
+        go.SetActive(true);
+        return pet;
+    }
+
+    [Fact]
+    public void RunMovesAtRunSpeedWithSmoothingTurnsAndPlaysRunThenIdle()
+    {
+        Engine.Reset();
+        Level();
+        Land();
+        Engine.SetAxis("Horizontal", -1f);
+        Engine.Run(0.05f);
+        Assert.InRange(body.velocity.x, -3.9f, -0.1f);
+        Engine.Run(0.5f);
+        // runSpeed 20 a second of input, times the fixed step and 10: 4 units a second.
+        Assert.Equal(-4f, body.velocity.x, 1);
+        Assert.True(fire.transform.localScale.x < 0f);
+        Assert.Equal(CharacterState.Run, Playing);
+
+        Engine.SetAxis("Horizontal", 0f);
+        Engine.Run(0.5f);
+        Assert.Equal(0f, body.velocity.x, 1);
+        Assert.Equal(CharacterState.Idle, Playing);
+    }
+
+    [Fact]
+    public void GroundedPlayerJumpsThenDoubleJumpsOnceActive()
+    {
+        Engine.Reset();
+        Level();
+        Tap(KeyCode.Space);
+        Engine.Run(0.1f);
+        Assert.Equal(0f, body.velocity.y);
+
+        Land();
+        Tap(KeyCode.Space);
+        Engine.Run(0.05f);
+        // A 400 force over one 0.02 s step.
+        Assert.Equal(8f, body.velocity.y, 3);
+        Assert.Equal(CharacterState.JumpUp, Playing);
+        Engine.Untouch(groundCheck, ground);
+
+        Tap(KeyCode.Space);
+        Engine.Run(0.05f);
+        Assert.Equal(8f, body.velocity.y, 3);
+        fire.SetActiveDoubleJump();
+        body.velocity = new Vector2(0f, -3f);
+        Tap(KeyCode.Space);
+        Engine.Run(0.05f);
+        Assert.Equal(8f, body.velocity.y, 3);
+        Assert.Equal(CharacterState.JumpUp2, Playing);
+        body.velocity = new Vector2(0f, -3f);
+        Tap(KeyCode.Space);
+        Engine.Run(0.05f);
+        Assert.Equal(-3f, body.velocity.y, 3);
+    }
+
+    [Fact]
+    public void LongFallLandsWithTheJumpDownAndSpringLaunches()
+    {
+        Engine.Reset();
+        Level();
+        anim.jumpDownAnimDuration = 0.2f;
+        Land();
+        Engine.Untouch(groundCheck, ground);
+        body.velocity = new Vector2(0f, -5f);
+        Engine.Run(0.5f);
+        Assert.Equal(CharacterState.JumpDown, Playing);
+        Engine.Run(0.7f);
+        Land();
+        Engine.Run(0.05f);
+        Assert.False(fire.canMove);
+        Assert.Equal(Vector2.zero, body.velocity);
+        Assert.Equal(CharacterState.JumpDown, Playing);
+        Engine.Run(0.2f);
+        Assert.True(fire.canMove);
+
+        fire.JumpWithSpring(1000f);
+        Engine.Step();
+        Assert.Equal(20f, body.velocity.y, 3);
+        Assert.True(fire.isJumpWithSpring);
+    }
+
+    [Fact]
+    public void SwordComboGoesOnWithinItsTimeAndTheAirAttackStrikesDown()
+    {
+        Engine.Reset();
+        Level();
+        Land();
+        Tap(KeyCode.J);
+        Assert.Equal(CharacterState.PlayerAttack[0], Playing);
+        Engine.Run(0.5f);
+        Tap(KeyCode.J);
+        Assert.Equal(CharacterState.PlayerAttack[1], Playing);
+        Engine.Run(1.5f);
+        Tap(KeyCode.J);
+        Assert.Equal(CharacterState.PlayerAttack[0], Playing);
+
+        Engine.Run(0.5f);
+        Engine.Untouch(groundCheck, ground);
+        Tap(KeyCode.J);
+        Assert.Contains(CharacterState.Jump_Attack, played);
+        Assert.Equal(-16f, body.velocity.y, 3);
+    }
+
+    [Fact]
+    public void ObstacleInFrontSwitchesToPush()
+    {
+        Engine.Reset();
+        Level();
+        Land();
+        var box = new GameObject("Box") { layer = LayerMask.NameToLayer("Obstacle") };
+        box.AddComponent<BoxCollider2D>();
+        box.transform.position = new Vector3(1.2f, 0f, 0f);
+        Engine.SetAxis("Horizontal", 1f);
+        Engine.Run(0.2f);
+        Assert.True(fire.isObstaclePush);
+        Assert.Equal(CharacterState.Push, Playing);
+
+        Engine.SetAxis("Horizontal", -1f);
+        Engine.Run(0.2f);
+        Assert.False(fire.isObstaclePush);
+    }
+
+    [Fact]
+    public void HitCostsHealthKnocksBackProtectsAndTheLastOneKills()
+    {
+        Engine.Reset();
+        Level();
+        var enemy = new GameObject("Enemy").transform;
+        enemy.position = new Vector3(2f, 0f, 0f);
+        fire.TakeTheHit(1, enemy);
+        Assert.Equal(3, fire.numberHeath);
+        Assert.Equal(new Vector2(-5f, 5f), body.velocity);
+        fire.TakeTheHit(1, enemy);
+        Assert.Equal(3, fire.numberHeath);
+        Engine.Run(2.2f);
+        Assert.Equal(LayerMask.NameToLayer("Player"), fire.gameObject.layer);
+
+        fire.TakeTheHit(3, enemy);
+        Assert.True(fire.isDead);
+        Assert.Equal(CharacterState.Die, Playing);
+        Engine.Run(1.1f);
+        Assert.True(UIController.Instance.characterDied);
+        Assert.False(fire.GetComponent<MeshRenderer>().enabled);
+
+        fire.Revive();
+        Assert.False(fire.isDead);
+        Assert.Equal(4, fire.numberHeath);
+        Assert.True(fire.GetComponent<MeshRenderer>().enabled);
+        Assert.False(fire.canMove);
+        Engine.Run(0.7f);
+        Assert.True(fire.canMove);
+    }
+
+    [Fact]
+    public void PetRevivesTheDeadPlayerOnceAndIsUsedUp()
+    {
+        Engine.Reset();
+        PetsMove pet = Pet();
+        Level(pet);
+        var enemy = new GameObject("Enemy").transform;
+        fire.TakeTheHit(4, enemy);
+        Engine.Run(2f);
+        Assert.False(fire.isDead);
+        Assert.Equal(4, fire.numberHeath);
+        Assert.False(pet.gameObject.activeSelf);
+        Assert.False(UIController.Instance.characterDied);
+    }
+
+    [Fact]
+    public void PlayerWalksOutOfTheStartDoorAndWinsAtTheExitDoor()
+    {
+        Engine.Reset();
+        var doorStart = new GameObject("DoorStart");
+        doorStart.transform.position = new Vector3(5f, 0f, 0f);
+        Level(null, doorStart);
+        Assert.False(fire.canMove);
+        Assert.Equal(CharacterState.Doors[0], Playing);
+        Engine.Run(2.1f);
+        Assert.True(fire.canMove);
+        Assert.Equal(7f, fire.transform.position.x, 3);
+
+        var door = new GameObject("Door") { tag = "Door" };
+        door.transform.position = new Vector3(9f, 0f, 0f);
+        Engine.Touch(bodyCollider, door.AddComponent<BoxCollider2D>());
+        Assert.False(fire.canMove);
+        Assert.Equal(CharacterState.Doors[1], Playing);
+        Engine.Run(1.6f);
+        Assert.Equal(9f, fire.transform.position.x, 3);
+        Assert.Equal(CharacterState.Win, Playing);
+    }
+
+    [Fact]
+    public void MagnetPickedUpIsOnWhileInUse()
+    {
+        Engine.Reset();
+        Level();
+        var item = new GameObject("Magnet item") { tag = "MagnetCreamPrefabTag" };
+        Engine.Touch(bodyCollider, item.AddComponent<CircleCollider2D>());
+        Engine.Step();
+        Assert.True(fire.Magnet.activeSelf);
+        Assert.False(item.activeSelf);
+
+        GamePlayCanvasController.useMagnet = 0;
+        Engine.Step();
+        Assert.False(fire.Magnet.activeSelf);
+    }
+
+    [Fact]
+    public void PetFollowsAfterItsDelayFlipsWandersAndGoesIntoTheDoor()
+    {
+        Engine.Reset();
+        PetsMove pet = Pet();
+        pet.transform.position = new Vector3(-6f, 1f, 0f);
+        pet.transform.localScale = new Vector3(-1f, 1f, 1f);
+        Level(pet);
+        pet.transform.position = new Vector3(-6f, 1f, 0f);
+        Engine.Run(0.1f);
+        Assert.Equal(-6f, pet.transform.position.x, 3);
+        Engine.Run(0.5f);
+        Assert.True(pet.transform.position.x > -6f);
+        Assert.True(pet.transform.localScale.x > 0f);
+        Engine.Run(1f);
+        Assert.True(Vector2.Distance(pet.transform.position, fire.posPet.position) <= 1f);
+
+        pet.SetPetMoveRandom(true);
+        Vector3 before = pet.transform.position;
+        Engine.Run(0.1f);
+        Assert.NotEqual(before, pet.transform.position);
+
+        pet.SetPetMoveDoor();
+        Engine.Run(1.1f);
+        Assert.False(pet.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void EggTouchedByThePlayerCracksAndItsPetComesOut()
+    {
+        Engine.Reset();
+        PetsMove pet = Pet();
+        pet.gameObject.SetActive(false);
+        Level(pet);
+        var eggObject = new GameObject("Egg");
+        eggObject.SetActive(false);
+        eggObject.transform.position = new Vector3(8f, 0f, 0f);
+        var egg = eggObject.AddComponent<EggPets>();
+        var skeleton = eggObject.AddComponent<SkeletonAnimation>();
+        skeleton.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        var data = skeleton.skeletonDataAsset.GetSkeletonData(false);
+        data.Animations.Add(new Spine.Animation("idle", 1f));
+        data.Animations.Add(new Spine.Animation("crack", 1f, new Spine.Event(0.5f, new Spine.EventData("out"))));
+        Collider2D eggCollider = eggObject.AddComponent<CircleCollider2D>();
+        eggCollider.isTrigger = true;
+        Fields.Set(egg, "myColiider", eggCollider);
+        Fields.Set(egg, "skeleton", skeleton);
+        eggObject.SetActive(true);
+        Engine.Step();
+
+        Engine.Touch(bodyCollider, eggCollider);
+        Assert.False(eggCollider.enabled);
+        Assert.True(pet.gameObject.activeSelf);
+        Assert.Equal("crack", skeleton.AnimationState.GetCurrent(0).Animation.Name);
+        Engine.Run(0.3f);
+        Assert.Equal(8f, pet.transform.position.x, 3);
+        Engine.Run(1f);
+        Assert.True(pet.transform.position.x < 8f);
+        Assert.False(eggObject.activeSelf);
+    }
+
+    [Fact]
+    public void CharacterController2DRunsAndJumpsOnlyOnceTheSceneHasLoaded()
+    {
+        Engine.Reset();
+        var scene = new GameObject("SceneManage").AddComponent<SceneManage>();
+        scene.currentGMState = GMState.LoadScene;
+        var groundObject = new GameObject("Ground") { layer = LayerMask.NameToLayer("Ground") };
+        groundObject.AddComponent<BoxCollider2D>();
+        var go = new GameObject("Character");
+        go.SetActive(false);
+        go.AddComponent<Rigidbody2D>().gravityScale = 0f;
+        var controller = go.AddComponent<CharacterController2D>();
+        Fields.Set(controller, "m_GroundCheck", go.transform);
+        Fields.Set(controller, "m_WhatIsGround", (LayerMask)LayerMask.GetMask("Ground"));
+        Fields.Set(controller, "m_JumpForce", 5f);
+        go.SetActive(true);
+        Engine.SetAxis("Horizontal", 1f);
+        Engine.Run(0.2f);
+        Assert.Equal(0f, go.transform.position.x);
+
+        scene.currentGMState = GMState.LoadSceneFinish;
+        Tap(KeyCode.Space);
+        Engine.Run(0.2f);
+        Assert.True(go.transform.position.x > 0f);
+        Assert.True(go.transform.position.y > 0f);
+    }
+
+    [Fact]
+    public void TutorialPromptsShowTheirStep()
+    {
+        Engine.Reset();
+        new GameObject("Tutorial").AddComponent<WhitePointTutorial>();
+        var player = new GameObject("Player") { tag = "Player" }.AddComponent<BoxCollider2D>();
+        var key = new GameObject("KeyF");
+        key.AddComponent<KeyFItem>();
+        Collider2D keyCollider = key.AddComponent<CircleCollider2D>();
+        keyCollider.isTrigger = true;
+        Engine.Touch(player, keyCollider);
+        Assert.Equal("2", WhitePointTutorial.instance.currentTutorial);
+
+        var tutorialObject = new GameObject("Tutorial01");
+        tutorialObject.SetActive(false);
+        var tutorial = tutorialObject.AddComponent<Tutorial01>();
+        tutorial.step = new[] { new GameObject("Step1"), new GameObject("Step2") };
+        var hidden = new GameObject("Hidden");
+        Fields.Set(tutorial, "hideObjs", new[] { hidden });
+        tutorialObject.SetActive(true);
+        Engine.Step();
+        Assert.Same(tutorial, Tutorial01.Instance);
+        Assert.True(tutorial.step[0].activeSelf);
+        Assert.False(tutorial.step[1].activeSelf);
+        Assert.False(hidden.activeSelf);
+    }
+}
