@@ -89,14 +89,17 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 	private bool forceJump;
 	private bool audioJump;
 
-	private void Awake()
+	public override void Awake()
 	{
-		
+		base.Awake();
+		canMove = true;
 	}
 
 	private void Start()
 	{
-		
+		currentMovementSmoothing = m_MovementSmoothing;
+		timeScaleRunAnim = 1f;
+		runSpeed = GetMoveSpeed();
 	}
 
 	void Update () {
@@ -118,7 +121,15 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 	
 
 
+	/// <summary>
+	/// An obstacle of whatIsObstaclePush within pushOffset in front of the box detector, while
+	/// the player runs on the ground, is pushed: the hand shows and the push animation plays.
+	/// </summary>
 	void CheckObstalePush(){
+		Vector2 direction = m_FacingRight ? Vector2.right : Vector2.left;
+		RaycastHit2D hit = Physics2D.Raycast(targetBoxDetech.transform.position, direction, pushOffset, whatIsObstaclePush);
+		isObstaclePush = hit.collider != null && m_Grounded && Mathf.Abs(m_Rigidbody2D.velocity.x) > 0.1f;
+		handObject.SetActive(isObstaclePush);
 	}
 
 	void CheckGround () {
@@ -150,11 +161,22 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 
 	
 	void SetAnimationWithMove () {
-		
+		if (isDead || !m_Grounded) {
+			return;
+		}
+		if (isObstaclePush) {
+			playerAnimationControl.SetAnimationState(CharacterState.Push, true);
+		} else if (Mathf.Abs(m_Rigidbody2D.velocity.x) > 0.1f) {
+			playerAnimationControl.SetAnimationState(CharacterState.Run, true);
+			playerAnimationControl.playerSkeleton.AnimationState.GetCurrent(0).TimeScale = timeScaleRunAnim;
+		} else {
+			playerAnimationControl.SetAnimationState(CharacterState.Idle, true);
+		}
 	}
 
 	
 	public void SetDoorAnimation(string name){
+		playerAnimationControl.SetAnimation(name, false, 0f);
 	}
 
 //Moving
@@ -200,9 +222,14 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 				Invoke("IEForceJump",0.3f);
 				audioJump = true;
 				Invoke("IEForceJump",0.3f);
+				m_Rigidbody2D.AddForce(new Vector2(0f, m_JumpForce), ForceMode2D.Impulse);
 				playerAnimationControl.SetJumpAnimation(true);
 			}
 		}
+	}
+
+	void IEForceJump () {
+		forceJump = false;
 	}
 
 
@@ -211,7 +238,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 	
 
 	void SetTimeJumpDown (bool offAir) {
-		if(offAir == true && isJumping == true){
+		if(offAir == true){
 			if(Time.time - timeJumpDown > 1){
 				isJumpDown = true;
 			}
@@ -250,7 +277,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 	}
 
 	void CharacterDead(){
-		AudioManager.Instance.PlayingSoundAtLocation(gameObject, "Hit", 0.4f,1.5f);
+		SoundManager.Instance.PlayingSoundAtLocation(gameObject, "Hit", 0.4f,1.5f);
 		playerAnimationControl.SetDeadAnimation();
 		isDead = true;
 		// isDead is set first so Move ignores input during the 1 s before SetReviveDie.
@@ -273,6 +300,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 	{
 		gameObject.SetActive(false);
 		Vibration.Vibrate(30);
+		bool shopShown = GameUIManager.Instance.ShopParent.activeSelf;
 		GameUIManager.Instance.ShopParent.SetActive(false);
 		GameUIManager.Instance.CoinReward.SetActive(false);
 		ChestPopupController.Instance.gameObject.SetActive(false);
@@ -281,7 +309,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 		yield return new WaitForSeconds(1);
 		Vibration.Vibrate(30);
 		gameObject.SetActive(true);
-		if (GameUIManager.Instance.ShopParent.gameObject.activeSelf) {
+		if (shopShown) {
 			GameUIManager.Instance.ShopParent.SetActive (true);
 		}
 	}
@@ -347,9 +375,8 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 		// 180° turn and the shrink start together. OpenBox runs when the shrink ends.
 		transform.DOMove(EvmeraTrigger.TablePlat.position,0.8f).SetEase(Ease.Linear).OnComplete(()=>{
 			transform.DORotate(new Vector3(0,180,0),0.7f).SetRelative(true).SetDelay(0.5f);
-			// The float overload scales all axes uniformly: a localScale.x of 1 becomes 0.8 on x,
-			// y and z.
-			transform.DOScale(transform.localScale.x - 0.2f,0.5f).SetDelay(0.5f).OnComplete(()=>{
+			// Shrinks to 0.8 keeping the facing: a localScale of (-1,1,1) becomes (-0.8,0.8,0.8).
+			transform.DOScale(transform.localScale * 0.8f,0.5f).SetDelay(0.5f).OnComplete(()=>{
 				Inventory.Instance.OpenBox ();
 				if (GachaHistoryManager.Instance.level == 1) {
 					StepTutorialView.Instance.Hide (0);
@@ -366,6 +393,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 	}
 
 	public void DelayMoveCenterDoor(){
+		Invoke(nameof(MoveCenterDoor), 0.5f);
 	}
 
 	
@@ -397,6 +425,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 		}
 		if(other.gameObject.CompareTag("Ground")){
 			m_Grounded = true;
+			onAir = false;
 			playerAnimationControl.SetDoubleJumpAnimation(false);
 		}
 
