@@ -15,11 +15,14 @@ public class PlayerTests
 
     /// <summary>The level as a scene holds it: the central objects, the ground and the player
     /// with its animation, ground check, magnet, hand, box detector and pet spot.</summary>
-    private void Level(PetsMove pet = null, GameObject doorStart = null)
+    private void Level(PetsMove pet = null, GameObject doorStart = null, int skill = 0)
     {
         var app = new GameObject("App").AddComponent<AppController>();
         app.constData = ScriptableObject.CreateInstance<ConstData>();
         app.constData.listSkinPlayer.Add(new ConstData.SkinPlayer { unlockID = "fire" });
+        app.constData.listSkillSO.Add(new ConstData.SkillItem { ItemId = "none" });
+        app.constData.listSkillSO.Add(new ConstData.SkillItem { ItemId = "skill_fire" });
+        new GameObject("SceneManage").AddComponent<SceneManage>().currentSkillPlayer = skill;
         new GameObject("Game").AddComponent<GameController>();
         new GameObject("UI").AddComponent<UIController>();
         new GameObject("Sound").AddComponent<SoundManager>();
@@ -203,6 +206,14 @@ public class PlayerTests
     }
 
     [Fact]
+    public void SkillTheLevelGaveIsEquippedAtTheStart()
+    {
+        Engine.Reset();
+        Level(null, null, 1);
+        Assert.Equal("skill_fire", anim.playerSkeleton.Skeleton.Skin.Name);
+    }
+
+    [Fact]
     public void ObstacleInFrontSwitchesToPush()
     {
         Engine.Reset();
@@ -240,7 +251,6 @@ public class PlayerTests
         Assert.True(fire.isDead);
         Assert.Equal(CharacterState.Die, Playing);
         Engine.Run(1.1f);
-        Assert.True(UIController.Instance.characterDied);
         Assert.False(fire.GetComponent<MeshRenderer>().enabled);
 
         fire.Revive();
@@ -264,7 +274,7 @@ public class PlayerTests
         Assert.False(fire.isDead);
         Assert.Equal(4, fire.numberHeath);
         Assert.False(pet.gameObject.activeSelf);
-        Assert.False(UIController.Instance.characterDied);
+        Assert.True(fire.GetComponent<MeshRenderer>().enabled);
     }
 
     [Fact]

@@ -274,13 +274,24 @@ public class FireController : SingletonMonoBehaviour<FireController>
         playerAnimationControl.SetAnimation(CharacterState.Sword_Show, false, 0f);
     }
 
+    /// <summary>
+    /// The skill the level gave the player (SceneManage's current skill; 0 is none) is put on.
+    /// </summary>
     public void CheckUnlockSkill()
     {
+        if (SceneManage.instance.currentSkillPlayer > 0)
+        {
+            SetSkill(SceneManage.instance.currentSkillPlayer);
+        }
     }
 
+    /// <summary>
+    /// Equips the skill: it becomes the current one and the player wears its skin.
+    /// </summary>
     public void SetSkill(int idSkill)
     {
-        
+        SceneManage.instance.currentSkillPlayer = idSkill;
+        playerAnimationControl.SetSkllPlayer(idSkill);
     }
 
     public void RunToPickUpSword(float posX, SwordCollectionController swordFake)
@@ -366,6 +377,7 @@ public class FireController : SingletonMonoBehaviour<FireController>
         currentMovementSmoothing = m_MovementSmoothing;
         numberHeath = numberHeathMax;
         isDead = false;
+        CheckUnlockSkill();
         if (pet != null && pet.gameObject.activeSelf)
         {
             GetPet(posPet.position);

@@ -5,10 +5,7 @@ public class GameController : SingletonMonoBehaviour<GameController>
 {
     public int currentPlayerId;
 
-    public int smokeRunCount;
-
     public void SetSmokeRun()
     {
-        smokeRunCount++;
     }
 }

@@ -4,4 +4,6 @@
 public class SceneManage : SingletonMonoBehaviour<SceneManage>
 {
     public GMState currentGMState = GMState.LoadSceneFinish;
+
+    public int currentSkillPlayer;
 }

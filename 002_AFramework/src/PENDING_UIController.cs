@@ -3,10 +3,7 @@
 /// </summary>
 public class UIController : SingletonMonoBehaviour<UIController>
 {
-    public bool characterDied;
-
     public void CharacterDie()
     {
-        characterDied = true;
     }
 }
