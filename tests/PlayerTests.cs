@@ -305,14 +305,24 @@ public class PlayerTests
     {
         Engine.Reset();
         Level();
+        var hud = new GameObject("HUD");
+        hud.SetActive(false);
+        Fields.Set(new GameObject("GameManager").AddComponent<GameManager>(), "waterAudioSource", hud.AddComponent<AudioSource>());
+        var canvas = hud.AddComponent<GamePlayCanvasController>();
+        Fields.Set(canvas, "gamePanel", hud.AddComponent<RectTransform>());
+        Fields.Set(canvas, "magnetRect", new GameObject("MagnetSlot").AddComponent<RectTransform>());
+        Fields.Set(canvas, "timeMagnet", new GameObject("MagnetTime").AddComponent<TMPro.TextMeshProUGUI>());
+        hud.SetActive(true);
         var item = new GameObject("Magnet item") { tag = "MagnetCreamPrefabTag" };
         Engine.Touch(bodyCollider, item.AddComponent<CircleCollider2D>());
-        Engine.Step();
-        Assert.True(fire.Magnet.activeSelf);
         Assert.False(item.activeSelf);
+        Engine.Run(0.6f);
+        Assert.True(fire.Magnet.activeSelf);
 
-        GamePlayCanvasController.useMagnet = 0;
-        Engine.Step();
+        // The power-up's 15 s, counted by the HUD in ticks of 0.1 s that each wait a frame too.
+        Engine.Run(14.5f);
+        Assert.True(fire.Magnet.activeSelf);
+        Engine.Run(4f);
         Assert.False(fire.Magnet.activeSelf);
     }
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// Placeholder for issue 4's GMState: only what the player files call.
+/// Loading state of the scene; the player is held still until LoadSceneFinish.
 /// </summary>
 public enum GMState
 {

@@ -1,5 +1,5 @@
 /// <summary>
-/// Placeholder for issue 4's SFX: only what the player files call.
+/// The player's sound effects, played by their name.
 /// </summary>
 public static class SFX
 {

@@ -1,9 +1,0 @@
-/// <summary>
-/// Placeholder for issue 4's UIController: only what the player files call.
-/// </summary>
-public class UIController : SingletonMonoBehaviour<UIController>
-{
-    public void CharacterDie()
-    {
-    }
-}
