@@ -25,8 +25,7 @@ public class PlayerTests
         new GameObject("SceneManage").AddComponent<SceneManage>().currentSkillPlayer = skill;
         new GameObject("Game").AddComponent<GameController>();
         new GameObject("UI").AddComponent<UIController>();
-        new GameObject("Sound").AddComponent<SoundManager>();
-        new GameObject("Canvas").AddComponent<GamePlayCanvasController>();
+        Fields.Set(new GameObject("Sound").AddComponent<SoundManager>(), "clips", new AudioClip[0]);
         GamePlayCanvasController.useMagnet = 0;
         var groundObject = new GameObject("Ground") { layer = LayerMask.NameToLayer("Ground"), tag = "Ground" };
         ground = groundObject.AddComponent<BoxCollider2D>();
@@ -73,6 +72,23 @@ public class PlayerTests
         played = new List<string>();
         anim.playerSkeleton.AnimationState.Start += entry => played.Add(entry.Animation.Name);
         Engine.Step();
+    }
+
+    /// <summary>The level's game manager and HUD, with the revive panel hidden.</summary>
+    private static GameObject Hud()
+    {
+        var hud = new GameObject("HUD");
+        hud.SetActive(false);
+        Fields.Set(new GameObject("GameManager").AddComponent<GameManager>(), "waterAudioSource", hud.AddComponent<AudioSource>());
+        var canvas = hud.AddComponent<GamePlayCanvasController>();
+        Fields.Set(canvas, "gamePanel", hud.AddComponent<RectTransform>());
+        Fields.Set(canvas, "magnetRect", new GameObject("MagnetSlot").AddComponent<RectTransform>());
+        Fields.Set(canvas, "timeMagnet", new GameObject("MagnetTime").AddComponent<TMPro.TextMeshProUGUI>());
+        var revivePanel = new GameObject("RevivePanel");
+        revivePanel.SetActive(false);
+        Fields.Set(canvas, "revivePanelObject", revivePanel);
+        hud.SetActive(true);
+        return revivePanel;
     }
 
     private string Playing => anim.playerSkeleton.AnimationState.GetCurrent(0).Animation.Name;
@@ -237,6 +253,7 @@ public class PlayerTests
     {
         Engine.Reset();
         Level();
+        GameObject revivePanel = Hud();
         var enemy = new GameObject("Enemy").transform;
         enemy.position = new Vector3(2f, 0f, 0f);
         fire.TakeTheHit(1, enemy);
@@ -250,8 +267,11 @@ public class PlayerTests
         fire.TakeTheHit(3, enemy);
         Assert.True(fire.isDead);
         Assert.Equal(CharacterState.Die, Playing);
+        Assert.False(revivePanel.activeSelf);
         Engine.Run(1.1f);
         Assert.False(fire.GetComponent<MeshRenderer>().enabled);
+        Assert.Equal(GameState.Fail, GameManager.instance.gameState);
+        Assert.True(revivePanel.activeSelf);
 
         fire.Revive();
         Assert.False(fire.isDead);
@@ -268,6 +288,7 @@ public class PlayerTests
         Engine.Reset();
         PetsMove pet = Pet();
         Level(pet);
+        GameObject revivePanel = Hud();
         var enemy = new GameObject("Enemy").transform;
         fire.TakeTheHit(4, enemy);
         Engine.Run(2f);
@@ -275,6 +296,7 @@ public class PlayerTests
         Assert.Equal(4, fire.numberHeath);
         Assert.False(pet.gameObject.activeSelf);
         Assert.True(fire.GetComponent<MeshRenderer>().enabled);
+        Assert.False(revivePanel.activeSelf);
     }
 
     [Fact]
@@ -305,14 +327,7 @@ public class PlayerTests
     {
         Engine.Reset();
         Level();
-        var hud = new GameObject("HUD");
-        hud.SetActive(false);
-        Fields.Set(new GameObject("GameManager").AddComponent<GameManager>(), "waterAudioSource", hud.AddComponent<AudioSource>());
-        var canvas = hud.AddComponent<GamePlayCanvasController>();
-        Fields.Set(canvas, "gamePanel", hud.AddComponent<RectTransform>());
-        Fields.Set(canvas, "magnetRect", new GameObject("MagnetSlot").AddComponent<RectTransform>());
-        Fields.Set(canvas, "timeMagnet", new GameObject("MagnetTime").AddComponent<TMPro.TextMeshProUGUI>());
-        hud.SetActive(true);
+        Hud();
         var item = new GameObject("Magnet item") { tag = "MagnetCreamPrefabTag" };
         Engine.Touch(bodyCollider, item.AddComponent<CircleCollider2D>());
         Assert.False(item.activeSelf);
