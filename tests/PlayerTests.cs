@@ -456,3 +456,119 @@ public class PlayerTests
         Assert.False(hidden.activeSelf);
     }
 }
+
+public class IcePlayerTests
+{
+    private IceController ice;
+    private Collider2D iceCollider;
+    private GameObject openDoorEffect;
+    private GameObject boxClosed;
+    private GameObject step0;
+
+    /// <summary>The Ice level as a scene holds it: the joystick, the boss, the table and its box,
+    /// the ground and the Ice player.</summary>
+    private void IceLevel()
+    {
+        var app = new GameObject("App").AddComponent<AppController>();
+        app.constData = ScriptableObject.CreateInstance<ConstData>();
+        app.constData.listSkinPlayer.Add(new ConstData.SkinPlayer { unlockID = "ice" });
+        new GameObject("Game").AddComponent<GameController>();
+        Fields.Set(new GameObject("Sound").AddComponent<SoundManager>(), "clips", new AudioClip[0]);
+        var bonus = new GameObject("JumpBonus");
+        bonus.SetActive(false);
+        Fields.Set(bonus.AddComponent<JumpBonus>(), "effectJumps", new GameObject[0]);
+        bonus.SetActive(true);
+        var stick = new GameObject("JoyStick");
+        stick.SetActive(false);
+        Fields.Set(stick.AddComponent<JoyStickMove>(), "jumpAudio", stick.AddComponent<AudioSource>());
+        stick.SetActive(true);
+        var boss = new GameObject("Boss").AddComponent<Boss>();
+        boss.BossSefl = new GameObject("BossSelf");
+        boss.posDoorLock = new GameObject("DoorLock").transform;
+        boss.Head = new GameObject("Head").AddComponent<MeshRenderer>();
+        boss.Head.enabled = false;
+        boss.BossHandAnimationControl = new GameObject("Hand").AddComponent<BossHandAnimationControl>();
+        boss.BossHandAnimationControl.BossHand = boss.BossHandAnimationControl.gameObject.AddComponent<MeshRenderer>();
+        boss.BossHandAnimationControl.BossHand.enabled = false;
+        var dropKey = new GameObject("DropKey");
+        dropKey.SetActive(false);
+        Fields.Set(boss, "dropKey", dropKey);
+        var table = new GameObject("Table");
+        table.transform.position = new Vector3(3f, 2f, 0f);
+        table.AddComponent<EvmeraTrigger>();
+        var inventory = new GameObject("Inventory").AddComponent<Inventory>();
+        openDoorEffect = new GameObject("OpenDoorEffect");
+        openDoorEffect.SetActive(false);
+        Fields.Set(inventory, "effectOpenDoor", openDoorEffect);
+        boxClosed = new GameObject("BoxClosed");
+        Fields.Set(inventory, "boxClosed", boxClosed);
+        Fields.Set(inventory, "boxOpened", new GameObject("BoxOpened"));
+        new GameObject("Gacha").AddComponent<GachaHistoryManager>().level = 1;
+        var steps = new GameObject("Steps").AddComponent<StepTutorialView>();
+        step0 = new GameObject("Step0");
+        Fields.Set(steps, "steps", new[] { step0 });
+        new GameObject("Ground") { layer = LayerMask.NameToLayer("Ground") }.AddComponent<BoxCollider2D>().size = new Vector2(100f, 1f);
+
+        var go = new GameObject("Ice") { tag = "Player" };
+        go.SetActive(false);
+        var body = go.AddComponent<Rigidbody2D>();
+        body.gravityScale = 0f;
+        iceCollider = go.AddComponent<BoxCollider2D>();
+        var anim = go.AddComponent<PlayerAnimationController>();
+        anim.playerSkeleton = go.AddComponent<SkeletonAnimation>();
+        ice = go.AddComponent<IceController>();
+        Fields.Set(ice, "playerAnimationControl", anim);
+        Fields.Set(ice, "col", iceCollider);
+        Fields.Set(ice, "m_Rigidbody2D", body);
+        Fields.Set(ice, "meshRenderer", go.AddComponent<MeshRenderer>());
+        Fields.Set(ice, "m_WhatIsGround", (LayerMask)LayerMask.GetMask("Ground"));
+        Fields.Set(ice, "m_GroundCheck", go.transform);
+        Fields.Set(ice, "targetBoxDetech", go.AddComponent<TargetBoxDetech>());
+        Fields.Set(ice, "handObject", new GameObject("IceHand"));
+        go.SetActive(true);
+        Engine.Step();
+    }
+
+    [Fact]
+    public void IceRunsAndJumpsWithItsForceFromTheJoystick()
+    {
+        Engine.Reset();
+        IceLevel();
+        Assert.Same(ice, IceController.Instance);
+        Engine.SetAxis("Horizontal", -1f);
+        Engine.Run(0.5f);
+        Assert.Equal(-10f, ice.GetComponent<Rigidbody2D>().velocity.x, 1);
+        Assert.True(ice.transform.localScale.x < 0f);
+
+        Engine.SetAxis("Horizontal", 0f);
+        Engine.Press(KeyCode.Space);
+        Engine.Step();
+        Assert.Equal(25f, ice.GetComponent<Rigidbody2D>().velocity.y, 3);
+    }
+
+    [Fact]
+    public void BossKeyDropsAndTheTableSequenceOpensTheBox()
+    {
+        Engine.Reset();
+        IceLevel();
+        var key = new GameObject("Key") { tag = "Key" };
+        Engine.Touch(iceCollider, key.AddComponent<BoxCollider2D>());
+        Engine.Step();
+        Assert.True(ice.hasKey);
+        Assert.True(key == null);
+        Assert.True(Boss.Instance.Head.enabled);
+        Assert.True(Boss.Instance.BossHandAnimationControl.BossHand.enabled);
+
+        ice.Flip();
+        ice.OpenDoorrr();
+        ice.DelayMoveCenterDoor();
+        Engine.Run(3f);
+        Assert.Equal(new Vector3(3f, 2f, 0f), ice.transform.position);
+        Assert.Equal(new Vector3(-0.8f, 0.8f, 0.8f), ice.transform.localScale);
+        Assert.True(GameObject.Find("BoxOpened").activeSelf);
+        Assert.False(boxClosed.activeSelf);
+        Assert.False(step0.activeSelf);
+        Engine.Run(1.1f);
+        Assert.True(openDoorEffect.activeSelf);
+    }
+}
