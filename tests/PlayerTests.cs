@@ -430,6 +430,18 @@ public class PlayerTests
     }
 
     [Fact]
+    public void PropellerTurnedOverGoesBackToItsStartingSize()
+    {
+        Engine.Reset();
+        var propeller = new GameObject("ChongChong");
+        propeller.transform.localScale = new Vector3(2f, 1f, 1f);
+        propeller.AddComponent<ChongChongTransform>();
+        propeller.transform.localScale = new Vector3(-2f, 1f, 1f);
+        Engine.Step();
+        Assert.Equal(new Vector3(2f, 1f, 1f), propeller.transform.localScale);
+    }
+
+    [Fact]
     public void TutorialPromptsShowTheirStep()
     {
         Engine.Reset();
@@ -441,6 +453,19 @@ public class PlayerTests
         keyCollider.isTrigger = true;
         Engine.Touch(player, keyCollider);
         Assert.Equal("2", WhitePointTutorial.instance.currentTutorial);
+
+        var hintItem = new GameObject("HintItem");
+        hintItem.SetActive(false);
+        var hint = new GameObject("Hint");
+        Fields.Set(hintItem.AddComponent<HintOfItem>(), "hint", hint);
+        hintItem.SetActive(true);
+        Collider2D hintCollider = hintItem.AddComponent<CircleCollider2D>();
+        hintCollider.isTrigger = true;
+        Assert.False(hint.activeSelf);
+        Engine.Touch(player, hintCollider);
+        Assert.True(hint.activeSelf);
+        Engine.Untouch(player, hintCollider);
+        Assert.False(hint.activeSelf);
 
         var tutorialObject = new GameObject("Tutorial01");
         tutorialObject.SetActive(false);
