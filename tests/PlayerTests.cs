@@ -174,6 +174,26 @@ public class PlayerTests
     }
 
     [Fact]
+    public void JumpingIntoAQuestionBlockFromBelowBreaksIt()
+    {
+        Engine.Reset();
+        Level();
+        var blockObject = new GameObject("Block");
+        blockObject.SetActive(false);
+        blockObject.transform.position = new Vector3(0f, 1.7f, 0f);
+        blockObject.AddComponent<BoxCollider2D>();
+        var block = blockObject.AddComponent<QuestionBlockItemController>();
+        Fields.Set(block, "spriteRenderer", blockObject.AddComponent<SpriteRenderer>());
+        blockObject.SetActive(true);
+        Land();
+        Tap(KeyCode.Space);
+        Engine.Run(0.05f);
+        Assert.False(block.isBroke);
+        Engine.Run(0.05f);
+        Assert.True(block.isBroke);
+    }
+
+    [Fact]
     public void LongFallLandsWithTheJumpDownAndSpringLaunches()
     {
         Engine.Reset();

@@ -410,6 +410,7 @@ public class FireController : SingletonMonoBehaviour<FireController>
             Jump();
         }
         CheckObstalePush();
+        CheckBlockItem();
         SetAnimationWithVelocity();
         CheckAudio();
     }
@@ -879,9 +880,21 @@ public class FireController : SingletonMonoBehaviour<FireController>
         checkActiveDoubleJump = true;
     }
 
+    /// <summary>
+    /// Rising into a question block from below breaks it.
+    /// </summary>
     private void CheckBlockItem()
     {
-        
+        if (m_Rigidbody2D.velocity.y <= 0f)
+        {
+            return;
+        }
+        Bounds bounds = col.bounds;
+        RaycastHit2D hit = Physics2D.Raycast(new Vector2(bounds.center.x, bounds.max.y + 0.01f), Vector2.up, 0.1f);
+        if (hit.collider != null && hit.collider.GetComponent<QuestionBlockItemController>() != null)
+        {
+            hit.collider.GetComponent<QuestionBlockItemController>().Broke();
+        }
     }
 
     /// <summary>
