@@ -197,7 +197,14 @@ public enum EnemyName
 	B7,
 	B8,
 	B9,
-	B10
+	B10,
+	LotusBud,
+	LotusLeaves,
+	Bomb,
+	GuavaFruit,
+	Accorn,
+	OnionHead,
+	RubberFireBoll
 }
 [Serializable]
 public enum EnemyStickClashName

@@ -8,10 +8,11 @@ public partial class E3Controllor : MonoBehaviour
 {
 	/// <summary>
 	/// LotusBud overrides the inspector delays: 2.5 s before the first attack roll, and a nonzero
-	/// countdown so it holds still until then.
+	/// countdown it runs through until then.
 	/// </summary>
 	private void Start()
 	{
+		this.GetTxtEff();
 		if (EnemyName.LotusBud == this.enemyName)
 		{
 			this.timeDelayAttackStart = 2.5f;
@@ -24,7 +25,6 @@ public partial class E3Controllor : MonoBehaviour
 		{
 			this.eventName = EventName.Bomb;
 			this.eventData = this.skeleton.skeleton.Data.FindEvent(this.eventName);
-			this.skeleton.state.Event += this.HandleAnimationStateEvent;
 		}
 		// Forces a leftward speed whatever the inspector holds. At a 0.02 s fixed step each call
 		// moves 0.4 × 0.02 = 0.008 units.
@@ -33,13 +33,19 @@ public partial class E3Controllor : MonoBehaviour
 		base.StartCoroutine(this.DelayAttack(this.timeDelayAttackStart));
 	}
 
+	private void FixedUpdate()
+	{
+		this.EnemyMove();
+		this.EnemyAttack();
+	}
+
 	/// <summary>
-	/// Moves only while timeDelayAttack is exactly zero. Any pending countdown holds the enemy
-	/// still.
+	/// Runs toward transEnd while the attack countdown runs; a due or running attack holds the
+	/// enemy still.
 	/// </summary>
 	private void EnemyMove()
 	{
-		if (this.timeDelayAttack != 0f)
+		if (this.timeDelayAttack <= 0f || this.currentAnim != this.anim_Run)
 		{
 			this.checkMoveToEnd = false;
 		}
@@ -49,7 +55,7 @@ public partial class E3Controllor : MonoBehaviour
 		}
 		if (this.checkMoveToEnd)
 		{
-			Vector3 position = new Vector3((this.transform.position.x <= this.transEnd.position.x) ? (this.transform.position.x + this.speed * Time.fixedDeltaTime) : (this.transform.position.x + this.speed * Time.fixedDeltaTime), this.transform.position.y, this.transform.position.z);
+			Vector3 position = new Vector3((this.transform.position.x <= this.transEnd.position.x) ? (this.transform.position.x - this.speed * Time.fixedDeltaTime) : (this.transform.position.x + this.speed * Time.fixedDeltaTime), this.transform.position.y, this.transform.position.z);
 			this.transform.position = position;
 			this.CheckFlip();
 		}
@@ -92,7 +98,7 @@ public partial class E3Controllor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// After death this does nothing, so the die animation's completion cannot restart running.
+	/// After death this does nothing, so an attack completing cannot restart running.
 	/// </summary>
 	private void OnCompletedAttack()
 	{
@@ -122,10 +128,11 @@ public partial class E3Controllor : MonoBehaviour
 		{
 			this.skeleton.AnimationName = nameAnim;
 			this.currentAnim = nameAnim;
-			this.skeleton.state.SetAnimation(0, nameAnim, loop).TimeScale = timeScale;
+			TrackEntry trackEntry = this.skeleton.state.SetAnimation(0, nameAnim, loop);
+			trackEntry.TimeScale = timeScale;
 			if (_callback != null)
 			{
-				this.skeleton.state.Complete += delegate(TrackEntry track)
+				trackEntry.Complete += delegate(TrackEntry track)
 				{
 					_callback();
 				};
@@ -147,10 +154,10 @@ public partial class E3Controllor : MonoBehaviour
 
 	private void ThrowBomb()
 	{
-		GameObject gameObject = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy3.ToString(), this.transBomb, this.transBomb.localPosition, default(Quaternion));
-		gameObject.SetActive(true);
+		GameObject gameObject = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy3.ToString(), this.transBomb, this.transBomb.localPosition, Quaternion.identity);
 		if (gameObject != null)
 		{
+			gameObject.SetActive(true);
 			BulletCtr componentInChildren = gameObject.GetComponentInChildren<BulletCtr>();
 			if (componentInChildren != null)
 			{
@@ -169,15 +176,15 @@ public partial class E3Controllor : MonoBehaviour
 			return;
 		}
 		// Only objects on layer 12 tagged Item count. The array sent is [enemy name, bullet type,
-		// this].
-		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item)
+		// bullet].
+		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
 		{
-			StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
-			GameController.Instance.TakeDameByPlayer(new object[]
+			this.TakeDameByPlayer(new object[]
 			{
 				this.enemyName,
 				component.Type,
-				this
+				component
 			});
 		}
 	}
@@ -190,7 +197,7 @@ public partial class E3Controllor : MonoBehaviour
 	{
 		if (_value.Length > 0)
 		{
-			EnemyType enemyType = GameCtr.Instance.typeOfEnemyDead((EnemyName)_value[0]);
+			EnemyType enemyType = GameController.Instance.typeOfEnemyDead((EnemyName)_value[0]);
 			BulletType bulletType = (BulletType)_value[1];
 			int num = GameController.Instance.dameOfBullet(this.enemyName, bulletType);
 			if (bulletType == BulletType.SlipBullet)
@@ -217,7 +224,7 @@ public partial class E3Controllor : MonoBehaviour
 			{
 				if (this.timeDelayAttack > 0f)
 				{
-					AudioControl.Instance.audioSfxEnemyTakeDameOfBullet(_value);
+					AudioController.Instance.audioSfxEnemyTakeDameOfBullet(_value);
 				}
 				this.eventName = EventName.DestroyConer;
 				this.eventData = this.skeleton.skeleton.Data.FindEvent(this.eventName);
@@ -261,28 +268,36 @@ public partial class E3Controllor : MonoBehaviour
 	{
 		if (this.txtEff == null)
 		{
-			GameObject gameObject = base.gameObject.transform.Find("TxtPosAll").gameObject;
-			if (gameObject != null)
+			Transform transform = base.gameObject.transform.Find("TxtPosAll");
+			if (transform != null)
 			{
-				this.txtEff = gameObject.transform.Find("TxtPos");
+				this.txtEff = transform.Find("TxtPos");
 			}
 		}
 	}
 
 	/// <summary>
-	/// Dies only if the current track-0 entry is still running. From here the event handler reacts
-	/// to EnemyDead.
+	/// No bullet of the game hits by Gauss, so every hit that reaches here takes HP.
+	/// </summary>
+	private bool CheckHitByGuass(object[] _value)
+	{
+		return false;
+	}
+
+	/// <summary>
+	/// Dies once; when the die animation completes the enemy is taken out. From here the event
+	/// handler reacts to EnemyDead.
 	/// </summary>
 	private void SetPostEventDead()
 	{
-		if (!this.skeleton.state.GetCurrent(0).IsComplete)
+		if (this.currentAnim != this.anim_Die)
 		{
 			this.eventName = EventName.EnemyDead;
 			this.eventData = this.skeleton.skeleton.Data.FindEvent(this.eventName);
 			GameController.Instance.checkEnemyInstantiable(base.gameObject, true);
 			this.SetAnimation(this.anim_Die, false, 1f, delegate
 			{
-				this.OnCompletedAttack();
+				this.DisableEnemy();
 			});
 		}
 	}
@@ -348,6 +363,8 @@ public partial class E3Controllor : MonoBehaviour
 	private bool checkMoveToEnd = false;
 
 	private string currentAnim;
+
+	private Transform txtEff;
 
 	[Header("BulletType4")]
 	public float forceBoom = 3f;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using DG.Tweening;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
@@ -12,6 +13,7 @@ public partial class E4Controller : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
+		this.GetTxtEff();
 		if (EnemyName.GuavaFruit == this.enemyName)
 		{
 			EnemyCtr component = base.GetComponent<EnemyCtr>();
@@ -93,6 +95,7 @@ public partial class E4Controller : MonoBehaviour
 		else if (this.enemyName == EnemyName.GuavaFruit)
 		{
 			this.posMove = this.transEnd;
+			this.checkMove = true;
 		}
 	}
 
@@ -102,8 +105,7 @@ public partial class E4Controller : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs from Update but steps by Time.fixedDeltaTime. At speed 6 and 0.02 s, each frame moves 6
-	/// × 0.02 = 0.12 units.
+	/// Runs from Update and steps by Time.deltaTime: at speed 6 the roll covers 6 units a second.
 	/// </summary>
 	private void EnemeyMove()
 	{
@@ -112,7 +114,7 @@ public partial class E4Controller : MonoBehaviour
 			if (this.skeleton)
 			{
 				Vector3 position = base.transform.position;
-				position.x += this.speed * Time.fixedDeltaTime;
+				position.x += this.speed * Time.deltaTime;
 				// Height follows the skeleton transform rather than accumulating.
 				position.y = this.skeleton.transform.position.y;
 				base.transform.position = position;
@@ -120,6 +122,9 @@ public partial class E4Controller : MonoBehaviour
 		}
 		else if (this.checkMove)
 		{
+			// OnionHead settles back down to minY; GuavaFruit moves on to its point.
+			Vector3 target = (this.enemyName == EnemyName.OnionHead) ? new Vector3(base.transform.position.x, this.minY, base.transform.position.z) : this.posMove.position;
+			base.transform.position = Vector3.MoveTowards(base.transform.position, target, this.speed * Time.deltaTime);
 			if (this.enemyName == EnemyName.OnionHead)
 			{
 				// A 0.01 tolerance catches the descent, then height snaps exactly to minY before
@@ -145,11 +150,12 @@ public partial class E4Controller : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Plays the rise animation, then waits a fixed 1.2 s before arrival checks begin.
+	/// Plays the rise animation and rises to posMove in a fixed 1.2 s, then settles back.
 	/// </summary>
 	private IEnumerator DelayMove(float timeDelay = 0f)
 	{
 		this.SetAnimation(this.anim_up, false, 1f);
+		base.transform.DOMoveY(this.posMove.position.y, 1.2f, false);
 		yield return new WaitForSeconds(1.2f);
 		this.checkMove = true;
 		yield break;
@@ -160,13 +166,21 @@ public partial class E4Controller : MonoBehaviour
 		this.EnemeyMove();
 	}
 
-	private void SetAnimation(string nameAnim, bool loop = false, float timeScale = 1f)
+	private void SetAnimation(string nameAnim, bool loop = false, float timeScale = 1f, Action _callback = null)
 	{
 		if (this.currentAnim != nameAnim && this.currentAnim != this.anim_die)
 		{
 			this.skeleton.AnimationName = nameAnim;
 			this.currentAnim = nameAnim;
-			this.skeleton.state.SetAnimation(0, nameAnim, loop).TimeScale = timeScale;
+			TrackEntry trackEntry = this.skeleton.state.SetAnimation(0, nameAnim, loop);
+			trackEntry.TimeScale = timeScale;
+			if (_callback != null)
+			{
+				trackEntry.Complete += delegate(TrackEntry track)
+				{
+					_callback();
+				};
+			}
 		}
 	}
 
@@ -179,14 +193,14 @@ public partial class E4Controller : MonoBehaviour
 		{
 			return;
 		}
-		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item)
+		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
 		{
-			StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
-			GameController.Instance.TakeDameByPlayer(new object[]
+			this.TakeDameByPlayer(new object[]
 			{
 				this.enemyName,
 				component.Type,
-				this
+				component
 			});
 		}
 	}
@@ -195,7 +209,7 @@ public partial class E4Controller : MonoBehaviour
 	{
 		if (_value.Length > 0)
 		{
-			EnemyType enemyType = GameCtr.Instance.typeOfEnemyDead((EnemyName)_value[0]);
+			EnemyType enemyType = GameController.Instance.typeOfEnemyDead((EnemyName)_value[0]);
 			BulletType bulletType = (BulletType)_value[1];
 			int num = GameController.Instance.dameOfBullet(this.enemyName, bulletType);
 			if (bulletType == BulletType.SlipBullet)
@@ -267,12 +281,20 @@ public partial class E4Controller : MonoBehaviour
 	{
 		if (this.txtEff == null)
 		{
-			GameObject gameObject = base.gameObject.transform.Find("TxtPosAll").gameObject;
-			if (gameObject != null)
+			Transform transform = base.gameObject.transform.Find("TxtPosAll");
+			if (transform != null)
 			{
-				this.txtEff = gameObject.transform.Find("TxtPos");
+				this.txtEff = transform.Find("TxtPos");
 			}
 		}
+	}
+
+	/// <summary>
+	/// No bullet of the game hits by Gauss, so every hit that reaches here takes HP.
+	/// </summary>
+	private bool CheckHitByGuass(object[] _value)
+	{
+		return false;
 	}
 
 	/// <summary>
@@ -281,27 +303,30 @@ public partial class E4Controller : MonoBehaviour
 	/// </summary>
 	private void SetPostEventDead()
 	{
-		if (!this.skeleton.state.GetCurrent(0).IsComplete)
+		if (this.currentAnim != this.anim_die)
 		{
 			GameController.Instance.checkEnemyInstantiable(base.gameObject, true);
-			this.SetAnimation(this.anim_die, false, 1f);
+			this.SetAnimation(this.anim_die, false, 1f, delegate
+			{
+				this.DisableEnemy();
+			});
 			if (this.enemyName == EnemyName.OnionHead)
 			{
 				this.PlayAudio(false);
-				AudioControl.Instance.OnClipPlay("Esm_Onion_Die");
+				AudioController.Instance.OnClipPlay("Esm_Onion_Die");
 			}
 			else if (this.enemyName == EnemyName.Accorn)
 			{
 				this.PlayAudio(false);
-				AudioControl.Instance.OnClipPlay("UI_FllingBomb");
+				AudioController.Instance.OnClipPlay("UI_FllingBomb");
 			}
 			else if (this.enemyName == EnemyName.RubberFireBoll)
 			{
-				AudioControl.Instance.OnClipPlay("Esm_FireBall_Death");
+				AudioController.Instance.OnClipPlay("Esm_FireBall_Death");
 			}
 			else if (this.enemyName == EnemyName.GuavaFruit)
 			{
-				AudioControl.Instance.OnClipPlay("Esm_StoneIdol_Die");
+				AudioController.Instance.OnClipPlay("Esm_StoneIdol_Die");
 			}
 		}
 	}
@@ -359,4 +384,6 @@ public partial class E4Controller : MonoBehaviour
 	private bool isVisible = false;
 
 	private string currentAnim;
+
+	private Transform txtEff;
 }

@@ -53,45 +53,222 @@ public class E5Controller : MonoBehaviour
 	private bool isEnemyGem;
 	private bool HasSetAnimRun;
 	private bool playSound;
+	private string currentAnim;
+	private float countDown;
+	private Transform txtEff;
 
 	// Methods
 
-	public void SetDelayStart(int time) { }
+	/// <summary>
+	/// Starts chasing time seconds from now; a gem enemy waits for this call.
+	/// </summary>
+	public void SetDelayStart(int time)
+	{
+		base.Invoke("SetStart", (float)time);
+	}
 
-	private void SetStart() { }
+	private void SetStart()
+	{
+		this.checkStart = true;
+	}
 
-	private void Start() { }
+	private void Start()
+	{
+		this.GetTxtEff();
+		this.myRigidbody = base.GetComponent<Rigidbody2D>();
+		this.player = PlayerController.Instance.transform;
+		this.SetAnimation(this.anim_Idle, true, 1f);
+		if (!this.isEnemyGem)
+		{
+			this.SetStart();
+		}
+	}
 
-	public void SetAnimation(string name, bool loop, float time) { }
+	public void SetAnimation(string name, bool loop, float time)
+	{
+		if (this.currentAnim != name && this.currentAnim != this.anim_Die)
+		{
+			this.currentAnim = name;
+			this.skeleton.state.SetAnimation(0, name, loop).TimeScale = time;
+		}
+	}
 
-	public void SetAnimationAttack() { }
+	/// <summary>
+	/// Throws a bomb and waits timeCountDown before the next; the run goes on after the attack.
+	/// </summary>
+	public void SetAnimationAttack()
+	{
+		this.countDown = this.timeCountDown;
+		this.SetAnimation(this.anim_Attack, false, 1f);
+		this.skeleton.state.AddAnimation(0, this.anim_Run, true, 0f);
+		this.currentAnim = this.anim_Run;
+		this.AttackBomb();
+	}
 
 	/// <summary>
 	/// FixedUpdate runs on the fixed physics step rather than once per frame, so Rigidbody2D forces
 	/// and velocity changes belong here.
 	/// </summary>
-	private void FixedUpdate() { }
-
-	private void PlayerSound() { }
-
-	private void Update() { }
-
-	private void AttackBomb() { }
-
-	private void CheckFlip() { }
-
-	public Vector2 Vector2FromAngle(float angle)
+	private void FixedUpdate()
 	{
-		return default(Vector2);
+		if (!this.checkStart || this.currentAnim == this.anim_Die)
+		{
+			return;
+		}
+		// On the ground and within DistanceToPlayer it jumps at a point JumpEnemyHeight above the
+		// player with ForceToApply; its run never passes maxSpeed.
+		float num = this.player.position.x - base.transform.position.x;
+		if (Mathf.Abs(num) <= this.DistanceToPlayer && Mathf.Abs(this.myRigidbody.velocity.y) < 0.01f)
+		{
+			this.PlayerSound();
+			this.moveDirection = this.Vector2FromAngle(Mathf.Atan2(this.JumpEnemyHeight, num) * Mathf.Rad2Deg);
+			this.myRigidbody.AddForce(this.moveDirection * this.ForceToApply, ForceMode2D.Impulse);
+		}
+		this.myRigidbody.velocity = new Vector2(Mathf.Clamp(this.myRigidbody.velocity.x, -this.maxSpeed, this.maxSpeed), this.myRigidbody.velocity.y);
 	}
 
-	private void OnCollisionEnter2D(Collision2D coll) { }
+	private void PlayerSound()
+	{
+		if (!this.playSound)
+		{
+			this.playSound = true;
+			AudioSource component = base.GetComponent<AudioSource>();
+			if (component != null)
+			{
+				component.Play();
+			}
+		}
+	}
 
-	public void TakeDameByPlayer(object[] _value) { }
+	/// <summary>
+	/// Runs once started, and throws a bomb whenever the player is within distanceToBomb and the
+	/// countdown has run out.
+	/// </summary>
+	private void Update()
+	{
+		if (!this.checkStart || this.currentAnim == this.anim_Die)
+		{
+			return;
+		}
+		this.CheckFlip();
+		if (!this.HasSetAnimRun)
+		{
+			this.HasSetAnimRun = true;
+			this.SetAnimation(this.anim_Run, true, 1f);
+		}
+		if (this.countDown > 0f)
+		{
+			this.countDown -= Time.deltaTime;
+		}
+		else if (Mathf.Abs(this.player.position.x - base.transform.position.x) <= this.distanceToBomb)
+		{
+			this.SetAnimationAttack();
+		}
+	}
 
-	private void DisableEnemy() { }
+	private void AttackBomb()
+	{
+		GameObject gameObject = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy3.ToString(), this.transBombFire, this.transBombFire.localPosition, Quaternion.identity);
+		if (gameObject != null)
+		{
+			gameObject.SetActive(true);
+			BulletCtr bulletCtr = gameObject.GetComponentInChildren<BulletCtr>();
+			if (bulletCtr != null)
+			{
+				bulletCtr.Init(this.Power, this);
+			}
+		}
+	}
 
-	private void GetTxtEff() { }
+	/// <summary>
+	/// Faces the player; the art faces left.
+	/// </summary>
+	private void CheckFlip()
+	{
+		this.skeleton.Skeleton.FlipX = (this.player.position.x > base.transform.position.x);
+	}
 
-	private void SetPostEventDead() { }
+	/// <summary>
+	/// The unit vector at angle degrees from the right: (cos, sin).
+	/// </summary>
+	public Vector2 Vector2FromAngle(float angle)
+	{
+		angle *= Mathf.Deg2Rad;
+		return new Vector2(Mathf.Cos(angle), Mathf.Sin(angle));
+	}
+
+	private void OnCollisionEnter2D(Collision2D coll)
+	{
+		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		{
+			this.TakeDameByPlayer(new object[]
+			{
+				this.enemyName,
+				component.Type,
+				component
+			});
+		}
+	}
+
+	/// <summary>
+	/// _value is [enemy name, bullet type, bullet]: the bullet is spent and the enemy loses the
+	/// damage the game gives that bullet against it, unless it is a tutorial enemy.
+	/// </summary>
+	public void TakeDameByPlayer(object[] _value)
+	{
+		StopBulletCtr stopBulletCtr = _value[2] as StopBulletCtr;
+		if (stopBulletCtr == null || this.currentAnim == this.anim_Die)
+		{
+			return;
+		}
+		stopBulletCtr.checkDes = true;
+		int num = GameController.Instance.dameOfBullet(this.enemyName, (BulletType)_value[1]);
+		EnemyHpCtr component = base.gameObject.GetComponent<EnemyHpCtr>();
+		if (component != null && !GameController.Instance.listEnemyInTutorial.Contains(this))
+		{
+			component.HpDown(num, this.enemyName, (this.txtEff != null) ? this.txtEff.localPosition : Vector3.zero, _value);
+		}
+	}
+
+	private void DisableEnemy()
+	{
+		ItemCtr component = base.gameObject.GetComponent<ItemCtr>();
+		if (component != null)
+		{
+			component.ItemTakenOut();
+		}
+		else
+		{
+			GameController.Instance.destroyNormalBox(this.enemyName, base.gameObject);
+			PoolLoader.Instance.PoolItem.despawnObject(base.gameObject);
+		}
+	}
+
+	private void GetTxtEff()
+	{
+		Transform transform = base.transform.Find("TxtPosAll");
+		if (this.txtEff == null && transform != null)
+		{
+			this.txtEff = transform.Find("TxtPos");
+		}
+	}
+
+	/// <summary>
+	/// Dies once: it stops where it is, counts as killed, and is taken out when its die animation
+	/// completes.
+	/// </summary>
+	private void SetPostEventDead()
+	{
+		if (this.currentAnim != this.anim_Die)
+		{
+			this.myRigidbody.velocity = Vector2.zero;
+			GameController.Instance.checkEnemyInstantiable(base.gameObject, true);
+			this.SetAnimation(this.anim_Die, false, 1f);
+			this.skeleton.state.GetCurrent(0).Complete += delegate(TrackEntry track)
+			{
+				this.DisableEnemy();
+			};
+		}
+	}
 }

@@ -40,38 +40,195 @@ public class E6Controller : MonoBehaviour
 	private bool isDie;
 	private bool checkStart;
 	private bool playSound;
+	private Transform txtEff;
 
 	// Methods
 
-	private void Start() { }
+	private void Start()
+	{
+		this.GetTxtEff();
+		this.myRigidbody = base.GetComponent<Rigidbody2D>();
+		this.player = PlayerController.Instance.transform;
+		this.SetAnimation(this.anim_Idle, true, 1f);
+		this.SetStart();
+	}
 
-	public void SetDelayStart(int time) { }
+	public void SetDelayStart(int time)
+	{
+		this.checkStart = false;
+		base.Invoke("SetStart", (float)time);
+	}
 
-	private void SetStart() { }
+	private void SetStart()
+	{
+		this.checkStart = true;
+	}
 
-	public void SetAnimation(string name, bool loop, float time) { }
+	public void SetAnimation(string name, bool loop, float time)
+	{
+		if (this.currentAnim != name && !this.isDie)
+		{
+			this.currentAnim = name;
+			this.skeleton.state.SetAnimation(0, name, loop).TimeScale = time;
+		}
+	}
 
-	private void Update() { }
+	/// <summary>
+	/// Chases (move) while the player is within DistanceToPlayer.
+	/// </summary>
+	private void Update()
+	{
+		if (!this.checkStart || this.isDie)
+		{
+			return;
+		}
+		this.move = (Mathf.Abs(this.player.position.x - base.transform.position.x) <= this.DistanceToPlayer);
+		if (this.move)
+		{
+			this.PlayerSound();
+			this.CheckFlip();
+		}
+		this.CheckSetAnim();
+	}
 
-	private void PlayerSound() { }
+	private void PlayerSound()
+	{
+		if (!this.playSound)
+		{
+			this.playSound = true;
+			AudioSource component = base.GetComponent<AudioSource>();
+			if (component != null)
+			{
+				component.Play();
+			}
+		}
+	}
 
-	private void FixedUpdate() { }
+	/// <summary>
+	/// A chasing enemy on the ground jumps toward the player: ForceToApply across, JumpEnemyHeight
+	/// up; across it never passes maxSpeed.
+	/// </summary>
+	private void FixedUpdate()
+	{
+		if (!this.checkStart || this.isDie)
+		{
+			return;
+		}
+		if (this.move && this.checkGround)
+		{
+			this.checkGround = false;
+			this.moveDirection = new Vector2(Mathf.Sign(this.player.position.x - base.transform.position.x) * this.ForceToApply, this.JumpEnemyHeight);
+			this.myRigidbody.AddForce(this.moveDirection, ForceMode2D.Impulse);
+		}
+		this.myRigidbody.velocity = new Vector2(Mathf.Clamp(this.myRigidbody.velocity.x, -this.maxSpeed, this.maxSpeed), this.myRigidbody.velocity.y);
+	}
 
-	private void CheckFlip() { }
+	/// <summary>
+	/// Faces the player; the art faces left.
+	/// </summary>
+	private void CheckFlip()
+	{
+		this.skeleton.Skeleton.FlipX = (this.player.position.x > base.transform.position.x);
+	}
 
-	private void CheckSetAnim() { }
+	/// <summary>
+	/// In the air: jump up while rising, jump down while falling; on the ground: run while
+	/// chasing, idle otherwise.
+	/// </summary>
+	private void CheckSetAnim()
+	{
+		if (!this.checkGround)
+		{
+			this.SetAnimation((this.myRigidbody.velocity.y > 0f) ? this.anim_Jump_Up : this.anim_Jump_down, true, 1f);
+		}
+		else
+		{
+			this.SetAnimation(this.move ? this.anim_Run : this.anim_Idle, true, 1f);
+		}
+	}
 
 	/// <summary>
 	/// Raised only when both objects have non-trigger colliders and at least one has a
 	/// non-kinematic Rigidbody2D.
 	/// </summary>
-	private void OnCollisionEnter2D(Collision2D coll) { }
+	private void OnCollisionEnter2D(Collision2D coll)
+	{
+		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		{
+			this.TakeDameByPlayer(new object[]
+			{
+				this.enemyName,
+				component.Type,
+				component
+			});
+		}
+		else if (this.myRigidbody.velocity.y <= 0f)
+		{
+			// Landing on anything but a bullet puts it back on the ground.
+			this.checkGround = true;
+		}
+	}
 
-	public void TakeDameByPlayer(object[] _value) { }
+	/// <summary>
+	/// _value is [enemy name, bullet type, bullet]: the bullet is spent and the enemy loses the
+	/// damage the game gives that bullet against it, unless it is a tutorial enemy.
+	/// </summary>
+	public void TakeDameByPlayer(object[] _value)
+	{
+		StopBulletCtr stopBulletCtr = _value[2] as StopBulletCtr;
+		if (stopBulletCtr == null || this.isDie)
+		{
+			return;
+		}
+		stopBulletCtr.checkDes = true;
+		int num = GameController.Instance.dameOfBullet(this.enemyName, (BulletType)_value[1]);
+		EnemyHpCtr component = base.gameObject.GetComponent<EnemyHpCtr>();
+		if (component != null && !GameController.Instance.listEnemyInTutorial.Contains(this))
+		{
+			component.HpDown(num, this.enemyName, (this.txtEff != null) ? this.txtEff.localPosition : Vector3.zero, _value);
+		}
+	}
 
-	private void DisableEnemy() { }
+	private void DisableEnemy()
+	{
+		ItemCtr component = base.gameObject.GetComponent<ItemCtr>();
+		if (component != null)
+		{
+			component.ItemTakenOut();
+		}
+		else
+		{
+			GameController.Instance.destroyNormalBox(this.enemyName, base.gameObject);
+			PoolLoader.Instance.PoolItem.despawnObject(base.gameObject);
+		}
+	}
 
-	private void GetTxtEff() { }
+	private void GetTxtEff()
+	{
+		Transform transform = base.transform.Find("TxtPosAll");
+		if (this.txtEff == null && transform != null)
+		{
+			this.txtEff = transform.Find("TxtPos");
+		}
+	}
 
-	private void SetPostEventDead() { }
+	/// <summary>
+	/// Dies once: it stops where it is, counts as killed, and is taken out when its die animation
+	/// completes.
+	/// </summary>
+	private void SetPostEventDead()
+	{
+		if (!this.isDie)
+		{
+			this.SetAnimation(this.anim_Die, false, 1f);
+			this.isDie = true;
+			this.myRigidbody.velocity = Vector2.zero;
+			GameController.Instance.checkEnemyInstantiable(base.gameObject, true);
+			this.skeleton.state.GetCurrent(0).Complete += delegate(Spine.TrackEntry track)
+			{
+				this.DisableEnemy();
+			};
+		}
+	}
 }

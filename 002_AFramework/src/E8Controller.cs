@@ -43,40 +43,179 @@ public class E8Controller : MonoBehaviour
 	[SerializeField]
 	private bool attackNotFollowCam;
 	private bool checkOnBecameVisible;
+	private Transform txtEff;
 
 	// Methods
 
-	private void Start() { }
+	/// <summary>
+	/// Faces the side it fires to (the art faces left) and attacks at once when it does not wait
+	/// to be seen.
+	/// </summary>
+	private void Start()
+	{
+		this.GetTxtEff();
+		this.eventData = this.skeleton.skeleton.Data.FindEvent(this.eventName);
+		this.skeleton.state.Event += this.HandleAnimationStateEvent;
+		this.skeleton.Skeleton.FlipX = !this.fireLeft;
+		this.SetAnimation(this.anim_Idle, true, 1f, null);
+		if (this.attackNotFollowCam)
+		{
+			base.InvokeRepeating("EnemyAttack", this.timeDelayAttackStart, this.timeDelayAttack);
+		}
+	}
 
 	/// <summary>
 	/// With the optional arguments omitted, the animation plays once at normal speed with no
 	/// completion callback.
 	/// </summary>
-	private void SetAnimation(string nameAnim, bool loop = false, float timeScale = 1f, Action _callback = null) { }
+	private void SetAnimation(string nameAnim, bool loop = false, float timeScale = 1f, Action _callback = null)
+	{
+		if (this.currentAnim != nameAnim && this.currentAnim != this.anim_Die)
+		{
+			this.currentAnim = nameAnim;
+			TrackEntry trackEntry = this.skeleton.state.SetAnimation(0, nameAnim, loop);
+			trackEntry.TimeScale = timeScale;
+			if (_callback != null)
+			{
+				trackEntry.Complete += delegate(TrackEntry track)
+				{
+					_callback();
+				};
+			}
+		}
+	}
 
-	private void HandleAnimationStateEvent(TrackEntry trackEntry, Spine.Event e) { }
+	private void HandleAnimationStateEvent(TrackEntry trackEntry, Spine.Event e)
+	{
+		if (e.Data.Name == this.eventName)
+		{
+			this.ThrowBomb();
+		}
+	}
 
-	private void EnemyAttack() { }
+	private void EnemyAttack()
+	{
+		if (this.currentAnim != this.anim_Attack && this.currentAnim != this.anim_Die)
+		{
+			this.SetAnimation(this.anim_Attack, false, 1f, this.OnCompletedAttack);
+		}
+	}
 
-	private void OnCompletedAttack() { }
+	private void OnCompletedAttack()
+	{
+		if (this.currentAnim != this.anim_Die)
+		{
+			this.SetAnimation(this.anim_Idle, true, 1f, null);
+		}
+	}
 
-	private void ThrowBomb() { }
+	private void ThrowBomb()
+	{
+		GameObject gameObject = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy8.ToString(), this.transBomb, this.transBomb.localPosition, Quaternion.identity);
+		if (gameObject != null)
+		{
+			gameObject.SetActive(true);
+			BulletCtr bulletCtr = gameObject.GetComponentInChildren<BulletCtr>();
+			if (bulletCtr != null)
+			{
+				bulletCtr.Init(this.forceBoom, this);
+			}
+		}
+	}
 
-	private void OnCollisionEnter2D(Collision2D coll) { }
+	private void OnCollisionEnter2D(Collision2D coll)
+	{
+		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		{
+			this.TakeDameByPlayer(new object[]
+			{
+				this.enemyName,
+				component.Type,
+				component
+			});
+		}
+	}
 
-	public void TakeDameByPlayer(object[] _value) { }
+	/// <summary>
+	/// _value is [enemy name, bullet type, bullet]: the bullet is spent and the enemy loses the
+	/// damage the game gives that bullet against it, unless it is a tutorial enemy.
+	/// </summary>
+	public void TakeDameByPlayer(object[] _value)
+	{
+		StopBulletCtr stopBulletCtr = _value[2] as StopBulletCtr;
+		if (stopBulletCtr == null || this.currentAnim == this.anim_Die)
+		{
+			return;
+		}
+		stopBulletCtr.checkDes = true;
+		int num = GameController.Instance.dameOfBullet(this.enemyName, (BulletType)_value[1]);
+		EnemyHpCtr component = base.gameObject.GetComponent<EnemyHpCtr>();
+		if (component != null && !GameController.Instance.listEnemyInTutorial.Contains(this))
+		{
+			component.HpDown(num, this.enemyName, (this.txtEff != null) ? this.txtEff.localPosition : Vector3.zero, _value);
+		}
+	}
 
-	private void DisableEnemy() { }
+	private void DisableEnemy()
+	{
+		ItemCtr component = base.gameObject.GetComponent<ItemCtr>();
+		if (component != null)
+		{
+			component.ItemTakenOut();
+		}
+		else
+		{
+			GameController.Instance.destroyNormalBox(this.enemyName, base.gameObject);
+			PoolLoader.Instance.PoolItem.despawnObject(base.gameObject);
+		}
+	}
 
-	private void GetTxtEff() { }
+	private void GetTxtEff()
+	{
+		Transform transform = base.transform.Find("TxtPosAll");
+		if (this.txtEff == null && transform != null)
+		{
+			this.txtEff = transform.Find("TxtPos");
+		}
+	}
 
 	/// <summary>
 	/// In the editor, the Scene view camera also counts for visibility, so this can fire
 	/// differently than on a device.
 	/// </summary>
-	private void OnBecameInvisible() { }
+	private void OnBecameInvisible()
+	{
+		if (!this.attackNotFollowCam && this.checkOnBecameVisible)
+		{
+			this.checkOnBecameVisible = false;
+			base.CancelInvoke("EnemyAttack");
+		}
+	}
 
-	private void OnBecameVisible() { }
+	/// <summary>
+	/// Seen, it attacks after timeDelayAttackStart and then every timeDelayAttack.
+	/// </summary>
+	private void OnBecameVisible()
+	{
+		if (!this.attackNotFollowCam && !this.checkOnBecameVisible)
+		{
+			this.checkOnBecameVisible = true;
+			base.InvokeRepeating("EnemyAttack", this.timeDelayAttackStart, this.timeDelayAttack);
+		}
+	}
 
-	private void SetPostEventDead() { }
+	/// <summary>
+	/// Dies once: it stops attacking, counts as killed, and is taken out when its die animation
+	/// completes.
+	/// </summary>
+	private void SetPostEventDead()
+	{
+		if (this.currentAnim != this.anim_Die)
+		{
+			base.CancelInvoke("EnemyAttack");
+			GameController.Instance.checkEnemyInstantiable(base.gameObject, true);
+			this.SetAnimation(this.anim_Die, false, 1f, this.DisableEnemy);
+		}
+	}
 }

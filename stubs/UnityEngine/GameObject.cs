@@ -160,6 +160,23 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 
+        /// <summary>Sends to this object's behaviours and then to each parent's, up to the root.</summary>
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            bool received = false;
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                foreach (MonoBehaviour behaviour in t.gameObject.GetComponents<MonoBehaviour>())
+                {
+                    received |= Engine.Message(behaviour, methodName, value == null ? Array.Empty<object>() : new[] { value });
+                }
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+            {
+                Debug.LogError($"SendMessage {methodName} has no receiver!");
+            }
+        }
+
         public static GameObject Find(string name)
         {
             if (!name.Contains("/"))
