@@ -99,9 +99,8 @@ public class E5Controller : MonoBehaviour
 	public void SetAnimationAttack()
 	{
 		this.countDown = this.timeCountDown;
-		this.SetAnimation(this.anim_Attack, false, 1f);
+		this.skeleton.state.SetAnimation(0, this.anim_Attack, false);
 		this.skeleton.state.AddAnimation(0, this.anim_Run, true, 0f);
-		this.currentAnim = this.anim_Run;
 		this.AttackBomb();
 	}
 
