@@ -222,7 +222,7 @@ public class EnemiesTests
             }
             enemies.Add(go);
         }
-        new GameObject("Audio").AddComponent<AudioController>();
+        new GameObject("Audio").AddComponent<SoundManager>();
         Fields.Set(gc, "dameBullet", 2);
         enemies.ForEach(e => e.SetActive(true));
         Engine.Step();
