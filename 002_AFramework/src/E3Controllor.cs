@@ -26,7 +26,7 @@ public partial class E3Controllor : MonoBehaviour
 			this.eventName = EventName.Bomb;
 			this.eventData = this.skeleton.skeleton.Data.FindEvent(this.eventName);
 		}
-		// Forces a leftward speed whatever the inspector holds. At a 0.02 s fixed step each call
+		// Forces a speed of 0.4 toward transEnd whatever the inspector holds. At a 0.02 s fixed step each call
 		// moves 0.4 × 0.02 = 0.008 units.
 		this.speed = -0.4f;
 		this.SetAnimation(this.anim_Run, true, 1f, null);
