@@ -17,6 +17,11 @@ public class UIManager : SingletonMonoBehaviour<UIManager>
         return GetComponentInChildren<T>(true);
     }
 
+    public void LosePopup()
+    {
+        GetPopup<DeadPopup>()?.gameObject.SetActive(true);
+    }
+
     public void PauseGame()
     {
         Time.timeScale = 0f;
