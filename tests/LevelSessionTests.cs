@@ -246,4 +246,120 @@ public class LevelSessionTests
         Engine.Touch(skin, spider);
         Assert.Equal("Idle", Anim(skin));
     }
+
+    [Fact]
+    public void ATouchedCheckpointBecomesTheRespawnPointWithItsSoundAndEffects()
+    {
+        BuildLevel(() =>
+        {
+            foreach (string name in new[] { "CheckPoint2", "CheckPoint3" })
+            {
+                Collider2D collider = Body(name, "Untagged", true, false);
+                Add<CheckPoint>(collider.gameObject, "displayTextAnimator", collider.gameObject.AddComponent<Animator>());
+                collider.gameObject.SetActive(true);
+            }
+        });
+        CheckPoint second = O["CheckPoint2"].GetComponent<CheckPoint>();
+        CheckPoint third = O["CheckPoint3"].GetComponent<CheckPoint>();
+        Assert.Same(O["CheckPoint1"].GetComponent<CheckPoint>(), LevelManager.instance.checkPoint);
+
+        Engine.Touch(second.GetComponent<Collider2D>(), Player);
+        Assert.Same(second, LevelManager.instance.checkPoint);
+        Assert.Same(second, SceneManage.instance.currentCheckpoint);
+        Assert.True(second.GetComponent<Animator>().GetBool("active"));
+        Assert.True(O["Flash1"].GetComponent<ParticleSystem>().isPlaying);
+        Assert.True(O["Sfx"].GetComponent<AudioSource>().isPlaying);
+
+        third.transform.position = new Vector3(7f, 2f, 0f);
+        Engine.Touch(third.GetComponent<Collider2D>(), Player);
+        Assert.Same(third, LevelManager.instance.checkPoint);
+        Assert.Equal(new Vector3(7f, 2f, 0f), LevelManager.instance.GetCheckPointPos());
+    }
+
+    private static VictoryPopup AddVictoryPopup(GameObject parent)
+    {
+        GameObject go = Obj("VictoryPopup");
+        go.transform.SetParent(parent.transform);
+        return Add<VictoryPopup>(go, "rewardCoinButton", Obj("RewardButton", true).AddComponent<Button>(), "noThanksButton", Obj("NoThanks", true).AddComponent<Button>(),
+            "valueRewardCoinText", go.AddComponent<TextMeshProUGUI>(), "valueCoinCollectedValueText", Obj("Collected", true).AddComponent<TextMeshProUGUI>(),
+            "listEffectWin", new List<ParticleSystem> { Obj("Confetti", true).AddComponent<ParticleSystem>() }, "blockClickObj", Obj("Block"),
+            "arrowRect", Obj("Arrow", true).AddComponent<RectTransform>(), "listLimitPosXSlotSlider", new List<float> { 50f, 100f, 200f },
+            "listTextSlotSlider", new List<TextMeshProUGUI> { Obj("X1", true).AddComponent<TextMeshProUGUI>(), Obj("X2", true).AddComponent<TextMeshProUGUI>(), Obj("X3", true).AddComponent<TextMeshProUGUI>() });
+    }
+
+    private static void AddWinUI()
+    {
+        GameObject ui = Obj("UIManager", true);
+        Add<UIManager>(ui);
+        Add<MainUI>(ui, "victoryPopup", AddVictoryPopup(ui));
+        Add<txt_Complance>(Obj("Complete", true));
+    }
+
+    [Fact]
+    public void CheckWinRunsTheWinFlowOnceAndSavesTheFirstWin()
+    {
+        BuildLevel(AddWinUI);
+        StorageManager.playerReviveThisLevel = 1;
+        int stock = LevelController.stockLevelId;
+        int won = ShowInterData.countWon;
+        PlayerController.instance.hp = 10;
+
+        GameManager.instance.CheckWin();
+        Assert.Equal(300, PlayerController.instance.hp);
+        Assert.False(O["VictoryPopup"].activeSelf);
+        Assert.Equal(won, ShowInterData.countWon);
+
+        GameManager.instance.win = true;
+        GameManager.instance.CheckWin();
+        GameManager.instance.CheckWin();
+        Assert.Equal(1, PlayerPrefs.GetInt("_win3"));
+        Assert.Equal(1, PlayerPrefs.GetInt("SoSkin_4"));
+        Assert.Equal(won + 1, ShowInterData.countWon);
+        Engine.Run(1.3f);
+        Assert.True(O["VictoryPopup"].activeSelf);
+        Assert.True(O["Complete"].activeSelf);
+        Assert.Equal(stock + 1, LevelController.stockLevelId);
+    }
+
+    [Fact]
+    public void ALevelWonBeforeUnlocksNoSkinAgain()
+    {
+        BuildLevel(AddWinUI);
+        PlayerPrefs.SetInt("_win3", 1);
+        BuildLevelKeepingPrefs();
+        GameManager.instance.win = true;
+
+        GameManager.instance.CheckWin();
+
+        Assert.Equal(0, PlayerPrefs.GetInt("SoSkin_4"));
+    }
+
+    private static void BuildLevelKeepingPrefs()
+    {
+        SceneManager.LoadScene("Level1");
+        Engine.Step();
+        Engine.Step();
+    }
+
+    [Theory]
+    [InlineData(true, 180)]
+    [InlineData(false, 140)]
+    public void TheVictoryPopupPaysTheSliderMultipleOrThePlainCoins(bool reward, int expected)
+    {
+        BuildLevel(AddWinUI);
+        PlayerPrefs.SetInt("Coin", 100);
+        ResourceController.Coin.SetCoinCollect(40);
+        O["VictoryPopup"].SetActive(true);
+        Engine.Run(0.1f);
+        Assert.False(O["NoThanks"].activeSelf);
+        Engine.Run(2f);
+        Assert.True(O["NoThanks"].activeSelf);
+
+        (reward ? O["RewardButton"] : O["NoThanks"]).GetComponent<Button>().onClick.Invoke();
+
+        Assert.Equal(expected, Coins);
+        Assert.Equal(0, ResourceController.Coin.GetCoinCollect());
+        Assert.False(O["VictoryPopup"].activeSelf);
+        Assert.Equal(1, AdsController.instance.intervalShown);
+    }
 }
