@@ -99,13 +99,13 @@ public class LevelSessionTests
             {
                 go.SetActive(true);
             }
-            O["DeadPopup"].SetActive(false);
         });
         Engine.AddScene("Level2", () => { });
         Engine.AddScene(SceneName.MAIN_MENU, () => { });
         SceneManager.LoadScene("Level1");
         Engine.Step();
         Engine.Step();
+        O["DeadPopup"].SetActive(false);
     }
 
     private static CoinItem PlaceCoin(string name, float x)
@@ -361,5 +361,50 @@ public class LevelSessionTests
         Assert.Equal(0, ResourceController.Coin.GetCoinCollect());
         Assert.False(O["VictoryPopup"].activeSelf);
         Assert.Equal(1, AdsController.instance.intervalShown);
+    }
+
+    [Fact]
+    public void ReviveWithCoinsPaysPutsThePlayerBackAndProtectsItBriefly()
+    {
+        BuildLevel();
+        PlayerPrefs.SetInt("Coin", 150);
+        PlayerController player = PlayerController.instance;
+        player.transform.position = new Vector3(5f, 5f, 0f);
+        player.HitDame(300, Vector3.zero, false);
+        Assert.True(O["RevivePanel"].activeSelf);
+        Assert.Equal(GameState.Fail, GameManager.instance.gameState);
+
+        GamePlayCanvasController.instance.ReviveWithCoinBtnClick();
+
+        Assert.Equal(50, Coins);
+        Assert.False(O["RevivePanel"].activeSelf);
+        Assert.Equal(new Vector3(1f, 0f, 0f), player.transform.position);
+        Assert.Equal(300, player.hp);
+        Assert.Equal(GameState.Play, GameManager.instance.gameState);
+        Assert.True(player.IsProtected);
+        Assert.Contains(O["ProCamera"].GetComponent<ProCamera2D>().CameraTargets, t => t.TargetTransform == player.cameraTarget);
+        Engine.Run(0.6f);
+        Assert.False(player.IsProtected);
+        Assert.Empty(O["ProCamera"].GetComponent<ProCamera2D>().CameraTargets);
+
+        GamePlayCanvasController.instance.ShowRevivePanel();
+        GamePlayCanvasController.instance.ReviveWithCoinBtnClick();
+        Assert.True(O["RevivePanel"].activeSelf);
+    }
+
+    [Fact]
+    public void ReviveWithAnAdRevivesAndNoReviveShowsTheDeathPopup()
+    {
+        BuildLevel();
+        GamePlayCanvasController.instance.ShowRevivePanel();
+
+        GamePlayCanvasController.instance.ReviveWithAdsBtnClick();
+        Assert.False(O["RevivePanel"].activeSelf);
+        Assert.Equal(1, StorageManager.playerReviveThisLevel);
+
+        GamePlayCanvasController.instance.ShowRevivePanel();
+        GamePlayCanvasController.instance.NoReviveBtnClick();
+        Assert.False(O["RevivePanel"].activeSelf);
+        Assert.True(O["DeadPopup"].activeSelf);
     }
 }
