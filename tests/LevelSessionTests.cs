@@ -65,7 +65,7 @@ public class LevelSessionTests
         {
             GameObject root = Obj("Level");
             Add<GameController>(root);
-            Add<SceneManage>(root, "levelIndex", levelIndex, "particlesWin", new[] { Obj("Win0") }, "particlesWinCircle", Obj("Circle"));
+            Add<SceneManage>(root, "levelIndex", levelIndex, "particlesWin", new[] { Obj("Win0", true) }, "particlesWinCircle", Obj("Circle", true));
             Add<SoundManager>(root, "sfxSource", Obj("Sfx", true).AddComponent<AudioSource>(), "musicSource", Obj("Music", true).AddComponent<AudioSource>(),
                 "clips", new[] { new AudioClip { name = "audio_coin_get" }, new AudioClip { name = "audio_button_sound_8" } });
             Add<ParticlesController>(root, "starFlashOne", Obj("Flash1", true).AddComponent<ParticleSystem>(), "starFlashTres", Obj("Flash3", true).AddComponent<ParticleSystem>());
@@ -406,5 +406,92 @@ public class LevelSessionTests
         GamePlayCanvasController.instance.NoReviveBtnClick();
         Assert.False(O["RevivePanel"].activeSelf);
         Assert.True(O["DeadPopup"].activeSelf);
+    }
+
+    private static void AddSkins()
+    {
+        SkeletonDataAsset Data() => ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        Add<ListCharacterSkin>(O["Level"], "playerSkin", new[] { new ListCharacterSkin.PlayerSkin { skeletonData = Data() }, new ListCharacterSkin.PlayerSkin { skeletonData = Data() } },
+            "skeletonDataChest", new[] { Data(), Data(), Data() });
+    }
+
+    [Fact]
+    public void TheCageOpensOnlyWhenBothKeysArriveAndItsTreasurePaysOnce()
+    {
+        Collider2D cage = null;
+        BuildLevel(() =>
+        {
+            AddSkins();
+            cage = Body("Cage", "Untagged", true, false);
+            Add<Cage>(cage.gameObject, "cageAnimation", Obj("CageSkeleton", true).AddComponent<SkeletonAnimation>(), "fireHead", Obj("FireHead"));
+            cage.gameObject.SetActive(true);
+        });
+        Cage cageOf = cage.GetComponent<Cage>();
+
+        Engine.Touch(Body("Ice", "IceKey"), cage);
+        Engine.Step();
+        Assert.Null(GameObject.Find("Ice"));
+        Assert.NotEqual("Cage/Open_Cage", cageOf.cageAnimation.AnimationName);
+        Engine.Touch(Body("Fire", "FireKey"), cage);
+        Assert.Equal("Cage/Open_Cage", cageOf.cageAnimation.AnimationName);
+        Assert.True(O["Flash3"].GetComponent<ParticleSystem>().isPlaying);
+        Engine.Run(0.1f);
+        Assert.Equal("Key/Acction1", cageOf.fireSkeleton.AnimationName);
+        Engine.Run(1.1f);
+        Assert.Equal("Key/Idle", cageOf.fireSkeleton.AnimationName);
+
+        Collider2D treasure = Body("Treasure", "TreasureNormal");
+        Engine.Touch(treasure, cage);
+        Engine.Touch(treasure, cage);
+        Assert.Equal(1, UIController.instance.coinInGame);
+        Assert.True(O["WinPanel"].activeSelf);
+    }
+
+    [Theory]
+    [InlineData(3, "WinPanel", 1)]
+    [InlineData(1, "EggPanel", 0)]
+    public void ATouchedChestOpensAndGivesTheWinPanelOrOnLevelTwoTheEggPanel(int levelIndex, string panel, int coins)
+    {
+        Collider2D chest = null;
+        BuildLevel(() =>
+        {
+            AddSkins();
+            Add<ListBackground>(O["Level"], "backgrounds", new[] { Obj("EggBackground") });
+            Add<UnboxArt>(O["Level"], "unboxArts", new[] { Obj("UnboxArt") });
+            chest = Body("Chest", "Untagged", true, false);
+            Add<ChestInGame>(chest.gameObject, "skeleton", chest.gameObject.AddComponent<SkeletonAnimation>());
+            chest.gameObject.SetActive(true);
+        }, levelIndex);
+
+        Engine.Touch(chest, Player);
+
+        Assert.True(O[panel].activeSelf);
+        Assert.Equal(coins, UIController.instance.coinInGame);
+        Assert.Equal("Treasure/Normal/Open", chest.GetComponent<SkeletonAnimation>().AnimationName);
+        Engine.Run(1f);
+        Assert.NotNull(GameObject.Find("Win0(Clone)"));
+    }
+
+    [Theory]
+    [InlineData(StaticValue.privateChest.coin, "Coin", "CoinReward")]
+    [InlineData(StaticValue.privateChest.health, "Heart", "HeartReward")]
+    public void TheChestPopupGrantsItsRewardOnceWhenItHasOpened(StaticValue.privateChest type, string key, string shown)
+    {
+        BuildLevel();
+        Add<UIManager>(Obj("UIManager", true));
+        GameObject box = Obj("Box");
+        ItemBoxOpenChest chest = Add<ItemBoxOpenChest>(box, "skeletonBox", box.AddComponent<SkeletonGraphic>(), "anim_Close", "Close", "anim_Open", "Open", "anim_OpenIdle", "OpenIdle",
+            "objReward", Obj("Reward").AddComponent<RectTransform>(), "objCoinReward", Obj("CoinReward"), "objHeartReward", Obj("HeartReward"), "rewardType", type);
+        box.SetActive(true);
+        Engine.Run(1f);
+
+        chest.OpenChest();
+        chest.OpenChest();
+        Engine.Run(1.1f);
+
+        Assert.Equal(10, PlayerPrefs.GetInt(key));
+        Assert.True(O[shown].activeSelf);
+        Assert.True(O["Reward"].activeSelf);
+        Assert.Single(FirebaseAnalytics.Logged);
     }
 }
