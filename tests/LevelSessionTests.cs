@@ -494,4 +494,72 @@ public class LevelSessionTests
         Assert.True(O["Reward"].activeSelf);
         Assert.Single(FirebaseAnalytics.Logged);
     }
+
+    [Fact]
+    public void GemsBurstFromTheirAnchorsAndTheGemsPanelHidesWhenAdded()
+    {
+        GameObject gem = null;
+        BuildLevel(() =>
+        {
+            gem = Obj("Gem", true);
+            var body = gem.AddComponent<Rigidbody2D>();
+            Add<GemItem>(gem, "rb2", body, "boxCollider2D", gem.AddComponent<BoxCollider2D>(), "vFX", Obj("GemVfx", true));
+            Fields.Set(O["Level"].GetComponent<UiController>(), "addDiamon", gem);
+            GameObject panel = O["GemsPanel"];
+            panel.SetActive(false);
+            Fields.Set(O["HUD"].GetComponent<GamePlayCanvasController>(), "gemsUI", Add<GemsUI>(panel, "animator", panel.AddComponent<Animator>(),
+                "posGem1", Obj("Anchor1", true).transform, "posGem2", Obj("Anchor2", true).transform, "posGem3", Obj("Anchor3", true).transform));
+        });
+        Collider2D obstacle = Body("Ground", "Obstacle", false);
+
+        O["GemsPanel"].SetActive(true);
+        GemItem[] gems = O["Anchor2"].GetComponentsInChildren<GemItem>();
+        Assert.Equal(3, gems.Length);
+        Assert.Equal(9, Object.FindObjectsOfType<GemItem>().Length - 1);
+        Assert.Equal(5f, gems[0].GetComponent<Rigidbody2D>().velocity.y);
+
+        Engine.Touch(gems[0].GetComponent<Collider2D>(), obstacle);
+        Assert.False(gems[0].gameObject.activeSelf);
+        Assert.NotNull(GameObject.Find("GemVfx(Clone)"));
+
+        GamePlayCanvasController.instance.ShowGemAdd();
+        Assert.True(O["GemsPanel"].GetComponent<Animator>().GetBool("HIDE"));
+        Engine.Run(0.6f);
+        Assert.False(O["GemsPanel"].activeSelf);
+    }
+
+    [Fact]
+    public void TheRewardChestRevealsItsGemsAndSkinOnTheHappyEvent()
+    {
+        BuildLevel();
+        SkeletonDataAsset data = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        data.GetSkeletonData(false).Animations.Add(new Spine.Animation("Opening-2", 0.5f));
+        data.GetSkeletonData(false).Animations.Add(new Spine.Animation("odpowiedz", 1f, new Spine.Event(0.3f, new Spine.EventData("happy"))));
+        GameObject popup = Obj("GemChest");
+        var skeleton = popup.AddComponent<SkeletonGraphic>();
+        skeleton.skeletonDataAsset = data;
+        GameObject head = Obj("Head");
+        Add<HeadSkinCompleted>(head, "headImage", head.AddComponent<Image>(), "headSprites", new[] { new Sprite(), new Sprite() });
+        var fields = new List<object> { "skeletonSkin", skeleton, "headSkin", head, "btnClose", Obj("Close"), "txt_Chose", Obj("Choose"), "btn_AdsGem", Obj("AdsGem") };
+        foreach (string gem in new[] { "gem1", "gem2", "gem3" })
+        {
+            fields.Add(gem);
+            fields.Add(Obj(gem));
+            O[gem].AddComponent<Vibrating>();
+        }
+        GemCompleted chest = Add<GemCompleted>(popup, fields.ToArray());
+        chest.idSkinReward = 1;
+
+        popup.SetActive(true);
+        Assert.False(O["gem1"].activeSelf);
+        Assert.Equal("Opening-2", skeleton.AnimationState.GetCurrent(0).Animation.Name);
+        Engine.Run(0.7f);
+        Assert.False(O["Close"].activeSelf);
+        Engine.Run(0.2f);
+
+        Assert.True(O["gem1"].activeSelf && O["gem2"].activeSelf && O["gem3"].activeSelf);
+        Assert.True(O["Head"].activeSelf);
+        Assert.True(O["Close"].activeSelf);
+        Assert.Equal(1, head.GetComponent<HeadSkinCompleted>().indexSkin);
+    }
 }
