@@ -562,4 +562,112 @@ public class LevelSessionTests
         Assert.True(O["Close"].activeSelf);
         Assert.Equal(1, head.GetComponent<HeadSkinCompleted>().indexSkin);
     }
+
+    [Fact]
+    public void TheHudPausesResumesSavesItsTogglesAndPaysItsAdRewards()
+    {
+        BuildLevel();
+        GamePlayCanvasController hud = GamePlayCanvasController.instance;
+        Assert.Equal("Forest 2", O["HUD"].GetComponent<Text>().text);
+        Assert.True(O["MusicCheck"].activeSelf);
+
+        hud.PauseBtnClick();
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(O["PausePanel"].activeSelf);
+        hud.ResumeBtnClick();
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(O["PausePanel"].activeSelf);
+        Assert.Equal(GameState.Play, GameManager.instance.gameState);
+
+        hud.MusicButtonClick();
+        hud.SoundFXButtonClick();
+        hud.VibrateButtonClick();
+        hud.VibrateButtonClick();
+        Assert.Equal(0, PlayerPrefs.GetInt(GameController.MusicKey));
+        Assert.Equal(0, PlayerPrefs.GetInt(GameController.SoundKey));
+        Assert.Equal(1, PlayerPrefs.GetInt(GameController.VibrateKey));
+        Assert.False(O["MusicCheck"].activeSelf || O["SoundCheck"].activeSelf);
+        Assert.True(O["VibrateCheck"].activeSelf);
+
+        GameManager.instance.coinCollectOfLevel = 30;
+        hud.DoubleRewardBtnClick();
+        hud.OnPressGoldFreeBtnClick();
+        Assert.Equal(130, Coins);
+    }
+
+    [Theory]
+    [InlineData("ReplayBtnClick", 0, "Level1", 0)]
+    [InlineData("HomeBtnClick", 0, SceneName.MAIN_MENU, 0)]
+    [InlineData("NextBtnClick", 0, "Level2", 0)]
+    [InlineData("SkipLevelCoinBtnClick", 300, "Level2", 100)]
+    [InlineData("SkipLevelCoinBtnClick", 150, "Level1", 150)]
+    [InlineData("SkipLevelAdsBtnClick", 0, "Level2", 0)]
+    public void TheHudButtonsLoadTheirLevel(string button, int coins, string scene, int coinsLeft)
+    {
+        BuildLevel();
+        PlayerPrefs.SetInt("Coin", coins);
+        GamePlayCanvasController.instance.PauseBtnClick();
+
+        typeof(GamePlayCanvasController).GetMethod(button).Invoke(GamePlayCanvasController.instance, null);
+        Engine.Step();
+
+        Assert.Equal(scene, SceneManager.GetActiveScene().name);
+        Assert.Equal(coinsLeft, Coins);
+        Assert.Equal(scene == "Level1" && coins > 0 ? 0f : 1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void TheMagnetFliesToItsSlotThenCountsDownOnlyWhilePlaying()
+    {
+        BuildLevel();
+        GamePlayCanvasController hud = GamePlayCanvasController.instance;
+        var dispatched = new List<object>();
+        EventDispatcherSolo.current.AddListener(EventName.DE_ACTIVE_OR_STOP_SPECIALaWEAPON, dispatched.Add);
+
+        hud.SetPosMagnet(new Vector2(4f, 4f));
+        Assert.False(O["MagnetTime"].activeSelf);
+        Engine.Run(0.55f);
+        Assert.True(O["MagnetTime"].activeSelf);
+        Assert.Equal("00:15", O["MagnetTime"].GetComponent<TextMeshProUGUI>().text);
+        Engine.Run(1f);
+        float left = GameManager.instance.timeCountMagnet;
+        Assert.InRange(left, 13.5f, 14.5f);
+
+        hud.PauseBtnClick();
+        Engine.Run(1f);
+        Assert.Equal(left, GameManager.instance.timeCountMagnet);
+        hud.ResumeBtnClick();
+        Engine.Run(20f);
+
+        Assert.Equal(0f, GamePlayCanvasController.useMagnet);
+        Assert.False(O["MagnetTime"].activeSelf);
+        Assert.Equal(15f, GameManager.instance.timeCountMagnet);
+        Assert.Single(dispatched);
+    }
+
+    [Fact]
+    public void KeyAndHeartIconsFlyToTheirSlots()
+    {
+        BuildLevel();
+        GamePlayCanvasController hud = GamePlayCanvasController.instance;
+        O["HeartSlot"].transform.position = new Vector3(-3f, 8f, 0f);
+        bool arrived = false;
+
+        hud.SetPosKey(false, Vector2.zero, new Vector2(5f, 5f), () => arrived = true, true);
+        Engine.Run(0.55f);
+        Assert.True(arrived);
+        Assert.False(O["KeyFire"].activeSelf);
+        hud.SetPosKey(true, Vector2.zero, new Vector2(5f, 5f));
+        Engine.Run(0.55f);
+        Assert.True(O["KeyFire"].activeSelf);
+        Assert.False(O["KeyBlack"].activeSelf);
+
+        hud.SetPosHeart(Vector2.zero);
+        Engine.Run(0.25f);
+        GameObject heart = GameObject.Find("Heart");
+        Assert.True(heart.transform.position.y > 0f);
+        Engine.Run(0.3f);
+        Assert.Equal(new Vector3(-3f, 8f, 0f), heart.transform.position);
+        Assert.False(heart.activeSelf);
+    }
 }
