@@ -670,4 +670,63 @@ public class LevelSessionTests
         Assert.Equal(new Vector3(-3f, 8f, 0f), heart.transform.position);
         Assert.False(heart.activeSelf);
     }
+
+    [Fact]
+    public void WaterAmbienceFadesInAndOutWithTheWaterCountAndTheBackgroundFollowsTheTheme()
+    {
+        BuildLevel(() =>
+        {
+            GameObject background = Obj("Background", true);
+            Obj("Theme0", true).transform.SetParent(background.transform);
+            Obj("Theme1", true).transform.SetParent(background.transform);
+            Add<CurrentLevelController>(O["Level"], "levelId", 2, "background", background);
+        });
+        AudioSource water = O["Water"].GetComponent<AudioSource>();
+        water.clip = new AudioClip();
+        water.loop = true;
+
+        GameManager.waterCount = 1;
+        Engine.Step();
+        Assert.True(water.isPlaying);
+        Engine.Run(0.7f);
+        Assert.InRange(water.volume, 0.3f, 0.9f);
+        Engine.Run(1f);
+        Assert.Equal(1f, water.volume);
+        GameManager.waterCount = 0;
+        Engine.Run(1f);
+        Assert.True(water.isPlaying);
+        Engine.Run(0.4f);
+        Assert.False(water.isPlaying);
+
+        GameManager.instance.SetTheme();
+        Assert.Equal(LevelTheme.Theme2, GameManager.instance.levelTheme);
+        Assert.False(O["Theme0"].activeSelf);
+        Assert.True(O["Theme1"].activeSelf);
+        Assert.Same(GameManager.instance.gameBGSprite[1], O["BG"].GetComponent<SpriteRenderer>().sprite);
+    }
+
+    [Fact]
+    public void TimedEffectsHideOrLeaveWhenTheirTimeIsUp()
+    {
+        Engine.Reset();
+        Add<DestroyMe>(Obj("Me", true), "aliveTime", 0.5f);
+        Add<DestroyLv>(Obj("Lv", true), "aliveTime", 1, "Effect", Obj("Smoke", true));
+        Add<DelayHideItem>(Obj("Item", true), "timeDelay", 0.3f);
+        GameObject coin = Obj("CoinValue", true);
+        Add<EffValueCoin>(coin, "text", coin.AddComponent<TextMeshPro>()).SetValue(5);
+        Add<EffectHeart>(Obj("HeartEffect", true));
+
+        Engine.Run(0.2f);
+        Assert.False(O["HeartEffect"].activeSelf);
+        Assert.Equal("+5", coin.GetComponent<TextMeshPro>().text);
+        Assert.True(coin.transform.position.y > 0.1f);
+        Engine.Run(0.2f);
+        Assert.False(O["Item"].activeSelf);
+        Engine.Run(0.2f);
+        Assert.True(O["Me"] == null);
+        Engine.Run(0.5f);
+        Assert.True(O["Lv"] == null);
+        Assert.True(coin == null);
+        Assert.NotNull(GameObject.Find("Smoke(Clone)"));
+    }
 }
