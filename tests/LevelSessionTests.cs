@@ -71,7 +71,7 @@ public class LevelSessionTests
             Add<ParticlesController>(root, "starFlashOne", Obj("Flash1", true).AddComponent<ParticleSystem>(), "starFlashTres", Obj("Flash3", true).AddComponent<ParticleSystem>());
             Add<UIController>(root, "winPanel", Obj("WinPanel"), "spawnEggPanel", Obj("EggPanel"), "fader", Obj("Fader"));
             Add<UiController>(root, "gemsPanel", Obj("GemsPanel", true), "boostItemObject", Obj("Boost"));
-            Add<AdsController>(root);
+            Add<ManagerAds>(root, "apiInfor", new ApiInfor { IsUseReward = true, IsUseInterstitial = true, RewardId = "rewarded", InterstitialId = "interstitial" });
             Add<GameManager>(root, "waterAudioSource", Obj("Water", true).AddComponent<AudioSource>(), "gameBG", Obj("BG", true).AddComponent<SpriteRenderer>(),
                 "gameBGSprite", new[] { new Sprite(), new Sprite() });
             Add<LevelManager>(root);

@@ -206,7 +206,7 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     
     public void YesRateBtnClick()
     {
-        AnalyticEvent.LogRate();
+        AnalyticManager.Instance.LogRate();
     }
     
     public void LaterRateBtnClick()
@@ -233,12 +233,12 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     
     public void ReviveWithAdsBtnClick()
     {
-        AdsController.instance.ShowRewardedAd(Revive);
+        ManagerAds.Instance.GetReward(Revive);
     }
 
     public void OnPressGoldFreeBtnClick()
     {
-        AdsController.instance.ShowRewardedAd(() => ResourceController.Coin.CollectCoin(freeGoldCoin));
+        ManagerAds.Instance.GetReward(() => ResourceController.Coin.CollectCoin(freeGoldCoin));
     }
 
     public void NoReviveBtnClick()
@@ -292,7 +292,7 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     /// </summary>
     public void DoubleRewardBtnClick()
     {
-        AdsController.instance.ShowRewardedAd(() => ResourceController.Coin.CollectCoin(GameManager.Instance.coinCollectOfLevel));
+        ManagerAds.Instance.GetReward(() => ResourceController.Coin.CollectCoin(GameManager.Instance.coinCollectOfLevel));
     }
 
     public void HomeBtnClick()
@@ -318,7 +318,7 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
 
     public void SkipLevelAdsBtnClick()
     {
-        AdsController.instance.ShowRewardedAd(NextBtnClick);
+        ManagerAds.Instance.GetReward(NextBtnClick);
     }
 
     /// <summary>

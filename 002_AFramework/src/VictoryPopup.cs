@@ -67,7 +67,7 @@ public partial class VictoryPopup : MonoBehaviour
 		ResourceController.Coin.CollectCoin(newValueCoin);
 		// Zeroed after granting so the same collected coins cannot be paid twice.
 		ResourceController.Coin.SetCoinCollect(0);
-		AdsController.instance.ShowInterval();
+		ManagerAds.Instance.ShowInterval();
 		this.Hide();
 	}
 
@@ -82,7 +82,7 @@ public partial class VictoryPopup : MonoBehaviour
 		this.StopSlider();
 		ResourceController.Coin.CollectCoin(this.valueXCoin);
 		ResourceController.Coin.SetCoinCollect(0);
-		AdsController.instance.ShowInterval();
+		ManagerAds.Instance.ShowInterval();
 		this.Hide();
 	}
 

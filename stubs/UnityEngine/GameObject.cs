@@ -89,6 +89,7 @@ namespace UnityEngine
                 return transform;
             }
             var component = (Component)Activator.CreateInstance(type, true);
+            Engine.FillSerialized(component);
             Attach(component);
             Engine.Added(component);
             return component;
