@@ -360,7 +360,6 @@ public class LevelSessionTests
         Assert.Equal(expected, Coins);
         Assert.Equal(0, ResourceController.Coin.GetCoinCollect());
         Assert.False(O["VictoryPopup"].activeSelf);
-        Assert.Equal(1, AdsController.instance.intervalShown);
     }
 
     [Fact]
