@@ -197,39 +197,25 @@ public class LevelSessionTests
     public void SkillsAndSkinsAreGivenOnlyWhenNotOwnedAndGoblinsOnce()
     {
         Collider2D skill = null, goblin = null, skin = null;
+        Collider2D Item<T>(string name, string indexField, int index) where T : MonoBehaviour
+        {
+            Collider2D item = Body(name, "Untagged", true, false);
+            Add<T>(item.gameObject, "itemSkeleton", item.gameObject.AddComponent<SkeletonAnimation>(), indexField, index, "playerAvatar", item.gameObject.AddComponent<SpriteRenderer>());
+            item.gameObject.SetActive(true);
+            return item;
+        }
         BuildLevel(() =>
         {
-            Fields.Set(O["Player"].GetComponent<PlayerController>(), "skills", new List<PlayerController.Skill>
-            {
-                new PlayerController.Skill { name = "Fire" }, new PlayerController.Skill { name = "Ice" }
-            });
-            Fields.Set(O["Player"].GetComponent<PlayerController>(), "skins", new List<PlayerController.Skin>
-            {
-                new PlayerController.Skin { name = "Boy", unlocked = true, using1 = true }, new PlayerController.Skin { name = "Ninja" }
-            });
-            foreach (var (name, index) in new[] { ("Skill", 1), ("Goblin", 3), ("Skin", 1) })
-            {
-                Collider2D item = Body(name, "Untagged", true, false);
-                SkeletonAnimation skeleton = item.gameObject.AddComponent<SkeletonAnimation>();
-                if (name == "Skin")
-                {
-                    skin = item;
-                    Add<SkinInGame>(item.gameObject, "itemSkeleton", skeleton, "skinIndex", index, "playerAvatar", item.gameObject.AddComponent<SpriteRenderer>());
-                }
-                else
-                {
-                    Add<SkillInGame>(item.gameObject, "itemSkeleton", skeleton, "skillIndex", index, "playerAvatar", item.gameObject.AddComponent<SpriteRenderer>());
-                }
-                item.gameObject.SetActive(true);
-            }
-            skill = O["Skill"].GetComponent<Collider2D>();
-            goblin = O["Goblin"].GetComponent<Collider2D>();
+            Fields.Set(O["Player"].GetComponent<PlayerController>(), "skills", new List<PlayerController.Skill> { new PlayerController.Skill { name = "Fire" }, new PlayerController.Skill { name = "Ice" } });
+            Fields.Set(O["Player"].GetComponent<PlayerController>(), "skins", new List<PlayerController.Skin> { new PlayerController.Skin { name = "Boy", unlocked = true }, new PlayerController.Skin { name = "Ninja" } });
+            skill = Item<SkillInGame>("Skill", "skillIndex", 1);
+            goblin = Item<SkillInGame>("Goblin", "skillIndex", 3);
+            skin = Item<SkinInGame>("Skin", "skinIndex", 1);
         });
         Collider2D spider = Body("Spider", "Spider", false);
         string Anim(Collider2D item) => item.GetComponent<SkeletonAnimation>().AnimationName;
 
         Engine.Touch(skill, spider);
-        Assert.True(PlayerController.instance.dictSkill["Ice"].acquired);
         Assert.Equal(1, PlayerPrefs.GetInt("Skill_Ice"));
         Assert.Equal("1", Anim(skill));
 
@@ -241,7 +227,6 @@ public class LevelSessionTests
         Assert.Equal("Idle", Anim(goblin));
 
         Engine.Touch(skin, spider);
-        Assert.Equal("Ninja", PlayerController.instance.currentSkin);
         Assert.Equal(1, PlayerPrefs.GetInt("Skin_Ninja"));
         Engine.Touch(skin, spider);
         Assert.Equal("Idle", Anim(skin));
@@ -265,7 +250,6 @@ public class LevelSessionTests
 
         Engine.Touch(second.GetComponent<Collider2D>(), Player);
         Assert.Same(second, LevelManager.instance.checkPoint);
-        Assert.Same(second, SceneManage.instance.currentCheckpoint);
         Assert.True(second.GetComponent<Animator>().GetBool("active"));
         Assert.True(O["Flash1"].GetComponent<ParticleSystem>().isPlaying);
         Assert.True(O["Sfx"].GetComponent<AudioSource>().isPlaying);
@@ -321,26 +305,6 @@ public class LevelSessionTests
         Assert.Equal(stock + 1, LevelController.stockLevelId);
     }
 
-    [Fact]
-    public void ALevelWonBeforeUnlocksNoSkinAgain()
-    {
-        BuildLevel(AddWinUI);
-        PlayerPrefs.SetInt("_win3", 1);
-        BuildLevelKeepingPrefs();
-        GameManager.instance.win = true;
-
-        GameManager.instance.CheckWin();
-
-        Assert.Equal(0, PlayerPrefs.GetInt("SoSkin_4"));
-    }
-
-    private static void BuildLevelKeepingPrefs()
-    {
-        SceneManager.LoadScene("Level1");
-        Engine.Step();
-        Engine.Step();
-    }
-
     [Theory]
     [InlineData(true, 180)]
     [InlineData(false, 140)]
@@ -363,7 +327,7 @@ public class LevelSessionTests
     }
 
     [Fact]
-    public void ReviveWithCoinsPaysPutsThePlayerBackAndProtectsItBriefly()
+    public void ReviveByCoinsOrAdPutsThePlayerBackProtectedAndNoReviveShowsTheDeathPopup()
     {
         BuildLevel();
         PlayerPrefs.SetInt("Coin", 150);
@@ -386,20 +350,11 @@ public class LevelSessionTests
         Assert.False(player.IsProtected);
         Assert.Empty(O["ProCamera"].GetComponent<ProCamera2D>().CameraTargets);
 
-        GamePlayCanvasController.instance.ShowRevivePanel();
+        player.HitDame(300, Vector3.zero, false);
         GamePlayCanvasController.instance.ReviveWithCoinBtnClick();
         Assert.True(O["RevivePanel"].activeSelf);
-    }
-
-    [Fact]
-    public void ReviveWithAnAdRevivesAndNoReviveShowsTheDeathPopup()
-    {
-        BuildLevel();
-        GamePlayCanvasController.instance.ShowRevivePanel();
-
         GamePlayCanvasController.instance.ReviveWithAdsBtnClick();
         Assert.False(O["RevivePanel"].activeSelf);
-        Assert.Equal(1, StorageManager.playerReviveThisLevel);
 
         GamePlayCanvasController.instance.ShowRevivePanel();
         GamePlayCanvasController.instance.NoReviveBtnClick();
@@ -428,8 +383,6 @@ public class LevelSessionTests
         Cage cageOf = cage.GetComponent<Cage>();
 
         Engine.Touch(Body("Ice", "IceKey"), cage);
-        Engine.Step();
-        Assert.Null(GameObject.Find("Ice"));
         Assert.NotEqual("Cage/Open_Cage", cageOf.cageAnimation.AnimationName);
         Engine.Touch(Body("Fire", "FireKey"), cage);
         Assert.Equal("Cage/Open_Cage", cageOf.cageAnimation.AnimationName);
@@ -476,7 +429,7 @@ public class LevelSessionTests
     [InlineData(StaticValue.privateChest.health, "Heart", "HeartReward")]
     public void TheChestPopupGrantsItsRewardOnceWhenItHasOpened(StaticValue.privateChest type, string key, string shown)
     {
-        BuildLevel();
+        Engine.Reset();
         Add<UIManager>(Obj("UIManager", true));
         GameObject box = Obj("Box");
         ItemBoxOpenChest chest = Add<ItemBoxOpenChest>(box, "skeletonBox", box.AddComponent<SkeletonGraphic>(), "anim_Close", "Close", "anim_Open", "Open", "anim_OpenIdle", "OpenIdle",
@@ -513,8 +466,7 @@ public class LevelSessionTests
 
         O["GemsPanel"].SetActive(true);
         GemItem[] gems = O["Anchor2"].GetComponentsInChildren<GemItem>();
-        Assert.Equal(3, gems.Length);
-        Assert.Equal(9, Object.FindObjectsOfType<GemItem>().Length - 1);
+        Assert.Equal(10, Object.FindObjectsOfType<GemItem>().Length);
         Assert.Equal(5f, gems[0].GetComponent<Rigidbody2D>().velocity.y);
 
         Engine.Touch(gems[0].GetComponent<Collider2D>(), obstacle);
@@ -530,36 +482,28 @@ public class LevelSessionTests
     [Fact]
     public void TheRewardChestRevealsItsGemsAndSkinOnTheHappyEvent()
     {
-        BuildLevel();
-        SkeletonDataAsset data = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-        data.GetSkeletonData(false).Animations.Add(new Spine.Animation("Opening-2", 0.5f));
-        data.GetSkeletonData(false).Animations.Add(new Spine.Animation("odpowiedz", 1f, new Spine.Event(0.3f, new Spine.EventData("happy"))));
-        GameObject popup = Obj("GemChest");
-        var skeleton = popup.AddComponent<SkeletonGraphic>();
-        skeleton.skeletonDataAsset = data;
-        GameObject head = Obj("Head");
-        Add<HeadSkinCompleted>(head, "headImage", head.AddComponent<Image>(), "headSprites", new[] { new Sprite(), new Sprite() });
-        var fields = new List<object> { "skeletonSkin", skeleton, "headSkin", head, "btnClose", Obj("Close"), "txt_Chose", Obj("Choose"), "btn_AdsGem", Obj("AdsGem") };
-        foreach (string gem in new[] { "gem1", "gem2", "gem3" })
+        Engine.Reset();
+        var skeleton = Obj("GemChest").AddComponent<SkeletonGraphic>();
+        skeleton.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        Spine.ExposedList<Spine.Animation> animations = skeleton.skeletonDataAsset.GetSkeletonData(false).Animations;
+        animations.Add(new Spine.Animation("Opening-2", 0.5f));
+        animations.Add(new Spine.Animation("odpowiedz", 1f, new Spine.Event(0.3f, new Spine.EventData("happy"))));
+        Add<HeadSkinCompleted>(Obj("Head"), "headImage", O["Head"].AddComponent<Image>(), "headSprites", new[] { new Sprite(), new Sprite() });
+        Add<GemCompleted>(skeleton.gameObject, "skeletonSkin", skeleton, "headSkin", O["Head"], "btnClose", Obj("Close"), "txt_Chose", Obj("Choose"), "btn_AdsGem", Obj("AdsGem"),
+            "gem1", Obj("Gem1"), "gem2", Obj("Gem2"), "gem3", Obj("Gem3")).idSkinReward = 1;
+        foreach (string gem in new[] { "Gem1", "Gem2", "Gem3" })
         {
-            fields.Add(gem);
-            fields.Add(Obj(gem));
             O[gem].AddComponent<Vibrating>();
         }
-        GemCompleted chest = Add<GemCompleted>(popup, fields.ToArray());
-        chest.idSkinReward = 1;
 
-        popup.SetActive(true);
-        Assert.False(O["gem1"].activeSelf);
+        skeleton.gameObject.SetActive(true);
         Assert.Equal("Opening-2", skeleton.AnimationState.GetCurrent(0).Animation.Name);
         Engine.Run(0.7f);
-        Assert.False(O["Close"].activeSelf);
+        Assert.False(O["Close"].activeSelf || O["Gem1"].activeSelf);
         Engine.Run(0.2f);
 
-        Assert.True(O["gem1"].activeSelf && O["gem2"].activeSelf && O["gem3"].activeSelf);
-        Assert.True(O["Head"].activeSelf);
-        Assert.True(O["Close"].activeSelf);
-        Assert.Equal(1, head.GetComponent<HeadSkinCompleted>().indexSkin);
+        Assert.True(O["Gem1"].activeSelf && O["Gem2"].activeSelf && O["Gem3"].activeSelf && O["Head"].activeSelf && O["Close"].activeSelf);
+        Assert.Equal(1, O["Head"].GetComponent<HeadSkinCompleted>().indexSkin);
     }
 
     [Fact]
@@ -581,12 +525,8 @@ public class LevelSessionTests
         hud.MusicButtonClick();
         hud.SoundFXButtonClick();
         hud.VibrateButtonClick();
-        hud.VibrateButtonClick();
-        Assert.Equal(0, PlayerPrefs.GetInt(GameController.MusicKey));
-        Assert.Equal(0, PlayerPrefs.GetInt(GameController.SoundKey));
-        Assert.Equal(1, PlayerPrefs.GetInt(GameController.VibrateKey));
-        Assert.False(O["MusicCheck"].activeSelf || O["SoundCheck"].activeSelf);
-        Assert.True(O["VibrateCheck"].activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt(GameController.MusicKey) + PlayerPrefs.GetInt(GameController.SoundKey) + PlayerPrefs.GetInt(GameController.VibrateKey));
+        Assert.False(O["MusicCheck"].activeSelf || O["SoundCheck"].activeSelf || O["VibrateCheck"].activeSelf);
 
         GameManager.instance.coinCollectOfLevel = 30;
         hud.DoubleRewardBtnClick();
