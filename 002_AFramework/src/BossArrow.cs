@@ -10,19 +10,23 @@ public class BossArrow : MonoBehaviour
 		// Stores the spawn position on each enable. OnDisable moves the arrow back there, so a
 		// re-enabled arrow restarts from the same spot.
 		this.startPos = base.transform.position;
+		// Fired along the arrow's right at each enable.
+		this.rb2.velocity = Vector2.zero;
+		this.rb2.AddForce(base.transform.right * this.shootForce, ForceMode2D.Impulse);
 	}
 
 	// Token: 0x0600043A RID: 1082 RVA: 0x0000F935 File Offset: 0x0000DB35
 	private void OnDisable()
 	{
 		base.transform.position = this.startPos;
+		this.rb2.velocity = Vector2.zero;
 	}
 
 	// Token: 0x0600043B RID: 1083 RVA: 0x0000F935 File Offset: 0x0000DB35
 	private void OnValidate()
 	{
-		// Runs in the editor when inspector values change and snaps the arrow to the last stored
-		// start.
+		// Runs in the editor when inspector values change and snaps the arrow to the start stored
+		// by the last enable (the origin before any play).
 		base.transform.position = this.startPos;
 	}
 
@@ -50,5 +54,5 @@ public class BossArrow : MonoBehaviour
 	private float shootForce;
 
 	// Token: 0x040003B5 RID: 949
-	private Vector2 startPos;
+	private Vector3 startPos;
 }

@@ -43,21 +43,25 @@ public class BossBase : MonoBehaviour
 		{
 			this.playerDamage = SingletonMono<DataManager>.Instance.playerData.itemMelee.attack;
 		}
-		// Health never drops below zero and is capped at 5858.
-		this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 5858f);
-		// For Troll_Boss9 and Robot_Boss10 the damage is subtracted a second time under that
-		// boss's own cap, so each hit costs them twice playerDamage.
-		if (this.enemyName == EnemyName.Troll_Boss9)
+		// Health never drops below zero and is capped at 5858; boss 9 (the troll) and boss 10 (the
+		// robot) have their own caps.
+		if (this.enemyName == EnemyName.B9)
 		{
 			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 3738f);
 		}
-		else if (this.enemyName == EnemyName.Robot_Boss10)
+		else if (this.enemyName == EnemyName.B10)
 		{
 			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 6978f);
 		}
+		else
+		{
+			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 5858f);
+		}
 		this.SetHeathValueUI();
 		this.PlayEffTakeDame();
-		if (this.bossHeath <= 0f)
+		this.ShowEffHeathAttack(base.transform, this.playerDamage);
+		// A defeated boss is not defeated again by later hits.
+		if (this.bossHeath <= 0f && !this.isDie)
 		{
 			this.DefeatBoss();
 		}
@@ -86,6 +90,8 @@ public class BossBase : MonoBehaviour
 	// Token: 0x06000443 RID: 1091 RVA: 0x0000F9DA File Offset: 0x0000DBDA
 	public virtual void DefeatBoss()
 	{
+		this.isDie = true;
+		this.bossState = BossBase.BossState.Die;
 		// The coin reward is optional; the dead event is posted either way.
 		if (this.objCoinKillBoss != null)
 		{
@@ -106,10 +112,11 @@ public class BossBase : MonoBehaviour
 		this.currentAnimName = name;
 		if (this.skeletonAnimation != null)
 		{
-			this.skeletonAnimation.state.SetAnimation(0, name, loop).TimeScale = time;
-			// The handler goes on the state's Complete event, which fires when any track entry
-			// completes, not only this one.
-			this.skeletonAnimation.state.Complete += delegate (TrackEntry trackEntry)
+			TrackEntry entry = this.skeletonAnimation.state.SetAnimation(0, name, loop);
+			entry.TimeScale = time;
+			// The handler goes on this entry's Complete, so it dies with the entry and an older
+			// call's callback does not fire again when a later animation completes.
+			entry.Complete += delegate (TrackEntry trackEntry)
 			{
 				if (_callBack != null)
 				{
@@ -191,6 +198,43 @@ public class BossBase : MonoBehaviour
 		});
 	}
 
+	// The boss's range is a trigger on its object: the player entering it starts the fight, once.
+	private void OnTriggerEnter2D(Collider2D collision)
+	{
+		if (!this.playerTargeted && collision.CompareTag("Player"))
+		{
+			this.playerTargeted = true;
+			this.SetTriggerPlayerTarget();
+		}
+	}
+
+	protected bool CheckCurrentState(BossBase.BossState state)
+	{
+		return this.bossState == state;
+	}
+
+	protected void ChangeStateBoss(BossBase.BossState state)
+	{
+		this.bossState = state;
+	}
+
+	protected bool IsStunt
+	{
+		get
+		{
+			return this.bossState == BossBase.BossState.STUNT;
+		}
+	}
+
+	// The player the boss fights.
+	protected GameObject player
+	{
+		get
+		{
+			return WorldGameController.Instance.player;
+		}
+	}
+
 	// Token: 0x040003B6 RID: 950
 	public EnemyName enemyName;
 
@@ -257,4 +301,21 @@ public class BossBase : MonoBehaviour
 
 	// Token: 0x040003C6 RID: 966
 	private float _valueFlip;
+
+	protected BossBase.BossState bossState;
+
+	// Set once the boss is defeated.
+	protected bool isDie;
+
+	protected bool playerTargeted;
+
+	// The states of a boss's fight.
+	public enum BossState
+	{
+		IDLE,
+		COMBAT,
+		TakeDame,
+		STUNT,
+		Die
+	}
 }

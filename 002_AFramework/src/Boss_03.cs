@@ -55,38 +55,86 @@ public class Boss_03 : BossBase
 	[SerializeField] private ProCamera2DShake shake;
 
 	private bool checkAttack2_Pos1;
+
+	[SerializeField] private Transform bossShootPoint;
+
+	// Set while an attack holds the boss in place.
+	private bool stopMove;
+
+	private bool checkSpawVFX;
+
+	private int countAttack;
 	
 	private void Start()
 	{
+		StartData();
+		skeletonAnimation.state.Event += HandleAnimationStateEvent;
+		skeletonAnimation.state.SetAnimation(0, anim_Idle, true);
 	}
 
 
 	public override void SetTriggerPlayerTarget()
 	{
-		
+		base.SetTriggerPlayerTarget();
+		ChangeStateBoss(BossState.COMBAT);
+		Invoke("BossMoveNormal", 2f);
 	}
 
+	/// <summary>
+	/// The next move: every third one ends in a stun, the others in an attack.
+	/// </summary>
 	private void BossMoveNormal()
 	{
 		if (bossState == BossState.Die || stopMove)
 			return;
 		if (CheckStun == true)
 			return;
+		countAttack++;
+		BossMoveToPosRandom(countAttack % 3 == 0);
 	}
 
 	private void CheckFlip()
 	{
 		if (transform.position.x == transAttack2Right.position.x)
 		{
+			transform.localScale = new Vector3(1f, 1f, 1f);
 		}
 
 		if (transform.position.x == transAttack2Left.position.x)
 		{
+			transform.localScale = new Vector3(-1f, 1f, 1f);
 		}
 	}
 
+	/// <summary>
+	/// Flies to the right or left position in turn, then attacks (or is stunned when _checkStun).
+	/// </summary>
 	private void BossMoveToPosRandom(bool _checkStun = false)
 	{
+		moveToEnd = !moveToEnd;
+		Vector3 target = moveToEnd ? transAttack2Right.position : transAttack2Left.position;
+		skeletonAnimation.state.SetAnimation(0, anim_Run, true);
+		float time = Vector3.Distance(transform.position, target) / speed;
+		transform.DOMove(target, time).SetEase(Ease.Linear).OnComplete(delegate
+		{
+			if (bossState == BossState.Die)
+				return;
+			CheckFlip();
+			skeletonAnimation.state.SetAnimation(0, anim_Idle, true);
+			if (_checkStun)
+			{
+				PlayAnimStun();
+			}
+			else if (Random.Range(0, 2) == 0)
+			{
+				MovePosAttack2();
+				Invoke("CompletedAttack2", 0.5f);
+			}
+			else
+			{
+				MoveAttackPlayer();
+			}
+		});
 	}
 
 	private void MovePosAttack2()
@@ -170,6 +218,7 @@ public class Boss_03 : BossBase
 		StartCoroutine(IEWaitAttackAnimation(0.5f));
 		gameObject.transform.DOMove(position, 3f).OnComplete(delegate
 		{
+			BossMoveNormal();
 		});
 	}
 
@@ -182,7 +231,7 @@ public class Boss_03 : BossBase
 
 		if (e.ToString() == "shakeattack")
 		{
-			
+			shake.Shake();
 		}
 		else if (e.ToString() == "bullet")
 		{
@@ -212,12 +261,12 @@ public class Boss_03 : BossBase
 			if (transform.localScale.x == 1f)
 			{
 				g.gameObject.transform.right = Vector3.right;
-				g.GetComponent<BulletPool_1>().shootDirection = Vector3.right;
+				g.transform.GetChild(0).GetChild(0).GetComponent<BulletPool_1>().shootDirection = Vector3.right;
 			}
 			else
 			{
 				g.gameObject.transform.right = Vector3.left;
-				g.GetComponent<BulletPool_1>().shootDirection = Vector3.left;
+				g.transform.GetChild(0).GetChild(0).GetComponent<BulletPool_1>().shootDirection = Vector3.left;
 			}
 
 			// The prefab must have a BulletPool_1 on the first child of its first child.
@@ -232,6 +281,25 @@ public class Boss_03 : BossBase
 
 	private void Update()
 	{
+		if (bossState == BossState.Die || !CheckStun)
+			return;
+		_timeCountDown -= Time.deltaTime;
+		if (_timeCountDown <= 0f)
+		{
+			CheckStun = false;
+			PlayAnimEndStun();
+		}
+	}
+
+	private void PlayAnimStun()
+	{
+		CheckStun = true;
+		_timeCountDown = timeCountDownStun;
+		skeletonAnimation.state.SetAnimation(0, anim_Stun, false).Complete += (trackEntry) =>
+		{
+			if (CheckStun)
+				PlayAnimStunLoop();
+		};
 	}
 
 
@@ -256,11 +324,50 @@ public class Boss_03 : BossBase
 		}
 		
 		skeletonAnimation.state.AddAnimation(0, anim_Idle, true, 0);
+		// Back up from the stun's height, then on with the moves.
+		transform.DOMoveY(posYFlyMax, 0.5f);
+		Invoke("BossMoveNormal", 1f);
 	}
 
 
 	private void CompletedAnimAttack1()
 	{
+		if (bossState == BossState.Die || CheckStun)
+			return;
+		skeletonAnimation.state.SetAnimation(0, anim_Idle, true);
+	}
+
+	// The second burst of Attack2; the boss moves on after it.
+	private System.Collections.IEnumerator IESpawVFXAttackBullet(float time)
+	{
+		yield return new WaitForSeconds(time);
+		SpawBullet();
+		stopMove = false;
+		BossMoveNormal();
+	}
+
+	// The charge effect goes off after the time.
+	private System.Collections.IEnumerator IEActiveVFXEchant(float time)
+	{
+		yield return new WaitForSeconds(time);
+		if (vfxEchant != null)
+		{
+			vfxEchant.SetActive(false);
+		}
+	}
+
+	private System.Collections.IEnumerator IEWaitVFXAttackBullet(float time)
+	{
+		yield return new WaitForSeconds(time);
+		SpawBullet();
+	}
+
+	private System.Collections.IEnumerator IEWaitAttackAnimation(float time)
+	{
+		yield return new WaitForSeconds(time);
+		if (bossState == BossState.Die || CheckStun)
+			yield break;
+		skeletonAnimation.state.SetAnimation(0, anim_Attack1, false).Complete += (trackEntry) => CompletedAnimAttack1();
 	}
 
 	public override void TakeDameByPlayer(object[] _value)
@@ -268,6 +375,15 @@ public class Boss_03 : BossBase
 		takeDameByPlayer = true;
 		if (bossState == BossState.Die || CheckStun)
 			return;
+		base.TakeDameByPlayer(_value);
+		if (isDie)
+		{
+			// The defeated boss stops where it is.
+			DOTween.Kill(gameObject.transform);
+			CancelInvoke();
+			StopAllCoroutines();
+			return;
+		}
 		SpawnStartEchanBulletAttackVFX();
 		if (takeDameByPlayer == true)
 		{

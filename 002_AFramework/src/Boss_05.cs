@@ -39,13 +39,65 @@ public class Boss_05 : BossBase
 
     private float scaleGravity;
     [SerializeField] private float JumpPower;
+
+    [SerializeField] BossVersion currentBossVersion;
+    [SerializeField] int maxAttack;
+    int numberOfAttack;
+    int countAttackWeakPoint;
+    bool willWalk;
+    bool isAttack;
+    bool canMove = true;
+    [SerializeField] bool isDontMove;
+    [SerializeField] bool isEnemiesDebuffAppear;
+    [SerializeField] Vector3 posDefault;
+    [SerializeField] Transform pointPlayerAttack;
+    [SerializeField] float moveSpeed;
+    float moveTime;
+    [SerializeField] GameObject flottingHPObj;
+    [SerializeField] ForestBG[] backgoundParts;
+    [SerializeField, Header("Effects")] GameObject[] swipe;
+    [SerializeField] GameObject[] sweepWeapon;
+    // [0] is the star fall, [1..3] the falls of the events.
+    [SerializeField] GameObject[] mount;
+    [SerializeField] GameObject[] boss_Effect;
+    [SerializeField, Header("Audio")] AudioSource boss_Source;
+    // [0] the attack, [1] the jump, [2] the laser, [3] the swipe, [4] the sweep, [5] the fall.
+    [SerializeField] AudioClip[] boss_Audio;
+    [SerializeField, Header("Fade")] SpriteRenderer sprite;
+    [SerializeField] SpriteRenderer sprite2;
+    [SerializeField] SpriteRenderer sprite3;
+    [SerializeField] SpriteRenderer sprite4;
+    float opacity = 1f, opacity2, opacity3 = 1f, opacity4;
+    [SerializeField] SkeletonAnimation wpSkeletonBoss;
+
     private void Start()
     {
+        StartData();
+        scaleGravity = rb2.gravityScale;
+        skeletonAnimation.AnimationState.Event += HandleAnimationStateEvent;
+        skeletonAnimation.AnimationState.SetAnimation(0, anim_Idle, true);
+    }
 
+    void AddAddressableAudioAttack(int index)
+    {
+        boss_Source.PlayOneShot(boss_Audio[index]);
+    }
+
+    IEnumerator StartStarFall()
+    {
+        yield return null;
+        mount[0].SetActive(true);
+    }
+
+    IEnumerator StopStarFall()
+    {
+        yield return null;
+        mount[0].SetActive(false);
     }
 
     public override void SetTriggerPlayerTarget()
     {
+        if (isDie) return;
         currentMovementSmoothing = m_MovementSmoothing;
         numberOfAttack++;
         // The attack sound is added only once, on the call where the count first equals maxAttack.
@@ -129,7 +181,7 @@ public class Boss_05 : BossBase
     void PlayAnimAttack2()
     {
         isAttack = true;
-        spineAnimation.AnimationState.SetAnimation(0, anim_Attack2, false);
+        skeletonAnimation.AnimationState.SetAnimation(0, anim_Attack2, false);
     }
 
     private void HandleAnimationStateEvent(TrackEntry trackEntry, Spine.Event e)
@@ -192,9 +244,9 @@ public class Boss_05 : BossBase
         if (e.Data.Name == "attack2")
         {
             willWalk = true;
-            if (moveToRight) spineAnimation.skeleton.ScaleX = -1;
-            else spineAnimation.skeleton.ScaleX = 1;
-            spineAnimation.AnimationState.SetAnimation(0, anim_Run, true);
+            if (moveToRight) skeletonAnimation.skeleton.ScaleX = -1;
+            else skeletonAnimation.skeleton.ScaleX = 1;
+            skeletonAnimation.AnimationState.SetAnimation(0, anim_Run, true);
             if (isEnemiesDebuffAppear == true)
             {
                 // Sign gives ±1, so the target is one unit beyond posDefault on the side away from
@@ -252,12 +304,17 @@ public class Boss_05 : BossBase
 
     void PlayAnimStunLoop()
     {
-        spineAnimation.AnimationState.SetAnimation(0, anim_StunLoop, false);
+        // The rest after an attack; the next step of the cycle follows it.
+        skeletonAnimation.AnimationState.SetAnimation(0, anim_StunLoop, false).Complete += trackEntry =>
+        {
+            isAttack = false;
+            SetTriggerPlayerTarget();
+        };
     }
 
     void PlayAnimEndStun()
     {
-        spineAnimation.AnimationState.SetAnimation(0, anim_Stun, false);
+        skeletonAnimation.AnimationState.SetAnimation(0, anim_Stun, false);
     }
 
     void MoveToPosAttack()
@@ -289,7 +346,7 @@ public class Boss_05 : BossBase
     {
         // Static keeps gravity and collisions from moving the boss while it hangs in the air;
         // CompletedAttack1 restores Dynamic.
-        rb2D.bodyType = RigidbodyType2D.Static;
+        rb2.bodyType = RigidbodyType2D.Static;
         // Shifts the HP bar by +13; CompletedAttack1 shifts it back by -13, so the two moves must
         // stay paired or the bar drifts.
         flottingHPObj.transform.DOMove(new Vector3(flottingHPObj.transform.position.x + 13f, flottingHPObj.transform.position.y, 0), .5f);
@@ -299,12 +356,17 @@ public class Boss_05 : BossBase
     private void PlayAttack1()
     {
         canMove = false;
-        spineAnimation.AnimationState.SetAnimation(0, anim_JumpUp, false);
+        skeletonAnimation.AnimationState.SetAnimation(0, anim_JumpUp, false);
         // Track 1 plays the attack over the jump on track 0; with delay 0, Attack1_2 and the
         // looping Attack1_loop each start when the entry before them ends.
-        spineAnimation.AnimationState.SetAnimation(1, anim_Attack1, false);
-        spineAnimation.AnimationState.AddAnimation(1, anim_Attack1_2, false, 0);
-        spineAnimation.AnimationState.AddAnimation(1, anim_Attack1_loop, true, 0);
+        TrackEntry attack1 = skeletonAnimation.AnimationState.SetAnimation(1, anim_Attack1, false);
+        attack1.Complete += trackEntry => PlayAttack1_2();
+        // The laser fires from the start of Attack1_2 until the first loop ends.
+        skeletonAnimation.AnimationState.AddAnimation(1, anim_Attack1_2, false, 0);
+        skeletonAnimation.AnimationState.AddAnimation(1, anim_Attack1_loop, true, 0).Complete += trackEntry =>
+        {
+            if (!isDie && !canMove) CompletedAttack1();
+        };
 
         foreach (var item in backgoundParts)
         {
@@ -318,42 +380,43 @@ public class Boss_05 : BossBase
     }
     private void PlayAttack1_2()
     {
-        laser.SetActive(true);
+        lazer.gameObject.SetActive(true);
         boss_Source.PlayOneShot(boss_Audio[2]);
     }
     private void CompletedAttack1()
     {
-        rb2D.bodyType = RigidbodyType2D.Dynamic;
-        rb2D.gravityScale = scaleGravity;
+        rb2.bodyType = RigidbodyType2D.Dynamic;
+        rb2.gravityScale = scaleGravity;
         canMove = true;
         foreach (var item in backgoundParts)
         {
             item.GetComponent<ForestBG>().countStopDelay = 1;
             item.speed = 1;
         }
-        anim_Attack1_loop = "";
-        laser.SetActive(false);
+        skeletonAnimation.AnimationState.ClearTrack(1);
+        lazer.gameObject.SetActive(false);
 
         flottingHPObj.transform.DOMove(new Vector3(flottingHPObj.transform.position.x - 13f, flottingHPObj.transform.position.y, 0), .5f);
-        spineAnimation.AnimationState.SetAnimation(0, anim_JumpDown, false);
+        skeletonAnimation.AnimationState.SetAnimation(0, anim_JumpDown, false);
 
         // Setting track 0 here replaces the JumpDown just queued, so from the fifth attack on the
         // boss runs at double animation speed and the count starts over.
         if(numberOfAttack >= 5)
         {
-            var track = spineAnimation.AnimationState.SetAnimation(0, anim_Run, true);
+            var track = skeletonAnimation.AnimationState.SetAnimation(0, anim_Run, true);
             track.TimeScale = 2;
             numberOfAttack = 0;
         }
+        DOVirtual.DelayedCall(1f, () => SetTriggerPlayerTarget());
     }
 
     private void Update()
     {
-        if (dead)
+        if (isDie)
         {
             if (isDontMove && !canMove)
             {
-                rb2D.velocity = Vector3.zero;
+                rb2.velocity = Vector3.zero;
             }
             if (currentBossVersion == BossVersion.Normal)
             {
@@ -392,6 +455,8 @@ public class Boss_05 : BossBase
 
     private void FixedUpdate()
     {
+        // The fade of the dead boss is not undone.
+        if (isDie) return;
         if (sprite.color.a < 1)
         {
             opacity += Time.deltaTime;
@@ -427,8 +492,8 @@ public class Boss_05 : BossBase
 
     IEnumerator Void()
     {
-        spineAnimation.gameObject.SetActive(false);
-        rb2D.bodyType = RigidbodyType2D.Static;
+        skeletonAnimation.gameObject.SetActive(false);
+        rb2.bodyType = RigidbodyType2D.Static;
         var effect = Instantiate(boss_Effect[3], transform.position, Quaternion.identity);
         Destroy(effect, 3);
         boss_Source.PlayOneShot(boss_Effect[3].GetComponent<AudioSource>().clip);
@@ -440,13 +505,22 @@ public class Boss_05 : BossBase
     }
     public override void TakeDameByPlayer(object[] _value)
     {
+        if (isDie) return;
         if (currentBossVersion == BossVersion.Normal)
         {
-
+            base.TakeDameByPlayer(_value);
         }
         else if (currentBossVersion == BossVersion.Extreme)
         {
-
+            countAttackWeakPoint++;
+            base.TakeDameByPlayer(_value);
+        }
+        if (isDie)
+        {
+            // The dead boss stops and fades out (Update).
+            transform.DOKill();
+            lazer.gameObject.SetActive(false);
+            canMove = false;
         }
     }
 }

@@ -69,7 +69,7 @@ namespace Spine
             }
         }
 
-        internal void ClearTrack(int trackIndex)
+        public void ClearTrack(int trackIndex)
         {
             if (GetCurrent(trackIndex) != null)
             {

@@ -1,0 +1,8 @@
+/// <summary>
+/// The difficulty a boss is played at.
+/// </summary>
+public enum BossVersion
+{
+	Normal,
+	Extreme
+}

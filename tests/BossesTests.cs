@@ -1,0 +1,142 @@
+using System.Linq;
+using Com.LuisPedroFonseca.ProCamera2D;
+using Spine.Unity;
+using UnityEngine;
+using Xunit;
+
+public class BossesTests
+{
+    private GameObject player;
+    private GameObject[] dialogs;
+    private GameObject buttons;
+
+    // The level around a boss: the game, the ads, the player's data and body, the world and its UI.
+    // No ground holds bodies here, so gravity is off unless a test needs it.
+    private void World()
+    {
+        Engine.Reset();
+        Physics2D.gravity = Vector2.zero;
+        new GameObject("Game").AddComponent<GameController>();
+        new GameObject("Ads").AddComponent<ManagerAds>().bannerShowing = true;
+        new GameObject("Data").AddComponent<DataManager>().playerData.itemMelee.attack = 30;
+        player = new GameObject("Player") { tag = "Player" };
+        player.AddComponent<BoxCollider2D>();
+        player.AddComponent<PlayerController>();
+        player.AddComponent<Player>();
+        new GameObject("World").AddComponent<WorldGameController>().player = player;
+        var ui = new GameObject("UI");
+        ui.SetActive(false);
+        dialogs = Enumerable.Range(1, 10).Select(i => Inactive("Dialog" + i)).ToArray();
+        buttons = new GameObject("Buttons");
+        Fields.Set(ui.AddComponent<UIPlayController>(), "dialogBoss", dialogs);
+        Fields.Set(ui.GetComponent<UIPlayController>(), "buttonsCommonInGame", buttons);
+        ui.SetActive(true);
+    }
+
+    private static GameObject Inactive(string name)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        return go;
+    }
+
+    // A boss as its scene holds it: the skeleton on a child, its animations 1 s long (an event at
+    // 0.5 s where "Name:event" says so) and the anim_ fields naming them; a body, a 400-wide HP
+    // bar, a camera shake, and the fields given.
+    private static T Boss<T>(string[] anims, params (string field, object value)[] fields) where T : BossBase
+    {
+        var go = Inactive(typeof(T).Name);
+        var spine = new GameObject("Spine").AddComponent<SkeletonAnimation>();
+        spine.transform.SetParent(go.transform);
+        spine.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        var data = spine.skeletonDataAsset.GetSkeletonData(false);
+        go.AddComponent<BoxCollider2D>().isTrigger = true;
+        var body = go.AddComponent<Rigidbody2D>();
+        T boss = go.AddComponent<T>();
+        foreach (string spec in anims.Concat(new[] { "Animation1", "Idle" }))
+        {
+            string[] parts = spec.Split(':');
+            var events = parts.Skip(1).Select(e => new Spine.Event(0.5f, new Spine.EventData(e))).ToArray();
+            data.Animations.Add(new Spine.Animation(parts[0], 1f, events));
+            if (typeof(T).GetField("anim_" + parts[0], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
+            {
+                Fields.Set(boss, "anim_" + parts[0], parts[0]);
+            }
+        }
+        var bar = new GameObject("Bar").AddComponent<RectTransform>();
+        bar.sizeDelta = new Vector2(400f, 20f);
+        Fields.Set(boss, "skeletonAnimation", spine);
+        Fields.Set(boss, "rb2", body);
+        Fields.Set(boss, "heathValue", bar);
+        Fields.Set(boss, "bossHeath", 100f);
+        Fields.Set(boss, "objCoinKillBoss", Inactive("Coin"));
+        Fields.Set(boss, "stunObj", Inactive("Stun"));
+        Fields.Set(boss, "timeCountDownStun", 2f);
+        if (typeof(T).GetField("shake", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
+        {
+            Fields.Set(boss, "shake", new GameObject("Camera").AddComponent<ProCamera2DShake>());
+        }
+        foreach (var (field, value) in fields)
+        {
+            Fields.Set(boss, field, value);
+        }
+        boss.enemyName = EnemyName.B1 + int.Parse(typeof(T).Name.Substring(6)) - 1;
+        go.SetActive(true);
+        return boss;
+    }
+
+    private static Transform At(float x, float y = 0f)
+    {
+        var t = new GameObject("Point").transform;
+        t.position = new Vector3(x, y, 0f);
+        return t;
+    }
+
+    // A field the boss's code set.
+    private static object F(object target, string name)
+    {
+        for (System.Type t = target.GetType(); t != null; t = t.BaseType)
+        {
+            var field = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+            if (field != null)
+            {
+                return field.GetValue(target);
+            }
+        }
+        throw new System.MissingFieldException(name);
+    }
+
+    private static string Anim(BossBase boss) => boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(0)?.ToString();
+
+    private static void Hit(BossBase boss) => boss.TakeDameByPlayer(new object[] { 30, null, Vector2.zero });
+
+    [Fact]
+    public void IntroShowsTheDialogOnceAndHidesTheBannerAndHitsDefeatTheBoss()
+    {
+        World();
+        Boss_02 boss = Boss<Boss_02>(new[] { "Walk", "Scream", "Die" }, ("transStart", At(0f)), ("transEnd", At(5f)));
+        Engine.Step();
+        Assert.True(WorldGameController.Instance.isBossMode);
+        Assert.False(ManagerAds.Instance.bannerShowing);
+
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        Engine.Run(1.1f);
+        Assert.True(dialogs[1].activeSelf);
+        // Later animations do not open the closed dialog again.
+        dialogs[1].SetActive(false);
+        Engine.Run(3f);
+        Assert.False(dialogs[1].activeSelf);
+
+        Hit(boss);
+        Assert.Equal(280f, ((RectTransform)F(boss, "heathValue")).sizeDelta.x, 3);
+        Hit(boss);
+        Hit(boss);
+        Assert.True(GameController.Instance.isPlaying);
+        Hit(boss);
+        Assert.Equal(0f, ((RectTransform)F(boss, "heathValue")).sizeDelta.x);
+        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+        Assert.False(GameController.Instance.isPlaying);
+        Assert.False(buttons.activeSelf);
+        Assert.True(ManagerAds.Instance.bannerShowing);
+    }
+}
