@@ -46,8 +46,9 @@ public class BossesTests
     private static T Boss<T>(string[] anims, params (string field, object value)[] fields) where T : BossBase
     {
         var go = Inactive(typeof(T).Name);
-        var spine = new GameObject("Spine").AddComponent<SkeletonAnimation>();
+        var spine = Inactive("Spine").AddComponent<SkeletonAnimation>();
         spine.transform.SetParent(go.transform);
+        spine.gameObject.SetActive(true);
         spine.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
         var data = spine.skeletonDataAsset.GetSkeletonData(false);
         go.AddComponent<BoxCollider2D>().isTrigger = true;
@@ -138,5 +139,50 @@ public class BossesTests
         Assert.False(GameController.Instance.isPlaying);
         Assert.False(buttons.activeSelf);
         Assert.True(ManagerAds.Instance.bannerShowing);
+    }
+
+    [Fact]
+    public void Boss1JumpsShootsSpikesFromTheCrackAndIsStunned()
+    {
+        World();
+        Physics2D.gravity = new Vector2(0f, -10f);
+        player.transform.position = new Vector3(3f, 0f, 0f);
+        GameObject arrows = Inactive("Arrows");
+        var arrow = new GameObject("Arrow");
+        arrow.transform.SetParent(arrows.transform);
+        arrow.transform.eulerAngles = new Vector3(0f, 0f, 90f);
+        arrow.AddComponent<BoxCollider2D>().isTrigger = true;
+        var arrowBody = arrow.AddComponent<Rigidbody2D>();
+        arrowBody.gravityScale = 0f;
+        Fields.Set(arrow.AddComponent<BossArrow>(), "rb2", arrowBody);
+        Fields.Set(arrow.GetComponent<BossArrow>(), "shootForce", 5f);
+        Boss_01 boss = Boss<Boss_01>(new[] { "Attack1:hit", "Scream", "Stun", "StunHit", "JumpDown", "JumpUp" },
+            ("arrows", arrows), ("jumpForce", new Vector2(2f, 8f)), ("minX", -5f), ("maxX", 5f), ("posYSpawnCrack", -1f));
+        boss.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        Engine.Run(2.5f);
+        Assert.True(boss.transform.position.y > 1f);
+        Engine.Run(1.5f);
+        Assert.Equal(0f, boss.transform.position.y);
+        Assert.True(boss.transform.position.x > 2f);
+
+        Engine.Run(1.3f);
+        Assert.True(arrows.activeSelf);
+        Assert.Equal(new Vector3(3f, -1f, 0f), arrows.transform.position);
+        Assert.True(arrow.transform.position.y > -1f);
+        Engine.Touch(arrow.GetComponent<Collider2D>(), player.GetComponent<Collider2D>());
+        Assert.Equal(299, PlayerController.Instance.hp);
+        Engine.Run(1.5f);
+        Assert.False(arrows.activeSelf);
+        Assert.Equal(arrows.transform.position, arrow.transform.position);
+
+        Engine.Run(1.2f);
+        Assert.True(((GameObject)F(boss, "stunObj")).activeSelf);
+        Hit(boss);
+        Assert.Equal("StunHit", Anim(boss));
+        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+        Engine.Run(2f);
+        Assert.False(((GameObject)F(boss, "stunObj")).activeSelf);
     }
 }
