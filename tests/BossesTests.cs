@@ -109,6 +109,22 @@ public class BossesTests
 
     private static string Anim(BossBase boss) => boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(0)?.ToString();
 
+    // The animations track 0 plays in turn over the seconds, stopping once the last one wanted
+    // starts.
+    private static string Watch(BossBase boss, float seconds, string until = null)
+    {
+        var seen = new System.Collections.Generic.List<string>();
+        for (float t = 0f; t < seconds && (until == null || seen.LastOrDefault() != until); t += 1f / 60f)
+        {
+            Engine.Step();
+            if (Anim(boss) != seen.LastOrDefault())
+            {
+                seen.Add(Anim(boss));
+            }
+        }
+        return string.Join(" ", seen);
+    }
+
     private static void Hit(BossBase boss) => boss.TakeDameByPlayer(new object[] { 30, null, Vector2.zero });
 
     [Fact]
@@ -184,5 +200,33 @@ public class BossesTests
         Assert.Equal(70f, (float)F(boss, "bossHeath"));
         Engine.Run(2f);
         Assert.False(((GameObject)F(boss, "stunObj")).activeSelf);
+    }
+
+    [Fact]
+    public void Boss2WalksAttacksRunsCallsEnemiesAndIsStunned()
+    {
+        World();
+        GameObject hitbox = Inactive("Hitbox");
+        GameObject noti1 = Inactive("Noti1");
+        GameObject noti2 = Inactive("Noti2");
+        Transform spawn1 = At(1f), spawn2 = At(4f);
+        Boss_02 boss = Boss<Boss_02>(new[] { "Attack1:hit", "Attack2:hit", "Attack3:hit", "Die", "Run", "Walk", "Scream", "Stun", "StunLoop", "StunHit" },
+            ("transStart", At(0f)), ("transEnd", At(5f)), ("maxSpeed", 4f), ("forceToApply", 100f), ("targetAttackPlayer", hitbox),
+            ("ObjEnemy", new[] { new GameObject("Enemy") }), ("transSpawEnemy1", spawn1), ("transSpawEnemy2", spawn2), ("noti1", noti1), ("noti2", noti2), ("timeCountDownStun", 5f));
+        player.transform.position = new Vector3(2f, 0f, 0f);
+        Engine.Step();
+
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        Assert.Matches("^Animation1 Idle Scream Walk Attack[12] Walk Attack[12] Run Attack3$", Watch(boss, 15f, "Attack3"));
+        Assert.Equal("Attack3 Scream", Watch(boss, 2f, "Scream"));
+        Engine.Step();
+        Assert.True(noti1.activeSelf);
+        Assert.Equal("Scream Stun StunLoop", Watch(boss, 3f, "StunLoop"));
+        Assert.Equal(spawn1.position, ((GameObject)F(boss, "enemy1")).transform.position);
+        Assert.Equal(spawn2.position, ((GameObject)F(boss, "enemy2")).transform.position);
+
+        Hit(boss);
+        Assert.Equal("StunHit Run", Watch(boss, 1.1f));
+        Assert.True(noti2.activeSelf);
     }
 }

@@ -80,10 +80,13 @@ public class Boss_02 : BossBase
         // Walks at half maxSpeed and runs at maxSpeed toward the point ahead; reaching it ends the
         // move.
         float speed = moveRun ? maxSpeed : maxSpeed / 2f;
-        float direction = posXTarget > transform.position.x ? 1f : -1f;
-        rb2.AddForce(new Vector2(direction * forceToApply, 0f));
-        rb2.velocity = new Vector2(Mathf.Clamp(rb2.velocity.x, -speed, speed), rb2.velocity.y);
-        if ((direction > 0f && transform.position.x >= posXTarget) || (direction < 0f && transform.position.x <= posXTarget))
+        float distance = posXTarget - transform.position.x;
+        if (Mathf.Abs(distance) > speed * Time.fixedDeltaTime)
+        {
+            rb2.AddForce(new Vector2(Mathf.Sign(distance) * forceToApply, 0f));
+            rb2.velocity = new Vector2(Mathf.Clamp(rb2.velocity.x, -speed, speed), rb2.velocity.y);
+        }
+        else
         {
             rb2.velocity = new Vector2(0f, rb2.velocity.y);
             if (moveRun)
