@@ -229,4 +229,37 @@ public class BossesTests
         Assert.Equal("StunHit Run", Watch(boss, 1.1f));
         Assert.True(noti2.activeSelf);
     }
+
+    [Fact]
+    public void Boss3FliesBetweenItsPositionsFiresBurstsAndIsStunned()
+    {
+        World();
+        Random.InitState(1);
+        GameController.Instance.dataPrefab.vfxNomarBossAcqriousLighting = new GameObject("Lightning");
+        GameObject burst = Inactive("Burst");
+        var shooter = new GameObject("Shooter");
+        shooter.transform.SetParent(burst.transform);
+        new GameObject("Gun").transform.SetParent(shooter.transform);
+        var gun = shooter.transform.GetChild(0).gameObject.AddComponent<BulletPool_1>();
+        Fields.Set(gun, "bulletPrefab", new GameObject("Bullet", typeof(Rigidbody2D)));
+        var pool = new GameObject("Pool").AddComponent<BulletPool>();
+        Fields.Set(pool, "bulletPool_1Prefab", burst);
+        Boss_03 boss = Boss<Boss_03>(new[] { "Attack1", "Attack2", "Run", "Stun", "StunLoop", "StunHit" },
+            ("transAttack2Right", At(5f, 2f)), ("transAttack2Left", At(-5f, 2f)), ("posAttack2_1", At(-2f, 2f)), ("posAttack2_2", At(2f, 2f)),
+            ("bossShootPoint", At(0f, 2f)), ("speed", 10f), ("posYStun", -2f), ("posYFlyMax", 2f));
+        boss.transform.position = new Vector3(0f, 2f, 0f);
+        Engine.Step();
+
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        // Seeded: Attack2 at a point, then Attack1 over the player.
+        Assert.Equal("Animation1 Idle Run Idle Attack2 Idle Run Idle Attack1 Idle Run Stun StunLoop", Watch(boss, 20f, "StunLoop"));
+        Assert.True(Object.FindObjectsOfType<Rigidbody2D>().Count(b => b.name.StartsWith("Bullet(")) > 0);
+        Assert.Equal(-2f, boss.transform.position.y);
+        Hit(boss);
+        Assert.Equal(100f, (float)F(boss, "bossHeath"));
+
+        Assert.Equal("StunLoop Idle Run", Watch(boss, 4f, "Run"));
+        Hit(boss);
+        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+    }
 }
