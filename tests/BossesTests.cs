@@ -41,7 +41,7 @@ public class BossesTests
     }
 
     // A boss as its scene holds it: the skeleton on a child, its animations 1 s long (an event at
-    // 0.5 s where "Name:event" says so) and the anim_ fields naming them; a body, a 400-wide HP
+    // 0.5 s where "Name:event" says so, at t s for "event@t") and the anim_ fields naming them; a body, a 400-wide HP
     // bar, a camera shake, and the fields given.
     private static T Boss<T>(string[] anims, params (string field, object value)[] fields) where T : BossBase
     {
@@ -57,7 +57,7 @@ public class BossesTests
         foreach (string spec in anims.Concat(new[] { "Animation1", "Idle" }))
         {
             string[] parts = spec.Split(':');
-            var events = parts.Skip(1).Select(e => new Spine.Event(0.5f, new Spine.EventData(e))).ToArray();
+            var events = parts.Skip(1).Select(e => e.Split('@')).Select(e => new Spine.Event(e.Length > 1 ? float.Parse(e[1], System.Globalization.CultureInfo.InvariantCulture) : 0.5f, new Spine.EventData(e[0]))).ToArray();
             data.Animations.Add(new Spine.Animation(parts[0], 1f, events));
             if (typeof(T).GetField("anim_" + parts[0], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
             {
@@ -261,5 +261,47 @@ public class BossesTests
         Assert.Equal("StunLoop Idle Run", Watch(boss, 4f, "Run"));
         Hit(boss);
         Assert.Equal(70f, (float)F(boss, "bossHeath"));
+    }
+
+    [Fact]
+    public void Boss5AttacksFiresItsLaserAndFadesOutWhenItDies()
+    {
+        World();
+        Random.InitState(1);
+        GameObject[] Objects(int n) => Enumerable.Range(0, n).Select(i => Inactive("Effect" + i)).ToArray();
+        GameObject[] effects = Objects(4);
+        effects[3].AddComponent<AudioSource>();
+        var laser = Inactive("Laser").AddComponent<LazerBoss5>();
+        var hpBar = new GameObject("HP");
+        Boss_05 boss = Boss<Boss_05>(new[] { "Attack1", "Attack1_2", "Attack1_loop", "Attack2:attack2@0.2", "Run:OnIdle@0.8", "StunLoop", "JumpUp", "JumpDown" },
+            ("maxAttack", 2), ("transLeft", At(-4f)), ("transRight", At(4f)), ("lazer", laser), ("pointPlayerAttack", player.transform), ("moveSpeed", 10f),
+            ("flottingHPObj", hpBar), ("backgoundParts", new[] { new GameObject("Forest").AddComponent<ForestBG>() }),
+            ("swipe", Objects(2)), ("sweepWeapon", Objects(2)), ("mount", Objects(4)), ("boss_Effect", effects),
+            ("boss_Source", new GameObject("Audio").AddComponent<AudioSource>()), ("boss_Audio", new AudioClip[6]),
+            ("sprite", new GameObject("S1").AddComponent<SpriteRenderer>()), ("sprite2", new GameObject("S2").AddComponent<SpriteRenderer>()),
+            ("sprite3", new GameObject("S3").AddComponent<SpriteRenderer>()), ("sprite4", new GameObject("S4").AddComponent<SpriteRenderer>()));
+        Engine.Step();
+
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        Assert.Equal("Idle Attack2 Run StunLoop JumpUp", Watch(boss, 10f, "JumpUp"));
+        Assert.Equal(-4f, boss.transform.position.x);
+        Assert.Equal(RigidbodyType2D.Static, boss.GetComponent<Rigidbody2D>().bodyType);
+        Engine.Run(1.1f);
+        Assert.True(laser.gameObject.activeSelf);
+        Assert.Equal(13f, hpBar.transform.position.x, 3);
+        Assert.Equal("JumpUp JumpDown", Watch(boss, 3f, "JumpDown"));
+        Assert.False(laser.gameObject.activeSelf);
+        Assert.Equal(RigidbodyType2D.Dynamic, boss.GetComponent<Rigidbody2D>().bodyType);
+
+        for (int i = 0; i < 4; i++)
+        {
+            Hit(boss);
+        }
+        Engine.Run(0.5f);
+        Assert.InRange(((SpriteRenderer)F(boss, "sprite")).color.a, 0.4f, 0.6f);
+        Engine.Run(2f);
+        Assert.False(boss.GetComponentInChildren<SkeletonAnimation>(true).gameObject.activeSelf);
+        Engine.Run(3.1f);
+        Assert.True(boss == null);
     }
 }
