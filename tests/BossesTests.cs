@@ -304,4 +304,59 @@ public class BossesTests
         Engine.Run(3.1f);
         Assert.True(boss == null);
     }
+
+    [Fact]
+    public void Boss4ScreamsStrikesChargesIntoTheWallIsKnockedBackAndEnrages()
+    {
+        World();
+        Random.InitState(2);
+        var playerLook = player.AddComponent<UnitAnimation>();
+        Fields.Set(playerLook, "skeletonAnimation", player.AddComponent<SkeletonAnimation>());
+        Fields.Set(playerLook, "anim_CombatIdle", "CombatIdle");
+        var pool = new GameObject("Pool").AddComponent<PoolManager>();
+        Fields.Set(pool, "performs", new[] { new GameObject("Strike"), new GameObject("Axe"), new GameObject("Wave") });
+        GameController.Instance.poolManager = pool;
+        var datas = new BossDatas { HealthPoint = 100, BossSound_Stun = "Boss/Stun", BossSound_TakeDame = "Boss/Hit" };
+        datas.bossAnimation.Anim_Enrage = "Enrage";
+        var look = new GameObject("Look").AddComponent<SpriteRenderer>();
+        Boss_04 boss = Boss<Boss_04>(new[] { "Scream", "Attack1:eventAttack1", "Attack2", "Attack3:spawAudioAxe1", "Run", "Stun", "Enrage" },
+            ("posAttack1", Enumerable.Range(0, 6).Select(i => At(i)).ToArray()), ("posAttack3", At(0f)), ("posAttackAxe1", At(-1f, 3f)), ("posAttackAxe2", At(1f, 3f)),
+            ("posXAttack2_Min", -10f), ("posXAttack2_Max", 6f), ("noti1", new GameObject()), ("noti2", new GameObject()), ("noti3", new GameObject()),
+            ("bossDatas", datas), ("rendererDame", look), ("speedMax", 10f), ("boss01", new GameObject().AddComponent<BoxCollider2D>()));
+        Fields.Set(boss, "boxCollider2D", boss.GetComponent<BoxCollider2D>());
+        var look4 = boss.gameObject.AddComponent<UnitAnimation>();
+        Fields.Set(look4, "skeletonAnimation", boss.GetComponentInChildren<SkeletonAnimation>());
+        Fields.Set(boss, "unitAnimation", look4);
+        var wind = new GameObject("Attack2Wind", typeof(BoxCollider2D), typeof(BossAttack));
+        wind.transform.SetParent(boss.transform);
+        boss.transform.position = new Vector3(0f, 1f, 0f);
+        player.transform.position = new Vector3(3f, 1f, 0f);
+        Engine.Step();
+
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        Assert.Equal("Scream Idle Run Attack1 Attack3 Run", Watch(boss, 10f, "Attack3") + " " + Watch(boss, 2f, "Run").Substring(8));
+        Assert.True(dialogs[3].activeSelf);
+        Assert.True(Object.FindObjectsOfType<Transform>().Count(t => t.name == "Strike(Clone)") >= 6);
+        Assert.Equal(2, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Axe(Clone)"));
+
+        player.transform.position = new Vector3(12f, 1f, 0f);
+        Assert.EndsWith("Attack2 Stun", Watch(boss, 20f, "Stun"));
+        Assert.Equal(6f, boss.transform.position.x, 0);
+        Assert.Equal(67f, (float)F(boss, "bossHeath"));
+        Assert.EndsWith("Run", Watch(boss, 2f, "Run"));
+
+        float x = boss.transform.position.x;
+        boss.TakeDameByPlayer(new object[] { 30, false, new Vector2(-1f, 0f) });
+        Engine.Run(0.05f);
+        Assert.Equal(Color.red, look.color);
+        Engine.Run(0.1f);
+        Assert.InRange(boss.transform.position.x - x, -1.1f, -0.6f);
+        Assert.Equal(Color.white, look.color);
+        Hit(boss);
+        Engine.Step();
+        var enrage = boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(1);
+        Assert.Equal("Enrage", enrage.ToString());
+        Engine.Run(0.2f);
+        Assert.Same(enrage, boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(1));
+    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
@@ -112,17 +113,19 @@ public class BossBase : MonoBehaviour
 		this.currentAnimName = name;
 		if (this.skeletonAnimation != null)
 		{
-			TrackEntry entry = this.skeletonAnimation.state.SetAnimation(0, name, loop);
-			entry.TimeScale = time;
-			// The handler goes on this entry's Complete, so it dies with the entry and an older
-			// call's callback does not fire again when a later animation completes.
-			entry.Complete += delegate (TrackEntry trackEntry)
+			this.skeletonAnimation.state.SetAnimation(0, name, loop).TimeScale = time;
+			// The handler goes on the state's Complete event, which fires when any track entry
+			// completes, not only this one; it removes itself there, so it fires once.
+			AnimationState.TrackEntryDelegate handler = null;
+			handler = delegate (TrackEntry trackEntry)
 			{
+				this.skeletonAnimation.state.Complete -= handler;
 				if (_callBack != null)
 				{
 					_callBack();
 				}
 			};
+			this.skeletonAnimation.state.Complete += handler;
 		}
 	}
 
@@ -226,6 +229,72 @@ public class BossBase : MonoBehaviour
 		}
 	}
 
+	// The collider stays a trigger until half a second after the last call, then is solid again.
+	protected IEnumerator StopBoxCollider()
+	{
+		int call = ++this.stopBoxColliderCalls;
+		yield return new WaitForSeconds(0.5f);
+		if (call == this.stopBoxColliderCalls)
+		{
+			this.boxCollider2D.isTrigger = false;
+		}
+	}
+
+	// In a stun the player passes through the boss.
+	protected void SetColliderOffAnim()
+	{
+		this.boxCollider2D.isTrigger = true;
+	}
+
+	protected void ReSetColliderOffAnim()
+	{
+		this.boxCollider2D.isTrigger = false;
+	}
+
+	protected void SetStateAction(BossAction action)
+	{
+		this.stateAction = action;
+	}
+
+	// Whether a wall is within a unit on that side.
+	protected bool CheckFlipXWall(Vector2 direction)
+	{
+		return Physics2D.Raycast(base.transform.position, direction, 1f, LayerMask.GetMask("Wall")).collider != null;
+	}
+
+	// The boss's name in the sound banks ("Boss_04").
+	protected string TypeBoss
+	{
+		get
+		{
+			return base.GetType().Name;
+		}
+	}
+
+	protected bool SpotPlayer
+	{
+		get
+		{
+			return this.playerTargeted;
+		}
+	}
+
+	protected int PlayerLayerMask
+	{
+		get
+		{
+			return LayerMask.GetMask("Player");
+		}
+	}
+
+	protected PlayerController PlayerController
+	{
+		get
+		{
+			return PlayerController.instance;
+		}
+	}
+
 	// The player the boss fights.
 	protected GameObject player
 	{
@@ -308,6 +377,16 @@ public class BossBase : MonoBehaviour
 	protected bool isDie;
 
 	protected bool playerTargeted;
+
+	[SerializeField]
+	protected BoxCollider2D boxCollider2D;
+
+	[SerializeField]
+	protected BossDatas bossDatas;
+
+	private int stopBoxColliderCalls;
+
+	private BossAction stateAction;
 
 	// The states of a boss's fight.
 	public enum BossState

@@ -130,7 +130,7 @@ public partial class Boss_04 : BossBase
 	{
 		// Attack2Wind must be a direct child or this throws.
 		this.Attack2_Wind = base.transform.Find("Attack2Wind").gameObject;
-		this.skeletonAnim.state.Event += this.HandleAnimationStateEvent;
+		this.skeletonAnimation.state.Event += this.HandleAnimationStateEvent;
 	}
 
 	private void HandleAnimationStateEvent(TrackEntry trackEntry, Spine.Event e)
@@ -233,16 +233,16 @@ public partial class Boss_04 : BossBase
 	public override void TakeDameByPlayer(object[] _value)
 	{
 		// Hits are ignored while dead, stunned or outside COMBAT.
-		if (base.IsDeath || base.IsStunt || !this.CheckCurrentState(BossBase.BossState.COMBAT))
+		if (base.isDie || base.IsStunt || !this.CheckCurrentState(BossBase.BossState.COMBAT))
 		{
 			return;
 		}
 		base.TakeDameByPlayer(_value);
 		// A big hit or a killing blow stuns the boss and stops it, with no knockback.
-		if (this.bigTakeDame || base.IsDeath)
+		if (this.bigTakeDame || base.isDie)
 		{
 			base.ChangeStateBoss(BossBase.BossState.STUNT);
-			base.unitRigi.velocity = Vector3.zero;
+			base.rb2.velocity = Vector3.zero;
 			RuntimeManager.PlayOneShot(this.bossDatas.BossSound_Stun, default(Vector3));
 			return;
 		}
@@ -269,20 +269,20 @@ public partial class Boss_04 : BossBase
 		base.ChangeStateBoss(BossBase.BossState.COMBAT);
 		// Clearing these attachments removes the armour pieces. FindSlot returns null for a
 		// missing slot name, so a renamed slot throws here.
-		this.skeletonAnim.skeleton.FindSlot("cape_right_2").Attachment = null;
-		this.skeletonAnim.skeleton.FindSlot("bone15").Attachment = null;
-		this.skeletonAnim.skeleton.FindSlot("bone14").Attachment = null;
-		this.skeletonAnim.skeleton.FindSlot("mask").Attachment = null;
-		this.skeletonAnim.skeleton.FindSlot("PANTS_2").Attachment = null;
-		this.skeletonAnim.skeleton.FindSlot("PANTS").Attachment = null;
-		this.skeletonAnim.skeleton.FindSlot("EFF_HEAD").Attachment = null;
+		this.skeletonAnimation.skeleton.FindSlot("cape_right_2").Attachment = null;
+		this.skeletonAnimation.skeleton.FindSlot("bone15").Attachment = null;
+		this.skeletonAnimation.skeleton.FindSlot("bone14").Attachment = null;
+		this.skeletonAnimation.skeleton.FindSlot("mask").Attachment = null;
+		this.skeletonAnimation.skeleton.FindSlot("PANTS_2").Attachment = null;
+		this.skeletonAnimation.skeleton.FindSlot("PANTS").Attachment = null;
+		this.skeletonAnimation.skeleton.FindSlot("EFF_HEAD").Attachment = null;
 	}
 
 	private void PlayAnimScream()
 	{
 		RuntimeManager.Play("Boss_04_Event", "SFX_Boss_Voice_Alert");
 		RuntimeManager.Play(base.TypeBoss.ToString(), "SFX_Boss_Stun");
-		this.skeletonAnim.AnimationState.SetAnimation(0, this.anim_Scream, false).Complete += delegate(TrackEntry entry)
+		this.skeletonAnimation.AnimationState.SetAnimation(0, this.anim_Scream, false).Complete += delegate(TrackEntry entry)
 		{
 			this.CompletedScream();
 		};
@@ -295,12 +295,14 @@ public partial class Boss_04 : BossBase
 		// This cancels every coroutine on this boss before the collider timer is restarted.
 		base.StopAllCoroutines();
 		this.StartCoroutine(base.StopBoxCollider());
-		base.SetStateAction(Action.COMBAT);
+		base.SetStateAction(BossAction.COMBAT);
 		base.ChangeStateBoss(BossBase.BossState.COMBAT);
 		// Puts the player back on the Player layer and into combat idle once the scream ends.
 		base.PlayerController.gameObject.layer = LayerMask.NameToLayer("Player");
 		this.PlayerController.state = TypeState.IDLE;
 		this.PlayerController.GetUnitAnimation().DoCombatIdle();
+		// The fight starts half a second after the scream.
+		base.Invoke("CheckWalk", 0.5f);
 	}
 
 	private void PlayAnimAttack1()
@@ -309,8 +311,9 @@ public partial class Boss_04 : BossBase
 		this.boxCollider2D.isTrigger = true;
 		base.StopCoroutine(base.StopBoxCollider());
 		this.StartCoroutine(base.StopBoxCollider());
-		base.unitRigi.velocity = Vector3.zero;
-		this.skeletonAnim.AnimationState.SetAnimation(0, this.anim_Attack1, false).Complete += delegate(TrackEntry entry)
+		base.rb2.velocity = Vector3.zero;
+		this.checkWalk = false;
+		this.skeletonAnimation.AnimationState.SetAnimation(0, this.anim_Attack1, false).Complete += delegate(TrackEntry entry)
 		{
 			// The chain continues only in COMBAT, so a stun or defeat during the swing ends it.
 			if (this.CheckCurrentState(BossBase.BossState.COMBAT))
@@ -322,7 +325,7 @@ public partial class Boss_04 : BossBase
 
 	private void CompletedAnimAttack1()
 	{
-		base.unitRigi.velocity = Vector3.zero;
+		base.rb2.velocity = Vector3.zero;
 		this.boxCollider2D.isTrigger = false;
 		// Within 1.3 units the boss keeps striking. The third close strike in a row becomes
 		// Attack3 and resets the count.
@@ -360,12 +363,12 @@ public partial class Boss_04 : BossBase
 	private void PlayAnimAttack2()
 	{
 		Vector2 vectorDirection = this.GetVectorDirection();
-		if (this.IsFlipX)
+		if (!this.IsFlipX)
 		{
 			this.vectorAttack2 = Vector2.left;
 			this.transform.eulerAngles = new Vector3(0.0f, 180f, 0.0f);
 			// The charge target is 15 units ahead, clamped to posXAttack2_Min/Max. At x = 10
-			// facing right with Max 20, the target is 20.
+			// facing right (IsFlipX) with Max 20, the target is 20.
 			this.posXTarget = base.transform.position.x - 15f;
 			if (this.posXTarget <= this.posXAttack2_Min)
 			{
@@ -382,8 +385,8 @@ public partial class Boss_04 : BossBase
 				this.posXTarget = this.posXAttack2_Max;
 			}
 		}
-		// The charge only starts when GetVectorDirection returns zero.
-		if (vectorDirection == Vector2.zero)
+		// The charge starts when the player is on a side (GetVectorDirection is not zero).
+		if (vectorDirection != Vector2.zero)
 		{
 			this.OnCompletedAnimAttack2_1();
 		}
@@ -392,7 +395,10 @@ public partial class Boss_04 : BossBase
 	private void OnCompletedAnimAttack2_1()
 	{
 		RuntimeManager.Play("Boss_04_Event", "SFX_Boss_Voice_Attack_3");
-		this.skeletonAnim.AnimationState.SetAnimation(0, this.anim_Attack2, true);
+		this.skeletonAnimation.AnimationState.SetAnimation(0, this.anim_Attack2, true);
+		// The charge runs alone: the walk and its pending strike stop.
+		this.checkWalk = false;
+		base.CancelInvoke("PlayAnimAttack1");
 		this.moveAttackRun = true;
 	}
 
@@ -402,19 +408,19 @@ public partial class Boss_04 : BossBase
 		this.CheckAttack2();
 		if (Input.GetKeyDown(KeyCode.A))
 		{
-			base.unitRigi.velocity = new Vector2(-3f, 5f);
+			base.rb2.velocity = new Vector2(-3f, 5f);
 			base.transform.DOLocalMoveX(base.transform.position.x - 0.5f, 0.5f, false).SetId(this.tweenerId);
 		}
 		if (Input.GetKeyDown(KeyCode.S))
 		{
-			base.unitRigi.velocity = new Vector2(3f, -5f);
+			base.rb2.velocity = new Vector2(3f, -5f);
 			base.transform.DOLocalMoveX(base.transform.position.x + 0.5f, 0.5f, false).SetId(this.tweenerId);
 		}
 	}
 
 	private void FixedUpdate()
 	{
-		if (base.IsDeath)
+		if (base.isDie)
 		{
 			return;
 		}
@@ -423,17 +429,17 @@ public partial class Boss_04 : BossBase
 			Vector2 vectorDirection = this.GetVectorDirection();
 			// Charge speed is ±speedMax × 10 × fixedDeltaTime; with speedMax 10 and a 0.02 s step
 			// that is ±2 on x. Vertical velocity is kept so gravity still applies.
-			Vector3 vector = Vector3.SmoothDamp(base.unitRigi.velocity, new Vector2(((vectorDirection.x != 1f) ? -((float)this.speedMax) : ((float)this.speedMax)) * 10f * Time.fixedDeltaTime, base.unitRigi.velocity.y), ref this.velocity, this.currentMovementSmoothing);
+			Vector3 vector = Vector3.SmoothDamp(base.rb2.velocity, new Vector2(((vectorDirection.x != 1f) ? -((float)this.speedMax) : ((float)this.speedMax)) * 10f * Time.fixedDeltaTime, base.rb2.velocity.y), ref this.velocity, this.currentMovementSmoothing);
 			// The charge ends once the boss reaches or passes posXTarget in the direction it
 			// faces. Velocity is zeroed before the follow-up runs.
-			if ((this.IsFlipX && base.transform.position.x <= this.posXTarget) || (!this.IsFlipX && base.transform.position.x >= this.posXTarget))
+			if ((!this.IsFlipX && base.transform.position.x <= this.posXTarget) || (this.IsFlipX && base.transform.position.x >= this.posXTarget))
 			{
 				this.moveAttackRun = false;
-				base.unitRigi.velocity = Vector3.zero;
+				base.rb2.velocity = Vector3.zero;
 				this.OnCompletedAnimAttack2_2();
 				return;
 			}
-			base.unitRigi.velocity = vector;
+			base.rb2.velocity = vector;
 			// The first step of a move uses whatever smoothing was left from before. Later steps
 			// use m_MovementSmoothing.
 			this.currentMovementSmoothing = this.m_MovementSmoothing;
@@ -449,7 +455,7 @@ public partial class Boss_04 : BossBase
 			{
 				num += 2f;
 			}
-			Vector3 vector2 = Vector3.SmoothDamp(base.unitRigi.velocity, new Vector2(num, base.unitRigi.velocity.y), ref this.velocity, this.currentMovementSmoothing);
+			Vector3 vector2 = Vector3.SmoothDamp(base.rb2.velocity, new Vector2(num, base.rb2.velocity.y), ref this.velocity, this.currentMovementSmoothing);
 			if (this.IsTouchWall && ((this.IsFlipX && base.CheckFlipXWall(Vector2.right)) || (!this.IsFlipX && base.CheckFlipXWall(Vector2.left))))
 			{
 				if (!this.IsFlipX)
@@ -468,27 +474,29 @@ public partial class Boss_04 : BossBase
 			}
 			// When the player is behind the boss, it turns to face them only while not rising and
 			// with no wall on that side. That step skips setting velocity.
-			if ((!this.IsFlipX && vectorDirection2.x == 1f && base.unitRigi.velocity.y <= 0f && !base.CheckFlipXWall(Vector2.right)) || (this.IsFlipX && vectorDirection2.x != 1f && base.unitRigi.velocity.y <= 0f && !base.CheckFlipXWall(Vector2.left)))
+			if ((!this.IsFlipX && vectorDirection2.x == 1f && base.rb2.velocity.y <= 0f && !base.CheckFlipXWall(Vector2.right)) || (this.IsFlipX && vectorDirection2.x != 1f && base.rb2.velocity.y <= 0f && !base.CheckFlipXWall(Vector2.left)))
 			{
 				this.FlipXScaleX(vectorDirection2, false, false, true);
 				this.vectorAttack2 = vectorDirection2;
 				return;
 			}
-			base.unitRigi.velocity = vector2;
+			base.rb2.velocity = vector2;
 			this.currentMovementSmoothing = this.m_MovementSmoothing;
 		}
 	}
 
 	private void CheckAttack2()
 	{
-		if (base.IsDeath)
+		if (base.isDie)
 		{
 			return;
 		}
-		if (base.CurrentHealth <= this.bossDatas.HealthPoint / 4)
+		// Set once: setting it again each frame would restart the loop.
+		TrackEntry enrage = this.skeletonAnimation.state.GetCurrent(1);
+		if (base.bossHeath <= this.bossDatas.HealthPoint / 4 && (enrage == null || enrage.ToString() != this.bossDatas.bossAnimation.Anim_Enrage))
 		{
 			// The enrage loop runs on track 1, layered over the main track 0.
-			this.skeletonAnim.state.SetAnimation(1, this.bossDatas.bossAnimation.Anim_Enrage, true);
+			this.skeletonAnimation.state.SetAnimation(1, this.bossDatas.bossAnimation.Anim_Enrage, true);
 		}
 	}
 
@@ -529,11 +537,11 @@ public partial class Boss_04 : BossBase
 		this.noti2.SetActive(false);
 		this.noti3.SetActive(false);
 		// One stun removes a third of HealthPoint, e.g. 300 of 900.
-		base.CurrentHealth -= base.BossDatas.HealthPoint / 3;
+		base.bossHeath -= base.bossDatas.HealthPoint / 3;
 		this.checkStun = false;
 		this.Attack2_Wind.SetActive(false);
 		base.SetColliderOffAnim();
-		this.skeletonAnim.AnimationState.SetAnimation(0, this.anim_Stun, false).Complete += delegate(TrackEntry entry)
+		this.skeletonAnimation.AnimationState.SetAnimation(0, this.anim_Stun, false).Complete += delegate(TrackEntry entry)
 		{
 			if (this.CheckCurrentState(BossBase.BossState.COMBAT))
 			{
@@ -545,7 +553,7 @@ public partial class Boss_04 : BossBase
 	private void PlayAnimStunLoop()
 	{
 		this.checkStun = true;
-		this.skeletonAnim.AnimationState.SetAnimation(0, this.anim_StunLoop, true);
+		this.skeletonAnimation.AnimationState.SetAnimation(0, this.anim_StunLoop, true);
 	}
 
 	private void PlayAnimEndStun()
@@ -574,7 +582,7 @@ public partial class Boss_04 : BossBase
 		// The effect is tilted 6 degrees per unit of the cast result.
 		perform.transform.eulerAngles = new Vector3(0f, 0f, (float)(6 * straightDirectionCast));
 		this.FlipXScaleX(this.vectorRaycastTarget, false, false, false);
-		this.skeletonAnim.AnimationState.SetAnimation(0, this.anim_Attack3, false).Complete += delegate(TrackEntry entry)
+		this.skeletonAnimation.AnimationState.SetAnimation(0, this.anim_Attack3, false).Complete += delegate(TrackEntry entry)
 		{
 			if (this.CheckCurrentState(BossBase.BossState.COMBAT))
 			{
@@ -595,7 +603,7 @@ public partial class Boss_04 : BossBase
 		// one.
 		this.TweenerKill();
 		this.check_PlayerTarget = true;
-		this.skeletonAnim.AnimationState.SetAnimation(0, this.anim_Run, true);
+		this.skeletonAnimation.AnimationState.SetAnimation(0, this.anim_Run, true);
 		this.speedMax = 0;
 		// Speed ramps from 0 to 10 over 0.2 s. It is rounded to whole numbers on each update.
 		DOTween.To(delegate()

@@ -12,6 +12,8 @@ public class GameController : SingletonMonoBehaviour<GameController>
 
 	public DataPrefab dataPrefab = new DataPrefab();
 
+	public PoolManager poolManager;
+
 	public static GameController GetInstance()
 	{
 		return Instance;
