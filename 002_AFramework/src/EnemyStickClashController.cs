@@ -1,4 +1,6 @@
 using DG.Tweening;
+using MoreMountains.NiceVibrations;
+using TMPro;
 using UnityEngine;
 
 /// <summary>
@@ -15,6 +17,7 @@ public abstract class EnemyStickClashController : MonoBehaviour
 
     [SerializeField] GameObject shadowFakeObj;
     private Vector2 startShadowPos;
+    [SerializeField] private TextMeshPro fight360Text;
 
     public abstract void Fight();
     public abstract void DelayFightNextStep();
@@ -59,7 +62,7 @@ public abstract class EnemyStickClashController : MonoBehaviour
     {
         Debug.Log("You Losssssssssssss");
         Vibration.VibratePop();
-        AudioController.Ins.PlaySound(AudioController.Ins.lose);
+        SoundManager.Ins.PlaySound(SoundManager.Ins.lose);
         CameraFollow.current.IsFighting(false);
         GameController.current.isPlaying = false;
         FightController.Instance.IsAnimation360AttackActive(false);
@@ -84,6 +87,17 @@ public abstract class EnemyStickClashController : MonoBehaviour
             enemyStat.currentLevelFight = Constants.Fight.LEVEL_ONE_FIGHT;
         }
         enemyStat.currentLevelFight++;
+    }
+
+    /// <summary>
+    /// Shows the run counter over the enemy, when it has a text for it.
+    /// </summary>
+    protected void ShowText360Fight(int number)
+    {
+        if (fight360Text)
+        {
+            fight360Text.text = number.ToString();
+        }
     }
 
     public void SetAlphaValue(float value)
