@@ -9,6 +9,7 @@ public class BossesTests
     private GameObject player;
     private GameObject[] dialogs;
     private GameObject buttons;
+    private GameObject win;
 
     // The level around a boss: the game, the ads, the player's data and body, the world and its UI.
     // No ground holds bodies here, so gravity is off unless a test needs it.
@@ -17,7 +18,15 @@ public class BossesTests
         Engine.Reset();
         Physics2D.gravity = Vector2.zero;
         new GameObject("Game").AddComponent<GameController>();
-        new GameObject("Ads").AddComponent<ManagerAds>().bannerShowing = true;
+        var ads = Inactive("Ads").AddComponent<ManagerAds>();
+        Fields.Set(ads, "apiInfor", new ApiInfor { IsUseBanner = true, BannerId = "banner" });
+        ads.gameObject.SetActive(true);
+        ads.ShowBanner(AdType.Bottom);
+        win = Inactive("WinPanel");
+        var uiController = Inactive("UIController").AddComponent<UIController>();
+        Fields.Set(uiController, "winPanel", win);
+        uiController.gameObject.SetActive(true);
+        new GameObject("GameManager").AddComponent<GameManager>();
         new GameObject("Data").AddComponent<DataManager>().playerData.itemMelee.attack = 30;
         player = new GameObject("Player") { tag = "Player" };
         player.AddComponent<BoxCollider2D>();
@@ -134,7 +143,7 @@ public class BossesTests
         Boss_02 boss = Boss<Boss_02>(new[] { "Walk", "Scream", "Die" }, ("transStart", At(0f)), ("transEnd", At(5f)));
         Engine.Step();
         Assert.True(WorldGameController.Instance.isBossMode);
-        Assert.False(ManagerAds.Instance.bannerShowing);
+        Assert.Equal(0f, ManagerAds.Instance.bannerHeight);
 
         Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
         Engine.Run(1.1f);
@@ -154,7 +163,9 @@ public class BossesTests
         Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
         Assert.False(GameController.Instance.isPlaying);
         Assert.False(buttons.activeSelf);
-        Assert.True(ManagerAds.Instance.bannerShowing);
+        Assert.True(ManagerAds.Instance.bannerHeight > 0f);
+        Assert.True(win.activeSelf);
+        Assert.Equal(GameState.Win, GameManager.instance.gameState);
     }
 
     [Fact]

@@ -13,4 +13,9 @@ public class DataManager : SingletonMono<DataManager>
     }
 
     public static DataContext Context = new DataContext();
+
+    /// <summary>
+    /// What the player carries into a boss fight (its melee weapon).
+    /// </summary>
+    public PlayerData playerData = new PlayerData();
 }

@@ -45,6 +45,7 @@ public class GameController : SingletonMonoBehaviour<GameController>
     public int SceneName;
     public PlayerData playerData = new PlayerData();
     public DataPrefab dataPrefab = new DataPrefab();
+    public PoolManager poolManager;
     public List<MonoBehaviour> listEnemyInTutorial = new List<MonoBehaviour>();
     public SkeletonAnimation spiderSkeleton;
 

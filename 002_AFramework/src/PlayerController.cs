@@ -45,6 +45,28 @@ public class PlayerController : SingletonMonoBehaviour<PlayerController>
 
     public bool IsProtected => protectionTimeLeft > 0f;
 
+    /// <summary>
+    /// The player's state as bosses read and set it: DEATH while dead.
+    /// </summary>
+    public TypeState state
+    {
+        get => isDead ? TypeState.DEATH : TypeState.IDLE;
+        set => isDead = value == TypeState.DEATH;
+    }
+
+    public UnitAnimation GetUnitAnimation()
+    {
+        return GetComponent<UnitAnimation>();
+    }
+
+    /// <summary>
+    /// A boss's hit: HitDame from where the player stands, knocked back when the push is not zero.
+    /// </summary>
+    public void SetTakeDame(int dame, Vector2 knockBack, Transform attacker, string effect)
+    {
+        HitDame(dame, transform.position, knockBack != Vector2.zero);
+    }
+
     public override void Awake()
     {
         base.Awake();
