@@ -11,25 +11,49 @@ public class BananaAttack1Manager : MonoBehaviour
 		// With no bananas assigned, nothing happens.
 		if (this.bananas.Length != 0)
 		{
-			// Picks a random slot. If that banana is already showing, it tries again with a new
-			// random pick.
+			// Picks a random slot among the bananas not showing; when all are showing, none is
+			// added.
 			int num = UnityEngine.Random.Range(0, this.bananas.Length);
-			if (!this.bananas[num].activeInHierarchy)
+			for (int i = 0; i < this.bananas.Length; i++)
 			{
-				base.StartCoroutine(this.Show(isRighttoLeft));
-			}
-			else
-			{
-				this.ActiveAttack(isRighttoLeft);
+				int index = (num + i) % this.bananas.Length;
+				if (!this.bananas[index].activeInHierarchy)
+				{
+					base.StartCoroutine(this.Show(index, isRighttoLeft));
+					return;
+				}
 			}
 		}
 	}
 
+	// Moves the drop to the next of its points, in turn.
+	public void nextPosAttack1()
+	{
+		if (this.posAttack1.Length != 0)
+		{
+			this.indexPosAttack1 = (this.indexPosAttack1 + 1) % this.posAttack1.Length;
+			base.transform.position = this.posAttack1[this.indexPosAttack1].position;
+		}
+	}
+
+	// Drops a banana from where the drop stands; past the arena's midline x = 30 it goes right to
+	// left.
+	public void Play()
+	{
+		this.isTakeDame = false;
+		this.ActiveAttack(base.transform.position.x >= 30f);
+	}
+
 	// Token: 0x06000422 RID: 1058 RVA: 0x0000F865 File Offset: 0x0000DA65
-	private IEnumerator Show(bool isRighttoLeft)
+	private IEnumerator Show(int index, bool isRighttoLeft)
 	{
 		yield return new WaitForSeconds(this.timeDelayShowNext);
-		this.bananas[UnityEngine.Random.Range(0, this.bananas.Length)].SetActive(true);
+		// A boss hit by the charge in the meantime drops nothing.
+		if (this.isTakeDame)
+		{
+			yield break;
+		}
+		this.bananas[index].SetActive(true);
 		if (isRighttoLeft)
 		{
 			// Scale x of 1 is used for right-to-left; -1 mirrors the whole group for
@@ -50,4 +74,12 @@ public class BananaAttack1Manager : MonoBehaviour
 	// Token: 0x040003A3 RID: 931
 	[SerializeField]
 	private float timeDelayShowNext;
+
+	[SerializeField]
+	private Transform[] posAttack1;
+
+	private int indexPosAttack1;
+
+	// Set when the boss is hit by the charge: the drop waiting to show is called off.
+	public bool isTakeDame;
 }

@@ -18,7 +18,7 @@ public class BananaAttack1_Boss8 : MonoBehaviour
 		// plays and the Animator resumes.
 		yield return null;
 		this.animator.enabled = false;
-		yield return Cache.GetWFS(this.timeShow);
+		yield return Yielders.Get(this.timeShow);
 		SkeletonAnimationHandleExample component = base.gameObject.GetComponent<SkeletonAnimationHandleExample>();
 		// The Spine handler is optional; without it only the Animator is turned back on.
 		if (component != null)
@@ -32,6 +32,7 @@ public class BananaAttack1_Boss8 : MonoBehaviour
 	// Token: 0x0600042C RID: 1068 RVA: 0x00003503 File Offset: 0x00001703
 	private void HideBanana()
 	{
+		base.gameObject.SetActive(false);
 	}
 
 	// Token: 0x040003A9 RID: 937

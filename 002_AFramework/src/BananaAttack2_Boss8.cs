@@ -7,6 +7,9 @@ public class BananaAttack2_Boss8 : MonoBehaviour
 	// Token: 0x06000434 RID: 1076 RVA: 0x00003503 File Offset: 0x00001703
 	private void OnEnable()
 	{
+		// A pooled banana flies again and can hurt until it lands.
+		this.hasTargetGround = false;
+		this.myBody.isKinematic = false;
 	}
 
 	// Token: 0x06000435 RID: 1077 RVA: 0x0003A53C File Offset: 0x0003873C
@@ -36,10 +39,10 @@ public class BananaAttack2_Boss8 : MonoBehaviour
 	// Token: 0x06000436 RID: 1078 RVA: 0x0003A5F4 File Offset: 0x000387F4
 	public void AddForce(Vector2 direction, float force)
 	{
-		// Each axis is drawn between the direction value and force. Direction (2,3) with force 8
-		// gives x between 2 and 8 and y between 3 and 8.
-		this.forceAdd.x = UnityEngine.Random.Range(direction.x, force);
-		this.forceAdd.y = UnityEngine.Random.Range(direction.y, force);
+		// The throw goes along direction, each axis scaled by its own draw between 1 and force.
+		// Direction (-1,1) with force 8 gives x between -8 and -1 and y between 1 and 8.
+		this.forceAdd.x = direction.x * UnityEngine.Random.Range(1f, force);
+		this.forceAdd.y = direction.y * UnityEngine.Random.Range(1f, force);
 		this.myBody.AddForce(this.forceAdd, ForceMode2D.Impulse);
 		// Spin is the same fixed torqueValue impulse on every call.
 		this.myBody.AddTorque(this.torqueValue, ForceMode2D.Impulse);
@@ -48,6 +51,8 @@ public class BananaAttack2_Boss8 : MonoBehaviour
 	// Token: 0x06000437 RID: 1079 RVA: 0x0000F910 File Offset: 0x0000DB10
 	private void ShowEffBanana()
 	{
+		// The banana bursts on the player and is gone.
+		base.gameObject.SetActive(false);
 	}
 
 	// Token: 0x040003AE RID: 942

@@ -388,6 +388,126 @@ public class BossBase : MonoBehaviour
 
 	private BossAction stateAction;
 
+	// Members bosses 6 to 9 use.
+
+	// The skeleton, its body and its state under the names the later bosses use.
+	protected SkeletonAnimation spine
+	{
+		get
+		{
+			return this.skeletonAnimation;
+		}
+	}
+
+	protected Rigidbody2D rb2d
+	{
+		get
+		{
+			return this.rb2;
+		}
+	}
+
+	protected bool isDied
+	{
+		get
+		{
+			return this.isDie;
+		}
+	}
+
+	// The health of the current phase; a new phase starts full again.
+	protected float currentHp
+	{
+		get
+		{
+			return this.bossHeath;
+		}
+		set
+		{
+			this.bossHeath = value;
+		}
+	}
+
+	protected float maxHp
+	{
+		get
+		{
+			return this.maxHeath;
+		}
+	}
+
+	// Stays true while the boss holds more than half its health; from half down, a landing may
+	// show the low-HP banner.
+	protected void SetLowHP()
+	{
+		this.checkLowHP = this.currentHp > this.maxHp / 2f;
+	}
+
+	// The end of a phase: the last one defeats the boss. An earlier one shields the boss for
+	// timeEventPhase seconds, then the next phase starts with full health.
+	protected IEnumerator StartEventPhase()
+	{
+		if (this.currentPhase >= this.maxPhase)
+		{
+			this.DefeatBoss();
+			yield break;
+		}
+		this._isHasShield = true;
+		yield return new WaitForSeconds(this.timeEventPhase);
+		this.currentPhase++;
+		this.currentHp = this.maxHp;
+		this.SetLowHP();
+		this.LowBar.gameObject.SetActive(true);
+		this.LowBar.SetPercentHP(this.currentHp, this.maxHp, 2);
+		this.HightBar.SetPercentHP(this.currentHp, this.maxHp, 3);
+		this._isHasShield = false;
+	}
+
+	// Idle between phases, and once defeated it stays.
+	protected void CheckPhaseAndSetAnimIdle()
+	{
+		this.skeletonAnimation.AnimationState.SetAnimation(0, "Idle", !this.isDie);
+	}
+
+	// The trigger the player's attacks meet.
+	[SerializeField]
+	protected GameObject triggerPlayer;
+
+	[SerializeField]
+	protected GameController.BossName Name_Boss;
+
+	[SerializeField]
+	protected BossHPBar LowBar;
+
+	[SerializeField]
+	protected BossHPBar HightBar;
+
+	[SerializeField]
+	protected int maxPhase = 1;
+
+	protected int currentPhase = 1;
+
+	[SerializeField]
+	protected float timeEventPhase = 2f;
+
+	protected bool checkLowHP = true;
+
+	// A shielded boss ignores hits.
+	protected bool _isHasShield;
+
+	protected bool isTouch_Water;
+
+	protected bool isEventAnyTimeWasShown;
+
+	protected float timePlayerTakeDamage;
+
+	// Whether the player plays a boss (no Uzi counter then).
+	protected bool isBossPlayer;
+
+	protected bool isGoToUzi;
+
+	protected bool isHitCharge;
+
 	// The states of a boss's fight.
 	public enum BossState
 	{

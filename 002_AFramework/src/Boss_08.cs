@@ -1,3 +1,4 @@
+using System.Collections;
 using Com.LuisPedroFonseca.ProCamera2D;
 using DG.Tweening;
 using Spine;
@@ -47,6 +48,7 @@ public class Boss_08 : BossBase
     private bool checkShowNoti = false;
     void Start()
     {
+        StartData();
         currentMovementSmoothing = m_MovementSmoothing;
         spine.skeleton.SetSkin("Phase2");
         // Every attack step below depends on this subscription. Without it, no animation event
@@ -214,6 +216,16 @@ public class Boss_08 : BossBase
         StartCoroutine(StartAttack2());
         BananaAttack2Manager.Instance.ParkAllBanana();
     }
+    // The bananas leave one by one from the spawn point, thrown the way the boss faces, after the
+    // old ones are parked.
+    private IEnumerator StartAttack2()
+    {
+        for (int i = 0; i < numberAttack2; i++)
+        {
+            yield return new WaitForSeconds(0.2f);
+            BananaAttack2Manager.Instance.Throw(posSpawBananaAttack2.position, transform.localScale.x < 0);
+        }
+    }
     private void BeforAttack2()
     {
         spine.transform.localScale = new Vector3(1, 1, 1);
@@ -328,7 +340,6 @@ public class Boss_08 : BossBase
         if (checkShowNoti)
         {
             SoundManager.Instance.playSoundAsync(SoundManager.SoundName.boss08_Drop);
-            gameObject.SetActive(false);
             notifiJump.SetActive(false);
             checkShowNoti = false;
             StartJumpDown();
@@ -349,7 +360,6 @@ public class Boss_08 : BossBase
             {
                 transform.position = new Vector3(transform.position.x, posYJumpMax, transform.position.z);
             }
-            transform.localPosition = new Vector2(transform.position.x, 0);
             rb2d.velocity = Vector2.zero;
             // All colliders are turned off so the leap passes through the ground and triggers.
             foreach (var c in GetComponents<Collider2D>())

@@ -1,0 +1,210 @@
+using System.Linq;
+using Spine.Unity;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class Bosses6To9Tests
+{
+    private GameObject player;
+
+    // The level around a boss: the game, its ads and sounds, the player's data and body, the world.
+    private void World()
+    {
+        Engine.Reset();
+        Physics2D.gravity = Vector2.zero;
+        new GameObject("Game").AddComponent<GameController>();
+        var ads = Inactive("Ads").AddComponent<ManagerAds>();
+        Fields.Set(ads, "apiInfor", new ApiInfor { IsUseBanner = true, BannerId = "banner" });
+        ads.gameObject.SetActive(true);
+        var sound = Inactive("Sound").AddComponent<SoundManager>();
+        Fields.Set(sound, "clips", new AudioClip[0]);
+        sound.gameObject.SetActive(true);
+        new GameObject("Data").AddComponent<DataManager>().playerData.itemMelee.attack = 30;
+        player = new GameObject("Player") { tag = "Player", layer = 8 };
+        player.AddComponent<BoxCollider2D>();
+        player.AddComponent<PlayerController>();
+        player.AddComponent<Player>();
+        new GameObject("World").AddComponent<WorldGameController>().player = player;
+    }
+
+    private static GameObject Inactive(string name)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        return go;
+    }
+
+    // A boss as its scene holds it: the skeleton on a child, its animations 1 s long (an event at
+    // t s for "event@t", 0.5 s without @) and the anim_ fields naming them; a body, an HP bar,
+    // and the fields given.
+    private static T Boss<T>(string[] anims, params (string field, object value)[] fields) where T : BossBase
+    {
+        var go = Inactive(typeof(T).Name);
+        var spine = Inactive("Spine").AddComponent<SkeletonAnimation>();
+        spine.transform.SetParent(go.transform);
+        spine.gameObject.SetActive(true);
+        spine.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        var data = spine.skeletonDataAsset.GetSkeletonData(false);
+        go.AddComponent<BoxCollider2D>().isTrigger = true;
+        var body = go.AddComponent<Rigidbody2D>();
+        T boss = go.AddComponent<T>();
+        foreach (string spec in anims.Concat(new[] { "Animation1", "Idle" }))
+        {
+            string[] parts = spec.Split(':');
+            var events = parts.Skip(1).Select(e => e.Split('@')).Select(e => new Spine.Event(e.Length > 1 ? float.Parse(e[1], System.Globalization.CultureInfo.InvariantCulture) : 0.5f, new Spine.EventData(e[0]))).ToArray();
+            if (!data.Animations.Any(a => a.Name == parts[0]))
+            {
+                data.Animations.Add(new Spine.Animation(parts[0], 1f, events));
+            }
+            if (typeof(T).GetField("anim_" + parts[0], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
+            {
+                Fields.Set(boss, "anim_" + parts[0], parts[0]);
+            }
+        }
+        var bar = new GameObject("Bar").AddComponent<RectTransform>();
+        bar.sizeDelta = new Vector2(400f, 20f);
+        Fields.Set(boss, "skeletonAnimation", spine);
+        Fields.Set(boss, "rb2", body);
+        Fields.Set(boss, "heathValue", bar);
+        Fields.Set(boss, "bossHeath", 100f);
+        Fields.Set(boss, "objCoinKillBoss", Inactive("Coin"));
+        foreach (var (field, value) in fields)
+        {
+            Fields.Set(boss, field, value);
+        }
+        go.SetActive(true);
+        return boss;
+    }
+
+    private static Transform At(float x, float y = 0f)
+    {
+        var t = new GameObject("Point").transform;
+        t.position = new Vector3(x, y, 0f);
+        return t;
+    }
+
+    private static object F(object target, string name)
+    {
+        for (System.Type t = target.GetType(); t != null; t = t.BaseType)
+        {
+            var field = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
+            if (field != null)
+            {
+                return field.GetValue(target);
+            }
+        }
+        throw new System.MissingFieldException(name);
+    }
+
+    private static string Anim(BossBase boss) => boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(0)?.ToString();
+
+    private static void RunUntil(BossBase boss, string anim, float seconds)
+    {
+        for (float t = 0f; t < seconds && Anim(boss) != anim; t += 1f / 60f)
+        {
+            Engine.Step();
+        }
+    }
+
+    private static BossHPBar Bar()
+    {
+        var bar = Inactive("HPBar").AddComponent<BossHPBar>();
+        Fields.Set(bar, "fill", new GameObject("Fill").AddComponent<Image>());
+        bar.gameObject.SetActive(true);
+        return bar;
+    }
+
+    [Fact]
+    public void Boss8DropsAndThrowsBananasRunsWhenChargedLeapsLandsAndChangesPhase()
+    {
+        World();
+        new GameObject("Tags").AddComponent<TagController>();
+        var ui = Inactive("UIInGame").AddComponent<ManagerUIInGame>();
+        ui._textUziBullet = new GameObject("Uzi").AddComponent<Text>();
+        ui.gameObject.SetActive(true);
+        var context = Inactive("Context").AddComponent<GameContext>();
+        Fields.Set(context, "probabilityBannerShowLowHPBoss", 100);
+        context.gameObject.SetActive(true);
+        GameObject drop = Inactive("Drop");
+        GameObject[] dropped = Enumerable.Range(0, 2).Select(i => Inactive("Banana" + i)).ToArray();
+        var attack1 = drop.AddComponent<BananaAttack1Manager>();
+        Fields.Set(attack1, "bananas", dropped);
+        Fields.Set(attack1, "posAttack1", new[] { At(40f, 5f), At(10f, 5f) });
+        drop.SetActive(true);
+        GameObject throws = Inactive("Throws");
+        var thrown = Enumerable.Range(0, 6).Select(i => Inactive("Thrown" + i)).Select(go =>
+        {
+            go.AddComponent<CircleCollider2D>().isTrigger = true;
+            var banana = go.AddComponent<BananaAttack2_Boss8>();
+            Fields.Set(banana, "myBody", go.AddComponent<Rigidbody2D>());
+            Fields.Set(banana, "m_WhatIsTarget", (LayerMask)(1 << 8));
+            return banana;
+        }).ToArray();
+        Fields.Set(throws.AddComponent<BananaAttack2Manager>(), "bananas", thrown);
+        Fields.Set(throws.GetComponent<BananaAttack2Manager>(), "direction", new Vector2(1f, 1f));
+        Fields.Set(throws.GetComponent<BananaAttack2Manager>(), "force", 3f);
+        throws.SetActive(true);
+        Boss_08 boss = Boss<Boss_08>(new[] { "Idle:PlayAnimAttack1@0.5", "Attack1:BeforAttack1@0.2:PlayAnimAttack2@0.9", "Attack2:BeforAttack2@0.1:Attack2@0.3",
+            "Stun1:SetMoveToPosAttack@0.2", "StunHit", "StunLoop", "Run" },
+            ("attack1Manager", attack1), ("posSpawBananaAttack2", At(0f, 2f)), ("speedMax", 20f), ("maxPhase", 2), ("timeEventPhase", 1f),
+            ("triggerPlayer", Inactive("Hurtbox")), ("LowBar", Bar()), ("HightBar", Bar()), ("Name_Boss", GameController.BossName.Boss8),
+            ("posYJumpMax", 5f), ("speedJumpUp", 1f), ("notifiJump", new GameObject()), ("triggerGround", new GameObject()),
+            ("triggerAttack3", new GameObject()), ("coll2D", new GameObject().AddComponent<CapsuleCollider2D>()));
+        boss.GetComponentInChildren<SkeletonAnimation>().skeletonDataAsset.GetSkeletonData(false).Skins.Add(new Spine.Skin("Phase2"));
+        boss.GetComponentInChildren<SkeletonAnimation>().loop = true;
+        boss.GetComponentInChildren<SkeletonAnimation>().AnimationName = "Idle";
+
+        // The idle starts the drop; the second drop point shows one banana.
+        RunUntil(boss, "Attack1", 1f);
+        Engine.Run(0.3f);
+        Assert.Equal(new Vector3(10f, 5f, 0f), drop.transform.position);
+        Assert.Single(dropped, b => b.activeSelf);
+        dropped[0].SetActive(true);
+        dropped[1].SetActive(true);
+        attack1.Play();
+        Engine.Run(0.1f);
+
+        // Then four or five bananas are thrown to the right, the way the boss faces.
+        RunUntil(boss, "Attack2", 1f);
+        Engine.Run(1.5f);
+        Assert.InRange(thrown.Count(b => b.gameObject.activeSelf), 4, 5);
+        Assert.True(thrown[0].GetComponent<Rigidbody2D>().velocity.x > 0f);
+        Engine.Touch(thrown[0].GetComponent<Collider2D>(), player.GetComponent<Collider2D>());
+        Assert.Equal(299, PlayerController.Instance.hp);
+        Assert.False(thrown[0].gameObject.activeSelf);
+
+        // The charge stuns it; it runs to its own edge and is hurtable again.
+        boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.CHARGE, 30 });
+        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+        Assert.Equal("Stun1", Anim(boss));
+        RunUntil(boss, "StunHit", 5f);
+        Assert.InRange(boss.transform.position.x, -17f, -15f);
+        Engine.Run(0.4f);
+        Assert.True(((GameObject)F(boss, "triggerPlayer")).activeSelf);
+        Assert.Equal("Enemy", ((GameObject)F(boss, "triggerPlayer")).tag);
+
+        // Under half its health, it leaps, comes back from the other side and may show the banner.
+        boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.DOWNATTACK, 30 });
+        boss.transform.position = new Vector3(20f, 0f, 0f);
+        boss.JumpTriggerGround();
+        Engine.Run(0.2f);
+        Assert.True(boss.transform.position.y > 5f);
+        boss.SendMessage("OnBecameInvisible");
+        Assert.Equal(40f, boss.transform.position.x, 0);
+        boss.SendMessage("OnBecameVisible");
+        Assert.Equal(7.94f, boss.transform.position.y, 3);
+        Assert.Equal("StunLoop", Anim(boss));
+        Assert.True(ManagerAds.Instance.isBannerAutoShow);
+
+        // Its first phase ends shielded, the next starts full, and its end defeats the boss.
+        boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 40 });
+        Assert.False(((BossHPBar)F(boss, "LowBar")).gameObject.activeSelf);
+        boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 40 });
+        Engine.Run(1.1f);
+        Assert.Equal(100f, (float)F(boss, "bossHeath"));
+        Assert.Equal(2, (int)F(boss, "currentPhase"));
+        boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 100 });
+        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+    }
+}
