@@ -107,6 +107,26 @@ public class Bosses6To9Tests
         }
     }
 
+    // The animations track 0 plays in turn over the seconds, stopping once the last one wanted
+    // starts.
+    private static string Watch(BossBase boss, float seconds, string until = null)
+    {
+        var seen = new System.Collections.Generic.List<string>();
+        for (float t = 0f; t < seconds && (until == null || seen.LastOrDefault() != until); t += 1f / 60f)
+        {
+            Engine.Step();
+            if (Anim(boss) != seen.LastOrDefault())
+            {
+                seen.Add(Anim(boss));
+            }
+        }
+        return string.Join(" ", seen);
+    }
+
+    private static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
+
+    private static void Hit(BossBase boss) => boss.TakeDameByPlayer(new object[] { 30, null, Vector2.zero });
+
     private static BossHPBar Bar()
     {
         var bar = Inactive("HPBar").AddComponent<BossHPBar>();
@@ -205,6 +225,50 @@ public class Bosses6To9Tests
         Assert.Equal(100f, (float)F(boss, "bossHeath"));
         Assert.Equal(2, (int)F(boss, "currentPhase"));
         boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 100 });
+        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+    }
+
+    [Fact]
+    public void Boss9FliesFiresItsBoltRunsALightningPatternBobsAndIsDefeated()
+    {
+        World();
+        player.transform.position = new Vector3(10f, 0f, 0f);
+        var context = Inactive("Context").AddComponent<GameContext>();
+        context.vFXGround = new GameObject("Ground");
+        Fields.Set(context, "vFXSkyLayer", new GameObject("Sky").transform);
+        Fields.Set(context, "frontEffectLayer", new GameObject("Front").transform);
+        context.gameObject.SetActive(true);
+        var bolt = new GameObject("Bolt").AddComponent<LightningFire>();
+        var spawn = new GameObject("SpawnFire").transform;
+        Boss_09 boss = Boss<Boss_09>(new[] { "Attack1", "Attack2:Attack3@0.2", "StunHit" },
+            ("posXFlyMin", -4f), ("posXFlyMax", -2f), ("posYFlyMin", 3f), ("posYFlyMax", 4f), ("speedFlyRun", 20f),
+            ("lightningFire", bolt), ("transSpawFire", spawn), ("ListPrefabDamageHitbox", Enumerable.Range(0, 13).Select(i => new GameObject("Warning")).ToArray()));
+        spawn.SetParent(boss.transform);
+
+        // Two seconds in it faces the player, flies to a spot of its range and fires its bolt.
+        Assert.Equal("Animation1 Attack1", Watch(boss, 3f, "Attack1"));
+        Assert.True(boss.GetComponentInChildren<SkeletonAnimation>().skeleton.FlipX);
+        Assert.InRange(boss.transform.position.x, -4f, -2f);
+        Assert.InRange(boss.transform.position.y, 3f, 4f);
+        Assert.Equal(1, Count("Bolt(Clone)"));
+
+        // Then beside the player, 5 above it, a pattern: the warnings, then the beam, then a bob.
+        Assert.EndsWith("Attack2", Watch(boss, 3f, "Attack2"));
+        Assert.Equal(14f, boss.transform.position.x, 1);
+        Engine.Run(0.3f);
+        Assert.True(Count("Warning(Clone)") > 0);
+        Engine.Run(1.3f);
+        Assert.Equal(1, Count("Bolt(Clone)"));
+        Engine.Run(1.2f);
+        Assert.True(boss.transform.position.y > 5f);
+        Assert.EndsWith("Attack1", Watch(boss, 3f, "Attack1"));
+
+        Hit(boss);
+        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+        Assert.Equal("StunHit", boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(1).ToString());
+        Hit(boss);
+        Hit(boss);
+        Hit(boss);
         Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
     }
 }

@@ -469,6 +469,19 @@ public class BossBase : MonoBehaviour
 		this.skeletonAnimation.AnimationState.SetAnimation(0, "Idle", !this.isDie);
 	}
 
+	// What the boss's flight tweens move: the boss itself.
+	protected Transform moveTF
+	{
+		get
+		{
+			return base.transform;
+		}
+	}
+
+	// The warning hitboxes of a boss's lightning patterns, by variant.
+	[SerializeField]
+	protected GameObject[] ListPrefabDamageHitbox;
+
 	// The trigger the player's attacks meet.
 	[SerializeField]
 	protected GameObject triggerPlayer;

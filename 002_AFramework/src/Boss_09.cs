@@ -4,7 +4,6 @@ using DG.Tweening;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
-using UnityEngine.Serialization;
 using Color = UnityEngine.Color;
 using AnimationState = Spine.AnimationState;
 using Random = UnityEngine.Random;
@@ -89,6 +88,11 @@ public class Boss_09 : BossBase
     
     private void Start()
     {
+        StartData();
+        skeletonAnimation.AnimationState.Event += HandleAnimationStateEvent;
+        listSpaw = new List<int>();
+        // The fight starts two seconds in, wherever the player stands.
+        StartCoroutine(FlyRandomStart(2f));
     }
 
     void HandleAnimationStateEvent (TrackEntry trackEntry, Spine.Event e) {
@@ -96,6 +100,12 @@ public class Boss_09 : BossBase
         switch (e.Data.Name)
         {
             case "Attack3":
+                // One pattern a round: the looping Attack2 fires this event each loop.
+                if (!isAttack3)
+                {
+                    isAttack3 = true;
+                    Attack3();
+                }
                 break;
         }
     }
@@ -108,11 +118,19 @@ public class Boss_09 : BossBase
     
     public override void SetTriggerPlayerTarget()
     {
+        // Started once: the player entering the range later does not start a second round.
+        if (isStarted)
+        {
+            return;
+        }
+        isStarted = true;
+        playerTargeted = true;
         base.SetTriggerPlayerTarget();
         // FlipX is true exactly when the player is to the right. CompetedAttack1 and CheckAttack2
         // use the same rule.
-        skeletonAnimation.skeleton.FlipX = !(GameContext.Instance.playerController.transform.position.x >
-                                             this.transform.position.x);
+        skeletonAnimation.skeleton.FlipX = GameContext.Instance.playerController.transform.position.x >
+                                           this.transform.position.x;
+        BeforAttack1();
 
     }
 
@@ -136,8 +154,17 @@ public class Boss_09 : BossBase
         moveTF.DOMove(posFlyTarget, speedFlyRun).SetSpeedBased(true).OnComplete(() => { Attack1(); });
     }
     
+    // A bolt from the spawn point while the attack plays; when it ends, the boss flies beside the
+    // player.
     private void Attack1()
     {
+        numberAttack1++;
+        transSpawFire.localEulerAngles = Vector3.zero;
+        transSpawFire.localPosition = Vector3.zero;
+        LightningFire obj = Instantiate(lightningFire, transSpawFire.position, Quaternion.identity);
+        obj.Init(1, () => { Destroy(obj.gameObject); }, obj.transform.position.x - 0.5f, 1, obj.transform.position.y, 0, 1f,
+            skeletonAnimation.skeleton.FlipX, false);
+        skeletonAnimation.AnimationState.SetAnimation(0, anim_Attack1, false).Complete += entry => CompetedAttack1();
     }
     
     private void CompetedAttack1()
@@ -190,8 +217,11 @@ public class Boss_09 : BossBase
     {
     }
     
+    // After the round's pattern the boss starts over from a random spot.
     private void CompetedAttack2()
     {
+        isAttack3 = false;
+        BeforAttack1();
     }
 
     private void Attack3()
@@ -217,6 +247,8 @@ public class Boss_09 : BossBase
                 StartCoroutine(SpawLightningType3());
                 break;
         }
+        // The longest pattern's beam is over by then.
+        Invoke(nameof(EndAttack3), 2.5f);
     }
 
     private void SpawLightningAttack3()
@@ -272,12 +304,18 @@ public class Boss_09 : BossBase
     {
     }
     
+    // A hit counts on the health bar (the boss is defeated at zero) and plays the hit on its own
+    // track, over the attack.
     public override void TakeDameByPlayer(object[] _value)
     {
+        base.TakeDameByPlayer(_value);
+        takeDameByPlayer = true;
+        skeletonAnimation.AnimationState.SetAnimation(1, anim_StunHit, false);
     }
     
     private IEnumerator SpawLightningType1()
     {
+        // The warnings shrink over a second, then the beam fires.
         // Range(1, 3) gives 1 or 2, so each diagonal side is picked about half the time. The two
         // sides mirror each other: 300 against 60 degrees, and x of +10 against -10.
         int randomRotate = Random.Range(1, 3);
@@ -300,7 +338,7 @@ public class Boss_09 : BossBase
                 break;
         }
 
-        GameContext.Instance.TelsaSoundController.PlaySound(SOUNDCLIP.BOSS_9_LINE_WARNING);
+        SoundManager.Instance.PlaySound(SOUNDCLIP.BOSS_9_LINE_WARNING);
         GameObject damageHitbox;
         // Chooses which of the four hitbox prefabs to show. Counts of 4 or more fall back to
         // variant 0.
@@ -350,9 +388,8 @@ public class Boss_09 : BossBase
                 });
                 break;
         }
-        // There is no yield before this point, so the whole pattern runs inside the StartCoroutine
-        // call.
-        yield break;
+        yield return new WaitForSeconds(1f);
+        SpawLightningAttack3();
     }
     
     private IEnumerator SpawLightningType2()
@@ -393,6 +430,7 @@ public class Boss_09 : BossBase
                             Destroy(damageHitbox);
                         });
                         break;
+                    case 2:
                     case 3:
                         damageHitbox = Instantiate(ListPrefabDamageHitbox[9], centerBeam, Quaternion.identity);
                         damageHitbox.transform.SetParent(GameContext.vFXSky);
@@ -436,6 +474,7 @@ public class Boss_09 : BossBase
                             Destroy(damageHitbox2);
                         });
                         break;
+                    case 2:
                     case 3:
                         damageHitbox2 = Instantiate(ListPrefabDamageHitbox[9], centerBeam, Quaternion.identity);
                         damageHitbox2.transform.SetParent(GameContext.Instance.vFXGround.transform);
@@ -450,8 +489,9 @@ public class Boss_09 : BossBase
                 break;
         }
         
-        // Holds the coroutine for 1.25 s after the warning is spawned. Nothing follows the wait.
+        // The beam fires 1.25 s after the warning is spawned.
         yield return new WaitForSeconds(1.25f);
+        SpawLightningAttack3();
     }
     
     private IEnumerator SpawLightningType3()
@@ -495,6 +535,7 @@ public class Boss_09 : BossBase
                         yield return new WaitForSeconds(0.8f);
                         Destroy(damageHitbox);
                         break;
+                    case 2:
                     case 3:
                         damageHitbox = Instantiate(ListPrefabDamageHitbox[4], GameContext.Instance.playerController.TF.position, Quaternion.identity);
                         damageHitbox.transform.SetParent(GameContext.vFXSky);
@@ -539,6 +580,7 @@ public class Boss_09 : BossBase
                         yield return new WaitForSeconds(0.9f);
                         Destroy(damageHitbox2);
                         break;
+                    case 2:
                     case 3:
                         damageHitbox2 = Instantiate(ListPrefabDamageHitbox[4], GameContext.Instance.playerController.TF.position, Quaternion.identity);
                         damageHitbox2.transform.SetParent(GameContext.Instance.vFXGround.transform);
@@ -560,5 +602,10 @@ public class Boss_09 : BossBase
         
         moveTF.DOLocalJump(new Vector2(transform.localPosition.x, 10), 0.5f, 1, 0.2f)
             .OnComplete(() => { moveTF.DOLocalJump(new Vector2(transform.localPosition.x, 0), 1f, 1, 0.3f); });
+        Invoke(nameof(CompetedAttack2), 1f);
     }
+
+    private bool isStarted;
+
+    private bool isAttack3;
 }

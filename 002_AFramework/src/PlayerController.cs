@@ -54,6 +54,8 @@ public class PlayerController : SingletonMonoBehaviour<PlayerController>
         set => isDead = value == TypeState.DEATH;
     }
 
+    public Transform TF => transform;
+
     public UnitAnimation GetUnitAnimation()
     {
         return GetComponent<UnitAnimation>();
