@@ -21,13 +21,12 @@ public class LetterIngameController : MonoBehaviour
     void Collect()
     {
         LetterInGameData.PickLetter(letterIngameInfo);
+        this.gameObject.SetActive(false);
     }
 
     // Trigger collect when player enters collider
     void OnTriggerEnter2D(Collider2D collision)
     {
-        // Each Player entry calls PickLetter again. This component does not hide or disable
-        // itself.
         if (collision.CompareTag("Player"))
         {
             Collect();

@@ -63,7 +63,7 @@ public class LetterSlotController : MonoBehaviour
     // Mark letter as collected
     public void PlayCompleteAim()
     {
-        // This plays nothing. It only records this letter's id as complete.
+        // This plays nothing. It only spends this letter's id: the completed word keeps it no more.
         LetterInGameData.SetCompleteLetter(letterIngameInfo.id);
     }
 }

@@ -112,6 +112,11 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
             Activeconfetti();
         }
         ActiveTapToPlay();
+        // A word completed in the levels opens its reward box.
+        if (isWordComplete)
+        {
+            wordCompletedPopup.SetActive(true);
+        }
     }
 
     public void SetHomeData()

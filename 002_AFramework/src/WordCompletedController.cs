@@ -4,12 +4,6 @@ using System.Collections.Generic;
 
 using DG.Tweening;
 
-using KartGame.KartSystems;
-
-using Lofelt.NiceVibrations;
-
-using SG.Gameplay;
-
 using Spine.Unity;
 
 using TMPro;
@@ -66,6 +60,7 @@ public partial class WordCompletedController : MonoBehaviour
     private void Init()
     {
         this.CheckListIDSkillAvailable();
+        this.typeItemReward = this.RandomItemReward();
         // After any box animation completes, track 0 returns to a non-looping idle. This handler
         // is added again on every enable.
         this.boxSkeleton.AnimationState.Complete += delegate { this.boxSkeleton.AnimationState.SetAnimation(0, "idle", false); };
@@ -105,6 +100,7 @@ public partial class WordCompletedController : MonoBehaviour
         var charactersSkillAvailableConfigs = InfinityConfigController.Instance.CharactersSkillConfigs.FindAll(
                                                                                                                 i => SaveLoadController.Instance.IsUse(SaveKey.SKILL.KEY_SKILL, i.CharacterId, 1)
                                                                                );
+        this.listIdSkillAvailable = charactersSkillAvailableConfigs.ConvertAll(i => i.CharacterId);
     }
 
     public void OpenButtonClick()
@@ -113,7 +109,11 @@ public partial class WordCompletedController : MonoBehaviour
     }
     public void OpenWithAdsButtonClick() 
     {
-		this.CheckButtonAfterRewardNormal();
+		// The box opens only after the rewarded ad is watched.
+		ManagerAds.Instance.GetReward(() =>
+		{
+			this.CheckButtonAfterRewardNormal();
+		});
     }
 	public void GetWithAdsButtonClick()
 	{
@@ -122,7 +122,7 @@ public partial class WordCompletedController : MonoBehaviour
 		// is granted, even though the close animation has already played.
 		ManagerAds.Instance.GetReward(() =>
 		{
-            this.GetReward();
+            this.GetReward(2);
 		});
 	}
 	public void NoThanksButtonClick()
@@ -178,50 +178,73 @@ public partial class WordCompletedController : MonoBehaviour
     }
 
     /// <summary>
-    /// typeItemReward must be assigned before this runs. An ItemId other than Coin, Magnet or
-    /// Energy grants nothing, but the slot still advances and the interstitial still shows.
+    /// The box's reward: one of listItemConfigs, each with the chance of its rate.
     /// </summary>
-    private void GetReward()
+    private ItemRewardConfig RandomItemReward()
+    {
+        RandomRate randomRate = new RandomRate();
+        var result = randomRate.RandomItem(this.listItemConfigs.ConvertAll(i => i.rate).ToArray());
+
+        return this.listItemConfigs[result];
+    }
+
+    /// <summary>
+    /// typeItemReward must be assigned before this runs. An item other than coin, magnet or
+    /// energy (heart) grants nothing, but the slot still advances and the interstitial still shows.
+    /// The reward is worth multiple times its value (twice after the x2 ad).
+    /// </summary>
+    private void GetReward(int multiple = 1)
     {
         this.openButton.gameObject.SetActive(false);
         this.openWithAdsButton.gameObject.SetActive(false);
         this.noThanksButton.gameObject.SetActive(false);
         this.getWithAdsButton.gameObject.SetActive(false);
-        // Only the coin panel's visibility is set here.
-        this.rewardCoin.SetActive(typeItemReward.ItemId == ItemRewardConfig.ITEM_ID.Coin);
-        switch (typeItemReward.ItemId)
+        // The panel of the item granted shows its value.
+        this.rewardCoin.SetActive(typeItemReward.typeItem == TypeItem.COIN);
+        this.rewardMagnet.SetActive(typeItemReward.typeItem == TypeItem.MAGNET);
+        this.rewardHeart.SetActive(typeItemReward.typeItem == TypeItem.HEART);
+        switch (typeItemReward.typeItem)
         {
-		    case ItemRewardConfig.ITEM_ID.Coin:
+		    case TypeItem.COIN:
             {
-                this.valueReward = typeItemReward.ItemConfig.RandomValueItem();
-                ResourceController.Coin.AddCoin(this.valueReward);
+                this.valueReward = typeItemReward.RandomValueItem() * multiple;
+                ResourceController.Coin.CollectCoin(this.valueReward);
 				this.rewardCoinValueText.text = valueReward.ToString();
                 break;
             }
-			case ItemRewardConfig.ITEM_ID.Magnet:
+			case TypeItem.MAGNET:
 			{
-				this.valueReward = typeItemReward.ItemConfig.RandomValueItem();
-				// The current magnet count is cast to int before the reward is added.
-				ResourceController.Instance.SaveCountItemMagnet((int)ResourceController.Instance.CurrentCountItemMagnet+valueReward);
+				this.valueReward = typeItemReward.RandomValueItem() * multiple;
+				SaveData.Instance.AddedMagnet(valueReward);
 				this.rewardMagnetValueText.text =  "+" + valueReward.ToString();
 				break;
 			}
-			case ItemRewardConfig.ITEM_ID.Energy:
+			case TypeItem.HEART:
 			{
-				this.valueReward = typeItemReward.ItemConfig.RandomValueItem();
-				ResourceController.Position.AddEnergy(valueReward);
+				this.valueReward = typeItemReward.RandomValueItem() * multiple;
+				SaveData.Instance.AddedHeart(valueReward);
                 this.rewardHeartValueText.text = "+" + valueReward.ToString();
 				break;
 			}
         }
 
 		// Level progress advances by one slot for every reward, whichever item it was.
-		LevelController.Instance.CurrentLevelMaterialize.Slot++;
+		LevelController.CurrentLevelMaterialize.Slot++;
         GUIManager.Instance.UpdateProgress(LevelController.CurrentMap,true,SaveKey.QUITGAME.PROGRESS_SLOT);
         ManagerAds.Instance.ShowInterval();
 
         // The panel hides 1.25 seconds later, and the reward value stays on screen until then.
         this.StartCoroutine(this.DelayHideAfterGetReward(1.25f));
+    }
+
+    /// <summary>
+    /// The word's reward is taken: the panel hides and the home shows it no more.
+    /// </summary>
+    private IEnumerator DelayHideAfterGetReward(float time)
+    {
+        yield return new WaitForSeconds(time);
+        MainMenuManager.isWordComplete = false;
+        this.gameObject.SetActive(false);
     }
 
     public void SetBoxAnimation(string name, bool loop, 

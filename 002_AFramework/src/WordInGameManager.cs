@@ -9,12 +9,23 @@ using UnityEngine.UI;
 /// </summary>
 public class WordInGameManager : SingletonMonoBehaviour<WordInGameManager>
 {
-	private void Awake()
+	public override void Awake()
 	{
+		base.Awake();
+		this.listLetterSlotController = new List<LetterSlotController>();
+		this.listObjFake = new List<GameObject>();
 	}
 
+	/// <summary>
+	/// The word shows its slots, the letters collected before revealed, and the level holds the
+	/// letters still to collect.
+	/// </summary>
 	private void Start()
 	{
+		this.GetCurrentWordIngame();
+		this.SpawnLetterSlot(this.letterWordInGame);
+		this.SetLetterUI();
+		this.GetLetterInGameItem();
 	}
 
 	public void SetPosLetterInGame(int id, Vector2 startPos, Sprite letterSprite)
@@ -26,24 +37,54 @@ public class WordInGameManager : SingletonMonoBehaviour<WordInGameManager>
 	/// </summary>
 	private IEnumerator DisableWordParent()
 	{
-		return null;
+		yield return new WaitForSeconds(2f);
+		this.wordParentRect.gameObject.SetActive(false);
 	}
 
 	public void SpawnLetterSlot(List<LetterInGameInfo> listInfo)
 	{
+		foreach (LetterInGameInfo info in listInfo)
+		{
+			LetterSlotController slot = Instantiate(this.letterSlotPrefab, this.wordParentRect).GetComponent<LetterSlotController>();
+			slot.SetData(info);
+			this.listLetterSlotController.Add(slot);
+		}
 	}
 
+	/// <summary>
+	/// Once the collected letter is revealed, the word is checked for its victory.
+	/// </summary>
 	private IEnumerator CheckCompleteWord()
 	{
-		return null;
+		yield return new WaitForSeconds(1f);
+		this.CheckWordVictory();
 	}
 
+	/// <summary>
+	/// The slots play their reveal once more, one after the other within maxTimeDelayOfAnim, and
+	/// their letters are spent.
+	/// </summary>
 	private void SetAnimCompleteLetter()
 	{
+		int count = this.listLetterSlotController.Count;
+		for (int i = 0; i < count; i++)
+		{
+			LetterSlotController slot = this.listLetterSlotController[i];
+			slot.SetDelayTimeDotweenAnim(slot.maxTimeDelayOfAnim * i / count);
+			slot.ShowTextCollected();
+			slot.PlayCompleteAim();
+		}
 	}
 
 	private void SetLetterUI()
 	{
+		foreach (LetterSlotController slot in this.listLetterSlotController)
+		{
+			if (this.IsIdLetterCollected(slot.GetID(), slot.GetLetter()))
+			{
+				slot.CheckCollected();
+			}
+		}
 	}
 
 	private GameObject GetFakeObj(string name)
@@ -51,39 +92,82 @@ public class WordInGameManager : SingletonMonoBehaviour<WordInGameManager>
 		return null;
 	}
 
+	/// <summary>
+	/// Each letter of the word takes its green sprite and is sorted by whether it was collected.
+	/// </summary>
 	private void GetCurrentWordIngame()
 	{
+		this.letterCurrentCollected = new List<LetterInGameInfo>();
+		this.letterCurrentNotCollected = new List<LetterInGameInfo>();
+		foreach (LetterInGameInfo info in this.letterWordInGame)
+		{
+			info.letterSprite = System.Array.Find(this.alphabetSprite, a => a.letter == info.letter).letterSpriteGreen;
+			if (this.IsIdLetterCollected(info.id, info.letter))
+			{
+				this.letterCurrentCollected.Add(info);
+			}
+			else
+			{
+				this.letterCurrentNotCollected.Add(info);
+			}
+		}
 	}
 
+	/// <summary>
+	/// The level's letter items take the letters not collected yet; items left over are hidden.
+	/// </summary>
 	private void GetLetterInGameItem()
 	{
+		for (int i = 0; i < this.listLetterInGameController.Length; i++)
+		{
+			bool hasLetter = i < this.letterCurrentNotCollected.Count;
+			this.listLetterInGameController[i].gameObject.SetActive(hasLetter);
+			if (hasLetter)
+			{
+				this.listLetterInGameController[i].SetLetter(this.letterCurrentNotCollected[i]);
+			}
+		}
 	}
 
 	public void CollectLetterInGame(LetterInGameInfo info)
 	{
+		this.letterCurrentNotCollected.RemoveAll(l => l.id == info.id);
+		this.letterCurrentCollected.Add(info);
+		this.GetLetterSlotCollect(info.id).ShowTextCollected();
+		StartCoroutine(this.CheckCompleteWord());
 	}
 
 	private LetterSlotController GetLetterSlotCollect(int id)
 	{
-		return null;
+		return this.listLetterSlotController.Find(slot => slot.GetID() == id);
 	}
 
+	/// <summary>
+	/// A complete word wins: the home shows its reward box, its slots play and the word hides.
+	/// </summary>
 	public void CheckWordVictory()
 	{
+		if (this.IsWordComplete())
+		{
+			MainMenuManager.isWordComplete = true;
+			this.SetAnimCompleteLetter();
+			StartCoroutine(this.DisableWordParent());
+		}
 	}
 
 	public void SetWordNotVictoryYet()
 	{
+		MainMenuManager.isWordComplete = false;
 	}
 
 	public bool IsWordComplete()
 	{
-		return false;
+		return this.letterCurrentNotCollected.Count == 0;
 	}
 
 	public bool IsIdLetterCollected(int id, char letter)
 	{
-		return false;
+		return LetterInGameData.IsCollected(id, letter);
 	}
 
 	/// <summary>
