@@ -115,5 +115,102 @@ public class WordGameTests
         Assert.False(letters[2].gameObject.activeSelf);
     }
 
+    [Fact]
+    public void TheLastLetterCompletesTheWordAndTheHomeOpensItsRewardBox()
+    {
+        Engine.Reset();
+        MainMenuManager.isWordComplete = false;
+        AddLevel();
+        Pick(0);
+        Pick(2);
+        Engine.Run(1.1f);
+        Assert.False(MainMenuManager.isWordComplete);
+
+        Pick(1);
+        Assert.True(WordInGameManager.Instance.IsWordComplete());
+        Engine.Run(1.1f);
+        Assert.True(MainMenuManager.isWordComplete);
+        Engine.Run(2f);
+        Assert.False(wordParent.activeSelf);
+
+        // The home after the level opens the word's reward box.
+        GameObject popup = null;
+        Engine.AddScene("Menu", () =>
+        {
+            popup = Hidden("WordCompletedPopup");
+            new GameObject("GameController").AddComponent<GameController>();
+            MainMenuManager.isHome = true;
+            GameObject menu = Hidden("Menu");
+            Add<MainMenuManager>(menu, "wordCompletedPopup", popup);
+            foreach (string name in new[] { "completedObjects", "failedObject", "playButton", "tapToPlayButton", "confetti", "doubleReward", "dailyRewardPopup", "boxGroupPanel", "specialOfferPopup" })
+            {
+                Fields.Set(menu.GetComponent<MainMenuManager>(), name, Hidden(name));
+            }
+            foreach (string name in new[] { "doubleRewardText", "timePackOfferText", "levelText", "magnetTimeRewardText", "coinAdsText" })
+            {
+                Fields.Set(menu.GetComponent<MainMenuManager>(), name, Label());
+            }
+            menu.SetActive(true);
+        });
+        Load("Menu");
+        Assert.True(popup.activeSelf);
+        MainMenuManager.isWordComplete = false;
+
+        // The word's letters are spent: the next level starts the word anew.
+        Load("Level");
+        Assert.All(letters, l => Assert.True(l.gameObject.activeSelf));
+        Assert.All(Slots, s => Assert.False(s.gameObject.activeSelf));
+    }
+
+    [Theory]
+    [InlineData(true, 6)]
+    [InlineData(false, 3)]
+    public void TheRewardBoxGrantsItsItemByTheRatesDoubledByTheAd(bool watchAd, int magnets)
+    {
+        Engine.Reset();
+        // A draw that makes the first open an ad offer.
+        Random.InitState(1);
+        MainMenuManager.isWordComplete = true;
+        Add<ManagerAds>(Hidden("Ads"), "apiInfor", new ApiInfor { IsUseReward = true, IsUseInterstitial = true, RewardId = "rewarded", InterstitialId = "interstitial" }).gameObject.SetActive(true);
+        foreach (System.Type type in new[] { typeof(SaveData), typeof(GUIManager), typeof(InfinityConfigController), typeof(SaveLoadController) })
+        {
+            new GameObject(type.Name, type);
+        }
+        Engine.Step();
+        GameObject popup = Hidden("WordCompletedPopup");
+        var buttons = new[] { "openButton", "openWithAdsButton", "getWithAdsButton", "noThanksButton" }.Select(n => new GameObject(n).AddComponent<Button>()).ToArray();
+        var texts = new[] { Label(), Label(), Label() };
+        WordCompletedController box = Add<WordCompletedController>(popup, "openButton", buttons[0], "openWithAdsButton", buttons[1], "getWithAdsButton", buttons[2], "noThanksButton", buttons[3],
+            "rewardCoin", Hidden("Coin"), "rewardMagnet", Hidden("Magnet"), "rewardHeart", Hidden("Heart"), "rewardCoinValueText", texts[0], "rewardMagnetValueText", texts[1], "rewardHeartValueText", texts[2],
+            "boxSkeleton", new GameObject("Box").AddComponent<SkeletonGraphic>(), "animator", popup.AddComponent<Animator>());
+        box.listItemConfigs = new List<ItemRewardConfig>
+        {
+            new ItemRewardConfig { rate = 0f, typeItem = TypeItem.COIN, valueReward = new[] { 100 } },
+            new ItemRewardConfig { rate = 1f, typeItem = TypeItem.MAGNET, valueReward = new[] { 3 } },
+            new ItemRewardConfig { rate = 0f, typeItem = TypeItem.HEART, valueReward = new[] { 1 } }
+        };
+        buttons[0].onClick.AddListener(box.OpenButtonClick);
+        buttons[2].onClick.AddListener(box.GetWithAdsButtonClick);
+        buttons[3].onClick.AddListener(box.NoThanksButtonClick);
+        int slot = LevelController.CurrentLevelMaterialize.Slot;
+        popup.SetActive(true);
+
+        buttons[0].onClick.Invoke();
+        // The first open turns into the ad offer: no reward yet, no-thanks after 5 s.
+        Assert.True(buttons[2].gameObject.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("Magnet"));
+        Engine.Run(5.1f);
+        buttons[watchAd ? 2 : 3].onClick.Invoke();
+
+        Assert.Equal(magnets, PlayerPrefs.GetInt("Magnet"));
+        Assert.Equal("+" + magnets, texts[1].text);
+        Assert.Equal(slot + 1, LevelController.CurrentLevelMaterialize.Slot);
+        Assert.Equal(slot + 1, PlayerPrefs.GetInt(SaveKey.QUITGAME.PROGRESS_SLOT + 0));
+        Assert.Contains(FirebaseAnalytics.Logged, e => e.Name == "inter_impression");
+        Engine.Run(1.3f);
+        Assert.False(popup.activeSelf);
+        Assert.False(MainMenuManager.isWordComplete);
+    }
+
     private static object Fields_Get(object target, string name) => target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
 }
