@@ -154,9 +154,13 @@ public class GameController : SingletonMonoBehaviour<GameController>
         GameManager.instance.gameState = GameState.Play;
     }
 
+    /// <summary>
+    /// Puffs run smoke where the running player body (the one PlayerAnimationController
+    /// animates) is.
+    /// </summary>
     public void SetSmokeRun()
     {
-        Instantiate(smokeRun, PlayerController.instance.transform.position, Quaternion.identity);
+        Instantiate(smokeRun, FindObjectOfType<PlayerAnimationController>().transform.position, Quaternion.identity);
     }
 
     /// <summary>
