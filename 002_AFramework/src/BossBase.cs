@@ -338,7 +338,7 @@ public class BossBase : MonoBehaviour
 	private float maxHeathWidth;
 
 	// Token: 0x040003BE RID: 958
-	private float maxHeath;
+	protected float maxHeath;
 
 	// Token: 0x040003BF RID: 959
 	[SerializeField]

@@ -266,6 +266,8 @@ public partial class Boss_04 : BossBase
 	public override void DefeatBoss()
 	{
 		base.DefeatBoss();
+		// A strike or walk still waiting does not start after the defeat.
+		base.CancelInvoke();
 		base.ChangeStateBoss(BossBase.BossState.COMBAT);
 		// Clearing these attachments removes the armour pieces. FindSlot returns null for a
 		// missing slot name, so a renamed slot throws here.

@@ -100,7 +100,8 @@ public class Boss_05 : BossBase
         if (isDie) return;
         currentMovementSmoothing = m_MovementSmoothing;
         numberOfAttack++;
-        // The attack sound is added only once, on the call where the count first equals maxAttack.
+        // The attack sound plays on the call where the count reaches maxAttack (again once the
+        // count restarts after the fifth attack).
         if (numberOfAttack == maxAttack) AddAddressableAudioAttack(0);
 
         if (currentBossVersion == BossVersion.Normal)
