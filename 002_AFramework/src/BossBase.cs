@@ -4,6 +4,12 @@ using Spine;
 using Spine.Unity;
 using UnityEngine;
 
+/// <summary>
+/// What every boss shares: its skeleton (skeletonAnimation), body (rb2), health and bar (bossHeath
+/// of maxHeath), the player (player), the state of its fight (bossState, isDie once defeated), the
+/// intro when the player comes into range, the hits and the defeat. These names serve where a boss
+/// reads another (spine, bossSpine, rb2d, currentHp, maxHp, hpMax, isDead, isDied).
+/// </summary>
 // Token: 0x020000B9 RID: 185
 public class BossBase : MonoBehaviour
 {
