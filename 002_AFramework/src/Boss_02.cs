@@ -1,3 +1,4 @@
+using DG.Tweening;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
@@ -175,7 +176,7 @@ public class Boss_02 : BossBase
         {
             shake.Shake();
             targetAttackPlayer.SetActive(true);
-            DG.Tweening.DOVirtual.DelayedCall(0.2f, () => targetAttackPlayer.SetActive(false));
+            DOVirtual.DelayedCall(0.2f, () => targetAttackPlayer.SetActive(false));
         }
     }
 
@@ -256,7 +257,7 @@ public class Boss_02 : BossBase
     void SetDelayShowNoti1()
     {
         noti1.SetActive(true);
-        DG.Tweening.DOVirtual.DelayedCall(1f, () => noti1.SetActive(false));
+        DOVirtual.DelayedCall(1f, () => noti1.SetActive(false));
     }
 
     /// <summary>
@@ -265,7 +266,7 @@ public class Boss_02 : BossBase
     void SetDelayShowNoti2()
     {
         noti2.SetActive(true);
-        DG.Tweening.DOVirtual.DelayedCall(1f, () => noti2.SetActive(false));
+        DOVirtual.DelayedCall(1f, () => noti2.SetActive(false));
     }
 
     void PlayAnimStun()
