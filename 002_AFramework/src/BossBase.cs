@@ -1,8 +1,15 @@
 using System;
+using System.Collections;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
 
+/// <summary>
+/// What every boss shares: its skeleton (skeletonAnimation), body (rb2), health and bar (bossHeath
+/// of maxHeath), the player (player), the state of its fight (bossState, isDie once defeated), the
+/// intro when the player comes into range, the hits and the defeat. These names serve where a boss
+/// reads another (spine, bossSpine, rb2d, currentHp, maxHp, hpMax, isDead, isDied).
+/// </summary>
 // Token: 0x020000B9 RID: 185
 public class BossBase : MonoBehaviour
 {
@@ -43,21 +50,25 @@ public class BossBase : MonoBehaviour
 		{
 			this.playerDamage = SingletonMono<DataManager>.Instance.playerData.itemMelee.attack;
 		}
-		// Health never drops below zero and is capped at 5858.
-		this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 5858f);
-		// For Troll_Boss9 and Robot_Boss10 the damage is subtracted a second time under that
-		// boss's own cap, so each hit costs them twice playerDamage.
-		if (this.enemyName == EnemyName.Troll_Boss9)
+		// Health never drops below zero and is capped at 5858; boss 9 (the troll) and boss 10 (the
+		// robot) have their own caps.
+		if (this.enemyName == EnemyName.B9)
 		{
 			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 3738f);
 		}
-		else if (this.enemyName == EnemyName.Robot_Boss10)
+		else if (this.enemyName == EnemyName.B10)
 		{
 			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 6978f);
 		}
+		else
+		{
+			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 5858f);
+		}
 		this.SetHeathValueUI();
 		this.PlayEffTakeDame();
-		if (this.bossHeath <= 0f)
+		this.ShowEffHeathAttack(base.transform, this.playerDamage);
+		// A defeated boss is not defeated again by later hits.
+		if (this.bossHeath <= 0f && !this.isDie)
 		{
 			this.DefeatBoss();
 		}
@@ -86,6 +97,8 @@ public class BossBase : MonoBehaviour
 	// Token: 0x06000443 RID: 1091 RVA: 0x0000F9DA File Offset: 0x0000DBDA
 	public virtual void DefeatBoss()
 	{
+		this.isDie = true;
+		this.bossState = BossBase.BossState.Die;
 		// The coin reward is optional; the dead event is posted either way.
 		if (this.objCoinKillBoss != null)
 		{
@@ -108,14 +121,17 @@ public class BossBase : MonoBehaviour
 		{
 			this.skeletonAnimation.state.SetAnimation(0, name, loop).TimeScale = time;
 			// The handler goes on the state's Complete event, which fires when any track entry
-			// completes, not only this one.
-			this.skeletonAnimation.state.Complete += delegate (TrackEntry trackEntry)
+			// completes, not only this one; it removes itself there, so it fires once.
+			AnimationState.TrackEntryDelegate handler = null;
+			handler = delegate (TrackEntry trackEntry)
 			{
+				this.skeletonAnimation.state.Complete -= handler;
 				if (_callBack != null)
 				{
 					_callBack();
 				}
 			};
+			this.skeletonAnimation.state.Complete += handler;
 		}
 	}
 
@@ -191,6 +207,109 @@ public class BossBase : MonoBehaviour
 		});
 	}
 
+	// The boss's range is a trigger on its object: the player entering it starts the fight, once.
+	private void OnTriggerEnter2D(Collider2D collision)
+	{
+		if (!this.playerTargeted && collision.CompareTag("Player"))
+		{
+			this.playerTargeted = true;
+			this.SetTriggerPlayerTarget();
+		}
+	}
+
+	protected bool CheckCurrentState(BossBase.BossState state)
+	{
+		return this.bossState == state;
+	}
+
+	protected void ChangeStateBoss(BossBase.BossState state)
+	{
+		this.bossState = state;
+	}
+
+	protected bool IsStunt
+	{
+		get
+		{
+			return this.bossState == BossBase.BossState.STUNT;
+		}
+	}
+
+	// The collider stays a trigger until half a second after the last call, then is solid again.
+	protected IEnumerator StopBoxCollider()
+	{
+		int call = ++this.stopBoxColliderCalls;
+		yield return new WaitForSeconds(0.5f);
+		if (call == this.stopBoxColliderCalls)
+		{
+			this.boxCollider2D.isTrigger = false;
+		}
+	}
+
+	// In a stun the player passes through the boss.
+	protected void SetColliderOffAnim()
+	{
+		this.boxCollider2D.isTrigger = true;
+	}
+
+	protected void ReSetColliderOffAnim()
+	{
+		this.boxCollider2D.isTrigger = false;
+	}
+
+	protected void SetStateAction(BossAction action)
+	{
+		this.stateAction = action;
+	}
+
+	// Whether a wall is within a unit on that side.
+	protected bool CheckFlipXWall(Vector2 direction)
+	{
+		return Physics2D.Raycast(base.transform.position, direction, 1f, LayerMask.GetMask("Wall")).collider != null;
+	}
+
+	// The boss's name in the sound banks ("Boss_04").
+	protected string TypeBoss
+	{
+		get
+		{
+			return base.GetType().Name;
+		}
+	}
+
+	protected bool SpotPlayer
+	{
+		get
+		{
+			return this.playerTargeted;
+		}
+	}
+
+	protected int PlayerLayerMask
+	{
+		get
+		{
+			return LayerMask.GetMask("Player");
+		}
+	}
+
+	protected PlayerController PlayerController
+	{
+		get
+		{
+			return PlayerController.instance;
+		}
+	}
+
+	// The player the boss fights.
+	protected GameObject player
+	{
+		get
+		{
+			return WorldGameController.Instance.player;
+		}
+	}
+
 	// Token: 0x040003B6 RID: 950
 	public EnemyName enemyName;
 
@@ -225,7 +344,7 @@ public class BossBase : MonoBehaviour
 	private float maxHeathWidth;
 
 	// Token: 0x040003BE RID: 958
-	private float maxHeath;
+	protected float maxHeath;
 
 	// Token: 0x040003BF RID: 959
 	[SerializeField]
@@ -257,4 +376,31 @@ public class BossBase : MonoBehaviour
 
 	// Token: 0x040003C6 RID: 966
 	private float _valueFlip;
+
+	protected BossBase.BossState bossState;
+
+	// Set once the boss is defeated.
+	protected bool isDie;
+
+	protected bool playerTargeted;
+
+	[SerializeField]
+	protected BoxCollider2D boxCollider2D;
+
+	[SerializeField]
+	protected BossDatas bossDatas;
+
+	private int stopBoxColliderCalls;
+
+	private BossAction stateAction;
+
+	// The states of a boss's fight.
+	public enum BossState
+	{
+		IDLE,
+		COMBAT,
+		TakeDame,
+		STUNT,
+		Die
+	}
 }
