@@ -1,3 +1,4 @@
+using System.Collections;
 using DG.Tweening;
 using UnityEngine;
 
@@ -15,8 +16,44 @@ public partial class ColumnSpikeController : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The column starts on its first point.
+	/// </summary>
 	private void SetUpStart()
 	{
+		if (this.pos1Column != null)
+		{
+			this.column1.transform.position = this.pos1Column.position;
+		}
+	}
+
+	/// <summary>
+	/// The first move goes out, from pos1Column to pos2Column.
+	/// </summary>
+	private void StartDelayMove()
+	{
+		this.isMoveBack = false;
+	}
+
+	/// <summary>
+	/// After delayTimeStartMove the column goes out to pos2Column, waits delayTimeMoveBack, comes
+	/// back to pos1Column with easeMoveBack, waits delayTimeNextMove, and repeats.
+	/// </summary>
+	private IEnumerator MoveColumn()
+	{
+		yield return new WaitForSeconds(this.delayTimeStartMove);
+		while (true)
+		{
+			Transform target = this.isMoveBack ? this.pos1Column : this.pos2Column;
+			float time = this.isMoveBack ? this.timeMoveBackColumn : this.timeMoveColumn;
+			Tweener move = this.column1.transform.DOMove(target.position, time);
+			if (this.isMoveBack)
+			{
+				move.SetEase(this.easeMoveBack);
+			}
+			yield return new WaitForSeconds(time + (this.isMoveBack ? this.delayTimeNextMove : this.delayTimeMoveBack));
+			this.isMoveBack = !this.isMoveBack;
+		}
 	}
 
 	/// <summary>

@@ -25,6 +25,17 @@ public class FallingRock : MonoBehaviour
         this.boxTrigger.SetActive(true);
     }
 
+    /// <summary>
+    /// Called by the rock triggers: the rock shakes, the camera shakes with it, and after
+    /// timeDelayFalling the rock falls.
+    /// </summary>
+    public void EneableRock()
+    {
+        this.canSFX = true;
+        this.ShakeCam();
+        this.StartFalling();
+    }
+
     public void StartFalling()
     {
         StartCoroutine(Falling());

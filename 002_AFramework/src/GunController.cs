@@ -50,10 +50,9 @@ public class GunController : MonoBehaviour
     {
         if (ZalnorioConstants.GAME_STATE == ZalnorioConstants.GameState.InGame)
         {
-            // Shoot starts the next cycle at once. The timeDelayShoot wait comes after it.
-            this.Shoot();
+            // The next cycle starts after timeDelayShoot; Shoot checks the game state again then.
             yield return new WaitForSeconds(timeDelayShoot);
-            StopCoroutine(this.DelayLoopShoot());
+            this.Shoot();
         }
     }
 

@@ -16,8 +16,18 @@ public class PlatformMoveItem : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// Each push button calls this once; the rope moves when numberButton of them have been
+    /// pressed, and only once.
+    /// </summary>
     public void MoveToEnd()
     {
+        _countNumberButton++;
+        if (_countNumberButton < numberButton || checkMoveToEnd)
+        {
+            return;
+        }
+        checkMoveToEnd = true;
 
         // posEnd's local position is applied in ropeMove's parent space, so they line up only
         // under the same parent. The move takes 0.5 s at constant speed.

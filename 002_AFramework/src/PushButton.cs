@@ -45,6 +45,12 @@ public class PushButton : MonoBehaviour
         {
             animator.Play(nameAnimUp);
         }
+        // The first press shows the cinematic and sends the platform on its way.
+        if (!showCinematicFirst)
+        {
+            showCinematicFirst = true;
+            StartCoroutine(StartCinematics());
+        }
     }
 
     private void ExitBtn()
@@ -57,7 +63,7 @@ public class PushButton : MonoBehaviour
 
     /// <summary>
     /// Freezes the game and starts the camera cinematic. The platform moves only after 2 s of
-    /// waiting.
+    /// waiting, and the game goes on once it has.
     /// </summary>
     private IEnumerator StartCinematics()
     {
@@ -65,5 +71,7 @@ public class PushButton : MonoBehaviour
         camera2DCinematics.Play();
         yield return new WaitForSeconds(2f);
         platform.MoveToEnd();
+        yield return new WaitForSeconds(0.5f);
+        GameHandler.FreezeGame(false);
     }
 }

@@ -22,6 +22,8 @@ public class PushButtonTruckleController : MonoBehaviour
     {
         if ((collision.CompareTag("Player")))
         {
+            // No new press until the button is back up.
+            myCollider.enabled = false;
             trucklePushButtonItemController.MoveToGround(timeMove, easeMove);
             buttonObject.transform.position = posMove1.position;
             PressButton();

@@ -39,6 +39,7 @@ public class RockSpikeMoveItemController : MonoBehaviour
         // The rock starts on point 0, so the first leg targets point 1.
         indexTransformMove = 1;
         CalculateTimeMove();
+        Move();
     }
 
     private void Move()

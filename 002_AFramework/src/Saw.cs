@@ -1,4 +1,3 @@
-using Spine.Unity.Examples;
 using UnityEngine;
 
 public class Saw : MonoBehaviour
@@ -29,8 +28,8 @@ public class Saw : MonoBehaviour
     }
 
     /// <summary>
-    /// MoveX sets moveY once x reaches pos2, and nothing clears it, so only MoveY runs from then
-    /// on.
+    /// moveY picks the axis on which the saw's arrival at pos1 or pos2 is read; move is the way it
+    /// is heading (0 toward pos1, 1 toward pos2).
     /// </summary>
     private void FixedUpdate()
     {
@@ -64,30 +63,32 @@ public class Saw : MonoBehaviour
 
     private void MoveX()
     {
-        this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, this.pos1.position, this.speedMove * Time.deltaTime);
+        this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, (this.move == 0f) ? this.pos1.position : this.pos2.position, this.speedMove * Time.deltaTime);
         // Requested on every physics step while moving.
         SoundManager.ShareInstance.PlaySFXe("SawProcesses");
-        // Exact float comparisons, which hold only when MoveTowards lands on the target. The
-        // second step toward pos2 runs in the same physics step as the arrival at pos1.x.
+        // Exact float comparisons, which hold when MoveTowards lands on the target: there the saw
+        // turns back.
         if (this.saw.transform.position.x == this.pos1.position.x)
         {
-            this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, this.pos2.position, this.speedMove * Time.deltaTime);
-            SoundManager.ShareInstance.PlaySFXe("SawProcesses");
+            this.move = 1f;
         }
         if (this.saw.transform.position.x == this.pos2.position.x)
         {
-            this.moveY = true;
+            this.move = 0f;
         }
     }
 
     private void MoveY()
     {
-        this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, this.pos2.position, this.speedMove * Time.deltaTime);
+        this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, (this.move == 0f) ? this.pos1.position : this.pos2.position, this.speedMove * Time.deltaTime);
         SoundManager.ShareInstance.PlaySFXe("SawProcesses");
+        if (this.saw.transform.position.y == this.pos1.position.y)
+        {
+            this.move = 1f;
+        }
         if (this.saw.transform.position.y == this.pos2.position.y)
         {
-            this.saw.transform.position = Vector3.MoveTowards(this.saw.transform.position, this.pos1.position, this.speedMove * Time.deltaTime);
-            SoundManager.ShareInstance.PlaySFXe("SawProcesses");
+            this.move = 0f;
         }
     }
 }

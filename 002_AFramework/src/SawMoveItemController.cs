@@ -35,6 +35,14 @@ public class SawMoveItemController : MonoBehaviour
         this.SetUpStart();
     }
 
+    private void Update()
+    {
+        if (!this.isMoveLerp)
+        {
+            this.Move();
+        }
+    }
+
     /// <summary>
     /// Starts the saw on the first point. With isMoveLerp, it tweens yoyo between points 0 and 1
     /// for timeMove seconds, so the list needs two entries; otherwise it needs one.
@@ -44,16 +52,19 @@ public class SawMoveItemController : MonoBehaviour
         this.sawTransform.position = this.listPosMove[0].position;
         if (this.isMoveLerp)
         {
+            this.indexTransformMove = 1;
+            this.CalculateTimeMove();
             this.sawTransform.DOMove(this.listPosMove[1].position, this.timeMove, false).SetEase(this.moveLerpEase).SetLoops(-1, LoopType.Yoyo);
-            // Here speedRotate is the tween duration in seconds, and directionRotate scales the
-            // target angle.
-            this.sawTransform.DORotate(new Vector3(0f, 0f, (float)this.directionRotate * 360f), this.speedRotate, RotateMode.Fast).SetLoops(-1);
+            // Here speedRotate is the duration of one turn in seconds, and directionRotate scales
+            // the target angle.
+            this.sawTransform.DORotate(new Vector3(0f, 0f, (float)this.directionRotate * 360f), this.speedRotate, RotateMode.FastBeyond360).SetLoops(-1);
             this.sawTransform.DOPlay();
         }
         else
         {
-            this.sawTransform.DORotate(new Vector3(0f, 0f, (float)this.directionRotate * 360f), this.speedRotate, RotateMode.Fast).SetLoops(-1);
+            this.sawTransform.DORotate(new Vector3(0f, 0f, (float)this.directionRotate * 360f), this.speedRotate, RotateMode.FastBeyond360).SetLoops(-1);
             this.sawTransform.DOPlay();
+            base.StartCoroutine(this.SetStartDelayMove());
         }
     }
 
@@ -79,8 +90,8 @@ public class SawMoveItemController : MonoBehaviour
         {
             return;
         }
-        // The step grows with time since level load: speedMove 2 at 5 s moves 10 units per second.
-        this.sawTransform.position = Vector3.MoveTowards(this.sawTransform.position, this.listPosMove[this.indexTransformMove].position, Time.timeSinceLevelLoad * this.speedMove * Time.deltaTime);
+        // speedMove is in units per second.
+        this.sawTransform.position = Vector3.MoveTowards(this.sawTransform.position, this.listPosMove[this.indexTransformMove].position, this.speedMove * Time.deltaTime);
         // On arrival it snaps, pauses for timeDelayMoveOfTurn, and advances to the next point.
         if (Vector3.Distance(this.sawTransform.position, this.listPosMove[this.indexTransformMove].position) <= 0.1f)
         {
@@ -123,8 +134,8 @@ public class SawMoveItemController : MonoBehaviour
 
     private void CalculateTimeMove()
     {
-        // Uses the same speed as Move at this moment: distance 6, speedMove 2 at 3 s gives 1
-        // second. speedMove 0 yields float infinity.
-        this.timeMove = Vector3.Distance(this.sawTransform.position, this.listPosMove[this.indexTransformMove].position) / (Time.timeSinceLevelLoad * this.speedMove);
+        // Uses the same speed as Move: distance 6 at speedMove 2 gives 3 seconds. speedMove 0
+        // yields float infinity.
+        this.timeMove = Vector3.Distance(this.sawTransform.position, this.listPosMove[this.indexTransformMove].position) / this.speedMove;
     }
 }

@@ -32,8 +32,21 @@ public class TwoColumnSpikeController : MonoBehaviour
     private float timeMoveBackColumn;
     private bool isMoveBack;
     public Ease easeMoveBack;
-    void Start()
+
+    /// <summary>
+    /// A controller with its two columns and their points moves them; one without slides its
+    /// children 0 and 2 to the local origin and back, and child 1 stays still.
+    /// </summary>
+    IEnumerator Start()
     {
+        if (column1 != null && column2 != null)
+        {
+            SetUpStart();
+            yield break;
+        }
+        yield return new WaitForSeconds(1.5f);
+        transform.GetChild(0).DOLocalMove(new Vector2(0f, 0f), 0.7f).SetEase(Ease.InOutQuad).SetLoops(-1, LoopType.Yoyo);
+        transform.GetChild(2).DOLocalMove(new Vector2(0f, 0f), 0.7f).SetEase(Ease.InOutQuad).SetLoops(-1, LoopType.Yoyo);
     }
 
     /// <summary>
@@ -48,12 +61,16 @@ public class TwoColumnSpikeController : MonoBehaviour
         // Wait until the outward move ends, plus the pause. For example, 4 units at speedMove 2
         // takes 2 s, and a pause of 1 gives a 3 s wait.
         yield return new WaitForSeconds(timeMoveColumn + delayTimeNextMove);
+        // The way back is measured from the out points the columns have reached.
+        CalculateTimeMove();
         // The return tween starts only after delayTimeMoveBack, so the wait below must include
         // that delay.
         column1.transform.DOMove(pos2Column1.position, timeMoveBackColumn).SetDelay(delayTimeMoveBack).SetEase(easeMoveBack);
         column2.transform.DOMove(pos2Column2.position, timeMoveBackColumn).SetDelay(delayTimeMoveBack).SetEase(easeMoveBack);
         yield return new WaitForSeconds(delayTimeMoveBack + timeMoveBackColumn + delayTimeNextMove);
         CalculateTimeMove();
+        // Then the cycle repeats.
+        StartCoroutine(MoveColumn());
     }
 
     private void SetUpStart() 
@@ -78,7 +95,7 @@ public class TwoColumnSpikeController : MonoBehaviour
 
     IEnumerator StartDelayMove()
     {
-        // In the shown code isMoveBack is only set true, so columns start at the pos2 points.
+        // SetUpStart sets isMoveBack, so the columns start at the pos2 points.
         if (isMoveBack)
         {
             column1.transform.position = pos2Column1.position;

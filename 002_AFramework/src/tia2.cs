@@ -85,9 +85,9 @@ public class tia2 : MonoBehaviour
 
                     posR6.position = Vector2.MoveTowards(posR6.transform.position, pos4.transform.position, 5 * Time.deltaTime);
 
-                    // MoveTowards lands exactly on its target, and Vector3 == compares
-                    // approximately, so this becomes true once posR3 arrives at pos (with z as 0).
-                    if (posR3.transform.position == pos)
+                    // MoveTowards lands exactly on its target, and Vector2 == compares
+                    // approximately, so this becomes true once posR3 arrives at pos (z ignored).
+                    if ((Vector2)posR3.transform.position == pos)
                     {
                         ler2 = true;
                     }

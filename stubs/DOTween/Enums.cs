@@ -22,6 +22,8 @@ namespace DG.Tweening
     public enum RotateMode
     {
         /// <summary>Turns the shortest way to the target angles (never more than 180° an axis).</summary>
-        Fast
+        Fast,
+        /// <summary>Turns from the start angles to the target ones, beyond 360° when they are.</summary>
+        FastBeyond360
     }
 }

@@ -61,12 +61,12 @@ namespace DG.Tweening
 
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
-            return Rotate(target, () => target.eulerAngles, v => target.rotation = Quaternion.Euler(v), endValue, duration);
+            return Rotate(target, () => target.eulerAngles, v => target.rotation = Quaternion.Euler(v), endValue, duration, mode);
         }
 
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
-            return Rotate(target, () => target.localEulerAngles, v => target.localRotation = Quaternion.Euler(v), endValue, duration);
+            return Rotate(target, () => target.localEulerAngles, v => target.localRotation = Quaternion.Euler(v), endValue, duration, mode);
         }
 
         /// <summary>Moves to endValue along numJumps arcs of jumpPower height.</summary>
@@ -141,8 +141,9 @@ namespace DG.Tweening
             return points;
         }
 
-        // Euler angles to the target the shortest way on each axis, or by the amount when relative.
-        private static Tweener Rotate(Transform target, DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
+        // Euler angles to the target the shortest way on each axis (straight to it beyond 360° with
+        // FastBeyond360), or by the amount when relative.
+        private static Tweener Rotate(Transform target, DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration, RotateMode mode)
         {
             Vector3 start = default;
             Vector3 end = default;
@@ -150,8 +151,8 @@ namespace DG.Tweening
             tweener = Tweener.Create(target, duration, () =>
             {
                 start = getter();
-                end = start + endValue;
-                if (!tweener.isRelative)
+                end = tweener.isRelative || mode != RotateMode.FastBeyond360 ? start + endValue : endValue;
+                if (!tweener.isRelative && mode != RotateMode.FastBeyond360)
                 {
                     for (int axis = 0; axis < 3; axis++)
                     {

@@ -19,6 +19,7 @@ namespace UnityEngine
         private static readonly List<Invocation> invocations = new List<Invocation>();
         private static readonly List<(Object target, float time)> destroyQueue = new List<(Object, float)>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        private static readonly List<(Collider2D a, Collider2D b)> touching = new List<(Collider2D, Collider2D)>();
         private static int building;
 
         /// <summary>What Debug.Log* printed, with its level, for tests to read.</summary>
@@ -60,6 +61,7 @@ namespace UnityEngine
                 Time.inFixedStep = true;
                 Broadcast("FixedUpdate");
                 Physics2D.Step(Time.fixedDeltaTime);
+                SendStays();
                 ResumeCoroutines(c => c.waitingFor is WaitForFixedUpdate);
                 Time.inFixedStep = false;
             }
@@ -102,6 +104,7 @@ namespace UnityEngine
             coroutines.Clear();
             invocations.Clear();
             destroyQueue.Clear();
+            touching.Clear();
             building = 0;
             SceneManager.Reset();
             PlayerPrefs.DeleteAll();
@@ -136,11 +139,33 @@ namespace UnityEngine
 
         public static void SetAxis(string name, float value) => Input.SetAxis(name, value);
 
-        /// <summary>Two colliders start touching: trigger or collision enter messages to both.</summary>
-        public static void Touch(Collider2D a, Collider2D b) => Contact(a, b, "Enter");
+        /// <summary>Two colliders start touching: trigger or collision enter messages to both, then
+        /// the stay messages each fixed step until they stop touching.</summary>
+        public static void Touch(Collider2D a, Collider2D b)
+        {
+            touching.Add((a, b));
+            Contact(a, b, "Enter");
+        }
 
         /// <summary>Two colliders stop touching: trigger or collision exit messages to both.</summary>
-        public static void Untouch(Collider2D a, Collider2D b) => Contact(a, b, "Exit");
+        public static void Untouch(Collider2D a, Collider2D b)
+        {
+            touching.RemoveAll(t => (t.a == a && t.b == b) || (t.a == b && t.b == a));
+            Contact(a, b, "Exit");
+        }
+
+        // Pairs still touching get the stay messages while both colliders are live and enabled.
+        private static void SendStays()
+        {
+            touching.RemoveAll(t => t.a == null || t.b == null);
+            foreach (var (a, b) in touching.ToList())
+            {
+                if (a.enabled && b.enabled && a.gameObject.activeInHierarchy && b.gameObject.activeInHierarchy)
+                {
+                    Contact(a, b, "Stay");
+                }
+            }
+        }
 
         private static void Contact(Collider2D a, Collider2D b, string phase)
         {
