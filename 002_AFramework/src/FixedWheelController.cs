@@ -16,11 +16,34 @@ public class FixedWheelController : MonoBehaviour
 	public Action<Vector2> OnElevatorMovement;
 	private void OnEnable()
 	{
+		if (this.ropeLeft)
+		{
+			this.ropeLeft.OnElevatorMovement += this.OnElevatorMoving;
+		}
 	}
 	private void OnDisable()
 	{
+		if (this.ropeLeft)
+		{
+			this.ropeLeft.OnElevatorMovement -= this.OnElevatorMoving;
+		}
 	}
+	/// <summary>
+	/// The wheels turn and the chains scroll with the elevator's step; a right-hand wheel turns
+	/// the other way.
+	/// </summary>
 	private void OnElevatorMoving(Vector2 dir)
 	{
+		float turn = dir.y * this.movingSpeed * (this.isLeft ? 1f : -1f);
+		base.transform.Rotate(0f, 0f, turn);
+		if (this.fixedWheelRight)
+		{
+			this.fixedWheelRight.Rotate(0f, 0f, turn);
+		}
+		if (this.chains)
+		{
+			this.chains.material.mainTextureOffset += new Vector2(0f, turn);
+		}
+		this.OnElevatorMovement?.Invoke(dir);
 	}
 }

@@ -1,10 +1,11 @@
+using System;
 using UnityEngine;
 
 /// <summary>
 /// One side of a counterweight pair. A load of 1.5 or more moves this side one step, and the
 /// sibling moves the opposite way.
 /// </summary>
-public class RopeElevator : MonoBehaviour
+public class RopeElevator : MonoBehaviour, IWeight
 {
     [SerializeField] private RopeElevator siblingRopeElevator;
     [SerializeField] private float speed;
@@ -17,6 +18,10 @@ public class RopeElevator : MonoBehaviour
     private float sumWeight;
     [Range(-3.5f, -1.5f), SerializeField] public float offsetDistanceY;
     private Transform parentTrans;
+    /// <summary>
+    /// Raised with each step this side takes, for the wheels and chains that follow it.
+    /// </summary>
+    public Action<Vector2> OnElevatorMovement;
 
 
 
@@ -52,14 +57,16 @@ public class RopeElevator : MonoBehaviour
             // The sibling takes the negated step, so the pair's combined height stays constant.
             siblingRopeElevator.transform.Translate(-dir);
         }
+
+        OnElevatorMovement?.Invoke(dir);
     }
 
     private void OnCollisionEnter2D(Collision2D collision)
     {
         if (collision.gameObject.GetComponent<PlayerController>() || collision.gameObject.GetComponent<RopeElevator>())
         {
-            // Every PlayerController or RopeElevator touching this needs an IWeight component, or
-            // this read throws. Weight is added on enter and removed on exit.
+            // A PlayerController needs an IWeight component beside it (a RopeElevator is one).
+            // Weight is added on enter and removed on exit.
             sumWeight += collision.gameObject.GetComponent<IWeight>().weight;
             // For example, two bodies of weight 1 sum to 2 and trigger a move.
             if (sumWeight >= 1.5f)

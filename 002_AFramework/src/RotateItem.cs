@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Moves mainObj along a one-way path in four stages, started by setting down. Each stage hands
-/// over to the next when its axis test fails: down (toward pos2nut while y &gt;= its y), down1 (x
-/// &gt;= pos2nut.x), down2 (toward pos1nut while y &lt;= its y), then down3 (x &lt;= pos1nut.x).
+/// over to the next when its axis test fails: down (toward pos2nut while y &gt; its y), down1 (x
+/// &gt; pos2nut.x), down2 (toward pos1nut while y &lt; its y), then down3 (x &lt; pos1nut.x).
 /// After down3 clears, nothing moves.
 /// </summary>
 public class RotateItem : MonoBehaviour
@@ -39,7 +39,7 @@ public class RotateItem : MonoBehaviour
         // wins.
         if (this.down3)
         {
-            if (this.mainObj.transform.position.x <= this.pos1nut.position.x)
+            if (this.mainObj.transform.position.x < this.pos1nut.position.x)
             {
                 this.mainObj.transform.position = Vector3.MoveTowards(this.mainObj.transform.position, this.pos1nut.position, this.speed * Time.deltaTime);
             }
@@ -50,7 +50,7 @@ public class RotateItem : MonoBehaviour
         }
         else if (this.down2)
         {
-            if (this.mainObj.transform.position.y <= this.pos1nut.position.y)
+            if (this.mainObj.transform.position.y < this.pos1nut.position.y)
             {
                 this.mainObj.transform.position = Vector3.MoveTowards(this.mainObj.transform.position, this.pos1nut.position, this.speed * Time.deltaTime);
             }
@@ -62,7 +62,7 @@ public class RotateItem : MonoBehaviour
         }
         else if (this.down1)
         {
-            if (this.mainObj.transform.position.x >= this.pos2nut.position.x)
+            if (this.mainObj.transform.position.x > this.pos2nut.position.x)
             {
                 this.mainObj.transform.position = Vector3.MoveTowards(this.mainObj.transform.position, this.pos2nut.position, this.speed * Time.deltaTime);
             }
@@ -74,7 +74,7 @@ public class RotateItem : MonoBehaviour
         }
         else if (this.down)
         {
-            if (this.mainObj.transform.position.y >= this.pos2nut.position.y)
+            if (this.mainObj.transform.position.y > this.pos2nut.position.y)
             {
                 this.mainObj.transform.position = Vector3.MoveTowards(this.mainObj.transform.position, this.pos2nut.position, this.speed * Time.deltaTime);
                 // Requested every frame, but only during the first stage.
