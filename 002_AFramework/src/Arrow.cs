@@ -18,6 +18,28 @@ public class Arrow : MonoBehaviour
 	// Token: 0x040005C7 RID: 1479
 	private Rigidbody2D R2;
 
+	private void Start()
+	{
+		this.R2 = base.GetComponent<Rigidbody2D>();
+	}
+
+	/// <summary>
+	/// The arrow flies its direction at speed and turns rotationSpeed degrees each physics step.
+	/// </summary>
+	private void FixedUpdate()
+	{
+		Vector2 way = this.direction == Arrow.Direction.Left ? Vector2.left : this.direction == Arrow.Direction.Right ? Vector2.right : this.direction == Arrow.Direction.Up ? Vector2.up : Vector2.down;
+		if (this.R2 != null)
+		{
+			this.R2.velocity = way * this.speed;
+		}
+		else
+		{
+			base.transform.Translate(way * this.speed * Time.deltaTime, Space.World);
+		}
+		base.transform.Rotate(0f, 0f, this.rotationSpeed);
+	}
+
 	// Token: 0x0200010C RID: 268
 	public enum Direction
 	{

@@ -18,18 +18,35 @@ public class SecretTerrain : MonoBehaviour
     {
         if (collision.CompareTag("Spider"))
         {
-            // StartFade ends immediately, so entering changes nothing on the terrain or in minA or
-            // currentValueI.
+            // The terrain fades down to minA, over any fade back still running.
+            base.StopAllCoroutines();
             base.StartCoroutine(this.StartFade(true));
         }
     }
 
     private void OnTriggerExit2D(Collider2D collision)
     {
+        if (collision.CompareTag("Spider"))
+        {
+            base.StopAllCoroutines();
+            base.StartCoroutine(this.StartFade(false));
+        }
     }
 
+    /// <summary>
+    /// Steps the terrain's alpha (0-255) by 15 a frame down to minA, or back up to 255.
+    /// </summary>
     private IEnumerator StartFade(bool isFade = true)
     {
-        yield break;
+        this.currentValueI = Mathf.RoundToInt(this.ferr2DT_PathTerrain.vertexColor.a * 255f);
+        int target = isFade ? this.minA : 255;
+        while (this.currentValueI != target)
+        {
+            this.currentValueI = (int)Mathf.MoveTowards(this.currentValueI, target, 15f);
+            Color color = this.ferr2DT_PathTerrain.vertexColor;
+            this.ferr2DT_PathTerrain.vertexColor = new Color(color.r, color.g, color.b, this.currentValueI / 255f);
+            this.ferr2DT_PathTerrain.Build(true);
+            yield return null;
+        }
     }
 }

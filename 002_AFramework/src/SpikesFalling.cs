@@ -48,7 +48,11 @@ public class SpikesFalling : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A spike that is already falling is spent when it hits.
+    /// </summary>
     private void DesTroyEnemy()
     {
+        Destroy(this.gameObject);
     }
 }

@@ -19,6 +19,12 @@ public class TriggerAttackPlayer : MonoBehaviour
     /// <param name="coll">The Collider2D of the object that entered the trigger.</param>
     private void OnTriggerEnter2D(Collider2D coll)
     {
+        // The first touch hits and knocks the player back.
+        PlayerController player = coll.GetComponent<PlayerController>();
+        if (player != null)
+        {
+            player.HitDame(dameAttack, transform.position, true);
+        }
     }
 
     /// <summary>

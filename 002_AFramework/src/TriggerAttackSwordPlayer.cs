@@ -10,5 +10,12 @@ public class TriggerAttackSwordPlayer : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter2D(Collider2D coll)
     {
+        // An armed sword hits the player once, and is armed again by the next swing.
+        PlayerController player = coll.GetComponent<PlayerController>();
+        if (checkAttack1 && player != null)
+        {
+            checkAttack1 = false;
+            player.HitDame(1, transform.position, true);
+        }
     }
 }

@@ -11,6 +11,12 @@ public class jetFan : MonoBehaviour
     /// <param name="coll">Collider of the object that entered the trigger.</param>
     private void OnTriggerEnter2D(Collider2D coll)
     {
+        // The fan catches the player: its fall stops.
+        Rigidbody2D body = coll.GetComponent<Rigidbody2D>();
+        if (coll.CompareTag("Player") && body != null && Vector2.Dot(body.velocity, transform.up) < 0f)
+        {
+            body.velocity -= (Vector2)transform.up * Vector2.Dot(body.velocity, transform.up);
+        }
     }
 
     /// <summary>
@@ -19,5 +25,13 @@ public class jetFan : MonoBehaviour
     /// <param name="coll">Collider of the object inside the trigger.</param>
     private void OnTriggerStay2D(Collider2D coll)
     {
+        // Then it lifts the player along the fan's up, harder than gravity pulls.
+        Rigidbody2D body = coll.GetComponent<Rigidbody2D>();
+        if (coll.CompareTag("Player") && body != null)
+        {
+            body.AddForce((Vector2)transform.up * LiftForce * body.mass);
+        }
     }
+
+    private const float LiftForce = 30f;
 }

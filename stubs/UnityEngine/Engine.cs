@@ -155,6 +155,16 @@ namespace UnityEngine
             Contact(a, b, "Exit");
         }
 
+        /// <summary>The object comes into or goes out of the camera's view: OnBecameVisible or
+        /// OnBecameInvisible to its MonoBehaviours.</summary>
+        public static void SetVisible(GameObject go, bool visible)
+        {
+            foreach (MonoBehaviour behaviour in go.GetComponents<MonoBehaviour>())
+            {
+                Message(behaviour, visible ? "OnBecameVisible" : "OnBecameInvisible");
+            }
+        }
+
         // Pairs still touching get the stay messages while both colliders are live and enabled.
         private static void SendStays()
         {

@@ -13,7 +13,10 @@ namespace ARPGFX
         // Methods
         private void Start() { }
 
-        private void Update() { }
+        private void Update()
+        {
+            transform.Rotate(rotateVector * Time.deltaTime, rotateSpace == spaceEnum.Local ? Space.Self : Space.World);
+        }
 
         // Enums
         public enum spaceEnum
