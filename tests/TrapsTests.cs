@@ -183,4 +183,165 @@ public class TrapsTests
         Engine.Run(1f);
         Assert.InRange(rock.eulerAngles.z, 70f, 110f);
     }
+
+    [Fact]
+    public void LoadedElevatorRisesItsSiblingSinksAndTheWheelFollows()
+    {
+        Engine.Reset();
+        var pair = new GameObject("Pair");
+        GameObject left = new GameObject("Left");
+        GameObject right = new GameObject("Right");
+        left.transform.SetParent(pair.transform);
+        right.transform.SetParent(pair.transform);
+        var leftCollider = Collider<BoxCollider2D>(left);
+        Collider<BoxCollider2D>(right);
+        Add<RopeElevator>(right, "speed", 60f);
+        RopeElevator elevator = Add<RopeElevator>(left, "siblingRopeElevator", right.GetComponent<RopeElevator>(), "speed", 60f);
+        var chains = new GameObject("Chains").AddComponent<MeshRenderer>();
+        var wheel = Add<FixedWheelController>(new GameObject("Wheel"), "ropeLeft", elevator, "movingSpeed", 10f, "isLeft", true, "chains", chains);
+        var crate = new GameObject("Crate");
+        var crateCollider = Collider<BoxCollider2D>(crate);
+        crate.AddComponent<RopeElevator>().weight = 2f;
+        Engine.Step();
+
+        Engine.Touch(leftCollider, crateCollider);
+
+        Assert.Equal(1f, left.transform.localPosition.y, 3);
+        Assert.Equal(-1f, right.transform.localPosition.y, 3);
+        Assert.Equal(10f, wheel.transform.eulerAngles.z, 2);
+        Assert.Equal(10f, chains.material.mainTextureOffset.y, 3);
+        Engine.Untouch(leftCollider, crateCollider);
+        Assert.Equal(0f, left.transform.localPosition.y, 3);
+    }
+
+    [Fact]
+    public void OffsetScrollerScrollsOnlyWhileSeenAndGivesBackItsOffset()
+    {
+        Engine.Reset();
+        var go = new GameObject("Water");
+        var renderer = go.AddComponent<MeshRenderer>();
+        renderer.material.mainTextureOffset = new Vector2(0f, 0.3f);
+        var scroller = Add<OffsetScroller>(go, "_renderer", renderer, "scrollSpeed", 0.25f);
+        Engine.Run(1f);
+        Assert.Equal(0f, renderer.sharedMaterial.mainTextureOffset.x);
+
+        Engine.SetVisible(go, true);
+        Engine.Run(1f);
+        Assert.Equal(0.5f, renderer.sharedMaterial.mainTextureOffset.x, 2);
+        go.SetActive(false);
+        Assert.Equal(new Vector2(0f, 0.3f), renderer.sharedMaterial.mainTextureOffset);
+    }
+
+    [Fact]
+    public void WheelOfFourKeepsItsPlatformsLevelUnderTheirPoints()
+    {
+        Engine.Reset();
+        var center = new GameObject("Center");
+        Transform point = At(2f, 0f);
+        point.SetParent(center.transform);
+        Transform ground = At(2f, 0f, "ground");
+        var wheel = Add<Rotate4ItemController>(new GameObject("Wheel"), "centerPointObject", center, "point", new[] { point }, "ground", new[] { ground });
+        wheel.speedRotate = 9f;
+        wheel.direction = 1;
+        wheel.offsetY = -0.5f;
+
+        Engine.Run(1f);
+
+        Assert.Equal(0f, ground.position.x, 1);
+        Assert.Equal(1.5f, ground.position.y, 1);
+        Assert.Equal(0f, ground.eulerAngles.z, 2);
+    }
+
+    [Fact]
+    public void NutGoesDownToItsLowPointThenAcrossToTheOther()
+    {
+        Engine.Reset();
+        Add<SoundManager>(new GameObject("Sound"), "clips", new AudioClip[0]);
+        var nut = At(0f, 5f, "nut").gameObject;
+        var item = Add<RotateItem>(new GameObject("Item"), "mainObj", nut, "pos2nut", At(0f, 0f), "pos1nut", At(3f, 0f));
+        item.down = true;
+
+        Engine.Run(2f);
+        Assert.Equal(0f, nut.transform.position.y, 3);
+        Assert.InRange(nut.transform.position.x, 0.1f, 2.9f);
+        Engine.Run(1.2f);
+        Assert.Equal(3f, nut.transform.position.x, 3);
+        Assert.False(item.down || item.down1 || item.down2 || item.down3);
+    }
+
+    [Fact]
+    public void PlayerFarAboveSetsOffTheRockThatShakesWithTheCameraThenFalls()
+    {
+        Engine.Reset();
+        var camera = new GameObject("Camera");
+        camera.AddComponent<ProCamera2D>();
+        var shake = camera.AddComponent<ProCamera2DShake>();
+        var rock = At(0f, -12f, "Rock").gameObject;
+        var body = rock.AddComponent<Rigidbody2D>();
+        var animator = rock.AddComponent<Animator>();
+        var falling = Add<FallingRock>(rock, "rb2", body, "boxTrigger", new GameObject("Box"), "animator", animator, "timeDelayFalling", 1f, "shakePro", shake);
+        var trigger = new GameObject("Trigger");
+        var triggerCollider = Collider<BoxCollider2D>(trigger, true);
+        Add<TriggerRock>(trigger, "falling", falling);
+        Player(out BoxCollider2D player);
+        Engine.Step();
+
+        Engine.Touch(triggerCollider, player);
+        Assert.True(animator.GetBool("SHAKE"));
+        Assert.False(trigger.activeSelf);
+        Engine.Run(0.2f);
+        Assert.NotEqual(Vector3.zero, camera.transform.position);
+        Engine.Run(0.7f);
+        Assert.Equal(-12f, rock.transform.position.y, 3);
+        Engine.Run(0.5f);
+        Assert.True(rock.transform.position.y < -12.5f);
+    }
+
+    [Fact]
+    public void SpikeFallsWhenTheSpiderPassesAndIsSpentOnTheNextHit()
+    {
+        Engine.Reset();
+        var spike = At(0f, 5f, "Spike").gameObject;
+        var body = spike.AddComponent<Rigidbody2D>();
+        var spikeCollider = Collider<BoxCollider2D>(spike);
+        Add<SpikesFalling>(spike, "rigidbody2D", body, "gravityValue", 2f);
+        var spider = Collider<BoxCollider2D>(new GameObject("Spider"), true, "Spider");
+        Engine.Run(0.5f);
+        Assert.Equal(5f, spike.transform.position.y);
+
+        Engine.Touch(spikeCollider, spider);
+        Engine.Run(0.5f);
+        Assert.True(spike.transform.position.y < 4f);
+        Player(out BoxCollider2D player);
+        Engine.Touch(spikeCollider, player);
+        Engine.Step();
+        Assert.True(spike == null);
+    }
+
+    [Fact]
+    public void FlyBrickShakesClosesThenShowsItsFakeBrickAndThePrompt()
+    {
+        Engine.Reset();
+        var panel = new GameObject("Panel");
+        panel.SetActive(false);
+        Add<WhitePointTutorial>(new GameObject("Tutorial"), "tutorialPanel", panel);
+        var fake = new GameObject("Fake");
+        fake.SetActive(false);
+        var go = new GameObject("Brick");
+        var skeleton = go.AddComponent<SkeletonAnimation>();
+        var brickCollider = Collider<BoxCollider2D>(go, true);
+        Add<FlyBrick>(go, "skeleton", skeleton, "box", brickCollider, "timeDelay", 1.5f, "brickFake", fake);
+        Player(out BoxCollider2D player);
+        Engine.Step();
+        Assert.Equal("hide", skeleton.AnimationName);
+
+        Engine.Touch(brickCollider, player);
+        Assert.Equal("shake", skeleton.AnimationName);
+        Engine.Run(1.1f);
+        Assert.Equal("close", skeleton.AnimationName);
+        Assert.False(fake.activeSelf);
+        Engine.Run(0.5f);
+        Assert.True(fake.activeSelf);
+        Assert.True(panel.activeSelf);
+    }
 }
