@@ -344,4 +344,91 @@ public class TrapsTests
         Assert.True(fake.activeSelf);
         Assert.True(panel.activeSelf);
     }
+
+    [Fact]
+    public void HazardHurtsOnEntryAndEachStepInsideAndAnArmedSwordOnce()
+    {
+        Engine.Reset();
+        PlayerController player = Player(out BoxCollider2D body);
+        var trap = Collider<BoxCollider2D>(new GameObject("Trap"), true);
+        Add<TriggerAttackPlayer>(trap.gameObject, "dameAttack", 1);
+        var sword = Collider<BoxCollider2D>(new GameObject("Sword"), true);
+        Add<TriggerAttackSwordPlayer>(sword.gameObject, "checkAttack1", true);
+        Engine.Step();
+        int hp = player.hp;
+
+        Engine.Touch(trap, body);
+        Assert.Equal(hp - 1, player.hp);
+        Engine.Run(0.1f);
+        Assert.Equal(hp - 6, player.hp);
+        Engine.Untouch(trap, body);
+        Engine.Run(0.1f);
+        Engine.Touch(sword, body);
+        Engine.Untouch(sword, body);
+        Engine.Touch(sword, body);
+        Assert.Equal(hp - 7, player.hp);
+    }
+
+    [Fact]
+    public void TurretFiresOnlyOnScreenAndReusesItsBullet()
+    {
+        Engine.Reset();
+        ZalnorioConstants.GAME_STATE = ZalnorioConstants.GameState.InGame;
+        Add<SoundManager>(new GameObject("Sound"), "clips", new AudioClip[0]);
+        Add<UiController>(new GameObject("Ui"), "bullet", new GameObject("Bullet"));
+        var gun = new GameObject("Gun");
+        Add<GunController>(gun, "gunSke", gun.AddComponent<SkeletonAnimation>(), "posSpawnBullet", At(0f, 1f), "checkFireUnOnBecame", true);
+        gun.GetComponent<GunController>().speedBullet = 18f;
+        gun.GetComponent<GunController>().timeDelayShoot = 0.5f;
+        int Shots() => Engine.Logs.Count(l => l.message.Contains(ZalnorioConstants.SFX_GL));
+        GameObject Fire()
+        {
+            int before = Shots();
+            for (int i = 0; i < 400 && Shots() == before; i++)
+            {
+                Engine.Step();
+            }
+            return GameObject.Find("Bullet(Clone)");
+        }
+
+        Engine.Run(8f);
+        Assert.Equal(0, Shots());
+        Engine.SetVisible(gun, true);
+        GameObject first = Fire();
+        Engine.Run(0.5f);
+        Assert.Equal(10f, first.transform.position.y, 0);
+        GameObject second = Fire();
+        Assert.Same(first, second);
+        Assert.Equal(2, Shots());
+    }
+
+    [Fact]
+    public void GustPushesTheFirstTargetItCatchesAndAFanLiftsThePlayer()
+    {
+        Engine.Reset();
+        var gust = new GameObject("Gust");
+        var gustBody = gust.AddComponent<Rigidbody2D>();
+        gustBody.velocity = new Vector2(5f, 0f);
+        var wind = Add<WindEff>(gust, "myBody", gustBody, "m_WhatIsTarget", (LayerMask)(1 << 8));
+        var gustCollider = Collider<BoxCollider2D>(gust, true);
+        var target = Collider<BoxCollider2D>(new GameObject("Target"));
+        target.gameObject.layer = 8;
+        var targetBody = target.gameObject.AddComponent<Rigidbody2D>();
+        var fan = Collider<BoxCollider2D>(new GameObject("Fan"), true);
+        fan.gameObject.AddComponent<jetFan>();
+        Player(out BoxCollider2D player);
+        var playerBody = player.gameObject.AddComponent<Rigidbody2D>();
+        playerBody.velocity = new Vector2(0f, -5f);
+        Engine.Step();
+
+        Engine.Touch(gustCollider, player);
+        Assert.False(wind.checkAttack);
+        Engine.Touch(gustCollider, target);
+        Assert.True(wind.checkAttack);
+        Assert.Equal(5f, targetBody.velocity.x, 1);
+        Engine.Touch(fan, player);
+        Assert.Equal(0f, playerBody.velocity.y);
+        Engine.Run(0.5f);
+        Assert.True(playerBody.velocity.y > 5f);
+    }
 }
