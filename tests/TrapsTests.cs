@@ -431,4 +431,98 @@ public class TrapsTests
         Engine.Run(0.5f);
         Assert.True(playerBody.velocity.y > 5f);
     }
+
+    private static ProCamera2DCinematics Cinematics()
+    {
+        var camera = new GameObject("Camera");
+        camera.AddComponent<ProCamera2D>();
+        return camera.AddComponent<ProCamera2DCinematics>();
+    }
+
+    [Fact]
+    public void RopeMovesOnlyOnceEveryButtonIsPressedAfterTheCinematic()
+    {
+        Engine.Reset();
+        var parent = new GameObject("Level").transform;
+        Transform rope = At(0f, 0f, "Rope");
+        Transform end = At(0f, -3f, "End");
+        rope.SetParent(parent);
+        end.SetParent(parent);
+        var platform = Add<PlatformMoveItem>(new GameObject("Platform"), "ropeMove", rope, "posStart", At(0f, 0f), "posEnd", end, "numberButton", 2);
+        Animator Button(out BoxCollider2D collider)
+        {
+            var go = new GameObject("Button");
+            collider = Collider<BoxCollider2D>(go, true);
+            var animator = go.AddComponent<Animator>();
+            Add<PushButton>(go, "animator", animator, "platform", platform, "camera2DCinematics", Cinematics());
+            return animator;
+        }
+        Animator first = Button(out BoxCollider2D firstButton);
+        Button(out BoxCollider2D secondButton);
+        Player(out BoxCollider2D player);
+        Engine.Step();
+
+        Engine.Touch(firstButton, player);
+        Assert.True(first.GetCurrentAnimatorStateInfo(0).IsName("pass"));
+        Assert.True(GameHandler.IsFreezeGame);
+        Engine.Run(2.6f);
+        Assert.Equal(0f, rope.position.y);
+        Assert.False(GameHandler.IsFreezeGame);
+        Engine.Untouch(firstButton, player);
+        Assert.True(first.GetCurrentAnimatorStateInfo(0).IsName("down"));
+        Engine.Touch(secondButton, player);
+        Engine.Run(2.6f);
+        Assert.Equal(-3f, rope.position.y, 3);
+    }
+
+    [Fact]
+    public void PressedButtonDropsTheCrusherThenBothGoBackAndItCanBePressedAgain()
+    {
+        Engine.Reset();
+        var crusher = At(0f, 5f, "Crusher").gameObject;
+        new GameObject("Chain").transform.SetParent(crusher.transform);
+        var item = Add<TrucklePushButtonItemController>(crusher, "posGround", At(0f, 1f));
+        var go = new GameObject("PushButton");
+        var collider = Collider<BoxCollider2D>(go, true);
+        Transform button = At(3f, 0.5f, "Button");
+        var push = Add<PushButtonTruckleController>(go, "trucklePushButtonItemController", item, "myCollider", collider, "buttonObject", button.gameObject,
+            "posMove1", At(3f, 0f), "posMove2", At(3f, 0.5f));
+        push.timeMove = 0.5f;
+        Player(out BoxCollider2D player);
+        Engine.Step();
+
+        Engine.Touch(collider, player);
+        Assert.False(collider.enabled);
+        Assert.Equal(0f, button.position.y);
+        Engine.Run(0.6f);
+        Assert.Equal(1f, crusher.transform.position.y, 2);
+        Engine.Run(0.8f);
+        Assert.Equal(5f, crusher.transform.position.y, 2);
+        Assert.Equal(0.5f, button.position.y, 2);
+        Assert.True(collider.enabled);
+    }
+
+    [Fact]
+    public void PulledLeverCutsItsRopeAndHoldsTheGameForTheCinematic()
+    {
+        Engine.Reset();
+        var rope = new GameObject("Rope");
+        var lever = new GameObject("Lever");
+        var leverCollider = Collider<BoxCollider2D>(lever);
+        var can = Add<gatCan>(lever, "proCamera2DCinematics", Cinematics(), "Rope", rope, "pos1", At(0f, 0f), "pos2", At(1f, 0f));
+        can.speedMove = 2f;
+        Player(out BoxCollider2D player);
+        Engine.Step();
+
+        Engine.Touch(leverCollider, player);
+        Engine.Run(0.25f);
+        Assert.Equal(0.5f, lever.transform.position.x, 1);
+        Assert.False(rope == null);
+        Engine.Run(0.3f);
+        Assert.True(rope == null);
+        Assert.True(GameHandler.IsFreezeGame);
+        Engine.Run(2f);
+        Assert.False(GameHandler.IsFreezeGame);
+        Assert.Equal(1f, lever.transform.position.x);
+    }
 }
