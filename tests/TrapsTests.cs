@@ -525,4 +525,103 @@ public class TrapsTests
         Assert.False(GameHandler.IsFreezeGame);
         Assert.Equal(1f, lever.transform.position.x);
     }
+
+    [Fact]
+    public void IceVanishesUnderThePlayerAndFrozenThingsStopUnderGrowingSnow()
+    {
+        Engine.Reset();
+        var ice = new GameObject("Ice");
+        var iceCollider = Collider<BoxCollider2D>(ice);
+        var iceAnimator = ice.AddComponent<Animator>();
+        ice.AddComponent<iceBienMat>();
+        var snow = new GameObject("Snow");
+        var frozen = Add<dongBang>(new GameObject("Frozen"), "snow", snow, "snowScaleMax", 2f);
+        var frozenBody = frozen.gameObject.AddComponent<Rigidbody2D>();
+        Player(out BoxCollider2D player);
+        Engine.Step();
+
+        Engine.Touch(iceCollider, player);
+        Engine.Run(0.1f);
+        Assert.True(iceAnimator.GetBool("bienMat"));
+        Assert.True(ice.activeSelf);
+        Engine.Run(1f);
+        Assert.False(ice.activeSelf);
+        Assert.Equal(0f, snow.transform.localScale.x);
+        frozen.Freeze(true);
+        Engine.Run(1f);
+        Assert.InRange(snow.transform.localScale.x, 2f, 2.1f);
+        Assert.Equal(RigidbodyConstraints2D.FreezeAll, frozenBody.constraints);
+    }
+
+    [Fact]
+    public void ThrowerThrowsSnowThatGrowsTheSnowball()
+    {
+        Engine.Reset();
+        var ball = new GameObject("Ball");
+        Collider<CircleCollider2D>(ball, true, "ball");
+        var thrower = Add<nemTuyet>(new GameObject("Thrower"), "snow", ball, "snowBall1", At(2f, 3f));
+        var snowball = new GameObject("Snowball");
+        var snowballCollider = Collider<CircleCollider2D>(snowball);
+        snowball.AddComponent<Rigidbody2D>();
+        var grow = snowball.AddComponent<snowBall>();
+
+        Engine.Run(0.6f);
+        GameObject thrown = GameObject.Find("Ball(Clone)");
+        Assert.Equal(new Vector3(2f, 3f, 0f), thrown.transform.position);
+        Engine.Touch(snowballCollider, thrown.GetComponent<CircleCollider2D>());
+        Assert.Equal(0.2f, grow.index, 3);
+        Assert.Equal(0.505f, snowballCollider.radius, 4);
+        Engine.Run(2f);
+        Assert.Equal(2, Object.FindObjectsOfType<CircleCollider2D>().Count(c => c.name == "Ball(Clone)"));
+    }
+
+    [Fact]
+    public void ChainShowsAndTurnsSolidOnlyWhenRaisedAndRopeLinesFollowTheRope()
+    {
+        Engine.Reset();
+        var chain = new GameObject("Chain");
+        var chainRenderer = chain.AddComponent<SpriteRenderer>();
+        var chainCollider = Collider<CapsuleCollider2D>(chain);
+        var links = chain.AddComponent<xich>();
+        var drawing = new GameObject("Lines");
+        var line = drawing.AddComponent<LineRenderer>();
+        var line2 = new GameObject("Lines2").AddComponent<LineRenderer>();
+        line.positionCount = 6;
+        line2.positionCount = 6;
+        Transform rope = At(1f, 2f, "Rope");
+        Add<tia2>(drawing, "lr2", line2, "Rope", rope.gameObject, "Rope2", At(3f, 2f).gameObject, "Rope3", new GameObject("Rope3"),
+            "pos1", At(0f, 0f), "pos2", At(1f, 0f), "pos3", At(2f, 0f), "pos4", At(3f, 0f),
+            "posR1", At(0f, 0f), "posR2", At(0f, 0f), "posR3", At(0f, 0f), "posR4", At(0f, 0f), "posR5", At(0f, 0f), "posR6", At(0f, 0f));
+
+        Engine.Step();
+        Assert.False(chainRenderer.enabled || chainCollider.enabled);
+        links.xichlen = true;
+        rope.position = new Vector3(1f, 5f, 0f);
+        Engine.Step();
+        Assert.True(chainRenderer.enabled && chainCollider.enabled);
+        Assert.Equal(new Vector3(1f, 5f, 0f), line.GetPosition(1));
+        Assert.Equal(new Vector3(1f, 5f, 0f), line2.GetPosition(0));
+        Assert.Equal(new Vector3(3f, 2f, 0f), line.GetPosition(4));
+    }
+
+    [Fact]
+    public void SecretAreaFadesWhileTheSpiderIsInside()
+    {
+        Engine.Reset();
+        var area = new GameObject("Secret");
+        var terrain = area.AddComponent<Ferr2DT_PathTerrain>();
+        var zone = Collider<BoxCollider2D>(area, true);
+        Add<SecretTerrain>(area, "ferr2DT_PathTerrain", terrain, "minA", 60);
+        var spider = Collider<BoxCollider2D>(new GameObject("Spider"), false, "Spider");
+        Engine.Step();
+
+        Engine.Touch(zone, spider);
+        Engine.Run(0.25f);
+        Assert.Equal(60f / 255f, terrain.vertexColor.a, 3);
+        Engine.Untouch(zone, spider);
+        Engine.Step();
+        Assert.InRange(terrain.vertexColor.a, 0.25f, 0.99f);
+        Engine.Run(0.25f);
+        Assert.Equal(1f, terrain.vertexColor.a);
+    }
 }
