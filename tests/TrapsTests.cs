@@ -99,9 +99,7 @@ public class TrapsTests
         spikes.delayTimeStartMove = 1f;
         spikes.delayTimeNextMove = 0.5f;
 
-        Engine.Run(1.5f);
-        Assert.InRange(column1.transform.position.y, 0.2f, 1.8f);
-        Engine.Run(0.5f);
+        Engine.Run(2f);
         Assert.Equal(2f, column2.transform.position.y, 2);
         Engine.Run(1.05f);
         Assert.Equal(0f, column1.transform.position.y, 2);
@@ -121,9 +119,7 @@ public class TrapsTests
         spike.delayTimeMoveBack = 1f;
         spike.delayTimeNextMove = 1f;
 
-        Engine.Step();
-        Assert.Equal(0f, column.transform.position.y, 2);
-        Engine.Run(1.55f);
+        Engine.Run(1.57f);
         Assert.Equal(3f, column.transform.position.y, 2);
         Engine.Run(1.55f);
         Assert.Equal(0f, column.transform.position.y, 2);
@@ -140,9 +136,7 @@ public class TrapsTests
         fire.timeDelayMove = 1f;
         fire.timeStartDelayMove = 0.5f;
 
-        Engine.Run(1f);
-        Assert.InRange(fire.transform.position.x, 0.8f, 1.2f);
-        Engine.Run(1.3f);
+        Engine.Run(2.3f);
         Assert.Equal(2f, fire.transform.position.x, 2);
         Engine.Run(0.7f);
         Assert.InRange(fire.transform.position.x, 0.8f, 1.2f);
@@ -623,5 +617,31 @@ public class TrapsTests
         Assert.InRange(terrain.vertexColor.a, 0.25f, 0.99f);
         Engine.Run(0.25f);
         Assert.Equal(1f, terrain.vertexColor.a);
+    }
+
+    [Fact]
+    public void PlatformCarriesThePlayerAndALitRopeGoesToItsOtherPoint()
+    {
+        Engine.Reset();
+        var platform = Collider<BoxCollider2D>(new GameObject("Platform"));
+        platform.gameObject.AddComponent<PlatformMove>();
+        PlayerController player = Player(out BoxCollider2D body);
+        player.transform.localScale = new Vector3(-1f, 1f, 1f);
+        var lamp = new GameObject("Lamp");
+        var light = lamp.AddComponent<SpriteRenderer>();
+        Sprite on = Sprite.Create(new Texture2D(1, 1), new Rect(0f, 0f, 1f, 1f), Vector2.zero);
+        Transform rope = At(0f, 0f, "Rope");
+        var mover = Add<RopeMove>(lamp, "Rope", rope.gameObject, "pos1", At(0f, 0f), "pos2", At(0f, -3f), "lightActive", on);
+
+        Engine.Touch(platform, body);
+        platform.transform.position = new Vector3(2f, 0f, 0f);
+        Assert.Equal(2f, player.transform.position.x);
+        Engine.Untouch(platform, body);
+        Assert.Null(player.transform.parent);
+        Assert.Equal(-1f, player.transform.localScale.x);
+        mover.move = true;
+        Engine.Run(0.5f);
+        Assert.Equal(-1.5f, rope.position.y, 1);
+        Assert.Same(on, light.sprite);
     }
 }

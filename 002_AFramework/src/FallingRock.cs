@@ -31,7 +31,6 @@ public class FallingRock : MonoBehaviour
     /// </summary>
     public void EneableRock()
     {
-        this.canSFX = true;
         this.ShakeCam();
         this.StartFalling();
     }

@@ -44,6 +44,5 @@ public class FixedWheelController : MonoBehaviour
 		{
 			this.chains.material.mainTextureOffset += new Vector2(0f, turn);
 		}
-		this.OnElevatorMovement?.Invoke(dir);
 	}
 }
