@@ -171,11 +171,13 @@ public class TrapsTests
         Engine.Reset();
         Transform rock = At(0f, 0f, "rock");
         Add<RockMoveRotate>(new GameObject("Rotator"), "objectRotate", rock, "rotateSpeed", 1f, "rotateInterval", 1f);
+        var effect = Add<ARPGFX.ARPGFXRotation>(new GameObject("Effect"), "rotateVector", new Vector3(0f, 0f, 90f));
 
         Engine.Run(1.55f);
         Assert.InRange(rock.eulerAngles.z, 250f, 290f);
         Engine.Run(1f);
         Assert.InRange(rock.eulerAngles.z, 70f, 110f);
+        Assert.InRange(effect.transform.eulerAngles.z, 220f, 240f);
     }
 
     [Fact]
