@@ -1,13 +1,22 @@
 using System;
+using Evmera.Bootstrap;
 
 namespace Evmera
 {
 	/// <summary>
-	/// Only declarations are shown here, so nothing in this file raises these events; handlers stay
-	/// attached until removed, because the events are static.
+	/// The SDK's public events; handlers stay attached until removed, because the events are
+	/// static. The session events follow the bootstrap's, the unit and ad events are raised by the
+	/// SDK where they happen.
 	/// </summary>
 	public static class EvmeraEvents
 	{
+		static EvmeraEvents()
+		{
+			SdkBootstrap.AddSessionStartedListener(() => EvmeraSessionActivated?.Invoke());
+			SdkBootstrap.AddSessionFailedListener(() => EvmeraSessionActivationFailed?.Invoke());
+			SdkBootstrap.AddSessionDestroyedListener(() => EvmeraSessionTerminated?.Invoke());
+		}
+
 		public static event Action EvmeraSessionActivationFailed;
 
 		public static event Action EvmeraSessionTerminated;
@@ -31,5 +40,35 @@ namespace Evmera
 		public static event Action<BaseUnit> AdDelivered;
 
 		public static event Action<BaseUnit> AdCompleted;
+
+		internal static void RaiseUnitActivated(BaseUnit unit)
+		{
+			UnitActivated?.Invoke(unit);
+		}
+
+		internal static void RaiseUnitActivationFailed(BaseUnit unit)
+		{
+			UnitActivationFailed?.Invoke(unit);
+		}
+
+		internal static void RaiseUnitDeactivated(BaseUnit unit)
+		{
+			UnitDeactivated?.Invoke(unit);
+		}
+
+		internal static void RaiseUnitViewed(BaseUnit unit)
+		{
+			UnitViewed?.Invoke(unit);
+		}
+
+		internal static void RaiseAdDelivered(BaseUnit unit)
+		{
+			AdDelivered?.Invoke(unit);
+		}
+
+		internal static void RaiseAdCompleted(BaseUnit unit)
+		{
+			AdCompleted?.Invoke(unit);
+		}
 	}
 }

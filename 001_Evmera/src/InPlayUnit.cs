@@ -10,8 +10,8 @@ namespace Evmera
     {
         [SerializeField] private AdUnit.InPlayUnitConfiguration configuration;
 
-        public AdUnit.InPlayUnitConfiguration InPlayConfiguration { get; internal set; }
-        public override AdUnit.UnitConfiguration Configuration { get; }
-        public override AdUnit.UnitType UnitType { get; }
+        public AdUnit.InPlayUnitConfiguration InPlayConfiguration { get => configuration; internal set => configuration = value; }
+        public override AdUnit.UnitConfiguration Configuration => configuration;
+        public override AdUnit.UnitType UnitType => AdUnit.UnitType.InPlay;
     }
 }

@@ -14,6 +14,12 @@ namespace Android
             return name == "vibrator" ? vibrator : null;
         }
 
+        /// <summary>The application's context: on this device the activity itself.</summary>
+        public Activity getApplicationContext()
+        {
+            return this;
+        }
+
         public string getPackageName()
         {
             return Application.identifier;

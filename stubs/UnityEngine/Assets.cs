@@ -12,5 +12,10 @@ namespace UnityEngine
         {
             return new Sprite { texture = texture, rect = rect, name = texture != null ? texture.name : string.Empty };
         }
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude)
+        {
+            return Create(texture, rect, pivot, pixelsPerUnit);
+        }
     }
 }

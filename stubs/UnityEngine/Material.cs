@@ -1,5 +1,5 @@
 // Stand-in for Unity's Material (the host engine is not rebuilt): it keeps its shader, render
-// queue and the properties set on it by name.
+// queue, its keywords and the properties set on it by name.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,6 +8,7 @@ namespace UnityEngine
     {
         private Dictionary<string, object> properties = new Dictionary<string, object>();
         private int queue = -1;
+        private HashSet<string> keywords = new HashSet<string>();
 
         private Material()
         {
@@ -24,6 +25,7 @@ namespace UnityEngine
             shader = source.shader;
             queue = source.queue;
             properties = new Dictionary<string, object>(source.properties);
+            keywords = new HashSet<string>(source.keywords);
         }
 
         public Shader shader { get; set; }
@@ -66,6 +68,20 @@ namespace UnityEngine
         public void SetColor(string name, Color value) => properties[name] = value;
 
         public Color GetColor(string name) => Get(name, Color.white);
+
+        public void SetTexture(string name, Texture value) => properties[name] = value;
+
+        public Texture GetTexture(string name) => Get<Texture>(name);
+
+        public void SetVector(string name, Vector4 value) => properties[name] = value;
+
+        public Vector4 GetVector(string name) => Get(name, Vector4.zero);
+
+        public void EnableKeyword(string keyword) => keywords.Add(keyword);
+
+        public void DisableKeyword(string keyword) => keywords.Remove(keyword);
+
+        public bool IsKeywordEnabled(string keyword) => keywords.Contains(keyword);
 
         private T Get<T>(string name, T unset = default) => properties.TryGetValue(name, out object value) && value is T typed ? typed : unset;
     }

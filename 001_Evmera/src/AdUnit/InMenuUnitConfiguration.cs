@@ -10,6 +10,6 @@ public sealed class InMenuUnitConfiguration : UnitConfiguration
 {
     internal override UnitType GetUnitType()
     {
-        return default(UnitType);
+        return UnitType.InMenu;
     }
 }

@@ -10,6 +10,6 @@ public class InPlayUnitConfiguration : UnitConfiguration
 {
     internal override UnitType GetUnitType()
     {
-        return default(UnitType);
+        return UnitType.InPlay;
     }
 }

@@ -9,16 +9,17 @@ namespace Evmera.AdUnit
 	{
 		public override void MaintainRatio(GameObject gameObject, ViewData viewData)
 		{
+			ApplyScale(gameObject, viewData);
 		}
 
 		protected override float GetXValue(ViewData viewData, float parentScale)
 		{
-			return 0f;
+			return GetMeshScale(GetSize(viewData).x) / parentScale;
 		}
 
 		protected override float GetYValue(ViewData viewData, float parentScale)
 		{
-			return 0f;
+			return GetMeshScale(GetSize(viewData).y) / parentScale;
 		}
 
 		/// <summary>
@@ -26,7 +27,7 @@ namespace Evmera.AdUnit
 		/// </summary>
 		protected override float GetZValue(ViewData viewData, Vector3 vector, float parentScale)
 		{
-			return 0f;
+			return vector.z;
 		}
 	}
 }

@@ -9,21 +9,22 @@ namespace Evmera.AdUnit
 	{
 		public override void MaintainRatio(GameObject gameObject, ViewData viewData)
 		{
+			ApplyScale(gameObject, viewData);
 		}
 
 		protected override float GetXValue(ViewData viewData, float parentScale)
 		{
-			return 0f;
+			return GetSize(viewData).x / parentScale;
 		}
 
 		protected override float GetYValue(ViewData viewData, float parentScale)
 		{
-			return 0f;
+			return GetSize(viewData).y / parentScale;
 		}
 
 		protected override float GetZValue(ViewData viewData, Vector3 vector, float parentScale)
 		{
-			return 0f;
+			return ONE;
 		}
 	}
 }

@@ -29,15 +29,11 @@ public abstract class UnitConfiguration
     [SerializeField]
     private RenderType renderType;
 
-    /// <summary>
-    /// These properties currently return defaults rather than the serialized fields, and the
-    /// ShaderType setter stores nothing.
-    /// </summary>
     public WidthHeight MatchWidthOrHeight
     {
         get
         {
-            return default(WidthHeight);
+            return ViewData.MatchWidthOrHeight;
         }
     }
 
@@ -45,10 +41,11 @@ public abstract class UnitConfiguration
     {
         get
         {
-            return default(ShaderType);
+            return shaderType;
         }
         set
         {
+            shaderType = value;
         }
     }
 
@@ -56,7 +53,7 @@ public abstract class UnitConfiguration
     {
         get
         {
-            return default(UnitRatio);
+            return ViewData.Ratio;
         }
     }
 
@@ -64,22 +61,25 @@ public abstract class UnitConfiguration
     {
         get
         {
-            return default(RenderType);
+            return renderType;
         }
     }
 
     /// <summary>
-    /// Always false at present, as is ValidateAgainst.
+    /// Set up when its size passes the validator.
     /// </summary>
     internal bool IsSetUp()
     {
-        return false;
+        return UnitConfigurationValidator.IsSizeValid(ViewData.Size);
     }
 
     internal abstract UnitType GetUnitType();
 
+    /// <summary>
+    /// True while the configuration still matches the settings a unit took from it.
+    /// </summary>
     internal bool ValidateAgainst(UnitSettings settings)
     {
-        return false;
+        return IsSetUp() && settings.UnitType == GetUnitType() && settings.Ratio == Ratio && settings.RenderType == RenderType;
     }
 }

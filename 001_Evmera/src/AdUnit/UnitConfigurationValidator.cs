@@ -10,11 +10,16 @@ namespace Evmera.AdUnit
 	{
 		public static bool IsSizeValid(float meshSize)
 		{
-			return false;
+			return meshSize >= MINIMUM_SCALE;
 		}
 		public static bool IsValidMesh(Mesh mesh)
 		{
-			return false;
+			if (mesh == null)
+			{
+				return false;
+			}
+			int count = mesh.vertexCount;
+			return count == BASE_UNIT_VERTEX_COUNT || count == BEND_UNIT_VERTEX_COUNT || count == ONE_SIDED_UNIT_VERTEX_COUNT;
 		}
 
 				 /// <summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Evmera.AdUnit;
 
@@ -44,46 +45,125 @@ public static class UnitFactory
         spritePivot = new Vector2(0.5f, 0.5f);
     }
 
-    /// <summary>
-    /// Each overload currently returns null; callers must check before using the result.
-    /// </summary>
     public static GameObject Create(UnitConfiguration config)
     {
-        return null;
+        return Create(config, NextName());
     }
 
     public static GameObject Create(UnitConfiguration config, string gameObjectName)
     {
-        return null;
+        return Build(config, gameObjectName, null, null);
     }
 
     public static GameObject Create(UnitConfiguration config, Mesh mesh)
     {
-        return null;
+        return Create(config, mesh, NextName());
     }
 
+    /// <summary>
+    /// A mesh is taken by the mesh render type only.
+    /// </summary>
     public static GameObject Create(UnitConfiguration config, Mesh mesh, string gameObjectName)
     {
-        return null;
+        if (config.RenderType != RenderType.Mesh)
+        {
+            Debug.LogError(string.Format(MeshRenderTypeError, config.RenderType));
+            return null;
+        }
+        return Build(config, gameObjectName, mesh, null);
     }
 
     public static GameObject Create(UnitConfiguration config, Texture2D defaultTexture)
     {
-        return null;
+        return Create(config, defaultTexture, NextName());
     }
 
+    /// <summary>
+    /// The default texture becomes the unit's sprite; its size must suit the unit's ratio.
+    /// </summary>
     public static GameObject Create(UnitConfiguration config, Texture2D defaultTexture, string gameObjectName)
     {
-        return null;
+        if (defaultTexture == null || !SizeConfigurator.IsSizeSuitsTargetRatio(defaultTexture.width, defaultTexture.height, config.Ratio))
+        {
+            Debug.LogError(TextureValidationError);
+            return null;
+        }
+        Sprite sprite = Sprite.Create(defaultTexture, new Rect(0f, 0f, defaultTexture.width, defaultTexture.height), spritePivot, PixelsPerUnit, SpriteExtrude);
+        return Create(config, sprite, gameObjectName);
     }
 
     public static GameObject Create(UnitConfiguration config, Sprite defaultSprite)
     {
-        return null;
+        return Create(config, defaultSprite, NextName());
     }
 
+    /// <summary>
+    /// A default sprite is taken by the sprite and UI render types only.
+    /// </summary>
     public static GameObject Create(UnitConfiguration config, Sprite defaultSprite, string gameObjectName)
     {
-        return null;
+        if (config.RenderType == RenderType.Mesh)
+        {
+            Debug.LogError(string.Format(TextureRenderTypeError, config.RenderType));
+            return null;
+        }
+        return Build(config, gameObjectName, null, defaultSprite);
+    }
+
+    private static string NextName()
+    {
+        return string.Format(ObjectNameFormat, unitCounter++);
+    }
+
+    /// <summary>
+    /// Makes the unit's object with the renderer of its render type and the unit of its type,
+    /// which wakes with the configuration set.
+    /// </summary>
+    private static GameObject Build(UnitConfiguration config, string gameObjectName, Mesh mesh, Sprite sprite)
+    {
+        var gameObject = new GameObject(gameObjectName);
+        gameObject.SetActive(false);
+        switch (config.RenderType)
+        {
+            case RenderType.Mesh:
+                gameObject.AddComponent<MeshFilter>().sharedMesh = mesh ?? CreateMesh(config.ViewData);
+                gameObject.AddComponent<MeshRenderer>();
+                break;
+            case RenderType.Sprite:
+                gameObject.AddComponent<SpriteRenderer>().sprite = sprite;
+                break;
+            case RenderType.UI:
+                gameObject.AddComponent<RectTransform>();
+                gameObject.AddComponent<Image>().sprite = sprite;
+                break;
+        }
+        if (config.GetUnitType() == UnitType.InMenu)
+        {
+            gameObject.AddComponent<InMenuUnit>().InMenuConfiguration = (InMenuUnitConfiguration)config;
+        }
+        else
+        {
+            gameObject.AddComponent<InPlayUnit>().InPlayConfiguration = (InPlayUnitConfiguration)config;
+        }
+        gameObject.SetActive(true);
+        return gameObject;
+    }
+
+    /// <summary>
+    /// The generated unit mesh: a 5 x 5 grid on each side (11 x 11 when bent, always two-sided).
+    /// </summary>
+    private static Mesh CreateMesh(ViewData viewData)
+    {
+        BendSettings bend = viewData.GetBendSettings();
+        bool bent = bend != null && bend.Bend;
+        int columns = bent ? 11 : 5;
+        int sides = bent || viewData.DoubleSided ? 2 : 1;
+        var vertices = new Vector3[columns * columns * sides];
+        for (int i = 0; i < vertices.Length; i++)
+        {
+            int cell = i % (columns * columns);
+            vertices[i] = new Vector3((float)(cell % columns) / (columns - 1) - 0.5f, (float)(cell / columns) / (columns - 1) - 0.5f, 0f);
+        }
+        return new Mesh { name = "EvmeraUnitMesh", vertices = vertices };
     }
 }

@@ -24,11 +24,8 @@ public struct ViewData
     [SerializeField]
     private BendSettings bendSettings;
 
-    /// <summary>
-    /// Currently returns null, not the serialized field.
-    /// </summary>
     internal BendSettings GetBendSettings()
     {
-        return null;
+        return bendSettings;
     }
 }

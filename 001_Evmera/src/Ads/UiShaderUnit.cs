@@ -13,18 +13,23 @@ namespace Evmera.Ads
 	{
 
 		public UiShaderUnit(BaseUnit unit)
+			: base(unit, UiShaderPath)
 		{
 		}
 
 		/// <summary>
-		/// Overrides the base property update for UI elements.
+		/// A UI graphic takes a changed material only when it is given it again.
 		/// </summary>
 		public override void UpdateProperties()
 		{
+			base.UpdateProperties();
+			Renderer.SetMaterial(UnitMaterial);
 		}
 
 		protected override void ApplyTexture(Texture texture)
 		{
+			base.ApplyTexture(texture);
+			Renderer.SetMaterial(UnitMaterial);
 		}
 
 		private const string UiShaderPath = "Shaders/AdUIShader";

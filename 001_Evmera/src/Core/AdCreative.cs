@@ -1,23 +1,31 @@
 namespace Evmera.Core
 {
+	using System.Linq;
 	using Evmera.AdUnit;
 
 	internal class AdCreative
 	{
+		public int UnitId { get; set; }
+
+		public string AdId { get; set; }
+
 		public string Markup { get; private set; }
 
-		public AdDescriptor[] Items { get; private set; }
+		public AdDescriptor[] Items { get; set; }
 
-		public AdConfiguration GetConfiguration() => default(AdConfiguration);
+		public AdConfiguration GetConfiguration() => new AdConfiguration(IsInteractable, IsAnimated);
 
+		/// <summary>
+		/// Clickable when one of its stages is a clickable kind.
+		/// </summary>
 		private bool IsInteractable
 		{
-			get { return false; }
+			get { return Items != null && Items.Any(item => item.GetAdKind() == AdType.ClickableHTML || item.GetAdKind() == AdType.AnimatedClickableHTML); }
 		}
 
 		private bool IsAnimated
 		{
-			get { return false; }
+			get { return Items != null && Items.Any(item => item.GetAdKind() == AdType.AnimatedHTML || item.GetAdKind() == AdType.AnimatedClickableHTML || item.GetAdKind() == AdType.Video || item.GetAdKind() == AdType.VideoBanner); }
 		}
 
 		/// <summary>

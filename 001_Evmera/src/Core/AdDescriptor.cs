@@ -93,10 +93,46 @@ internal class AdDescriptor
     }
 
     /// <summary>
-    /// Always reports inactive, whatever the stored fields hold.
+    /// The stage's content: an image's address or a page's address or markup.
+    /// </summary>
+    internal string ResourceUrl { get; set; }
+
+    internal string Html { get; set; }
+
+    internal string Name
+    {
+        get => GetLabel();
+        set => SetLabel(value);
+    }
+
+    internal int Width { get; set; }
+
+    internal int Height { get; set; }
+
+    /// <summary>
+    /// The kind is Html for markup, Image for an image address and WebPage for another address.
+    /// </summary>
+    internal AdCreative.AdType Kind
+    {
+        get => GetAdKind();
+        set => SetAdKind(value);
+    }
+
+    internal static AdCreative.AdType KindOf(string url, string html)
+    {
+        if (!string.IsNullOrEmpty(html))
+        {
+            return AdCreative.AdType.Html;
+        }
+        string path = (url ?? string.Empty).Split('?')[0].ToLowerInvariant();
+        return path.EndsWith(".png") || path.EndsWith(".jpg") || path.EndsWith(".jpeg") ? AdCreative.AdType.Image : AdCreative.AdType.WebPage;
+    }
+
+    /// <summary>
+    /// Active when it has something to show.
     /// </summary>
     public bool GetActive()
     {
-        return false;
+        return !string.IsNullOrEmpty(ResourceUrl) || !string.IsNullOrEmpty(Html);
     }
 }

@@ -10,7 +10,15 @@ namespace Evmera.Core
 	{
 		public WebViewAd Create(RenderType renderType, AdSessionData adSessionDataDescription)
 		{
-			return null;
+			switch (renderType)
+			{
+				case RenderType.Sprite:
+					return new TimedAd(adSessionDataDescription);
+				case RenderType.UI:
+					return new UnifiedAd(adSessionDataDescription);
+				default:
+					return new WebViewAd(adSessionDataDescription);
+			}
 		}
 	}
 }

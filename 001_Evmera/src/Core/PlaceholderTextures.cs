@@ -9,9 +9,16 @@ namespace Evmera.Core
 	/// </summary>
 	internal static class PlaceholderTextures
 	{
+		/// <summary>
+		/// Loaded from the resources on first use.
+		/// </summary>
 		public static Texture GetPlaceholderTexture()
 		{
-			return null;
+			if (placeholderTexture == null)
+			{
+				placeholderTexture = Resources.Load<Texture2D>(PlaceholderPath);
+			}
+			return placeholderTexture;
 		}
 
 		private const string PlaceholderPath = "Textures/ad_placeholder";

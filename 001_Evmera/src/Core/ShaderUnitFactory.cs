@@ -1,4 +1,5 @@
 using Evmera.Ads;
+using Evmera.Ads.Templates;
 using Evmera.AdUnit;
 using Evmera.Utility;
 using UnityEngine;
@@ -13,7 +14,15 @@ namespace Evmera.Core
 	{
 		public ShaderAdUnit Create(BaseUnit unit)
 		{
-			return null;
+			switch (unit.Configuration.RenderType)
+			{
+				case RenderType.Sprite:
+					return new SpriteShaderUnit(unit);
+				case RenderType.UI:
+					return new UiShaderUnit(unit);
+				default:
+					return new ShaderAdUnit(unit);
+			}
 		}
 	}
 }

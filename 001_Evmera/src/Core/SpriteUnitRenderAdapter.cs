@@ -16,21 +16,35 @@ namespace Evmera.Core
 		/// </summary>
 		protected override void Assign(Rect[] rects, TimedAd[] ads)
 		{
+			for (int i = 0; i < ads.Length; i++)
+			{
+				ads[i].ScreenRect = rects[i];
+			}
 		}
 
+		/// <summary>
+		/// Distance from the main camera.
+		/// </summary>
 		protected override float GetDistance(SpriteUnitRenderer unitHandler)
 		{
-			return 0f;
+			return LazyLoad.CameraPositionHolder.GetDistanceToCamera(unitHandler.SpriteRenderer.transform.position);
 		}
 
+		/// <summary>
+		/// The sprite's world box (its scale around its position) on screen.
+		/// </summary>
 		protected override Rect GetBounds(SpriteUnitRenderer unitHandler)
 		{
-			return default(Rect);
+			Transform transform = unitHandler.SpriteRenderer.transform;
+			return GetScreenRect(Camera.main, transform.position, transform.lossyScale);
 		}
 
+		/// <summary>
+		/// The sprite's sorting order: higher draws in front.
+		/// </summary>
 		protected override int GetLayerIndex(SpriteUnitRenderer unitHandler)
 		{
-			return 0;
+			return unitHandler.SpriteRenderer.sortingOrder;
 		}
 	}
 }

@@ -16,21 +16,37 @@ namespace Evmera.Core
 		/// </summary>
 		protected override void Assign(Rect[] rects, UnifiedAd[] ads)
 		{
+			for (int i = 0; i < ads.Length; i++)
+			{
+				ads[i].ScreenRect = rects[i];
+			}
 		}
 
+		/// <summary>
+		/// The sibling index: a later sibling draws in front.
+		/// </summary>
 		protected override int GetLayerIndex(UIUnitRenderer unitHandler)
 		{
-			return 0;
+			return unitHandler.Image.transform.GetSiblingIndex();
 		}
 
+		/// <summary>
+		/// UI draws over the scene, at no distance.
+		/// </summary>
 		protected override float GetDistance(UIUnitRenderer unitHandler)
 		{
 			return 0f;
 		}
 
+		/// <summary>
+		/// The rect around its position, in screen pixels (an overlay canvas).
+		/// </summary>
 		protected override Rect GetBounds(UIUnitRenderer unitHandler)
 		{
-			return default(Rect);
+			RectTransform rectTransform = unitHandler.Image.rectTransform;
+			Vector3 position = rectTransform.position;
+			Vector2 size = new Vector2(rectTransform.sizeDelta.x * rectTransform.lossyScale.x, rectTransform.sizeDelta.y * rectTransform.lossyScale.y);
+			return new Rect(position.x - size.x / 2f, position.y - size.y / 2f, size.x, size.y);
 		}
 	}
 }

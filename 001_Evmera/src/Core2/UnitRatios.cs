@@ -13,7 +13,7 @@ namespace Evmera.Core2
 		private const string UnknownRatioMessage = "Unknown Unit Ratio value: {0}";
 
 		/// <summary>
-		/// Default stays zero-sized, since no static initializer assigns it.
+		/// Default stays zero-sized: no size.
 		/// </summary>
 		internal static readonly IntSize Default;
 
@@ -23,32 +23,59 @@ namespace Evmera.Core2
 
 		private static readonly IntSize squareSize;
 
+		static UnitRatios()
+		{
+			landscapeSize = new IntSize(1024, 576);
+			portraitSize = new IntSize(576, 1024);
+			squareSize = new IntSize(512, 512);
+		}
+
 		/// <summary>
-		/// Returns a zeroed RatioEntry whatever the settings or descriptor.
+		/// The size an ad is drawn at: the descriptor's own size, else the size of the unit's ratio.
 		/// </summary>
 		internal static RatioEntry GetRatio(UnitSettings settings, AdDescriptor descriptor)
 		{
-			return default(RatioEntry);
+			return BuildEntry(GetSizeFor(descriptor), GetSizeForRatio(settings.Ratio));
 		}
 
 		internal static RatioEntry GetRatioForUnit(BaseUnit unit, AdDescriptor descriptor)
 		{
-			return default(RatioEntry);
+			return GetRatio(unit.Settings, descriptor);
 		}
 
+		/// <summary>
+		/// The scale is how many times the reference size holds the size (at least 1), so small
+		/// creatives are drawn sharp at the unit's size.
+		/// </summary>
 		private static RatioEntry BuildEntry(IntSize size, IntSize reference)
 		{
-			return default(RatioEntry);
+			if (size.IsEmpty)
+			{
+				return new RatioEntry(reference.Width, reference.Height, 1);
+			}
+			int scale = Mathf.Max(1, Mathf.Min(reference.Width / size.Width, reference.Height / size.Height));
+			return new RatioEntry(size.Width, size.Height, scale);
 		}
 
 		private static IntSize GetSizeFor(AdDescriptor descriptor)
 		{
-			return default(IntSize);
+			return descriptor != null ? new IntSize(descriptor.Width, descriptor.Height) : Default;
 		}
 
 		private static IntSize GetSizeForRatio(UnitRatio ratio)
 		{
-			return default(IntSize);
+			switch (ratio)
+			{
+				case UnitRatio.Box:
+					return squareSize;
+				case UnitRatio.Portrait:
+					return portraitSize;
+				case UnitRatio.Landscape:
+				case UnitRatio.WideLandscape:
+					return landscapeSize;
+				default:
+					throw new System.ArgumentOutOfRangeException(nameof(ratio), string.Format(UnknownRatioMessage, ratio));
+			}
 		}
 
 		/// <summary>

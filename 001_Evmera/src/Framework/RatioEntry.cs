@@ -8,11 +8,10 @@ namespace Evmera.Framework
 
 		public int Scale;
 
-		/// <summary>
-		/// The constructor arguments are not stored; Value and Scale stay zero.
-		/// </summary>
 		public RatioEntry(int width, int height, int scale) : this()
 		{
+			Value = new IntSize(width, height);
+			Scale = scale;
 		}
 	}
 }

@@ -20,6 +20,26 @@ namespace Evmera.LazyLoad
 
         private Action _positionChanged;
 
+        /// <summary>
+        /// Records the main camera's position every MIN_CAMERA_POSITION_SAVE_STEP seconds once
+        /// started.
+        /// </summary>
+        public CameraPositionHolder()
+        {
+            _cameraPositions = new LinkedList<Vector3>();
+            _cameraPositionSaveTimer = new ActionScheduler(MIN_CAMERA_POSITION_SAVE_STEP, RecordPosition);
+        }
+
+        internal void Start()
+        {
+            _cameraPositionSaveTimer.Start();
+        }
+
+        internal void Stop()
+        {
+            _cameraPositionSaveTimer.Stop();
+        }
+
         internal void AddPositionChangedHandler(Action value)
         {
             _positionChanged += value;
@@ -88,10 +108,11 @@ namespace Evmera.LazyLoad
 
             // Drops the oldest entry so no more than five positions are kept. A sixth record
             // removes the first one added.
-            if (_cameraPositions.Count > 5)
+            if (_cameraPositions.Count > MAX_CAMERA_POSITION_SAVE_STEP)
             {
                 _cameraPositions.RemoveLast();
             }
+            _positionChanged?.Invoke();
         }
     }
 }

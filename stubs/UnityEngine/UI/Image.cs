@@ -1,5 +1,5 @@
 // Stand-in for Unity's UI (UnityEngine.UI; the host engine is not rebuilt): an image that keeps
-// its sprite, colour and fill.
+// its sprite, colour, fill and material.
 namespace UnityEngine.UI
 {
     public class Image : MonoBehaviour
@@ -9,6 +9,8 @@ namespace UnityEngine.UI
         public Sprite sprite { get; set; }
 
         public Color color { get; set; } = Color.white;
+
+        public Material material { get; set; }
 
         public float fillAmount
         {

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
-using Evmera.Placeable;
 using UnityEngine;
 
 namespace Evmera.AdUnit.Renderer
@@ -17,12 +16,13 @@ namespace Evmera.AdUnit.Renderer
 		[CompilerGenerated]
 		internal MeshRenderer GetMeshRenderer()
 		{
-			return null;
+			return meshRenderer;
 		}
 
 		[CompilerGenerated]
 		private void SetMeshRenderer(MeshRenderer value)
 		{
+			meshRenderer = value;
 		}
 
 		/// <summary>
@@ -31,12 +31,13 @@ namespace Evmera.AdUnit.Renderer
 		[CompilerGenerated]
 		internal MeshFilter GetMeshFilter()
 		{
-			return null;
+			return meshFilter;
 		}
 
 		[CompilerGenerated]
 		private void SetMeshFilter(MeshFilter value)
 		{
+			meshFilter = value;
 		}
 
 		internal override RenderType GetRenderType()
@@ -47,33 +48,42 @@ namespace Evmera.AdUnit.Renderer
 
 		internal override Material GetMaterial()
 		{
-			return null;
+			return GetMeshRenderer().sharedMaterial;
 		}
 
 		internal override void SetMaterial(Material material)
 		{
+			GetMeshRenderer().sharedMaterial = material;
 		}
 
+		/// <summary>
+		/// Ready with a renderer and a filter holding an Evmera generated mesh.
+		/// </summary>
 		internal override bool IsRenderReady()
 		{
-			return false;
+			return GetMeshRenderer() != null && GetMeshFilter() != null && UnitConfigurationValidator.IsValidMesh(GetMeshFilter().sharedMesh);
 		}
 
 		internal override void Initialize(BaseUnit unit)
 		{
+			base.Initialize(unit);
+			SetMeshRenderer(unit.GetComponent<MeshRenderer>());
+			SetMeshFilter(unit.GetComponent<MeshFilter>());
 		}
 
 		internal override void SetRenderingActive(bool active)
 		{
+			GetMeshRenderer().enabled = active;
 		}
 
 		internal override bool IsRenderActive()
 		{
-			return false;
+			return GetMeshRenderer().enabled && GetMeshRenderer().gameObject.activeInHierarchy;
 		}
 
 		internal override void ResetRendering()
 		{
+			GetMeshRenderer().sharedMaterial = null;
 		}
 
 		/// <summary>
@@ -81,7 +91,8 @@ namespace Evmera.AdUnit.Renderer
 		/// </summary>
 		internal override Vector2 GetUnitSize()
 		{
-			return default(Vector2);
+			Vector3 scale = GetMeshRenderer().transform.lossyScale;
+			return new Vector2(scale.x, scale.y);
 		}
 		/// <summary>
 		/// Hidden from the debugger's variable view.

@@ -157,11 +157,89 @@ namespace Evmera.Ads.Templates
         }
 
         /// <summary>
+        /// Also registers the view under its index.
+        /// </summary>
+        protected AdViewBase(RatioEntry size, int index) : this(size)
+        {
+            AdViewBase.views[index] = this;
+        }
+
+        internal static AdViewBase GetView(int index)
+        {
+            AdViewBase view;
+            return AdViewBase.views.TryGetValue(index, out view) ? view : null;
+        }
+
+        /// <summary>
+        /// The view's size in pixels: the ad's size at its scale.
+        /// </summary>
+        protected int Width
+        {
+            get { return this.adSize.Value.Width * Math.Max(1, this.adSize.Scale); }
+        }
+
+        protected int Height
+        {
+            get { return this.adSize.Value.Height * Math.Max(1, this.adSize.Scale); }
+        }
+
+        internal string GetTrackingUrl()
+        {
+            return this.trackingUrl;
+        }
+
+        /// <summary>
+        /// The native side is set up before the first data it is given.
+        /// </summary>
+        private void PrepareData()
+        {
+            if (!this._isInitialized)
+            {
+                this.OnDataReceived();
+            }
+        }
+
+        protected override void OnPageLoaded()
+        {
+            this.loaded?.Invoke();
+        }
+
+        protected void RaiseInitialized()
+        {
+            this.initialized?.Invoke();
+        }
+
+        protected void RaiseShown()
+        {
+            this.shown?.Invoke();
+        }
+
+        /// <summary>
+        /// A tap on the page: the clicked handlers, then the message handlers with the address it
+        /// leads to.
+        /// </summary>
+        protected void RaiseClicked(string destinationUrl)
+        {
+            this.clicked?.Invoke();
+            this.messageReceived?.Invoke(destinationUrl);
+        }
+
+        /// <summary>
+        /// Reports a failure to load.
+        /// </summary>
+        private void WN(string message)
+        {
+            new Logger(GetType().Name).Error(message);
+            this.failed?.Invoke();
+        }
+
+        /// <summary>
         /// A non-empty url always wins over stored markup. The url field is overwritten even when
         /// the argument is empty, so a previous url is lost.
         /// </summary>
         public virtual void OpenUrl(string url)
         {
+            this.PrepareData();
             this.url = url;
             if (!string.IsNullOrEmpty(url))
             {
@@ -242,20 +320,21 @@ namespace Evmera.Ads.Templates
             base.Ws(1);
             this.Release(42);
             this.Release(40);
+            this.closed?.Invoke();
         }
 
         public virtual void Reload()
         {
-            this.LogEvent("Close_Call");
+            this.LogEvent("Reload_Call");
             base.mu(41);
             // Without mJ nothing can be notified, so only the failure is logged.
             if (this.mJ == null)
             {
-                this.LogEvent("Close_Failed");
+                this.LogEvent("Reload_Failed");
                 return;
             }
             // WD is called before mJ.NH so it acts while mJ is still set.
-            base.WD(this, "Close");
+            base.WD(this, "Reload");
             this.mJ.NH();
         }
 
@@ -278,13 +357,15 @@ namespace Evmera.Ads.Templates
 
         public virtual void SetAdMarkup(string markup)
         {
+            this.PrepareData();
             base.Ws(1);
             this.CallJs(43, markup);
             this.CallJs(40, markup);
         }
 
         /// <summary>
-        /// Hide goes through Show2, so the same pending-action check applies before Release(2).
+        /// Hide goes through Show2 (which releases and resets only with pending work), then
+        /// releases 2.
         /// </summary>
         public virtual void Hide()
         {
@@ -294,6 +375,7 @@ namespace Evmera.Ads.Templates
 
         public virtual void SetTrackingUrl(string trackingUrl)
         {
+            this.trackingUrl = trackingUrl;
         }
 
         /// <summary>
@@ -341,6 +423,7 @@ namespace Evmera.Ads.Templates
             {
                 disposable.Dispose();
             }
+            this.JR = null;
             base.Ws(2);
         }
 
@@ -377,12 +460,16 @@ namespace Evmera.Ads.Templates
 
         private void LogEvent(string eventName = "")
         {
+            new Logger(GetType().Name).Debug(eventName);
         }
 
         private static void ClearCache()
         {
         }
 
+        /// <summary>
+        /// The pending work stopped (its Dispose), or null when there was none.
+        /// </summary>
         private Action GetPendingAction()
         {
             IDisposable disposable = this.JR as IDisposable;
@@ -390,8 +477,9 @@ namespace Evmera.Ads.Templates
             {
                 disposable.Dispose();
             }
+            this.JR = null;
             base.Ws(2);
-            return null;
+            return disposable != null ? new Action(disposable.Dispose) : null;
         }
 
         /// <summary>
@@ -430,6 +518,8 @@ namespace Evmera.Ads.Templates
         protected string url;
 
         protected string adMarkup;
+
+        private string trackingUrl;
 
         /// <summary>
         /// Declared here for subclasses; nothing in this class reads or writes it.

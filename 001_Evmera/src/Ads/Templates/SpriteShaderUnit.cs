@@ -12,11 +12,19 @@ namespace Evmera.Ads.Templates
 	internal class SpriteShaderUnit : ShaderAdUnit
 	{
 		public SpriteShaderUnit(BaseUnit unit)
+			: base(unit, unit.Configuration.ShaderType == ShaderType.Lit ? SpriteLitShaderPath : SpriteUnlitShaderPath)
 		{
+			spriteRenderer = (SpriteUnitRenderer)unit.Renderer;
 		}
 
+		/// <summary>
+		/// The sprite renderer draws a sprite of the texture with the unit's material.
+		/// </summary>
 		protected override void ApplyTexture(Texture texture)
 		{
+			base.ApplyTexture(texture);
+			sprite = CreateSprite(texture as Texture2D);
+			spriteRenderer.SetSprite(sprite);
 		}
 
 		/// <summary>
@@ -24,7 +32,11 @@ namespace Evmera.Ads.Templates
 		/// </summary>
 		private static Sprite CreateSprite(Texture2D texture)
 		{
-			return null;
+			if (texture == null)
+			{
+				return null;
+			}
+			return Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f), texture.width);
 		}
 		private const string SpriteLitShaderPath = "Shaders/AdSpriteLitShader";
 

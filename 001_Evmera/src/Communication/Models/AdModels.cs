@@ -31,9 +31,9 @@ namespace Evmera.Communication.Models
             var stageData = stages[0];
             return new AdCreative
             {
-                unitId = adUnitId,
-                adId = adId,
-                stages = new[]
+                UnitId = adUnitId,
+                AdId = adId,
+                Items = new[]
                 {
                     stageData.ToAdStage()
                 },
@@ -64,12 +64,17 @@ namespace Evmera.Communication.Models
         public string sdkVersion { get; private set; }
 
         /// <summary>
-        /// Only adUnits is set here; the hardware, user and sdk fields stay at their defaults.
+        /// The units with the device, the user (unless restricted) and the SDK's version, as the
+        /// login sends them.
         /// </summary>
         public AdRequestModel(UnitData[] unitModels)
             : base("ad-request")
         {
             adUnits = unitModels;
+            hardwareDescription = EvmeraSettings.GetHardwareModel();
+            UserData userData = EvmeraSettings.UserData;
+            userDescription = EvmeraSettings.RestrictUserData || userData == null ? null : UserData.GetModel(userData);
+            sdkVersion = EvmeraSettings.VERSION;
         }
     }
 
@@ -98,11 +103,12 @@ namespace Evmera.Communication.Models
         {
             return new AdDescriptor
             {
-                resourceUrl = url,
-                html = adm,
-                name = name,
-                width = width,
-                height = height,
+                ResourceUrl = url,
+                Html = adm,
+                Name = name,
+                Width = width,
+                Height = height,
+                Kind = AdDescriptor.KindOf(url, adm),
             };
         }
     }

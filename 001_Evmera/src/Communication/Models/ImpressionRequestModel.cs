@@ -18,7 +18,13 @@ namespace Evmera.Communication.Models
         public string adPlacementId { get; set; }
 
         public ImpressionRequestModel(WebViewAd sessionData)
+            : base("ad-impression")
         {
+            adId = sessionData.AdId;
+            fovCoverage = sessionData.FovCoverage;
+            blockingOpacity = sessionData.BlockingOpacity;
+            lightCondition = sessionData.LightCondition;
+            adPlacementId = sessionData.PlacementId;
         }
     }
 }

@@ -15,7 +15,11 @@ namespace Evmera.Communication.Models
         public string destinationUrl { get; set; }
 
         public StageActionRequestModel(string id, string url, StageActionType stageAction)
+            : base("stage-action")
         {
+            adId = id;
+            destinationUrl = url;
+            this.stageAction = stageAction.ToString();
         }
     }
 }

@@ -10,7 +10,9 @@ namespace Evmera.Communication.Models
         public string adId { get; set; }
         
         public StageImpressionRequestModel(string id)
+            : base("stage-impression")
         {
+            adId = id;
         }
     }
 }

@@ -26,6 +26,15 @@ namespace Evmera.Communication.Models
         /// </summary>
         public SummaryData(WebViewAd sessionData) : this()
         {
+            adId = sessionData.AdId;
+            totalViewTime = sessionData.TotalViewTime;
+            totalLiveTime = sessionData.TotalLiveTime;
+            totalRenderedOnScreenTime = sessionData.TotalRenderedOnScreenTime;
+            lengthOfRegisteredViewSegment = sessionData.LongestViewSegment;
+            totalTimeInWebView = sessionData.TotalTimeInWebView;
+            averageFOV = sessionData.AverageFov;
+            maxFOV = sessionData.MaxFov;
+            bounceBack = sessionData.BounceBack;
         }
     }
     internal class SummaryRequestModel : SignedRequestModel
@@ -36,7 +45,9 @@ namespace Evmera.Communication.Models
         public SummaryData[] impressions { get; private set; }
 
         public SummaryRequestModel(SummaryData[] dataList)
+            : base("post-impression-summary")
         {
+            impressions = dataList;
         }
     }
 }

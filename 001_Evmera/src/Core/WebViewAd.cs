@@ -1,0 +1,122 @@
+using Evmera.Core3;
+using UnityEngine;
+
+namespace Evmera.Core
+{
+    /// <summary>
+    /// One ad session on a unit: the ad and its creative, what was last measured of its view and
+    /// the times it has been live, rendered and viewed, in milliseconds.
+    /// </summary>
+    internal class WebViewAd : AdBase
+    {
+        private float liveSince = -1f;
+
+        private float viewSegmentStart = -1f;
+
+        private int fovSamples;
+
+        private long fovSum;
+
+        public WebViewAd(AdSessionData data)
+        {
+            Index = data.Index;
+            AdId = data.SessionId;
+            PlacementId = data.Description;
+            Log = new VisibilityLog();
+            Log.Reset();
+        }
+
+        public int Index { get; }
+
+        public string AdId { get; }
+
+        public string PlacementId { get; }
+
+        public AdCreative Creative { get; set; }
+
+        public AdDescriptor Descriptor { get; set; }
+
+        public VisibilityLog Log { get; }
+
+        public bool IsInView { get; private set; }
+
+        public bool WasViewed { get; set; }
+
+        /// <summary>
+        /// Share of the screen the unit covers, in percent.
+        /// </summary>
+        public int FovCoverage { get; private set; }
+
+        public int MaxFov { get; private set; }
+
+        public int AverageFov => fovSamples > 0 ? (int)(fovSum / fovSamples) : 0;
+
+        /// <summary>
+        /// Percent of the unit hidden by what is in front of it.
+        /// </summary>
+        public int BlockingOpacity { get; set; }
+
+        /// <summary>
+        /// Brightness of the light on the unit, in percent (100 for unlit units).
+        /// </summary>
+        public int LightCondition { get; set; } = 100;
+
+        public long TotalLiveTime => liveSince < 0f ? 0L : Milliseconds(Time.realtimeSinceStartup - liveSince);
+
+        public long TotalViewTime { get; private set; }
+
+        public long TotalRenderedOnScreenTime { get; private set; }
+
+        public long LongestViewSegment { get; private set; }
+
+        public long TotalTimeInWebView { get; set; }
+
+        /// <summary>
+        /// How many times the unit came back into view after leaving it.
+        /// </summary>
+        public int BounceBack { get; private set; }
+
+        /// <summary>
+        /// The ad went live on its unit (its texture shown).
+        /// </summary>
+        public void MarkLive()
+        {
+            liveSince = Time.realtimeSinceStartup;
+        }
+
+        /// <summary>
+        /// Takes one visibility sample covering the seconds since the last one.
+        /// </summary>
+        public void AddSample(bool inView, bool rendered, int fovCoverage, float seconds)
+        {
+            float now = Time.realtimeSinceStartup;
+            if (rendered)
+            {
+                TotalRenderedOnScreenTime += Milliseconds(seconds);
+            }
+            if (inView)
+            {
+                TotalViewTime += Milliseconds(seconds);
+                FovCoverage = fovCoverage;
+                MaxFov = Mathf.Max(MaxFov, fovCoverage);
+                fovSum += fovCoverage;
+                fovSamples++;
+                if (!IsInView)
+                {
+                    if (WasViewed)
+                    {
+                        BounceBack++;
+                    }
+                    viewSegmentStart = now - seconds;
+                }
+                LongestViewSegment = System.Math.Max(LongestViewSegment, Milliseconds(now - viewSegmentStart));
+            }
+            IsInView = inView;
+        }
+
+        private static long Milliseconds(float seconds)
+        {
+            return (long)Mathf.Round(seconds * 1000f);
+        }
+    }
+}
