@@ -1,9 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using Evmera;
 using Evmera.AdUnit;
 using Evmera.AdUnit.Renderer;
+using Evmera.Bootstrap;
+using Evmera.Core;
+using Evmera.Utility.Misc;
+using EvmeraServer;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,15 +19,52 @@ using Xunit;
 public class SdkAdUnitsTests : IDisposable
 {
     private readonly List<Action> unsubscribe = new List<Action>();
+    private AdServer server;
 
     public SdkAdUnitsTests()
     {
         Engine.Reset();
+        typeof(SOSingleton<EvmeraSettings, EvmeraSettingsFactory>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        Evmera.AdDebug.Debug.self.Reset();
     }
 
     public void Dispose()
     {
+        SdkBootstrap.StopSession();
         unsubscribe.ForEach(a => a());
+        server?.Dispose();
+    }
+
+    /// <summary>What lies behind the key check, as SdkStartTests starts it: the settings point at
+    /// the test's ad server and the bootstrap's next call after the checks starts the session.</summary>
+    private void StartBehindTheKeyCheck(JObject settings = null)
+    {
+        server = server ?? AdServer.Start();
+        server.Settings = settings ?? new JObject();
+        Fields.Set(EvmeraSettings.Instance, "hostUrl", server.Url);
+        EvmeraSettings.UserData = new UserData(AgeSegment.Adult, Gender.Female, 1990);
+        typeof(SdkBootstrap).GetMethod("Start", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+    }
+
+    /// <summary>Steps frames until the condition holds (network replies arrive in Update), at most 5 s.</summary>
+    private static void Pump(Func<bool> until)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!until() && clock.ElapsedMilliseconds < 5000)
+        {
+            Engine.Step();
+            Thread.Sleep(2);
+        }
+        Assert.True(until(), "timed out");
+    }
+
+    private JObject LastBody(string path) => JObject.Parse(server.Requests.Last(r => r.Path == "/" + path).Body);
+
+    private static Camera MainCamera()
+    {
+        var go = new GameObject("Main Camera") { tag = "MainCamera" };
+        go.transform.position = new Vector3(0f, 0f, -10f);
+        return go.AddComponent<Camera>();
     }
 
     private static T Config<T>(float size, UnitRatio ratio, RenderType renderType = RenderType.Mesh, WidthHeight match = WidthHeight.Width) where T : UnitConfiguration, new()
@@ -132,5 +177,40 @@ public class SdkAdUnitsTests : IDisposable
         Assert.False(flat.IsActivated || foreign.IsActivated);
         Assert.Contains(Engine.Logs, l => l.type == LogType.Error && l.message.EndsWith("Size setting is invalid"));
         Assert.Contains(Engine.Logs, l => l.type == LogType.Error && l.message.EndsWith("Evmera generated mesh is required"));
+    }
+
+    [Fact]
+    public void AdsAreRequestedForTheUnitsAndFadeInOverThePlaceholder()
+    {
+        MainCamera();
+        var delivered = Heard(a => EvmeraEvents.AdDelivered += a, a => EvmeraEvents.AdDelivered -= a);
+        InPlayUnit unit = PlaceUnit<InPlayUnit>(Config<InPlayUnitConfiguration>(2f, UnitRatio.Landscape, RenderType.Sprite));
+        Material material = unit.GetComponent<SpriteRenderer>().sharedMaterial;
+        Texture placeholder = material.mainTexture;
+        StartBehindTheKeyCheck(new JObject { ["isTextureTransitionEnabled"] = true });
+        Pump(() => material.GetTexture("_FadeTexture") != null);
+
+        JObject request = LastBody("ad-request");
+        Assert.Equal("session-1", (string)request["accessToken"]);
+        JToken asked = request["adUnits"].Single();
+        Assert.Equal(unit.Id, (int)asked["adUnitId"]);
+        Assert.Equal("Sprite", (string)asked["renderType"]);
+        Assert.Equal(1024, (int)asked["width"]);
+        Assert.Equal(new[] { unit }, delivered);
+        Assert.Equal("ad-" + unit.Id, unit.Ad.AdId);
+        Assert.Equal(AdCreative.AdType.Image, unit.Ad.Descriptor.Kind);
+        Assert.Same(placeholder, material.GetTexture("_FadeTexture"));
+        Assert.Equal(4, material.mainTexture.width);
+        Assert.Equal(UnitState.Loading, unit.Ad.State);
+
+        Engine.Run(1.5f);
+        Assert.Equal(1f, material.GetFloat("_TransitionProgress"));
+        Assert.Null(material.GetTexture("_FadeTexture"));
+        Assert.Equal(1f, material.GetFloat("_WatermarkIsVisible"));
+        Assert.Equal(2f / (16f / 9f), material.GetVector("_MainTexUVFactor").y, 3);
+        Assert.Same(material.mainTexture, unit.GetComponent<SpriteRenderer>().sprite.texture);
+        Assert.Equal(UnitState.Showing, unit.Ad.State);
+        Pump(() => server.Requests.Any(r => r.Path == "/ad-rendered"));
+        Assert.Equal(unit.Ad.AdId, (string)LastBody("ad-rendered")["adId"]);
     }
 }

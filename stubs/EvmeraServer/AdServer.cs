@@ -1,7 +1,8 @@
 // Stand-in for the Evmera ad server (a service, not rebuilt): a plain HTTP server on 127.0.0.1
 // that a test starts on a free port and points the SDK's hostUrl setting at. It answers the
-// SDK's requests by their path (login, log, bid/{phase}, image), keeps every request it got
-// for tests to read and answers from the settings a test gives it.
+// SDK's requests by their path (login, log, bid/{phase}, image, ad-request with its creatives,
+// and the ad reports), keeps every request it got for tests to read and answers from the
+// settings a test gives it. Ads fill unless a test sets NoFill.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,6 +43,12 @@ namespace EvmeraServer
 
         /// <summary>The image the server hands out (a PNG), 4 x 2 pixels unless a test sets one.</summary>
         public byte[] Image { get; set; } = Png.Encode(4, 2);
+
+        /// <summary>When true the ad request is answered with no ads.</summary>
+        public bool NoFill { get; set; }
+
+        /// <summary>Markup the ads are made of; null serves image ads (the Image at creative/{adId}.png).</summary>
+        public string AdMarkup { get; set; }
 
         public static AdServer Start()
         {
@@ -119,7 +126,18 @@ namespace EvmeraServer
                 case "log":
                     Write(response, 200, JsonConvert.SerializeObject(new { data = new { allowSendingLogs = AllowLogs } }));
                     break;
+                case "ad-request":
+                    Write(response, 200, JsonConvert.SerializeObject(new { data = new { ads = NoFill ? new JArray() : Ads(JObject.Parse(body)) } }));
+                    break;
+                case "ad-rendered":
+                case "ad-impression":
+                case "stage-impression":
+                case "stage-action":
+                case "post-impression-summary":
+                    Write(response, 200, "{\"data\":{}}");
+                    break;
                 case "image":
+                case var creative when creative.StartsWith("creative/"):
                     response.ContentType = "image/png";
                     response.StatusCode = 200;
                     response.OutputStream.Write(Image, 0, Image.Length);
@@ -134,6 +152,27 @@ namespace EvmeraServer
                     Write(response, 404, "{\"errors\":[{\"code\":404,\"detail\":\"unknown request " + name + "\"}]}");
                     break;
             }
+        }
+
+        // One ad for each unit asked for: an image ad of the unit's size, or a page of AdMarkup.
+        private JArray Ads(JObject request)
+        {
+            var ads = new JArray();
+            foreach (JToken unit in request["adUnits"])
+            {
+                string adId = "ad-" + unit["adUnitId"];
+                var stage = new JObject { ["name"] = adId, ["width"] = unit["width"], ["height"] = unit["height"] };
+                if (AdMarkup != null)
+                {
+                    stage["adm"] = AdMarkup;
+                }
+                else
+                {
+                    stage["url"] = Url + "/creative/" + adId + ".png";
+                }
+                ads.Add(new JObject { ["adUnitId"] = unit["adUnitId"], ["adId"] = adId, ["stages"] = new JArray(stage) });
+            }
+            return ads;
         }
 
         private static void Write(HttpListenerResponse response, int status, string json)

@@ -35,15 +35,22 @@ namespace Evmera.Networking
         }
 
         /// <summary>
-        /// Gets host/path and hands over the reply's bytes.
+        /// Gets host/path (or a full address) and hands over the reply's bytes.
         /// </summary>
         internal void Get(string path, uint timeout, Action<byte[]> onResponse, Action<int, string> onError)
         {
             Send(new HttpRequestMessage(HttpMethod.Get, GetUrl(path)), timeout, onResponse, onError);
         }
 
+        /// <summary>
+        /// A path on the ad server; a full address (an ad's resource) is taken as it is.
+        /// </summary>
         internal static string GetUrl(string path)
         {
+            if (Uri.IsWellFormedUriString(path, UriKind.Absolute))
+            {
+                return path;
+            }
             return (EvmeraSettings.HostUrl ?? string.Empty).TrimEnd('/') + "/" + path;
         }
 
