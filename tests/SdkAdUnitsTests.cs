@@ -213,4 +213,37 @@ public class SdkAdUnitsTests : IDisposable
         Pump(() => server.Requests.Any(r => r.Path == "/ad-rendered"));
         Assert.Equal(unit.Ad.AdId, (string)LastBody("ad-rendered")["adId"]);
     }
+
+    [Fact]
+    public void AViewedAdIsReportedAndItsViewSummarisedAfterTheDelay()
+    {
+        MainCamera();
+        var viewed = Heard(a => EvmeraEvents.UnitViewed += a, a => EvmeraEvents.UnitViewed -= a);
+        var completed = Heard(a => EvmeraEvents.AdCompleted += a, a => EvmeraEvents.AdCompleted -= a);
+        int activated = 0;
+        Action onActivated = () => activated++;
+        EvmeraEvents.EvmeraSessionActivated += onActivated;
+        unsubscribe.Add(() => EvmeraEvents.EvmeraSessionActivated -= onActivated);
+        InPlayUnit unit = PlaceUnit<InPlayUnit>(Config<InPlayUnitConfiguration>(2f, UnitRatio.Landscape, RenderType.Sprite));
+        StartBehindTheKeyCheck(new JObject { ["postImpressionSummaryDelay"] = 2 });
+        Pump(() => server.Requests.Any(r => r.Path == "/stage-impression"));
+
+        Assert.Equal(1, activated);
+        JObject impression = LastBody("ad-impression");
+        Assert.Equal(unit.Ad.AdId, (string)impression["adId"]);
+        Assert.Equal("Unit", (string)impression["adPlacementId"]);
+        Assert.Equal(4, (int)impression["fovCoverage"]);
+        Assert.Equal(100, (int)impression["lightCondition"]);
+        Assert.Equal(unit.Ad.AdId, (string)LastBody("stage-impression")["adId"]);
+        Assert.Equal(new[] { unit }, viewed);
+
+        Pump(() => server.Requests.Any(r => r.Path == "/post-impression-summary"));
+        JToken summary = LastBody("post-impression-summary")["impressions"].Single();
+        Assert.Equal(unit.Ad.AdId, (string)summary["adId"]);
+        Assert.InRange((long)summary["totalViewTime"], 1990, 2100);
+        Assert.Equal((long)summary["totalViewTime"], (long)summary["lengthOfRegisteredViewSegment"]);
+        Assert.Equal(4, (int)summary["maxFOV"]);
+        Assert.Equal(new[] { unit }, completed);
+        Assert.Contains("\"averageExposedArea\":0.04,", unit.Ad.Log.Summarize());
+    }
 }

@@ -13,6 +13,8 @@ namespace Evmera.Core
 
         private float viewSegmentStart = -1f;
 
+        private float lastSample = -1f;
+
         private int fovSamples;
 
         private long fovSum;
@@ -82,14 +84,17 @@ namespace Evmera.Core
         public void MarkLive()
         {
             liveSince = Time.realtimeSinceStartup;
+            lastSample = liveSince;
         }
 
         /// <summary>
-        /// Takes one visibility sample covering the seconds since the last one.
+        /// Takes one visibility sample covering the time since the last one (since it went live).
         /// </summary>
-        public void AddSample(bool inView, bool rendered, int fovCoverage, float seconds)
+        public void AddSample(bool inView, bool rendered, int fovCoverage)
         {
             float now = Time.realtimeSinceStartup;
+            float seconds = lastSample < 0f ? 0f : now - lastSample;
+            lastSample = now;
             if (rendered)
             {
                 TotalRenderedOnScreenTime += Milliseconds(seconds);

@@ -154,8 +154,7 @@ namespace Evmera.Ads.Templates
             {
                 return;
             }
-            Measure();
-            ad.AddSample(true, ad.Unit.Renderer.IsRenderActive(), GetCoverage(ad), 0f);
+            Sample(ad, true);
             ad.WasViewed = true;
             Report(new ImpressionRequestModel(ad));
             Report(new StageImpressionRequestModel(ad.AdId));
@@ -280,28 +279,34 @@ namespace Evmera.Ads.Templates
         }
 
         /// <summary>
-        /// Each second: the shown ads' screen bounds, then a sample of each one's view.
+        /// Each second: a sample of each shown ad's view.
         /// </summary>
         private void Sample()
         {
-            Measure();
             foreach (WebViewAd ad in Ads.Where(candidate => candidate.State == UnitState.Showing && candidate.Unit != null).ToList())
             {
                 ViewPortChecker checker;
-                bool inView = checkers.TryGetValue(ad, out checker) && checker.IsInViewport;
-                bool rendered = ad.Unit.Renderer.IsRenderActive();
-                int coverage = inView ? GetCoverage(ad) : 0;
-                ad.AddSample(inView, rendered, coverage, SampleInterval);
-                Rect rect = ad.ScreenRect;
-                ad.Log.AddRecord(new VisibilityCheckData
-                {
-                    isVisible = inView,
-                    viewedSize = rect.width * rect.height,
-                    exposedArea = coverage / 100d,
-                    qualityFactor = inView ? (100 - ad.BlockingOpacity) / 100d : 0d,
-                    visibleRect = new VisibleRect { x = (int)rect.x, y = (int)rect.y, width = (int)rect.width, height = (int)rect.height }
-                });
+                Sample(ad, checkers.TryGetValue(ad, out checker) && checker.IsInViewport);
             }
+        }
+
+        /// <summary>
+        /// Measures the shown ads' screen bounds and takes a sample of the ad's view.
+        /// </summary>
+        private void Sample(WebViewAd ad, bool inView)
+        {
+            Measure();
+            int coverage = inView ? GetCoverage(ad) : 0;
+            ad.AddSample(inView, ad.Unit.Renderer.IsRenderActive(), coverage);
+            Rect rect = ad.ScreenRect;
+            ad.Log.AddRecord(new VisibilityCheckData
+            {
+                isVisible = inView,
+                viewedSize = rect.width * rect.height,
+                exposedArea = coverage / 100d,
+                qualityFactor = inView ? (100 - ad.BlockingOpacity) / 100d : 0d,
+                visibleRect = new VisibleRect { x = (int)rect.x, y = (int)rect.y, width = (int)rect.width, height = (int)rect.height }
+            });
         }
 
         private void Measure()
@@ -336,6 +341,11 @@ namespace Evmera.Ads.Templates
             SessionHolder session = SdkBootstrap.GetCurrentSession();
             int delay = session != null ? session.GetSessionInfo().Settings.PostImpressionSummaryDelay : 0;
             yield return new WaitForSecondsRealtime(delay);
+            if (ad.Unit != null)
+            {
+                ViewPortChecker checker;
+                Sample(ad, checkers.TryGetValue(ad, out checker) && checker.IsInViewport);
+            }
             logger.Debug(ad.AdId + " visibility " + ad.Log.Summarize());
             Report(new SummaryRequestModel(new[] { new SummaryData(ad) }));
             if (ad.Unit != null)
