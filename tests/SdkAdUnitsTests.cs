@@ -7,10 +7,12 @@ using System.Threading;
 using Evmera;
 using Evmera.AdUnit;
 using Evmera.AdUnit.Renderer;
+using Evmera.Ads.Templates;
 using Evmera.Bootstrap;
 using Evmera.Core;
 using Evmera.Utility.Misc;
 using EvmeraServer;
+using GlBridgeDevice;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -245,5 +247,54 @@ public class SdkAdUnitsTests : IDisposable
         Assert.Equal(4, (int)summary["maxFOV"]);
         Assert.Equal(new[] { unit }, completed);
         Assert.Contains("\"averageExposedArea\":0.04,", unit.Ad.Log.Summarize());
+    }
+
+    [Fact]
+    public void AWebAdShowsTheAndroidViewsTextureAndItsTappedLinkOpensAfterTheDialog()
+    {
+        MainCamera();
+        var config = Config<InPlayUnitConfiguration>(2f, UnitRatio.Landscape, RenderType.Sprite);
+        config.Behavior = new UnitBehavior { AllowInteraction = true };
+        InPlayUnit unit = PlaceUnit<InPlayUnit>(config);
+        server = AdServer.Start();
+        server.AdMarkup = "<a href=\"https://shop.example/item\">Buy</a>";
+        StartBehindTheKeyCheck();
+        Pump(() => unit.Ad != null && unit.Ad.State == UnitState.Showing);
+
+        Android.EvmeraWebView java = Android.EvmeraWebView.Last;
+        Assert.NotNull(java.Context);
+        Assert.Equal((1024, 576), (java.Width, java.Height));
+        Assert.Equal(server.AdMarkup, java.Html);
+        Assert.Equal(1, java.Draws);
+        Material material = unit.GetComponent<SpriteRenderer>().sharedMaterial;
+        Assert.Equal("com.Unity.android.1024x576OES.Texture", material.mainTexture.name);
+        AdViewBase view = SdkBootstrap.GetSdkManager().GetView(unit.Ad);
+        Assert.Same(material.mainTexture, view.Thumbnail());
+        Engine.Run(3.1f);
+        Assert.Equal(2, java.Draws);
+
+        view.Scroll(new Vector2(10f, 20f));
+        Assert.Equal(new Vector2(10f, 20f), java.Touches.Single());
+        Assert.Equal("https://shop.example/item", GlBridge.LastRedirectionUrl);
+        Assert.Equal(new[] { "https://shop.example/item" }, Engine.OpenedUrls);
+        Pump(() => server.Requests.Any(r => r.Path == "/stage-action"));
+        JObject action = LastBody("stage-action");
+        Assert.Equal(unit.Ad.AdId, (string)action["adId"]);
+        Assert.Equal("AdInteracted", (string)action["stageAction"]);
+        Assert.Equal("https://shop.example/item", (string)action["destinationUrl"]);
+
+        int loaded = 0;
+        view.AddLoaded(() => loaded++);
+        view.Reload();
+        Assert.Equal(1, loaded);
+        view.Hide();
+        Assert.Null(view.Thumbnail());
+        Assert.Equal(1, java.Updates);
+        view.Reload();
+        Assert.Equal(1, loaded);
+        view.OpenUrl("https://example.com/page");
+        Assert.Equal("https://example.com/page", java.Url);
+        view.Close();
+        Assert.True(java.Destroyed);
     }
 }

@@ -30,6 +30,10 @@ namespace UnityEngine
         {
         }
 
+        public void RemoveCommandBuffer(CameraEvent evt, CommandBuffer buffer)
+        {
+        }
+
         public void Render()
         {
         }

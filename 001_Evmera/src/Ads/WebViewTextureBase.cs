@@ -1,5 +1,7 @@
 using System;
 using Evmera.Ads.Templates;
+using Evmera.Bootstrap;
+using Evmera.Communication.Models;
 using Evmera.Core2;
 using Evmera.Framework;
 using Evmera.Native;
@@ -52,23 +54,86 @@ namespace Evmera.Ads
 
         protected WebViewTextureBase(RatioEntry config, int index) : base(config, index)
         {
+            WebViewJavaObject = new AndroidJavaObject(WebViewClassName);
+        }
+
+        protected bool IsDrawing()
+        {
+            return drawing;
         }
 
         #region IWebView
 
+        /// <summary>
+        /// Starts drawing the Java view; its texture is brought up to date every settings'
+        /// static page interval until the view hides or resets.
+        /// </summary>
         public override void Show()
         {
+            if (!_isInitialized)
+            {
+                return;
+            }
+            drawing = true;
+            WebViewJavaObject.Call(DrawMethodName);
+            SessionHolder session = SdkBootstrap.GetCurrentSession();
+            var updates = new ActionScheduler((session != null ? session.GetSessionInfo().Settings : default(SettingsData)).StaticHtmlUpdateInterval, TextureUpdateAvalable);
+            updates.Start();
+            JR = updates;
+            RaiseShown();
         }
 
         /// <summary>
-        /// Forwards scroll input to the Java view as a touch at (x, y). If no Java object exists
-        /// yet, it only logs.
+        /// The view's commands to the Java view: load an address or markup (the page has loaded
+        /// when the call returns), reload it, stop drawing, destroy it.
+        /// </summary>
+        protected override void OnCommand(int code, string data)
+        {
+            switch (code)
+            {
+                case LoadUrlCode:
+                    WebViewJavaObject.Call(LoadUrlMethodName, data);
+                    mJ.NH();
+                    break;
+                case LoadMarkupCode:
+                    adMarkup = data;
+                    WebViewJavaObject.Call(LoadHtmlMethodName, data);
+                    mJ.NH();
+                    break;
+                case ReloadCode:
+                    if (!string.IsNullOrEmpty(url))
+                    {
+                        WebViewJavaObject.Call(LoadUrlMethodName, url);
+                    }
+                    else if (!string.IsNullOrEmpty(adMarkup))
+                    {
+                        WebViewJavaObject.Call(LoadHtmlMethodName, adMarkup);
+                    }
+                    break;
+                case HideCode:
+                    drawing = false;
+                    break;
+                case CloseCode:
+                    drawing = false;
+                    _isInitialized = false;
+                    WebViewJavaObject.Call(DestroyMethodName);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Forwards scroll input to the Java view as a touch at (x, y); a touch on a link is a
+        /// click that leads there. If no Java object exists yet, it only logs.
         /// </summary>
         public override void Scroll(Vector2 input)
         {
             if (WebViewJavaObject != null)
             {
-                WebViewJavaObject.Call(TouchMethodName, input.x, input.y);
+                string link = WebViewJavaObject.Call<string>(TouchMethodName, input.x, input.y);
+                if (!string.IsNullOrEmpty(link))
+                {
+                    RaiseClicked(link);
+                }
             }
             else
             {
@@ -110,17 +175,23 @@ namespace Evmera.Ads
             SetRenderTexture(viewTexture);
             Texture texture = GetOutputTexture();
             ExternalTextureCopier.CopyTexture(texture, GetRenderTexture());
-            // Drawn one queue step before the shader's default, ahead of objects that use that
-            // shader's own queue.
-            Title.sharedMaterial.renderQueue = Title.sharedMaterial.shader.renderQueue - 1;
-            // The material shows the RenderTexture copy, not the external texture itself.
-            TitleMaterial.mainTexture = viewTexture;
-            Title.sharedMaterial = TitleMaterial;
+            SetTexture(viewTexture);
+            // A UI unit has no renderer: it takes the texture from the view's thumbnail.
+            if (Title != null)
+            {
+                // Drawn one queue step before the shader's default, ahead of objects that use that
+                // shader's own queue.
+                Title.sharedMaterial.renderQueue = Title.sharedMaterial.shader.renderQueue - 1;
+                // The material shows the RenderTexture copy, not the external texture itself.
+                TitleMaterial.mainTexture = viewTexture;
+                Title.sharedMaterial = TitleMaterial;
 
-            Title.sharedMaterial.mainTextureOffset = Vector2.zero;
-            Title.sharedMaterial.mainTextureScale = new Vector2(1, 1);
+                Title.sharedMaterial.mainTextureOffset = Vector2.zero;
+                Title.sharedMaterial.mainTextureScale = new Vector2(1, 1);
+            }
             // Set only after the texture and material are fully assigned.
             _isInitialized = true;
+            RaiseInitialized();
         }
 
         #endregion

@@ -4,7 +4,8 @@ using Evmera.Framework;
 namespace Evmera.Compute
 {
     /// <summary>
-    /// Android web view texture. Reset asks the Java view to update.
+    /// Android web view texture: each update draws the Java view and copies its external texture
+    /// into the view's RenderTexture. Reset also asks the Java view to update.
     /// </summary>
     internal class AndroidWebViewTexture : WebViewTextureBase
     {
@@ -12,19 +13,32 @@ namespace Evmera.Compute
         {
         }
 
+        /// <summary>
+        /// After a reset the view takes its data anew before it draws again.
+        /// </summary>
         protected override void OnReset()
         {
+            SetTexture(null);
+            _isInitialized = false;
         }
 
         public override void Update()
         {
+            if (!IsDrawing())
+            {
+                return;
+            }
+            WebViewJavaObject.Call(DrawMethodName);
+            ExternalTextureCopier.CopyTexture(GetOutputTexture(), GetRenderTexture());
         }
 
         /// <summary>
-        /// WebViewJavaObject must exist before this is called; there is no null check here.
+        /// The whole reset sequence, then the Java view updates. WebViewJavaObject is made with the
+        /// view.
         /// </summary>
         public override void Reset()
         {
+            base.Reset();
             WebViewJavaObject.Call(UpdateMethodName);
         }
     }

@@ -1,5 +1,9 @@
 using Evmera.Framework;
+using Evmera.Ads;
+using Evmera.Ads.Templates;
+using Evmera.Compute;
 using Evmera.Utility;
+using UnityEngine;
 
 namespace Evmera.Core2
 {
@@ -13,9 +17,22 @@ namespace Evmera.Core2
 			return ViewFactory.CreateView(size);
 		}
 
+		/// <summary>
+		/// The platform's view, under the next index: the Android or iOS web view texture, else
+		/// the view that taps the page with script.
+		/// </summary>
 		private static IAdEvents CreateView(RatioEntry size)
 		{
-			return null;
+			int index = AdViewBase.GetDefaultIndex() + 1;
+			switch (Application.platform)
+			{
+				case RuntimePlatform.Android:
+					return new AndroidWebViewTexture(size, index);
+				case RuntimePlatform.IPhonePlayer:
+					return new IosWebViewTexture(size, index);
+				default:
+					return new TouchEventInjector(size);
+			}
 		}
 	}
 }

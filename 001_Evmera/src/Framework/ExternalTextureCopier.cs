@@ -7,7 +7,7 @@ namespace Evmera.Framework
     {
         private const string ShaderPath = "Shaders/AndroidExternalTextureCopy";
 
-        private static readonly Material BlitMaterial = default;
+        private static readonly Material BlitMaterial = new Material(Resources.Load<Shader>(ShaderPath));
 
         /// <summary>
         /// Copies an external texture into a target by drawing it with a throwaway camera. If
@@ -21,19 +21,21 @@ namespace Evmera.Framework
             }
             
             // Culling mask 0 renders no scene objects, so only the queued blit writes into the
-            // target.
-            Camera camera = new Camera
-            {
-                orthographic = true,
-                orthographicSize = 1,
-                cullingMask = 0
-            };
+            // target. The camera lives on its own object for this one render.
+            var host = new GameObject("ExternalTextureCopier");
+            Camera camera = host.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 1;
+            camera.cullingMask = 0;
             CommandBuffer buffer = new CommandBuffer();
             buffer.Blit(from, into, BlitMaterial);
             camera.AddCommandBuffer(CameraEvent.BeforeForwardOpaque, buffer);
             // The camera renders into the target only when it is a RenderTexture.
             camera.targetTexture = into as RenderTexture;
             camera.Render();
+            camera.RemoveCommandBuffer(CameraEvent.BeforeForwardOpaque, buffer);
+            buffer.Release();
+            Object.Destroy(host);
         }
     }
 }

@@ -1,11 +1,24 @@
 // Stand-ins for Unity's GPU command buffers and readback (UnityEngine.Rendering; the host engine
-// is not rebuilt): there is no GPU, so a command draws nothing.
+// is not rebuilt): there is no GPU, so a buffer keeps the commands it was given and a readback
+// hands back what the buffer it reads holds.
+using System;
+using System.Collections.Generic;
+
 namespace UnityEngine.Rendering
 {
     public class CommandBuffer
     {
+        /// <summary>The blits queued: source, destination and material.</summary>
+        public List<(Texture source, Texture dest, Material mat)> Blits { get; } = new List<(Texture, Texture, Material)>();
+
         public void Blit(Texture source, Texture dest, Material mat)
         {
+            Blits.Add((source, dest, mat));
+        }
+
+        public void Release()
+        {
+            Blits.Clear();
         }
     }
 

@@ -162,6 +162,7 @@ namespace Evmera.Ads.Templates
         protected AdViewBase(RatioEntry size, int index) : this(size)
         {
             AdViewBase.views[index] = this;
+            AdViewBase.SetIndex2(index);
         }
 
         internal static AdViewBase GetView(int index)
