@@ -9,6 +9,7 @@ using Evmera.AdUnit;
 using Evmera.AdUnit.Renderer;
 using Evmera.Ads.Templates;
 using Evmera.Bootstrap;
+using Evmera.Checks.UnitChecks;
 using Evmera.Core;
 using Evmera.Utility.Misc;
 using EvmeraServer;
@@ -296,5 +297,30 @@ public class SdkAdUnitsTests : IDisposable
         Assert.Equal("https://example.com/page", java.Url);
         view.Close();
         Assert.True(java.Destroyed);
+    }
+
+    [Fact]
+    public void TheViewportCheckerReportsUnitsEnteringAndLeavingTheViewAndFarUnitsWaitForTheCamera()
+    {
+        Camera camera = MainCamera();
+        EvmeraSettings.IsLazyLoadAllowed = true;
+        var entered = Heard(ViewPortChecker.AddUnitEnteredListener, ViewPortChecker.RemoveUnitEnteredListener);
+        var exited = Heard(ViewPortChecker.AddUnitExitedListener, ViewPortChecker.RemoveUnitExitedListener);
+        InPlayUnit near = PlaceUnit<InPlayUnit>(Config<InPlayUnitConfiguration>(2f, UnitRatio.Landscape, RenderType.Sprite));
+        InPlayUnit far = PlaceUnit<InPlayUnit>(Config<InPlayUnitConfiguration>(2f, UnitRatio.Landscape, RenderType.Sprite));
+        far.transform.position = new Vector3(40f, 0f, 0f);
+        StartBehindTheKeyCheck();
+        Pump(() => near.Ad != null && near.Ad.State == UnitState.Showing);
+
+        Assert.Null(far.Ad);
+        Assert.Equal(new[] { near }, entered);
+        Assert.Equal(new Rect(348f, 852f, 384f, 216f), near.Ad.ScreenRect);
+
+        camera.transform.position = new Vector3(40f, 0f, -10f);
+        Engine.Run(1.05f);
+        Assert.Equal(new[] { near }, exited);
+        Pump(() => far.Ad != null && far.Ad.State == UnitState.Showing);
+        Assert.Equal(new[] { near, far }, entered);
+        Assert.Equal(2, server.Requests.Count(r => r.Path == "/ad-request"));
     }
 }
