@@ -4,12 +4,6 @@ using System.Linq;
 
 using DG.Tweening;
 
-using KartGame.KartSystems;
-
-using Lofelt.NiceVibrations;
-
-using SG.Gameplay;
-
 using TMPro;
 
 using UnityEngine;
@@ -54,6 +48,7 @@ public partial class VictoryPopup : MonoBehaviour
 		this.indexSlotSlider   = 0;
 		this.arrowMoveLeft     = true;
 		this.noThanksButton.gameObject.SetActive(false);
+		StartCoroutine(DelayShowNoThanks());
 		this.valueCoin         = ResourceController.Coin.GetCoin();
 		this.valueXCoin        = ResourceController.Coin.GetCoinCollect();
 		this.valueRewardCoinText.text = this.valueXCoin * 2 + "(X2)";
@@ -72,7 +67,7 @@ public partial class VictoryPopup : MonoBehaviour
 		ResourceController.Coin.CollectCoin(newValueCoin);
 		// Zeroed after granting so the same collected coins cannot be paid twice.
 		ResourceController.Coin.SetCoinCollect(0);
-		AdsController.instance.ShowInterval();
+		ManagerAds.Instance.ShowInterval();
 		this.Hide();
 	}
 
@@ -84,14 +79,21 @@ public partial class VictoryPopup : MonoBehaviour
 
 	private void NoThanksButtonClick()
 	{
-		ResourceController.Coin.CollectCoin(this.valueCoin);
-		AdsController.instance.ShowInterval();
+		this.StopSlider();
+		ResourceController.Coin.CollectCoin(this.valueXCoin);
+		ResourceController.Coin.SetCoinCollect(0);
+		ManagerAds.Instance.ShowInterval();
 		this.Hide();
 	}
 
 	private void CloseButtonClick()
 	{
 		this.Hide();
+	}
+
+	private void Hide()
+	{
+		this.gameObject.SetActive(false);
 	}
 
 	private void StopAllParticleWin()
