@@ -10,12 +10,15 @@ using Evmera.AdUnit.Renderer;
 using Evmera.Ads.Templates;
 using Evmera.Bootstrap;
 using Evmera.Checks.UnitChecks;
+using Evmera.Compute;
+using Evmera.Core3;
 using Evmera.Core;
 using Evmera.Utility.Misc;
 using EvmeraServer;
 using GlBridgeDevice;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
+using UnityEngine.Rendering;
 using UnityEngine.UI;
 using Xunit;
 
@@ -322,5 +325,31 @@ public class SdkAdUnitsTests : IDisposable
         Pump(() => far.Ad != null && far.Ad.State == UnitState.Showing);
         Assert.Equal(new[] { near, far }, entered);
         Assert.Equal(2, server.Requests.Count(r => r.Path == "/ad-request"));
+    }
+
+    [Fact]
+    public void AUiAdsPixelsAreReadBackThreeSnapshotsLateThroughTheNativeOrUnitysReadback()
+    {
+        GameObject go = UnitFactory.Create(Config<InMenuUnitConfiguration>(1f, UnitRatio.Box, RenderType.UI));
+        BaseUnit unit = go.GetComponent<BaseUnit>();
+        unit.Ad = new UnifiedAd(new AdSessionData(unit.Id, "ad-1", "Menu")) { Unit = unit, Fill = 0.5f };
+        var source = new UnitDataSource();
+        source.DrawRenderers(new List<UnitRenderer> { unit.Renderer }, null);
+        var answers = new List<AdBase[]>();
+        foreach (GraphicsDeviceType device in new[] { GraphicsDeviceType.OpenGLES3, GraphicsDeviceType.Vulkan })
+        {
+            SystemInfo.graphicsDeviceType = device;
+            for (int frame = 0; frame < 3; frame++)
+            {
+                Engine.Step();
+                source.RequestContexts(ads => answers.Add(ads.ToArray()));
+            }
+            source.Flush();
+        }
+        SystemInfo.graphicsDeviceType = GraphicsDeviceType.OpenGLES3;
+
+        Assert.Equal(2, answers.Count);
+        Assert.All(answers, ads => Assert.Same(unit.Ad, ads.Single()));
+        Assert.Equal(0f, unit.Ad.Fill);
     }
 }

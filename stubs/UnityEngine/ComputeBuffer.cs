@@ -1,12 +1,14 @@
 // Stand-in for Unity's ComputeBuffer (the host engine is not rebuilt): there is no GPU, so the
-// buffer keeps in memory what it was given.
+// buffer keeps in memory what it was given; its native pointer is that memory, pinned.
 using System;
+using System.Runtime.InteropServices;
 
 namespace UnityEngine
 {
     public class ComputeBuffer
     {
         private Array data;
+        private GCHandle pinned;
 
         public ComputeBuffer()
         {
@@ -27,7 +29,7 @@ namespace UnityEngine
 
         public void SetData(Array values)
         {
-            data = (Array)values.Clone();
+            Array.Copy(values, data, Math.Min(data.Length, values.Length));
         }
 
         public void GetData(Array values)
@@ -35,8 +37,21 @@ namespace UnityEngine
             Array.Copy(data, values, Math.Min(data.Length, values.Length));
         }
 
+        public IntPtr GetNativeBufferPtr()
+        {
+            if (!pinned.IsAllocated)
+            {
+                pinned = GCHandle.Alloc(data, GCHandleType.Pinned);
+            }
+            return pinned.AddrOfPinnedObject();
+        }
+
         public void Release()
         {
+            if (pinned.IsAllocated)
+            {
+                pinned.Free();
+            }
             data = null;
         }
     }

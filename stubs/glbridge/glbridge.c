@@ -1,9 +1,10 @@
 /* Stand-in for the SDK's native library glbridge (the device's side, not rebuilt): the debug
-   initialisation and the redirection dialog. It keeps what it was asked (read through
+   initialisation, the redirection dialog and the readback of a GPU buffer (here memory). It keeps what it was asked (read through
    GlBridge.cs) and answers the dialog with the choice the host set (confirmed unless set). */
 #include <string.h>
 
 typedef void (*redirection_callback)(int confirmed);
+typedef void (*readback_callback)(int state);
 
 static int debug_initialized;
 static char last_url[4096];
@@ -20,6 +21,21 @@ void EvmeraShowRedirectionDialog(const char *url, redirection_callback callback)
     if (callback)
     {
         callback(confirm_choice);
+    }
+}
+
+/* Copies size bytes of the source buffer into the target; the callback hears 2 (completed) or
+   3 (failed). */
+void SetTextureData(void *target, const void *source, int size, readback_callback context)
+{
+    int ok = target != 0 && source != 0 && size > 0;
+    if (ok)
+    {
+        memcpy(target, source, (size_t)size);
+    }
+    if (context)
+    {
+        context(ok ? 2 : 3);
     }
 }
 

@@ -1,3 +1,7 @@
+using Evmera.Ads.Templates;
+using UnityEngine;
+using UnityEngine.Rendering;
+
 namespace Evmera.Core
 {
 	/// <summary>
@@ -5,9 +9,17 @@ namespace Evmera.Core
 	/// </summary>
 	internal static class ReadbackFactory
 	{
+		/// <summary>
+		/// The native readback under OpenGL ES (the SDK's GL bridge), else Unity's asynchronous
+		/// readback.
+		/// </summary>
 		internal static RenderBufferBase Create()
 		{
-			return null;
+			if (SystemInfo.graphicsDeviceType == GraphicsDeviceType.OpenGLES3 || SystemInfo.graphicsDeviceType == GraphicsDeviceType.OpenGLES2)
+			{
+				return new GpuReadbackHandler();
+			}
+			return new ComputeReadbackFallback();
 		}
 	}
 }

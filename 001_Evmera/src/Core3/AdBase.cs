@@ -16,5 +16,11 @@ namespace Evmera.Core3
         /// The unit's bounds on screen, in pixels, as the last visibility pass found them.
         /// </summary>
         public Rect ScreenRect { get; set; }
+
+        /// <summary>
+        /// Share of the unit's drawn pixels covered by something in front of it (0 to 1), as the
+        /// last readback of its pixels found.
+        /// </summary>
+        public float Fill { get; set; }
     }
 }

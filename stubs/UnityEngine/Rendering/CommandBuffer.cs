@@ -24,5 +24,30 @@ namespace UnityEngine.Rendering
 
     public struct AsyncGPUReadbackRequest
     {
+        internal Array data;
+
+        public bool done => true;
+
+        public bool hasError => data == null;
+
+        /// <summary>The data read (Unity hands a NativeArray, the stand-in an array).</summary>
+        public T[] GetData<T>() => (T[])data;
+    }
+
+    public static class AsyncGPUReadback
+    {
+        /// <summary>Reads the buffer at once: with no GPU the data is already there.</summary>
+        public static AsyncGPUReadbackRequest Request(ComputeBuffer src, Action<AsyncGPUReadbackRequest> callback)
+        {
+            float[] values = null;
+            if (src != null && src.IsValid())
+            {
+                values = new float[src.count];
+                src.GetData(values);
+            }
+            var request = new AsyncGPUReadbackRequest { data = values };
+            callback?.Invoke(request);
+            return request;
+        }
     }
 }

@@ -6,6 +6,7 @@ using Evmera.Bootstrap;
 using Evmera.Checks.UnitChecks;
 using Evmera.Checks.WebAnalytics;
 using Evmera.Communication.Models;
+using Evmera.Compute;
 using Evmera.Core;
 using Evmera.Core2;
 using Evmera.Core3;
@@ -21,7 +22,8 @@ namespace Evmera.Ads.Templates
     /// (faded in when the settings say so) on its unit, a web ad is opened in an ad view whose texture the unit shows. Once shown, an
     /// ad is reported rendered and its unit's view is checked each second: the first time it
     /// comes into view it is reported viewed (impression and stage impression), and the summary
-    /// of its view follows after the settings' delay. A tap on a web ad's link asks the user,
+    /// of its view follows after the settings' delay. A UI ad's pixels are read back to know how
+    /// much of it is covered. A tap on a web ad's link asks the user,
     /// then opens the link and reports the action.
     /// </summary>
     internal class AdPresenter : AdPresenterBase, IRenderCallbacks
@@ -39,6 +41,8 @@ namespace Evmera.Ads.Templates
         private readonly SpriteUnitRenderAdapter spriteAdapter = new SpriteUnitRenderAdapter();
 
         private readonly UIUnitRenderAdapter uiAdapter = new UIUnitRenderAdapter();
+
+        private readonly UnitDataSource uiPixels = new UnitDataSource();
 
         private readonly Logger logger = new Logger(typeof(AdPresenter).Name);
 
@@ -60,6 +64,7 @@ namespace Evmera.Ads.Templates
             ViewPortChecker.RemoveUnitEnteredListener(OnUnitEntered);
             ViewPortChecker.RemoveUnitExitedListener(OnUnitExited);
             sampler.Stop();
+            uiPixels.ReleaseAll();
             foreach (ViewPortChecker checker in checkers.Values)
             {
                 checker.Stop();
@@ -283,6 +288,14 @@ namespace Evmera.Ads.Templates
         /// </summary>
         private void Sample()
         {
+            uiPixels.DrawRenderers(Ads.OfType<UnifiedAd>().Where(ad => ad.Unit != null).Select(ad => ad.Unit.Renderer).ToList(), Camera.main);
+            uiPixels.RequestContexts(ads =>
+            {
+                foreach (WebViewAd ad in ads.OfType<WebViewAd>())
+                {
+                    ad.BlockingOpacity = Mathf.RoundToInt(ad.Fill * 100f);
+                }
+            });
             foreach (WebViewAd ad in Ads.Where(candidate => candidate.State == UnitState.Showing && candidate.Unit != null).ToList())
             {
                 ViewPortChecker checker;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Rendering;
 
@@ -18,18 +19,36 @@ namespace Evmera.Ads.Templates
 
 		internal override void ReadBack(ComputeBuffer buffer, Action<float[], bool> callback)
 		{
+			ReadbackCallback = callback;
+			CurrentState = ReadbackState.Pending;
+			AsyncGPUReadback.Request(buffer, OnReadbackDone);
 		}
 
 		internal override void Release()
 		{
+			ReadbackCallback = null;
+			CurrentState = ReadbackState.Pending;
 		}
 
 		private void OnReadbackDone(AsyncGPUReadbackRequest asyncGPUReadbackRequest)
 		{
+			if (asyncGPUReadbackRequest.hasError)
+			{
+				NotifyResult(null, false);
+				return;
+			}
+			NotifyResult(asyncGPUReadbackRequest.GetData<float>().ToArray(), true);
 		}
 
 		private static void NotifyResult(float[] fillMap, bool succeeded)
 		{
+			CurrentState = succeeded ? ReadbackState.Ready : ReadbackState.Failed;
+			Action<float[], bool> callback = ReadbackCallback;
+			ReadbackCallback = null;
+			if (callback != null)
+			{
+				callback(fillMap, succeeded);
+			}
 		}
 	}
 }
