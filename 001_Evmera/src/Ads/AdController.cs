@@ -13,8 +13,9 @@ namespace Evmera.Ads
 {
     /// <summary>
     /// The SDK's ad service on the host object: while the session is alive it asks the ad server
-    /// for ads for the activated units that have none (a unit far from the camera waits when
-    /// lazy loading is allowed) and hands each ad to the presenter.
+    /// for ads for the activated units not yet asked for whose configuration still matches what
+    /// they took (a unit far from the camera waits when lazy loading is allowed) and hands each
+    /// ad to the presenter.
     /// </summary>
     internal class AdController : MonoBehaviour
     {
@@ -44,7 +45,7 @@ namespace Evmera.Ads
             {
                 return;
             }
-            BaseUnit[] due = FindObjectsOfType<BaseUnit>().Where(unit => unit.IsActivated && !requested.Contains(unit.Id) && IsDue(unit)).ToArray();
+            BaseUnit[] due = FindObjectsOfType<BaseUnit>().Where(unit => unit.IsActivated && !requested.Contains(unit.Id) && unit.Configuration.ValidateAgainst(unit.Settings) && IsDue(unit)).ToArray();
             if (due.Length > 0)
             {
                 RequestAds(due);

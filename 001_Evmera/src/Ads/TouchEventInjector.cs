@@ -7,8 +7,8 @@ using UnityEngine;
 namespace Evmera.Ads
 {
     /// <summary>
-    /// Ad view meant to send taps into the page as DOM click events. All of its overrides are
-    /// currently empty.
+    /// The ad view where no platform web view draws (the editor and desktops): its texture is a
+    /// blank of the ad's size, and taps go into the page as DOM click events.
     /// </summary>
     internal class TouchEventInjector : AdViewBase, IBridgeChannel
     {
@@ -27,26 +27,44 @@ namespace Evmera.Ads
 
         protected override void OnDataReceived()
         {
+            webViewTexture = new Texture2D(Width, Height);
+            SetTexture(webViewTexture);
+            _isInitialized = true;
+            RaiseInitialized();
         }
 
+        /// <summary>
+        /// A tap at (x, y) runs the click script in the page.
+        /// </summary>
         public override void Scroll(Vector2 input)
         {
+            CallJs(ScriptCode, string.Format(ClickEventScriptTemplate, input.x, input.y));
         }
 
         public override void Show()
         {
+            if (_isInitialized)
+            {
+                RaiseShown();
+            }
         }
 
+        /// <summary>
+        /// No page is drawn here, so its texture stays as it is.
+        /// </summary>
         public override void Update()
         {
         }
 
         public override void Show2()
         {
+            base.Show2();
         }
 
         public override void Reset()
         {
+            base.Reset();
+            _isInitialized = false;
         }
     }
 }

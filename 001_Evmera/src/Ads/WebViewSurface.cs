@@ -3,12 +3,14 @@ using Evmera.Utilities;
 namespace Evmera.Ads
 {
 	/// <summary>
-	/// Initialize, show and hide overrides all do nothing, so this surface never renders.
+	/// The web view's platform surface: it initializes as every platform class does; showing and
+	/// hiding need nothing more of it.
 	/// </summary>
 	internal class WebViewSurface : EvmeraPlatformBase
 	{
 		protected override void OnInitialize()
 		{
+			base.OnInitialize();
 		}
 
 		protected override void OnShow()

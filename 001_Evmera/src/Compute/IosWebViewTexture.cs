@@ -1,12 +1,13 @@
 using Evmera.Ads;
+using Evmera.Ads.Templates;
 using Evmera.Framework;
 
 namespace Evmera.Compute
 {
     /// <summary>
-    /// iOS web view texture. Reset and Update do nothing.
+    /// iOS web view texture: its view is released with code 21 when it resets.
     /// </summary>
-    internal class IosWebViewTexture : WebViewTextureBase
+    internal class IosWebViewTexture : WebViewTextureBase, abc
     {
         public IosWebViewTexture(RatioEntry config, int index) : base(config, index)
         {
@@ -14,6 +15,7 @@ namespace Evmera.Compute
 
         public override void Reset()
         {
+            base.Reset();
         }
 
         public override void Update()

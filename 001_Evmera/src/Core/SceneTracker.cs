@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine.SceneManagement;
 
 namespace Evmera.Core
 {
@@ -13,13 +14,30 @@ namespace Evmera.Core
 		private string currentScene;
 		private string previousScene;
 
+		/// <summary>
+		/// Follows the active scene and names the fragment within it ("Scene/fragment"; the
+		/// fragment alone with no named scene).
+		/// </summary>
 		public string Resolve(string uriFragment)
 		{
-			return null;
+			string scene = SceneManager.GetActiveScene().name;
+			if (scene != currentScene)
+			{
+				previousScene = currentScene;
+				currentScene = scene;
+				knownScenes = knownScenes ?? new HashSet<string>();
+				if (!string.IsNullOrEmpty(scene) && knownScenes.Add(scene))
+				{
+					loadedSceneCount++;
+				}
+			}
+			return string.IsNullOrEmpty(currentScene) ? uriFragment : currentScene + "/" + uriFragment;
 		}
 
 		public void Reset()
 		{
+			currentScene = null;
+			previousScene = null;
 		}
 	}
 }

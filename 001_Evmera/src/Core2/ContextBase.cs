@@ -22,6 +22,7 @@ namespace Evmera.Core2
         internal const int CloseCode = 42;
         internal const int LoadMarkupCode = 43;
         internal const int EventCode = 44;
+        internal const int ScriptCode = 45;
 
         private int state = -1;
 

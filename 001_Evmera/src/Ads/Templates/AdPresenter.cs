@@ -44,6 +44,8 @@ namespace Evmera.Ads.Templates
 
         private readonly UnitDataSource uiPixels = new UnitDataSource();
 
+        private readonly SceneTracker scenes = new SceneTracker();
+
         private readonly Logger logger = new Logger(typeof(AdPresenter).Name);
 
         private ActionScheduler sampler;
@@ -86,7 +88,7 @@ namespace Evmera.Ads.Templates
             {
                 return;
             }
-            WebViewAd ad = new AdSessionFactory().Create(unit.Settings.RenderType, new AdSessionData(unit.Id, creative.AdId, unit.name));
+            WebViewAd ad = new AdSessionFactory().Create(unit.Settings.RenderType, new AdSessionData(unit.Id, creative.AdId, scenes.Resolve(unit.name)));
             ad.Unit = unit;
             ad.Creative = creative;
             ad.Descriptor = descriptor;
