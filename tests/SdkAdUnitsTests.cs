@@ -39,6 +39,7 @@ public class SdkAdUnitsTests : IDisposable
         SdkBootstrap.StopSession();
         unsubscribe.ForEach(a => a());
         server?.Dispose();
+        Application.platform = RuntimePlatform.Android;
     }
 
     /// <summary>What lies behind the key check, as SdkStartTests starts it: the settings point at
@@ -300,6 +301,21 @@ public class SdkAdUnitsTests : IDisposable
         Assert.Equal("https://example.com/page", java.Url);
         view.Close();
         Assert.True(java.Destroyed);
+    }
+
+    [Fact]
+    public void WhereNoPlatformWebViewDrawsAWebAdShowsABlankOfItsSize()
+    {
+        Application.platform = RuntimePlatform.OSXPlayer;
+        InPlayUnit unit = PlaceUnit<InPlayUnit>(Config<InPlayUnitConfiguration>(2f, UnitRatio.Portrait, RenderType.Sprite));
+        server = AdServer.Start();
+        server.AdMarkup = "<p>Ad</p>";
+        StartBehindTheKeyCheck();
+        Pump(() => unit.Ad != null && unit.Ad.State == UnitState.Showing);
+
+        Assert.IsType<Evmera.Ads.TouchEventInjector>(SdkBootstrap.GetSdkManager().GetView(unit.Ad));
+        Texture shown = unit.GetComponent<SpriteRenderer>().sprite.texture;
+        Assert.Equal((576, 1024), (shown.width, shown.height));
     }
 
     [Fact]

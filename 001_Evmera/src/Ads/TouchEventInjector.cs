@@ -61,6 +61,17 @@ namespace Evmera.Ads
             base.Show2();
         }
 
+        /// <summary>
+        /// With no page drawn, a page given is loaded at once.
+        /// </summary>
+        protected override void OnCommand(int code, string data)
+        {
+            if (code == LoadUrlCode || code == LoadMarkupCode)
+            {
+                mJ.NH();
+            }
+        }
+
         public override void Reset()
         {
             base.Reset();
