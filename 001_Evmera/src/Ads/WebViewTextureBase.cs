@@ -177,18 +177,21 @@ namespace Evmera.Ads
             ExternalTextureCopier.CopyTexture(texture, GetRenderTexture());
             SetTexture(viewTexture);
             // A UI unit has no renderer: it takes the texture from the view's thumbnail.
-            if (Title != null)
+            if (Title == null)
             {
-                // Drawn one queue step before the shader's default, ahead of objects that use that
-                // shader's own queue.
-                Title.sharedMaterial.renderQueue = Title.sharedMaterial.shader.renderQueue - 1;
-                // The material shows the RenderTexture copy, not the external texture itself.
-                TitleMaterial.mainTexture = viewTexture;
-                Title.sharedMaterial = TitleMaterial;
-
-                Title.sharedMaterial.mainTextureOffset = Vector2.zero;
-                Title.sharedMaterial.mainTextureScale = new Vector2(1, 1);
+                _isInitialized = true;
+                RaiseInitialized();
+                return;
             }
+            // Drawn one queue step before the shader's default, ahead of objects that use that
+            // shader's own queue.
+            Title.sharedMaterial.renderQueue = Title.sharedMaterial.shader.renderQueue - 1;
+            // The material shows the RenderTexture copy, not the external texture itself.
+            TitleMaterial.mainTexture = viewTexture;
+            Title.sharedMaterial = TitleMaterial;
+
+            Title.sharedMaterial.mainTextureOffset = Vector2.zero;
+            Title.sharedMaterial.mainTextureScale = new Vector2(1, 1);
             // Set only after the texture and material are fully assigned.
             _isInitialized = true;
             RaiseInitialized();

@@ -148,6 +148,7 @@ namespace Evmera.Core
 
 		/// <summary>
 		/// Shows the texture: with the transition the previous texture fades out over it.
+		/// Pass useTransition as false to skip the fade; the parameter defaults to true.
 		/// </summary>
 		public void LoadTexture(Texture texture, Action onComplete, bool useTransition = true)
 		{
