@@ -9,6 +9,14 @@ public class WhitePointTutorial : SingletonMonoBehaviour<WhitePointTutorial>
 
     public string currentTutorial;
 
+    /// <summary>
+    /// The prompt with no id: nothing is saved, so it shows each time it is asked for.
+    /// </summary>
+    public void OnTutorial()
+    {
+        tutorialPanel.SetActive(true);
+    }
+
     public void OnTutorial(string id)
     {
         if (PlayerPrefs.GetInt("Tutorial_" + id, 0) == 1)
