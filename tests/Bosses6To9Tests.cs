@@ -271,4 +271,78 @@ public class Bosses6To9Tests
         Hit(boss);
         Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
     }
+
+    private static T Part<T>(string name) where T : Component
+    {
+        var go = Inactive(name);
+        go.AddComponent<BoxCollider2D>().isTrigger = true;
+        return go.AddComponent<T>();
+    }
+
+    [Fact]
+    public void Boss6WandersSlashesThrowsItsRainbowRunsAttack3IsStunnedAndItsDeathEndsTheLevel()
+    {
+        World();
+        Random.InitState(3);
+        new GameObject("Camera").AddComponent<Com.LuisPedroFonseca.ProCamera2D.ProCamera2D>();
+        new GameObject("GameManager").AddComponent<GameManager>();
+        var table = new GameObject("Table").AddComponent<TableManager>();
+        table.Boss_06 = new Boss06Data { BossDame = 10, TimeSpawnSlash = 1f, TimeHoldBeforeUseAttack3 = 3f, NumAttackCondition = 2, PercentDameAttack3 = 50, SpeedMoveAttack3 = 10f };
+        var factory = Inactive("Factory").AddComponent<FactoryMethodPattern>();
+        Fields.Set(factory, "slash_01", Part<BossSlash_01>("Slash1"));
+        Fields.Set(factory, "slash_03", Part<BossSlash_03>("Slash3"));
+        Fields.Set(factory, "rainbow", Part<BossRainbow>("Rainbow"));
+        Fields.Set(factory, "message", new GameObject("Message").AddComponent<TextUI>());
+        factory.gameObject.SetActive(true);
+        new GameObject("Util").AddComponent<UnityUtil>();
+        new GameObject("Hits").AddComponent<PoolHieuUng>();
+        var around = Inactive("Around").AddComponent<BossAround>();
+        Fields.Set(around, "mirror", new GameObject("Mirror"));
+        around.gameObject.SetActive(true);
+        new GameObject("Level").AddComponent<LevelBossController>().listPosSpawnBossByIndexScene.AddRange(new[] { At(0f), At(1f), At(2f, 1f) });
+        var controller = new GameObject("BossController").AddComponent<BossController>();
+        player.transform.position = new Vector3(3f, 0f, 0f);
+        Boss_06 boss = Boss<Boss_06>(new[] { "Attack1:ACTION_ATTACK1", "Attack2:ACTION_ATTACK2", "AttackNormal:ACTION_ATTACK3", "Run", "Stun1" },
+            ("posXMove_Min", -3f), ("posXMove_Max", 3f), ("minPosYBoss", 0f), ("maxPosYBoss", 2f), ("speedMax", 5f));
+        boss.transform.GetChild(0).gameObject.AddComponent<BoxCollider2D>();
+        controller.Boss = boss;
+        Engine.Step();
+
+        // It wanders to spots of its range and attacks: slashes and rainbows, immune for a rainbow.
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        bool slashed = false, rainbow = false, immune = false;
+        string seen = "";
+        for (int i = 0; i < 1200 && !seen.EndsWith("Stun1"); i++)
+        {
+            Engine.Step();
+            slashed |= Count("Slash1(Clone)") > 0;
+            rainbow |= Count("Rainbow(Clone)") > 0;
+            immune |= controller.isImmunity && Count("Rainbow(Clone)") > 0;
+            if (Anim(boss) != null && !seen.EndsWith(Anim(boss)))
+            {
+                seen += " " + Anim(boss);
+            }
+        }
+        Assert.True(slashed && rainbow && immune);
+        Assert.InRange(boss.transform.position.x, -3.5f, 3.5f);
+
+        // Attack 3 went first, then the stun: at its end a mirror, more health, a short immunity.
+        Assert.Contains("AttackNormal Stun1", seen);
+        Assert.True(boss.isStun);
+        Engine.Run(1.1f);
+        Assert.False(boss.isStun);
+        Assert.Equal(1, Count("Mirror(Clone)"));
+        Assert.Equal(200, (int)F(boss, "hpMax"));
+        Assert.True(controller.isImmunity);
+        Engine.Run(1.6f);
+        Assert.False(controller.isImmunity);
+
+        boss.TakeDameByPlayer(new object[] { 30 });
+        Assert.Equal(70, boss.HP);
+        boss.TakeDameByPlayer(new object[] { 70 });
+        Engine.Step();
+        Assert.Equal(0, Count("Mirror(Clone)"));
+        Engine.Run(5.1f);
+        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+    }
 }

@@ -488,6 +488,134 @@ public class BossBase : MonoBehaviour
 	[SerializeField]
 	protected GameObject[] ListPrefabDamageHitbox;
 
+	// Spine events go to the handler set here.
+	protected AnimationState.TrackEntryEventDelegate HandleAnimEvents
+	{
+		set
+		{
+			this.skeletonAnimation.AnimationState.Event += value;
+		}
+	}
+
+	// The health as a whole number; setting it moves the bar.
+	public int HP
+	{
+		get
+		{
+			return (int)this.bossHeath;
+		}
+		set
+		{
+			this.bossHeath = Mathf.Max(0, value);
+			this.SetHeathValueUI();
+		}
+	}
+
+	protected int HpMax
+	{
+		get
+		{
+			return (int)this.maxHeath;
+		}
+		set
+		{
+			this.maxHeath = (float)value;
+			this.SetHeathValueUI();
+		}
+	}
+
+	public bool isStun
+	{
+		get
+		{
+			return this.bossState == BossBase.BossState.STUNT;
+		}
+		set
+		{
+			this.bossState = (value ? BossBase.BossState.STUNT : BossBase.BossState.COMBAT);
+		}
+	}
+
+	// A hit shows on the boss.
+	public void ShowCharacter()
+	{
+		this.PlayEffTakeDame();
+	}
+
+	protected bool isDead
+	{
+		get
+		{
+			return this.state_Boss == Boss_State.Dead;
+		}
+	}
+
+	// A dead boss ends the level.
+	protected IEnumerator IEDead()
+	{
+		yield return null;
+		LevelBossController.Instance.EndLevel();
+	}
+
+	// A mirror of the boss where it stands, counted.
+	protected void SpawnMirror(Vector3 position)
+	{
+		this.timeAutoSpawn++;
+		BossAround.Instance.SpawnMirror(position);
+	}
+
+	protected void StateGamePlay(GameplayState _state)
+	{
+		this.gameplayState = _state;
+	}
+
+	protected const string ACTION_ATTACK1 = "ACTION_ATTACK1";
+
+	protected const string ACTION_ATTACK2 = "ACTION_ATTACK2";
+
+	protected const string ACTION_ATTACK3 = "ACTION_ATTACK3";
+
+	protected SkeletonAnimation bossSpine
+	{
+		get
+		{
+			return this.skeletonAnimation;
+		}
+	}
+
+	protected int dame;
+
+	protected float currentSpeed_Boss;
+
+	protected Boss_State currentState;
+
+	protected Boss_State state_Boss;
+
+	protected GameplayState gameplayState;
+
+	// Where a wandering boss heads, inside these heights.
+	protected Vector3 targetPosition;
+
+	[SerializeField]
+	protected float minPosYBoss;
+
+	[SerializeField]
+	protected float maxPosYBoss;
+
+	protected float timeImmunity;
+
+	protected float timeAttack;
+
+	protected float attackHold;
+
+	protected int numAttack;
+
+	protected float timeExitAttack;
+
+	protected int timeAutoSpawn;
+
+	protected int hpMax;
+
 	// The trigger the player's attacks meet.
 	[SerializeField]
 	protected GameObject triggerPlayer;

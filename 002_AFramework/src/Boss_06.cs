@@ -46,6 +46,8 @@ public class Boss_06 : BossBase
 	#region Start
 	private void Start()
 	{
+		StartData();
+		hpMax = HpMax;
 		HandleAnimEvents = HandleAnimationStateEvent;
 		vectorAttack2 = new Vector2(0, 0);
 	}
@@ -128,9 +130,9 @@ public class Boss_06 : BossBase
     #region SetMoveToPlayer
     private void SetMoveToPlayer()
     {
-	    // The boss faces the player and its hitbox is re-enabled only when no attack is in
-	    // progress.
-	    if (!checkPlayAnimAttack1 && !checkPlayAnimAttack3 && !checkMoveToPosTargetAttack3)
+	    // The boss faces the player and its hitbox is re-enabled when no attack animation plays;
+	    // on its way to attack 3's spot it does not trail the player.
+	    if (!checkPlayAnimAttack1 && !checkPlayAnimAttack3)
 	    {
 		    Vector2 target = gameObject.transform.position - GameManager.Instance.Player.transform.position;
 		    /*# Xoay mặt Boss_06 #*/
@@ -183,9 +185,9 @@ public class Boss_06 : BossBase
 		if (checkMoveToPosTargetAttack3) return;
 		#endregion
 
-		// The boss wanders only while it is to the right of the target. Otherwise checkRun is
-		// cleared so Run replays on the next move.
-		if (transform.position.x > targetPosition.x)
+		// The boss wanders until it reaches the target. Then checkRun is cleared so Run replays on
+		// the next move.
+		if (Vector3.Distance(transform.position, targetPosition) > GameConst.ERROR_BOSS_MOVE_GAMEPLAY)
 		{
 			if (!checkRun)
 			{
@@ -217,11 +219,11 @@ public class Boss_06 : BossBase
 	    bossSpine.Skeleton.ScaleX = 1;
 	    if (gameObject.transform.position.x < GameManager.Instance.Player.transform.position.x)
 		    bossSpine.Skeleton.ScaleX = -1;
-	    bossSpine.state.SetAnimation(0, anim_Attack1, false);
+	    TrackEntry attack1 = bossSpine.state.SetAnimation(0, anim_Attack1, false);
 	    // The hitbox stays off until SetMoveToPlayer sees that checkPlayAnimAttack1 has been
 	    // cleared by the event handler.
 	    transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = false;
-	    bossSpine.AnimationState.Complete += delegate
+	    attack1.Complete += delegate
 	    {
 		    bossSpine.state.SetAnimation(0, anim_Idle, true);
 	    };
@@ -238,8 +240,8 @@ public class Boss_06 : BossBase
 	    /*# Xoay mặt Boss_06 #*/
 	    if (vectorAttack2.x > 0) transform.localScale = new Vector3(1, 1, 1);
 	    else transform.localScale = new Vector3(-1, 1, 1);
-	    bossSpine.state.SetAnimation(0, anim_Attack2, false);
-	    bossSpine.AnimationState.Complete += delegate
+	    TrackEntry attack2 = bossSpine.state.SetAnimation(0, anim_Attack2, false);
+	    attack2.Complete += delegate
 	    {
 		    bossSpine.state.SetAnimation(0, anim_Idle, true);
 	    };
@@ -279,15 +281,16 @@ public class Boss_06 : BossBase
 	    /*# Xoay mặt Boss_06 #*/
 	    if (vectorAttack2.x > 0) transform.localScale = new Vector3(1, 1, 1);
 	    else transform.localScale = new Vector3(-1, 1, 1);
-	    bossSpine.state.SetAnimation(0, anim_AttackNormal, false);
+	    TrackEntry attack3 = bossSpine.state.SetAnimation(0, anim_AttackNormal, false);
 	    transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = false;
 	    // The attack 3 bonus is added onto the current dame, not onto the base. dame returns to
 	    // BossDame 0.6 s after the ACTION_ATTACK3 event, or when the stun ends.
-	    dame += TableManager.Instance.Boss_06.BossDame * (TableManager.Instance.Boss_06.PercentDameAttack3 / 100);
-	    bossSpine.AnimationState.Complete += delegate
+	    dame += TableManager.Instance.Boss_06.BossDame * TableManager.Instance.Boss_06.PercentDameAttack3 / 100;
+	    // Attack 3 leaves the boss stunned.
+	    attack3.Complete += delegate
 	    {
 		    transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
-		    bossSpine.state.SetAnimation(0, anim_Idle, true);
+		    PlayAnimEndStun();
 	    };
     }
     #endregion
@@ -311,15 +314,16 @@ public class Boss_06 : BossBase
 			    else
 				    PlayAnimAttack2();
 			    timeAttack = 0;
+			    numAttack++;
 		    }
 	    }
 	    
 	    attackHold += Time.deltaTime;
 	    if (attackHold != 0 && attackHold >= TableManager.Instance.Boss_06.TimeHoldBeforeUseAttack3)
 	    {
-		    // This return leaves Update early, so the 1.5 s stun-exit timer below does not advance
-		    // until numAttack reaches NumAttackCondition.
-		    if(numAttack < TableManager.Instance.Boss_06.NumAttackCondition) return;
+		    // Attack 3 waits until numAttack reaches NumAttackCondition.
+		    if (numAttack >= TableManager.Instance.Boss_06.NumAttackCondition)
+		    {
 		    BeforeToUseAttack3();
 		    // BeforeToUseAttack3 steps toward targetPosition each frame and stops within 1 unit;
 		    // only then does attack 3 start and its counters reset.
@@ -329,10 +333,11 @@ public class Boss_06 : BossBase
 			    attackHold = 0;
 			    numAttack = 0;
 		    }
+		    }
 	    }
 
 	    if (!takeDameByPlayer) return;
-	    // The boss returns to Idle 1.5 s after the last hit.
+	    // The boss returns to Idle 1.5 s after the first hit.
 	    timeExitAttack += Time.deltaTime;
 	    if (timeExitAttack >= 1.5f)
 	    {
@@ -347,10 +352,13 @@ public class Boss_06 : BossBase
     private void PlayAnimEndStun()
     {
 	    currentSpeed_Boss = 0;
-	    bossSpine.state.SetAnimation(0, anim_Stun1, false);
+	    // The attack loop stops for the stun.
+	    state_Boss = Boss_State.None;
+	    BossController.Instance.Boss.isStun = true;
+	    TrackEntry stun = bossSpine.state.SetAnimation(0, anim_Stun1, false);
 	    // When Stun1 finishes, the boss is restored, gets 1.5 s of immunity and +100 max HP. The
 	    // camera moves to spawn point index 2, so the list needs at least three entries.
-	    bossSpine.AnimationState.Complete += delegate
+	    stun.Complete += delegate
 	    {
 		    currentState = Boss_State.Idle;
 		    state_Boss = Boss_State.None;
@@ -377,6 +385,8 @@ public class Boss_06 : BossBase
     #region TakeDameByPlayer
     public override void TakeDameByPlayer(object[] _value)
     {
+	    // An immune or dead boss takes no hit.
+	    if (BossController.Instance.isImmunity || isDead) return;
 	    takeDameByPlayer = true;
 	    // Unboxing with (int) needs a boxed int; a boxed float or long in _value[0] throws
 	    // InvalidCastException.

@@ -143,6 +143,12 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
         }
     }
 
+    // The camera goes to the point over the seconds given.
+    public void MoveCameraByBoss(Vector3 position, float duration)
+    {
+        proCamera2D.transform.DOMove(new Vector3(position.x, position.y, proCamera2D.transform.position.z), duration);
+    }
+
     public void ResetSmoothTime()
     {
         // Bounds are recalculated before the player and camera are moved to the level's start.
