@@ -41,9 +41,13 @@ public class Bosses6To9Tests
     private static T Boss<T>(string[] anims, params (string field, object value)[] fields) where T : BossBase
     {
         var go = Inactive(typeof(T).Name);
-        var spine = Inactive("Spine").AddComponent<SkeletonAnimation>();
-        spine.transform.SetParent(go.transform);
-        spine.gameObject.SetActive(true);
+        // Boss 7 has its skeleton on its own object.
+        var spine = (typeof(T) == typeof(Boss_07) ? go : Inactive("Spine")).AddComponent<SkeletonAnimation>();
+        if (spine.gameObject != go)
+        {
+            spine.transform.SetParent(go.transform);
+            spine.gameObject.SetActive(true);
+        }
         spine.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
         var data = spine.skeletonDataAsset.GetSkeletonData(false);
         go.AddComponent<BoxCollider2D>().isTrigger = true;
@@ -97,11 +101,11 @@ public class Bosses6To9Tests
         throw new System.MissingFieldException(name);
     }
 
-    private static string Anim(BossBase boss) => boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(0)?.ToString();
+    private static string Anim(BossBase boss, int track = 0) => boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(track)?.ToString();
 
-    private static void RunUntil(BossBase boss, string anim, float seconds)
+    private static void RunUntil(BossBase boss, string anim, float seconds, int track = 0)
     {
-        for (float t = 0f; t < seconds && Anim(boss) != anim; t += 1f / 60f)
+        for (float t = 0f; t < seconds && Anim(boss, track) != anim; t += 1f / 60f)
         {
             Engine.Step();
         }
@@ -343,6 +347,74 @@ public class Bosses6To9Tests
         Engine.Step();
         Assert.Equal(0, Count("Mirror(Clone)"));
         Engine.Run(5.1f);
+        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+    }
+
+    [Fact]
+    public void Boss7RainsFireAndRocksShowsItsNoticeFillsItsEnergyPerHitAndIsDefeated()
+    {
+        World();
+        ProfileManager.gameSetup.profile_progress.progress_boss_has_energy = 0f;
+        var canvas = Inactive("Canvas").AddComponent<CanvasBossGame>();
+        Fields.Set(canvas, "barBossHP", new GameObject("Bar").AddComponent<Image>());
+        canvas.progressBarBossHP = 0f;
+        canvas.gameObject.SetActive(true);
+        var warning = Inactive("Warning").AddComponent<SpawnWarningController>();
+        Fields.Set(warning, "warning", new GameObject("Sign"));
+        warning.gameObject.SetActive(true);
+        var rock = Inactive("Rock").AddComponent<ThrowRock>();
+        Fields.Set(rock, "rock", new GameObject("Stone"));
+        Fields.Set(rock, "warning", new GameObject("Mark"));
+        var pool = new ObjectPool();
+        Fields.Set(pool, "listPoolingInfo", new System.Collections.Generic.List<PoolingInfo> {
+            new PoolingInfo { name = "FireBoss", prefab = new GameObject("Fire") }, new PoolingInfo { name = "ThrowRockStep1", prefab = rock.gameObject },
+            new PoolingInfo { name = "NotifiController", prefab = new GameObject("Notice", typeof(RectTransform), typeof(BossNotifiController)) } });
+        var pooler = Inactive("Pooler").AddComponent<ObjectPoolerManager>();
+        Fields.Set(pooler, "pool", pool);
+        pooler.gameObject.SetActive(true);
+        var body = Inactive("Body").AddComponent<BodyBossController>();
+        Fields.Set(body, "animator", body.gameObject.AddComponent<Animator>());
+        body.gameObject.SetActive(true);
+        GameObject notices = new GameObject("Notices");
+        player.transform.position = new Vector3(6f, 0f, 0f);
+        Boss_07 boss = Boss<Boss_07>(new[] { "Attack1:Fire@0.3:ShowNotifi", "Attack2", "Run", "Stun", "StunLoop", "StunHit" },
+            ("posXFlyMin", -3f), ("posXFlyMax", -1f), ("posYFlyMin", 2f), ("posYFlyMax", 3f), ("speedFlyNormal", 2f), ("speedFlyRun", 4f),
+            ("posSpawFires", new System.Collections.Generic.List<ListVector2> { new ListVector2(new System.Collections.Generic.List<Vector2> { new Vector2(-1f, 0f), new Vector2(1f, 0f), new Vector2(2f, 0f) }) }),
+            ("perentSetPos", new GameObject("Fires")), ("perentNotifis", notices), ("mainController", body), ("_currentSetup", new BossSetup { IsBossPhanThan = true }));
+        var move = boss.gameObject.AddComponent<BossBehavior>();
+        Fields.Set(boss, "_body", move);
+        Fields.Set(boss, "_behaviours", new System.Collections.Generic.List<BossBehavior> { move });
+        Engine.Step();
+
+        // Two seconds in it flies to a spot of its range and rains fire and rocks at its points.
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        RunUntil(boss, "Attack1", 6f);
+        Assert.InRange(boss.transform.position.x, -3f, -1f);
+        Engine.Run(0.9f);
+        Assert.Equal(2, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Fire(Clone)" && t.gameObject.activeSelf));
+        Assert.Equal(new Vector3(2f, 0f, 0f), Object.FindObjectsOfType<ThrowRock>().Single(r => r.name == "Rock(Clone)").transform.position);
+        Assert.True(notices.transform.GetChild(0).gameObject.activeSelf);
+
+        // Then it chases the player, stuns itself, and each hit in its stun fills its energy.
+        Engine.Run(2.2f);
+        Assert.True(boss.transform.position.x > -1f);
+        RunUntil(boss, "StunLoop", 5f, 1);
+        boss.TakeDameByPlayer(new object[] { 0 });
+        boss.TakeDameByPlayer(new object[] { 0 });
+        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+        Assert.Equal(0.1f, canvas.progressBarBossHP, 3);
+        Engine.Run(0.4f);
+        ProfileManager.gameSetup.profile_progress.progress_boss_has_energy = 0.95f;
+        boss.TakeDameByPlayer(new object[] { 0 });
+        Assert.Equal("Attack2", Anim(boss, 1));
+        Engine.Run(1.1f);
+        Assert.Equal("Idle", Anim(boss, 1));
+
+        RunUntil(boss, "StunLoop", 10f, 1);
+        ProfileManager.gameSetup.profile_progress.progress_boss_has_energy = 0f;
+        boss.TakeDameByPlayer(new object[] { 0 });
+        Engine.Run(0.4f);
+        boss.TakeDameByPlayer(new object[] { 0 });
         Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
     }
 }

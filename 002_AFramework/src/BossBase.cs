@@ -616,6 +616,72 @@ public class BossBase : MonoBehaviour
 
 	protected int hpMax;
 
+	// The skeleton under the name boss 7 gives it, found on the boss's own object.
+	protected SkeletonAnimation obj_skeletonAnimation
+	{
+		get
+		{
+			return this.skeletonAnimation;
+		}
+		set
+		{
+			this.skeletonAnimation = value;
+		}
+	}
+
+	protected TrackEntry PlayAnimationSpine(string name, bool loop, int track)
+	{
+		return this.skeletonAnimation.AnimationState.SetAnimation(track, name, loop);
+	}
+
+	protected bool isFlipX
+	{
+		get
+		{
+			return this.skeletonAnimation.skeleton.FlipX;
+		}
+	}
+
+	protected GameObject ObjectPlayer
+	{
+		get
+		{
+			return this.player;
+		}
+	}
+
+	// The point at x, y in the parent's space, in the world.
+	protected Vector3 GetWorldPosition(Transform parent, float x, float y)
+	{
+		return parent.TransformPoint(new Vector3(x, y, 0f));
+	}
+
+	// The effect loaded by name plays at the point for the seconds given.
+	protected void PlayPsAtPosition(string name, Vector3 position, float time)
+	{
+		UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate<GameObject>(Resources.Load(name) as GameObject, position, Quaternion.identity), time);
+	}
+
+	protected EnemyAI Obj_Enemy;
+
+	protected bool isLoractionPlayer;
+
+	[SerializeField]
+	protected ShakeCamera _shakeCamera;
+
+	// The body told of each attack.
+	[SerializeField]
+	protected MonoBehaviour mainController;
+
+	[SerializeField]
+	protected BossBehavior _body;
+
+	[SerializeField]
+	protected System.Collections.Generic.List<BossBehavior> _behaviours;
+
+	[SerializeField]
+	protected BossSetup _currentSetup;
+
 	// The trigger the player's attacks meet.
 	[SerializeField]
 	protected GameObject triggerPlayer;

@@ -52,6 +52,7 @@ public class Boss_07 : BossBase
 
     private void Start()
     {
+        StartData();
         Obj_Enemy = GetComponent<EnemyAI>();
         obj_skeletonAnimation = GetComponent<SkeletonAnimation>();
         Spine.AnimationState animationState = obj_skeletonAnimation.AnimationState;
@@ -91,6 +92,26 @@ public class Boss_07 : BossBase
         base.SetTriggerPlayerTarget();
         // Random flying starts 2 seconds after the player is targeted.
         StartCoroutine(FlyRandomStart(2));
+    }
+
+    // In turns: flies to a random spot of its range with its chase paused and rains fire there,
+    // chases the player for a while, then stuns itself open to hits.
+    private IEnumerator StartFlyRandom()
+    {
+        _body.isPause = true;
+        posXTarget = UnityEngine.Random.Range(posXFlyMin, posXFlyMax);
+        posFlyTarget = new Vector2(posXTarget, UnityEngine.Random.Range(posYFlyMin, posYFlyMax));
+        while ((Vector2)transform.position != posFlyTarget)
+        {
+            transform.position = Vector2.MoveTowards(transform.position, posFlyTarget, speedFlyRun * Time.deltaTime);
+            yield return null;
+        }
+        PlayAnimationSpine(anim_Attack1, false, 0);
+        yield return Yielders.Get(2f);
+        _body.isPause = false;
+        PlayAnimationSpine(anim_Run, true, 0);
+        yield return Yielders.Get(3f);
+        Attack3();
     }
 
     private IEnumerator FlyRandomStart(float timeDelay)
@@ -135,9 +156,11 @@ public class Boss_07 : BossBase
 
     private void Attack2()
     {
-        // This also stops the fly routine, and CompetedAttack2 starts it again.
+        // This also stops the fly routine, and CompetedAttack2 starts it again. The charge ends
+        // the stun.
         StopAllCoroutines();
-        PlayAnimationSpine(anim_Attack2, false, 1);
+        CancelInvoke(nameof(PlayAnimStunLoop));
+        PlayAnimationSpine(anim_Attack2, false, 1).Complete += entry => CompetedAttack2();
         SoundManager.Instance.PlaySFX("boss_04_sfx_last_hit_start", 1f);
     }
 
@@ -174,7 +197,8 @@ public class Boss_07 : BossBase
     private void Attack3()
     {
         StopAllCoroutines();
-        PlayAnimationSpine(anim_Stun, false, 1);
+        _body.isPause = true;
+        PlayAnimationSpine(anim_Stun, false, 1).Complete += entry => PlayAnimStunLoop();
         isLoractionPlayer = false;
         ((BodyBossController)this.mainController).OnAttack3();
     }
@@ -230,8 +254,8 @@ public class Boss_07 : BossBase
         SoundManager.Instance.PlaySFX("cameraShake_shortMedium");
 
         // Smoke always plays on pattern 0's points, whichever pattern is chosen below. The x and y
-        // lists are read at the same index, so y must be at least as long as x minus one.
-        for (int i = 0; i < posSpawFires[0].x.Count - 1; i++)
+        // lists are read at the same index.
+        for (int i = 0; i < posSpawFires[0].x.Count; i++)
         {
             PlayPsAtPosition("Ps_SmokeRocks", GetWorldPosition(perentSetPos.transform, posSpawFires[0].x[i], posSpawFires[0].y[i]), 1.5f);
         }
@@ -243,7 +267,7 @@ public class Boss_07 : BossBase
             indexListPosSpaw = UnityEngine.Random.Range(0, posSpawFires.Count);
         }
 
-        for (int i = 0; i < posSpawFires[indexListPosSpaw].x.Count - 1; i++)
+        for (int i = 0; i < posSpawFires[indexListPosSpaw].x.Count; i++)
         {
             // The first two points of the pattern get fire objects, and any later points get
             // thrown rocks.
@@ -253,6 +277,7 @@ public class Boss_07 : BossBase
                 if (objfire != null)
                 {
                     SpawnWarningController.Instance.IsWarning = false;
+                    firesToEnable.Add(objfire);
                     Invoke(nameof(DelayEnableFireObj), 0.5f);
                     PlayPsAtPosition("Ps_SmokeRocks", GetWorldPosition(perentSetPos.transform, posSpawFires[indexListPosSpaw].x[i], posSpawFires[indexListPosSpaw].y[i]), 1.5f);
                     objfire.transform.localPosition = new Vector2(posSpawFires[indexListPosSpaw].x[i], posSpawFires[indexListPosSpaw].y[i]);
@@ -279,6 +304,18 @@ public class Boss_07 : BossBase
         }
 
         ((BodyBossController)this.mainController).OnFireBoss();
+    }
+
+    private readonly List<GameObject> firesToEnable = new List<GameObject>();
+
+    // The fires placed half a second ago show.
+    private void DelayEnableFireObj()
+    {
+        foreach (GameObject fire in firesToEnable)
+        {
+            fire.SetActive(true);
+        }
+        firesToEnable.Clear();
     }
 
     private void PlayAnimEndStun()
@@ -326,6 +363,9 @@ public class Boss_07 : BossBase
                 if (takeDameByPlayer)
                 {
                     takeDameByPlayer = false;
+                    // The hit counts on the health bar, and the stun reopens after it.
+                    base.TakeDameByPlayer(_value);
+                    PlayAnimEndStun();
                     // In this mode each hit adds 0.1 to the bar and the saved energy, so energy
                     // rises from 0 to the clamp of 1 in about ten counted hits, which then starts
                     // Attack2.

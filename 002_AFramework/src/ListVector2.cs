@@ -13,6 +13,10 @@ using UnityEngine;
 public class ListVector2 
 {
     public List<Vector2> listVector2;
+    // The points' x and y, in their order.
+    public List<float> x => listVector2.ConvertAll(v => v.x);
+    public List<float> y => listVector2.ConvertAll(v => v.y);
+
     public ListVector2(List<Vector2> listVector2)
     {
         // Keeps the reference passed in, so later changes to that list show here.
