@@ -11,6 +11,7 @@ public class PlayerTests
     private Collider2D bodyCollider;
     private Collider2D groundCheck;
     private Collider2D ground;
+    private Collider2D sword;
     private List<string> played;
 
     /// <summary>The level as a scene holds it: the central objects, the ground and the player
@@ -51,6 +52,11 @@ public class PlayerTests
         Fields.Set(fire, "targetBoxDetech", detector);
         Fields.Set(fire, "pushOffset", 1f);
         Fields.Set(fire, "whatIsObstaclePush", (LayerMask)LayerMask.GetMask("Obstacle"));
+        var swordObject = new GameObject("Sword") { layer = 12, tag = TagName.Item };
+        swordObject.transform.SetParent(go.transform);
+        sword = swordObject.AddComponent<BoxCollider2D>();
+        Fields.Set(fire, "sword", swordObject.AddComponent<StopBulletCtr>());
+        swordObject.SetActive(false);
         fire.hitForce = new Vector2(5f, 5f);
         fire.posPet = new GameObject("PosPet").transform;
         fire.posPet.SetParent(go.transform);
@@ -239,6 +245,54 @@ public class PlayerTests
         Tap(KeyCode.J);
         Assert.Contains(CharacterState.Jump_Attack, played);
         Assert.Equal(-16f, body.velocity.y, 3);
+    }
+
+    [Fact]
+    public void SwordAttackHurtsTheEnemyAndTheBossItTouches()
+    {
+        Engine.Reset();
+        Level();
+        Land();
+        var enemy = new GameObject("Enemy") { tag = "Enemy" };
+        enemy.SetActive(false);
+        Fields.Set(enemy.AddComponent<EnemyHpCtr>(), "hp", 3);
+        var skeleton = enemy.AddComponent<SkeletonAnimation>();
+        skeleton.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        var txt = new GameObject("TxtPosAll").transform;
+        txt.SetParent(enemy.transform);
+        new GameObject("TxtPos").transform.SetParent(txt);
+        var e3 = enemy.AddComponent<E3Controllor>();
+        e3.timeDelayAttack = e3.timeDelayAttackStart = 100f;
+        Fields.Set(e3, "skeleton", skeleton);
+        Fields.Set(e3, "transEnd", enemy.transform);
+        Collider2D enemyBody = enemy.AddComponent<BoxCollider2D>();
+        enemy.SetActive(true);
+
+        Assert.False(sword.gameObject.activeSelf);
+        Tap(KeyCode.J);
+        Assert.True(sword.gameObject.activeSelf);
+        Engine.Touch(sword, enemyBody);
+        Assert.Equal(2, enemy.GetComponent<EnemyHpCtr>().Hp);
+
+        new GameObject("World").AddComponent<WorldGameController>();
+        new GameObject("Data").AddComponent<DataManager>().playerData.itemMelee.attack = 30;
+        var bossObject = new GameObject("Boss");
+        bossObject.SetActive(false);
+        var boss = bossObject.AddComponent<Boss_03>();
+        var bossSkeleton = bossObject.AddComponent<SkeletonAnimation>();
+        bossSkeleton.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        bossSkeleton.skeletonDataAsset.GetSkeletonData(false).Animations.Add(new Spine.Animation("Idle", 1f));
+        Fields.Set(boss, "skeletonAnimation", bossSkeleton);
+        Fields.Set(boss, "anim_Idle", "Idle");
+        Fields.Set(boss, "bossHeath", 100f);
+        var bar = new GameObject("Bar").AddComponent<RectTransform>();
+        bar.sizeDelta = new Vector2(100f, 10f);
+        Fields.Set(boss, "heathValue", bar);
+        bossObject.SetActive(true);
+        Engine.Run(1.5f);
+        Tap(KeyCode.J);
+        Engine.Touch(sword, boss.gameObject.AddComponent<BoxCollider2D>());
+        Assert.Equal(70f, bar.sizeDelta.x, 3);
     }
 
     [Fact]

@@ -217,6 +217,23 @@ public class BossBase : MonoBehaviour
 		}
 	}
 
+	// The player's sword or bullet (layer 12, tagged Item), as it hits an enemy, hits the boss's body
+	// and is spent; the hit pushes the boss away from it.
+	private void OnCollisionEnter2D(Collision2D coll)
+	{
+		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		{
+			component.checkDes = true;
+			this.TakeDameByPlayer(new object[]
+			{
+				this.enemyName,
+				component.Type,
+				new Vector2(Mathf.Sign(base.transform.position.x - coll.transform.position.x), 0f)
+			});
+		}
+	}
+
 	protected bool CheckCurrentState(BossBase.BossState state)
 	{
 		return this.bossState == state;

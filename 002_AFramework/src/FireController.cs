@@ -141,6 +141,11 @@ public class FireController : SingletonMonoBehaviour<FireController>
     public Transform posPet;
 
     [Header("Sword")]
+    // The sword's hitbox, a player's bullet to what it touches: out only while an attack plays,
+    // and spent by the first enemy or boss it hits.
+    [SerializeField]
+    private StopBulletCtr sword;
+
     private bool checkDoubleJump = false;
 
     private bool checkActiveDoubleJump;
@@ -253,6 +258,7 @@ public class FireController : SingletonMonoBehaviour<FireController>
     /// </summary>
     private void CheckJumpWhenPlayAnimAttackEnd()
     {
+        sword.gameObject.SetActive(false);
         checkAttack = false;
         canAttack = true;
         if (checkJumpAttack)
@@ -342,6 +348,7 @@ public class FireController : SingletonMonoBehaviour<FireController>
         string attack = CharacterState.PlayerAttack[indexAnimAttack];
         indexAnimAttack = (indexAnimAttack + 1) % CharacterState.PlayerAttack.Length;
         timeCountDownCombo = 1f;
+        sword.gameObject.SetActive(true);
         playerAnimationControl.SetAnimationAttack(attack, CheckJumpWhenPlayAnimAttackEnd);
     }
 
@@ -354,6 +361,7 @@ public class FireController : SingletonMonoBehaviour<FireController>
         checkAttack = true;
         checkJumpAttack = true;
         m_Rigidbody2D.velocity = new Vector2(0f, -m_JumpForce * Time.fixedDeltaTime * 2f);
+        sword.gameObject.SetActive(true);
         playerAnimationControl.SetAnimationEndAttack(CharacterState.Jump_Attack, 1f, CheckJumpWhenPlayAnimAttackEnd);
     }
 
