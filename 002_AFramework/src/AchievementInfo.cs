@@ -36,4 +36,62 @@ public class AchievementInfo : object {
 	[FieldOffset(Offset = "0x40")]
 	[Header("Displaying")]
 	public Sprite displaySprite;
+	/// <summary>
+	/// The slot of this achievement in the scriptable's list, which also keys its saved state.
+	/// </summary>
+	public int resourceIndex;
+
+	/// <summary>
+	/// The scriptable that holds this achievement, with the locked and unlocked icons.
+	/// </summary>
+	public AchievementScriptableObject achievementScriptable;
+
+	/// <summary>
+	/// The progress counted so far, refreshed by GetAchievementComplete.
+	/// </summary>
+	[NonSerialized]
+	public int complete;
+
+	/// <summary>
+	/// Whether the reward being collected is the doubled one, paid by a rewarded ad.
+	/// </summary>
+	[NonSerialized]
+	public bool ishaveAds;
+
+	public string titleText => title;
+
+	public string infomationText => infomation;
+
+	public int rewardValue => valueReward;
+
+	public int x2RewardValue => valueReward * 2;
+
+	public int achievementTarget => valueToComplete;
+
+	public AchievementRewardType rewardType => (AchievementRewardType)typeItemReward;
+
+	public bool isCompleted => GetAchievementComplete() >= valueToComplete;
+
+	/// <summary>
+	/// Whether the reward was collected, saved under the achievement's slot.
+	/// </summary>
+	public bool giveReward
+	{
+		get => PlayerPrefs.GetInt("Achievement_Reward_" + resourceIndex, 0) == 1;
+		set => PlayerPrefs.SetInt("Achievement_Reward_" + resourceIndex, value ? 1 : 0);
+	}
+
+	public bool IsRewardCollected()
+	{
+		return giveReward;
+	}
+
+	/// <summary>
+	/// Reads the saved count of this achievement's kind ("Achievement_" + the kind's name).
+	/// </summary>
+	public int GetAchievementComplete()
+	{
+		complete = PlayerPrefs.GetInt("Achievement_" + typeAchievement, 0);
+		return complete;
+	}
 }

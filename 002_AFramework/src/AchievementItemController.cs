@@ -176,10 +176,10 @@ public class AchievementItemController : MonoBehaviour
         // Set before pushing, so the panel knows whether the doubled ad reward was chosen.
         achievementInfo.ishaveAds = isAds;
         AchievementsPanel.Instance.PushAchievementCollection(achievementInfo);
+        // The panel saves the collection; a row still not collected (the ad did not pay) is
+        // refreshed here.
         if (!achievementInfo.IsRewardCollected())
         {
-            DataController.Instance.playerData.listAchievementInfo[achievementInfo.resourceIndex].giveReward = true;
-            DataController.Instance.playerData.listAchievementInfo[achievementInfo.resourceIndex].giveReward = false;
             UpdateAchievement();
         }
     }

@@ -4,6 +4,8 @@ using UnityEngine;
 public class AchievementScriptableObject : ScriptableObject
 {
     public AchievementInfo[] listAchievementInfo;
+    public Sprite iconLockedSprite;
+    public Sprite iconUnlockSprite;
     /// <summary>
     /// Keeps each resourceIndex equal to its array slot, because it indexes the player's saved
     /// achievement list.

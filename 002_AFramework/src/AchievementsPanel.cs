@@ -4,6 +4,8 @@ using UnityEngine.UI;
 
 public partial class AchievementsPanel : MonoBehaviour
 {
+    public static AchievementsPanel Instance;
+
     [SerializeField]
     private AchievementScriptableObject achievementScriptable;
     [SerializeField]
@@ -22,6 +24,7 @@ public partial class AchievementsPanel : MonoBehaviour
 
     public void Awake()
     {
+        Instance = this;
         // Clear the listeners first so a repeated Awake can't close twice per click.
         closePanelButton.onClick.RemoveAllListeners();
         closePanelButton.onClick.AddListener(
@@ -79,6 +82,50 @@ public partial class AchievementsPanel : MonoBehaviour
     private void ClosePanelButton() 
     {
         ClosePanelAnim();
+    }
+
+    /// <summary>
+    /// Gives a completed achievement's reward once (doubled through a rewarded ad when the row
+    /// asked for it), saves it as collected and refreshes the rows.
+    /// </summary>
+    public void PushAchievementCollection(AchievementInfo info)
+    {
+        if (!info.isCompleted || info.IsRewardCollected())
+        {
+            return;
+        }
+        if (info.ishaveAds)
+        {
+            ManagerAds.Instance.ShowReward(success =>
+            {
+                if (success)
+                {
+                    GiveReward(info, info.x2RewardValue);
+                }
+            });
+        }
+        else
+        {
+            GiveReward(info, info.rewardValue);
+        }
+    }
+
+    private void GiveReward(AchievementInfo info, int value)
+    {
+        if (info.rewardType == AchievementRewardType.COIN)
+        {
+            SaveData.Instance.AddedCoin(value, false);
+        }
+        else if (info.rewardType == AchievementRewardType.HEART)
+        {
+            SaveData.Instance.AddedHeart(value);
+        }
+        else
+        {
+            SaveData.Instance.AddedMagnet(value);
+        }
+        info.giveReward = true;
+        SetAchievementItemSlot();
     }
 
     private void UpdateLayout()

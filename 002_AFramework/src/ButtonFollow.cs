@@ -8,8 +8,9 @@ public class ButtonFollow : MonoBehaviour
 
     Button button;
 
-    private void OnEnable()
+    private void Awake()
     {
-        GetComponent<Button>().onClick.AddListener(() => MainGameMgr.Instance.GameScore.ButtonTracking(channelID, buttonID));
+        button = GetComponent<Button>();
+        button.onClick.AddListener(() => AnalyticsService.ButtonClick(channelID, buttonID));
     }
 }

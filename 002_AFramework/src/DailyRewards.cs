@@ -20,6 +20,7 @@ public class DailyRewards : MonoBehaviour
     private Button btnClaimSkin;
     [SerializeField]
     private Button getFree;
+    [SerializeField]
     private ScrollRect scrollRect;
 
     /// <summary>
@@ -35,6 +36,14 @@ public class DailyRewards : MonoBehaviour
     [Header("Animator")]
     private Animator animator;
 
+    private void Awake()
+    {
+        btnClaim.onClick.AddListener(Claim);
+        btnClaimX2.onClick.AddListener(ClaimX2);
+        btnClaimSkin.onClick.AddListener(ClaimX2);
+        getFree.onClick.AddListener(Close);
+    }
+
     private void OnEnable()
     {
         CheckDay();
@@ -48,6 +57,7 @@ public class DailyRewards : MonoBehaviour
     IEnumerator ShowNothank()
     {
         yield return new WaitForSeconds(4);
+        getFree.gameObject.SetActive(true);
     }
 
     private void ShowDailyReward(int day)
@@ -128,10 +138,11 @@ public class DailyRewards : MonoBehaviour
             {
                 if (success)
                 {
-                    // This path neither credits coins nor calls AfterClaim, so the day counter
-                    // does not advance here.
+                    // The day's cell reads the flag and gives its reward twice.
                     GameManager.Instance.isClaimX2SuccessDaily = true;
                     DailyRewardUsingEveryDay.instance.ShowDailyReward(2);
+                    listDay[day - 1].Claim();
+                    AfterClaim();
                 }
                 else
                 {

@@ -30,6 +30,12 @@ public class DayOfReward : MonoBehaviour
     [SerializeField]
     private GameObject anotherRewardObj;
 
+    /// <summary>
+    /// The kind of reward this cell gives, as ADayShow numbers it (1 to 7).
+    /// </summary>
+    [SerializeField]
+    private int typeReward;
+
     [Header("⭐[ZALNOLIA]Animation when open panel Daily Login⭐")]
     public Sprite rewardedFrameSprite;
     public Sprite canRewardFrameSprite;
@@ -39,9 +45,10 @@ public class DayOfReward : MonoBehaviour
     {
         var day = PlayerPrefs.GetInt("days_From_Start", 1);
 
-        // The sibling index is 0-based and the day is 1-based. With day 3, cells at indices 0 to 3
-        // get the rewarded frame.
-        if (gameObject.transform.GetSiblingIndex() <= PlayerPrefs.GetInt("days_From_Start", 1))
+        ADayShow(typeReward);
+        // The sibling index is 0-based and the day is 1-based: with day 3, cells at indices 0 and 1
+        // (days 1 and 2) are the claimed ones.
+        if (gameObject.transform.GetSiblingIndex() < PlayerPrefs.GetInt("days_From_Start", 1) - 1)
         {
             frameReward.sprite = rewardedFrameSprite; //to  put a icon check
         }
@@ -56,6 +63,41 @@ public class DayOfReward : MonoBehaviour
             {
                 frameReward.sprite = canRewardFrameSprite; // khi chưa nhận
             }
+        }
+    }
+
+    /// <summary>
+    /// Gives this cell's reward, twice when the claim was doubled by a rewarded ad; the amounts are
+    /// those ADayShow shows for the same kind.
+    /// </summary>
+    public void Claim()
+    {
+        int times = GameManager.Instance.isClaimX2SuccessDaily ? 2 : 1;
+        GameManager.Instance.isClaimX2SuccessDaily = false;
+        bool isDouble = SaveData.Instance.isPurchasedAds != 0;
+        if (typeReward == 1 || typeReward == 6)
+        {
+            SaveData.Instance.AddedCoin(idDay * 200 * times, isDouble, transform.position);
+        }
+        else if (typeReward == 2)
+        {
+            SaveData.Instance.AddedHeart(3 * times);
+        }
+        else if (typeReward == 3)
+        {
+            SaveData.Instance.AddedCoin(idDay * 500 * times, isDouble, transform.position);
+        }
+        else if (typeReward == 4)
+        {
+            SaveData.Instance.AddedCoin(idDay * 1000 * times, isDouble, transform.position);
+        }
+        else if (typeReward == 5)
+        {
+            SaveData.Instance.AddedHeart(2 * times);
+        }
+        else if (typeReward == 7)
+        {
+            SaveData.Instance.AddPlusSkin();
         }
     }
 
@@ -106,7 +148,7 @@ public class DayOfReward : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("days_From_Start", 1) == idDay)
             {
-                countRewardCoin.text = SaveData.Instance.CoinExactly(idDay * 200).ToString();
+                countRewardCoin.text = "+" + SaveData.Instance.CoinExactly(idDay * 200).ToString();
             }
         }
         else if (param == 7)

@@ -15,8 +15,8 @@ public partial class RatePanel : MonoBehaviour
 			// unrated, and only when showRateApp is set; otherwise it hides itself.
 			if ((Global.timesCompleteLevel == 3 || Global.timesCompleteLevel == 10 || Global.timesCompleteLevel == 25) && Global.showRateApp)
 			{
-				// Both buttons start at zero scale. The no-rate button reappears only after a 3-
-				// or 4-star pick.
+				// Both buttons start at zero scale: the rate button shows after any star pick, the
+				// no-rate button only after a 3- or 4-star pick.
 				this.rateBtn.transform.localScale = new Vector3(0f, 0f, 0f);
 				this.noRateBtn.transform.localScale = new Vector3(0f, 0f, 0f);
 				this.hand.SetActive(false);
@@ -28,6 +28,10 @@ public partial class RatePanel : MonoBehaviour
 				}
 				return;
 			}
+			base.gameObject.SetActive(false);
+		}
+		else
+		{
 			base.gameObject.SetActive(false);
 		}
 	}
@@ -79,10 +83,17 @@ public partial class RatePanel : MonoBehaviour
 		}
 	}
 
+	public void ClosePanelAnim()
+	{
+		base.gameObject.SetActive(false);
+	}
+
 	public void ClickStarButton(int index)
 	{
 		this.indexStar = index;
 		this.CheckStar();
+		// Any pick offers the rate button; btnYesRate sends fewer than 3 stars to no-rate.
+		this.rateBtn.transform.localScale = new Vector3(1f, 1f, 1f);
 		if (this.indexStar == 3 || this.indexStar == 4)
 		{
 			base.StartCoroutine(this.DelayShowNotRate());

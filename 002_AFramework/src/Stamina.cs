@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using AppsFlyerSDK;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -67,8 +69,25 @@ public partial class Stamina : MonoBehaviour
 
 	private DateTime timeFree;
 
+	/// <summary>
+	/// The home popup; the daily bonus is checked only while it is open.
+	/// </summary>
+	public GameObject pophome;
+
+	/// <summary>
+	/// The quest the check-in boxes work on; 0 until a quest is taken.
+	/// </summary>
+	private int count;
+
+	private DateTime dayNow;
+
+	public event Action OnUpdateCoinEvent;
+
+	public event Action OnSpendCoinEvent;
+
 	private void Awake()
 	{
+		Instance = this;
 		// The animator is optional in the inspector, so it is only disabled when one is assigned.
 		bool flag = this.animatorBtn != null;
 		if (flag)
@@ -95,6 +114,11 @@ public partial class Stamina : MonoBehaviour
 		}
 		// Fields print unpadded, so 1 h 5 min 9 s shows as 1:5:9.
 		this.timex = this.timeFree - this.DayNext;
+		// Once the free time has passed the countdown stays at 0:0:0.
+		if (this.timex < TimeSpan.Zero)
+		{
+			this.timex = TimeSpan.Zero;
+		}
 		this.textCDBonus.text = string.Format("{0}:{1}:{2}", this.timex.Hours, this.timex.Minutes, this.timex.Seconds);
 	}
 
@@ -109,7 +133,7 @@ public partial class Stamina : MonoBehaviour
 		{
 			// The claim time is stored only inside the reward callback.
 			PlayerPrefsX.SetClam(DateTime.Now.Ticks);
-			AppsflyerController.logAppsflyerEvents("Offline_Accumulated_Stamina", new Dictionary<string, string>
+			AppsFlyer.sendEvent("Offline_Accumulated_Stamina", new Dictionary<string, string>
 			{
 				{
 					"Hour",
@@ -148,7 +172,7 @@ public partial class Stamina : MonoBehaviour
 			this.checkBoxqua();
 			// Restarts the countdown at 0:2:0.
 			this.timeFree = DateTime.Now.AddMinutes(2.0);
-			AppsflyerController.logAppsflyerEvents("Daily_Check-in", new Dictionary<string, string>
+			AppsFlyer.sendEvent("Daily_Check-in", new Dictionary<string, string>
 			{
 				{
 					"StartDate",
@@ -246,7 +270,7 @@ public partial class Stamina : MonoBehaviour
 		bool flag = this.imadailymission.activeSelf;
 		if (flag)
 		{
-			AppsflyerController.logAppsflyerEvents("Daily_Mission_skip", new Dictionary<string, string>
+			AppsFlyer.sendEvent("Daily_Mission_skip", new Dictionary<string, string>
 			{
 				{
 					"StartDate",
@@ -254,7 +278,7 @@ public partial class Stamina : MonoBehaviour
 				}
 			});
 		}
-		AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.GOLD, new Vector3(560f, 960f), new Vector3(-625f, 1145f), 1);
+		AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(560f, 960f), new Vector3(-625f, 1145f), 1);
 		// Adds 1500 to the stored coin total, then raises both coin events.
 		PlayerPrefs.SetInt("Tongtien", PlayerPrefs.GetInt("Tongtien") + 1500);
 		Action onUpdateCoinEvent = this.OnUpdateCoinEvent;
@@ -272,7 +296,7 @@ public partial class Stamina : MonoBehaviour
 	public void buyItemSkip()
 	{
 		StatisticManager.WriteChangePackInGame(Loc.Get("NAME_PACKAGE_1"), "3", "coin_skip", "limie_pack", PlayerPrefsX.GetLevel().ToString(), "play_level", "10", "add");
-		AppsflyerController.logAppsflyerEvents("Popup_Limited_Item", new Dictionary<string, string>
+		AppsFlyer.sendEvent("Popup_Limited_Item", new Dictionary<string, string>
 		{
 			{
 				"Level",
@@ -299,11 +323,11 @@ public partial class Stamina : MonoBehaviour
 			Loc.Get("QUEST_8"),
 			Loc.Get("QUEST_9")
 		};
-		// Either branch stores the raw counter unchanged.
+		// Each counter is stored capped at its quest's target.
 		bool flag = PlayerPrefsX.GetVideoQuest() >= 15;
 		if (flag)
 		{
-			PlayerPrefsX.SetQuestCount1(PlayerPrefsX.GetVideoQuest());
+			PlayerPrefsX.SetQuestCount1(15);
 		}
 		else
 		{
@@ -312,7 +336,7 @@ public partial class Stamina : MonoBehaviour
 		bool flag2 = PlayerPrefsX.GetRetryQuest() >= 30;
 		if (flag2)
 		{
-			PlayerPrefsX.SetQuestCount3(PlayerPrefsX.GetRetryQuest());
+			PlayerPrefsX.SetQuestCount3(30);
 		}
 		else
 		{
@@ -321,7 +345,7 @@ public partial class Stamina : MonoBehaviour
 		bool flag3 = PlayerPrefsX.GetWinQuest() >= 30;
 		if (flag3)
 		{
-			PlayerPrefsX.SetQuestCount4(PlayerPrefsX.GetWinQuest());
+			PlayerPrefsX.SetQuestCount4(30);
 		}
 		else
 		{
@@ -333,7 +357,7 @@ public partial class Stamina : MonoBehaviour
 		bool flag4 = PlayerPrefsX.GetL2Quest() >= 2;
 		if (flag4)
 		{
-			PlayerPrefsX.SetQuestCount6(PlayerPrefsX.GetL2Quest());
+			PlayerPrefsX.SetQuestCount6(2);
 		}
 		else
 		{
@@ -342,7 +366,7 @@ public partial class Stamina : MonoBehaviour
 		bool flag5 = PlayerPrefsX.GetL3Quest() >= 2;
 		if (flag5)
 		{
-			PlayerPrefsX.SetQuestCount7(PlayerPrefsX.GetL3Quest());
+			PlayerPrefsX.SetQuestCount7(2);
 		}
 		else
 		{
@@ -426,13 +450,13 @@ public partial class Stamina : MonoBehaviour
 				{
 					// Adds 75 coins and flies 15 gold sprites.
 					PlayerPrefs.SetInt("Tongtien", PlayerPrefs.GetInt("Tongtien") + 75);
-					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.GOLD, new Vector3(50f, 235f, 0f), default(Vector3), 15);
+					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(50f, 235f, 0f), default(Vector3), 15);
 				}
 				else
 				{
 					Config.addStamina = 15;
 					SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
-					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN_BUS, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
+					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
 				}
 				bool flag3 = this.count >= 1;
 				if (flag3)
@@ -683,7 +707,7 @@ public partial class Stamina : MonoBehaviour
 				// Sets 15 stamina and flies 15 coin sprites.
 				Config.addStamina = 15;
 				SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
-				AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN_BUS, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
+				AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
 				bool flag30 = this.count >= 2;
 				if (flag30)
 				{
@@ -742,8 +766,8 @@ public partial class Stamina : MonoBehaviour
 				if (flag3)
 				{
 					Dictionary<string, string> dictionary = new Dictionary<string, string>();
-					dictionary.Add(SMXEventDataKey.DailyBonus, PlayerPrefsX.GetWeekly().ToString());
-					TonbookManager.Instance.LogTonbookEvent(TonbookManager.TonbookEventName.DayLogin, dictionary);
+					dictionary.Add("DailyBonus", PlayerPrefsX.GetWeekly().ToString());
+					AppsFlyer.sendEvent("DayLogin", dictionary);
 				}
 			}
 			bool flag4 = PlayerPrefsX.GetDailyLogin() == 0;
@@ -757,6 +781,19 @@ public partial class Stamina : MonoBehaviour
 			{
 				this.popDailyBonus.SetActive(false);
 			}
+		}
+	}
+
+	/// <summary>
+	/// After the delay, lights the slot of the given day as claimed; a day before the first has no
+	/// slot.
+	/// </summary>
+	private IEnumerator colorPoint(int index, float delay)
+	{
+		yield return new WaitForSeconds(delay);
+		if (index >= 0)
+		{
+			this.day[index].color = new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
 		}
 	}
 
