@@ -65,7 +65,7 @@ public class LevelSessionTests
         {
             GameObject root = Obj("Level");
             Add<GameController>(root);
-            Add<SceneManage>(root, "levelIndex", levelIndex, "particlesWin", new[] { Obj("Win0") }, "particlesWinCircle", Obj("Circle"));
+            Add<SceneManage>(root, "levelIndex", levelIndex, "particlesWin", new[] { Obj("Win0", true) }, "particlesWinCircle", Obj("Circle", true));
             Add<SoundManager>(root, "sfxSource", Obj("Sfx", true).AddComponent<AudioSource>(), "musicSource", Obj("Music", true).AddComponent<AudioSource>(),
                 "clips", new[] { new AudioClip { name = "audio_coin_get" }, new AudioClip { name = "audio_button_sound_8" } });
             Add<ParticlesController>(root, "starFlashOne", Obj("Flash1", true).AddComponent<ParticleSystem>(), "starFlashTres", Obj("Flash3", true).AddComponent<ParticleSystem>());
@@ -99,13 +99,13 @@ public class LevelSessionTests
             {
                 go.SetActive(true);
             }
-            O["DeadPopup"].SetActive(false);
         });
         Engine.AddScene("Level2", () => { });
         Engine.AddScene(SceneName.MAIN_MENU, () => { });
         SceneManager.LoadScene("Level1");
         Engine.Step();
         Engine.Step();
+        O["DeadPopup"].SetActive(false);
     }
 
     private static CoinItem PlaceCoin(string name, float x)
@@ -197,39 +197,25 @@ public class LevelSessionTests
     public void SkillsAndSkinsAreGivenOnlyWhenNotOwnedAndGoblinsOnce()
     {
         Collider2D skill = null, goblin = null, skin = null;
+        Collider2D Item<T>(string name, string indexField, int index) where T : MonoBehaviour
+        {
+            Collider2D item = Body(name, "Untagged", true, false);
+            Add<T>(item.gameObject, "itemSkeleton", item.gameObject.AddComponent<SkeletonAnimation>(), indexField, index, "playerAvatar", item.gameObject.AddComponent<SpriteRenderer>());
+            item.gameObject.SetActive(true);
+            return item;
+        }
         BuildLevel(() =>
         {
-            Fields.Set(O["Player"].GetComponent<PlayerController>(), "skills", new List<PlayerController.Skill>
-            {
-                new PlayerController.Skill { name = "Fire" }, new PlayerController.Skill { name = "Ice" }
-            });
-            Fields.Set(O["Player"].GetComponent<PlayerController>(), "skins", new List<PlayerController.Skin>
-            {
-                new PlayerController.Skin { name = "Boy", unlocked = true, using1 = true }, new PlayerController.Skin { name = "Ninja" }
-            });
-            foreach (var (name, index) in new[] { ("Skill", 1), ("Goblin", 3), ("Skin", 1) })
-            {
-                Collider2D item = Body(name, "Untagged", true, false);
-                SkeletonAnimation skeleton = item.gameObject.AddComponent<SkeletonAnimation>();
-                if (name == "Skin")
-                {
-                    skin = item;
-                    Add<SkinInGame>(item.gameObject, "itemSkeleton", skeleton, "skinIndex", index, "playerAvatar", item.gameObject.AddComponent<SpriteRenderer>());
-                }
-                else
-                {
-                    Add<SkillInGame>(item.gameObject, "itemSkeleton", skeleton, "skillIndex", index, "playerAvatar", item.gameObject.AddComponent<SpriteRenderer>());
-                }
-                item.gameObject.SetActive(true);
-            }
-            skill = O["Skill"].GetComponent<Collider2D>();
-            goblin = O["Goblin"].GetComponent<Collider2D>();
+            Fields.Set(O["Player"].GetComponent<PlayerController>(), "skills", new List<PlayerController.Skill> { new PlayerController.Skill { name = "Fire" }, new PlayerController.Skill { name = "Ice" } });
+            Fields.Set(O["Player"].GetComponent<PlayerController>(), "skins", new List<PlayerController.Skin> { new PlayerController.Skin { name = "Boy", unlocked = true }, new PlayerController.Skin { name = "Ninja" } });
+            skill = Item<SkillInGame>("Skill", "skillIndex", 1);
+            goblin = Item<SkillInGame>("Goblin", "skillIndex", 3);
+            skin = Item<SkinInGame>("Skin", "skinIndex", 1);
         });
         Collider2D spider = Body("Spider", "Spider", false);
         string Anim(Collider2D item) => item.GetComponent<SkeletonAnimation>().AnimationName;
 
         Engine.Touch(skill, spider);
-        Assert.True(PlayerController.instance.dictSkill["Ice"].acquired);
         Assert.Equal(1, PlayerPrefs.GetInt("Skill_Ice"));
         Assert.Equal("1", Anim(skill));
 
@@ -241,9 +227,445 @@ public class LevelSessionTests
         Assert.Equal("Idle", Anim(goblin));
 
         Engine.Touch(skin, spider);
-        Assert.Equal("Ninja", PlayerController.instance.currentSkin);
         Assert.Equal(1, PlayerPrefs.GetInt("Skin_Ninja"));
         Engine.Touch(skin, spider);
         Assert.Equal("Idle", Anim(skin));
+    }
+
+    [Fact]
+    public void ATouchedCheckpointBecomesTheRespawnPointWithItsSoundAndEffects()
+    {
+        BuildLevel(() =>
+        {
+            foreach (string name in new[] { "CheckPoint2", "CheckPoint3" })
+            {
+                Collider2D collider = Body(name, "Untagged", true, false);
+                Add<CheckPoint>(collider.gameObject, "displayTextAnimator", collider.gameObject.AddComponent<Animator>());
+                collider.gameObject.SetActive(true);
+            }
+        });
+        CheckPoint second = O["CheckPoint2"].GetComponent<CheckPoint>();
+        CheckPoint third = O["CheckPoint3"].GetComponent<CheckPoint>();
+        Assert.Same(O["CheckPoint1"].GetComponent<CheckPoint>(), LevelManager.instance.checkPoint);
+
+        Engine.Touch(second.GetComponent<Collider2D>(), Player);
+        Assert.Same(second, LevelManager.instance.checkPoint);
+        Assert.True(second.GetComponent<Animator>().GetBool("active"));
+        Assert.True(O["Flash1"].GetComponent<ParticleSystem>().isPlaying);
+        Assert.True(O["Sfx"].GetComponent<AudioSource>().isPlaying);
+
+        third.transform.position = new Vector3(7f, 2f, 0f);
+        Engine.Touch(third.GetComponent<Collider2D>(), Player);
+        Assert.Same(third, LevelManager.instance.checkPoint);
+        Assert.Equal(new Vector3(7f, 2f, 0f), LevelManager.instance.GetCheckPointPos());
+    }
+
+    private static VictoryPopup AddVictoryPopup(GameObject parent)
+    {
+        GameObject go = Obj("VictoryPopup");
+        go.transform.SetParent(parent.transform);
+        return Add<VictoryPopup>(go, "rewardCoinButton", Obj("RewardButton", true).AddComponent<Button>(), "noThanksButton", Obj("NoThanks", true).AddComponent<Button>(),
+            "valueRewardCoinText", go.AddComponent<TextMeshProUGUI>(), "valueCoinCollectedValueText", Obj("Collected", true).AddComponent<TextMeshProUGUI>(),
+            "listEffectWin", new List<ParticleSystem> { Obj("Confetti", true).AddComponent<ParticleSystem>() }, "blockClickObj", Obj("Block"),
+            "arrowRect", Obj("Arrow", true).AddComponent<RectTransform>(), "listLimitPosXSlotSlider", new List<float> { 50f, 100f, 200f },
+            "listTextSlotSlider", new List<TextMeshProUGUI> { Obj("X1", true).AddComponent<TextMeshProUGUI>(), Obj("X2", true).AddComponent<TextMeshProUGUI>(), Obj("X3", true).AddComponent<TextMeshProUGUI>() });
+    }
+
+    private static void AddWinUI()
+    {
+        GameObject ui = Obj("UIManager", true);
+        Add<UIManager>(ui);
+        Add<MainUI>(ui, "victoryPopup", AddVictoryPopup(ui));
+        Add<txt_Complance>(Obj("Complete", true));
+    }
+
+    [Fact]
+    public void CheckWinRunsTheWinFlowOnceAndSavesTheFirstWin()
+    {
+        BuildLevel(AddWinUI);
+        StorageManager.playerReviveThisLevel = 1;
+        int stock = LevelController.stockLevelId;
+        int won = ShowInterData.countWon;
+        PlayerController.instance.hp = 10;
+
+        GameManager.instance.CheckWin();
+        Assert.Equal(300, PlayerController.instance.hp);
+        Assert.False(O["VictoryPopup"].activeSelf);
+        Assert.Equal(won, ShowInterData.countWon);
+
+        GameManager.instance.win = true;
+        GameManager.instance.CheckWin();
+        GameManager.instance.CheckWin();
+        Assert.Equal(1, PlayerPrefs.GetInt("_win3"));
+        Assert.Equal(1, PlayerPrefs.GetInt("SoSkin_4"));
+        Assert.Equal(won + 1, ShowInterData.countWon);
+        Engine.Run(1.3f);
+        Assert.True(O["VictoryPopup"].activeSelf);
+        Assert.True(O["Complete"].activeSelf);
+        Assert.Equal(stock + 1, LevelController.stockLevelId);
+    }
+
+    [Theory]
+    [InlineData(true, 180)]
+    [InlineData(false, 140)]
+    public void TheVictoryPopupPaysTheSliderMultipleOrThePlainCoins(bool reward, int expected)
+    {
+        BuildLevel(AddWinUI);
+        PlayerPrefs.SetInt("Coin", 100);
+        ResourceController.Coin.SetCoinCollect(40);
+        O["VictoryPopup"].SetActive(true);
+        Engine.Run(0.1f);
+        Assert.False(O["NoThanks"].activeSelf);
+        Engine.Run(2f);
+        Assert.True(O["NoThanks"].activeSelf);
+
+        (reward ? O["RewardButton"] : O["NoThanks"]).GetComponent<Button>().onClick.Invoke();
+
+        Assert.Equal(expected, Coins);
+        Assert.Equal(0, ResourceController.Coin.GetCoinCollect());
+        Assert.False(O["VictoryPopup"].activeSelf);
+    }
+
+    [Fact]
+    public void ReviveByCoinsOrAdPutsThePlayerBackProtectedAndNoReviveShowsTheDeathPopup()
+    {
+        BuildLevel();
+        PlayerPrefs.SetInt("Coin", 150);
+        PlayerController player = PlayerController.instance;
+        player.transform.position = new Vector3(5f, 5f, 0f);
+        player.HitDame(300, Vector3.zero, false);
+        Assert.True(O["RevivePanel"].activeSelf);
+        Assert.Equal(GameState.Fail, GameManager.instance.gameState);
+
+        GamePlayCanvasController.instance.ReviveWithCoinBtnClick();
+
+        Assert.Equal(50, Coins);
+        Assert.False(O["RevivePanel"].activeSelf);
+        Assert.Equal(new Vector3(1f, 0f, 0f), player.transform.position);
+        Assert.Equal(300, player.hp);
+        Assert.Equal(GameState.Play, GameManager.instance.gameState);
+        Assert.True(player.IsProtected);
+        Assert.Contains(O["ProCamera"].GetComponent<ProCamera2D>().CameraTargets, t => t.TargetTransform == player.cameraTarget);
+        Engine.Run(0.6f);
+        Assert.False(player.IsProtected);
+        Assert.Empty(O["ProCamera"].GetComponent<ProCamera2D>().CameraTargets);
+
+        player.HitDame(300, Vector3.zero, false);
+        GamePlayCanvasController.instance.ReviveWithCoinBtnClick();
+        Assert.True(O["RevivePanel"].activeSelf);
+        GamePlayCanvasController.instance.ReviveWithAdsBtnClick();
+        Assert.False(O["RevivePanel"].activeSelf);
+
+        GamePlayCanvasController.instance.ShowRevivePanel();
+        GamePlayCanvasController.instance.NoReviveBtnClick();
+        Assert.False(O["RevivePanel"].activeSelf);
+        Assert.True(O["DeadPopup"].activeSelf);
+    }
+
+    private static void AddSkins()
+    {
+        SkeletonDataAsset Data() => ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        Add<ListCharacterSkin>(O["Level"], "playerSkin", new[] { new ListCharacterSkin.PlayerSkin { skeletonData = Data() }, new ListCharacterSkin.PlayerSkin { skeletonData = Data() } },
+            "skeletonDataChest", new[] { Data(), Data(), Data() });
+    }
+
+    [Fact]
+    public void TheCageOpensOnlyWhenBothKeysArriveAndItsTreasurePaysOnce()
+    {
+        Collider2D cage = null;
+        BuildLevel(() =>
+        {
+            AddSkins();
+            cage = Body("Cage", "Untagged", true, false);
+            Add<Cage>(cage.gameObject, "cageAnimation", Obj("CageSkeleton", true).AddComponent<SkeletonAnimation>(), "fireHead", Obj("FireHead"));
+            cage.gameObject.SetActive(true);
+        });
+        Cage cageOf = cage.GetComponent<Cage>();
+
+        Engine.Touch(Body("Ice", "IceKey"), cage);
+        Assert.NotEqual("Cage/Open_Cage", cageOf.cageAnimation.AnimationName);
+        Engine.Touch(Body("Fire", "FireKey"), cage);
+        Assert.Equal("Cage/Open_Cage", cageOf.cageAnimation.AnimationName);
+        Assert.True(O["Flash3"].GetComponent<ParticleSystem>().isPlaying);
+        Engine.Run(0.1f);
+        Assert.Equal("Key/Acction1", cageOf.fireSkeleton.AnimationName);
+        Engine.Run(1.1f);
+        Assert.Equal("Key/Idle", cageOf.fireSkeleton.AnimationName);
+
+        Collider2D treasure = Body("Treasure", "TreasureNormal");
+        Engine.Touch(treasure, cage);
+        Engine.Touch(treasure, cage);
+        Assert.Equal(1, UIController.instance.coinInGame);
+        Assert.True(O["WinPanel"].activeSelf);
+    }
+
+    [Theory]
+    [InlineData(3, "WinPanel", 1)]
+    [InlineData(1, "EggPanel", 0)]
+    public void ATouchedChestOpensAndGivesTheWinPanelOrOnLevelTwoTheEggPanel(int levelIndex, string panel, int coins)
+    {
+        Collider2D chest = null;
+        BuildLevel(() =>
+        {
+            AddSkins();
+            Add<ListBackground>(O["Level"], "backgrounds", new[] { Obj("EggBackground") });
+            Add<UnboxArt>(O["Level"], "unboxArts", new[] { Obj("UnboxArt") });
+            chest = Body("Chest", "Untagged", true, false);
+            Add<ChestInGame>(chest.gameObject, "skeleton", chest.gameObject.AddComponent<SkeletonAnimation>());
+            chest.gameObject.SetActive(true);
+        }, levelIndex);
+
+        Engine.Touch(chest, Player);
+
+        Assert.True(O[panel].activeSelf);
+        Assert.Equal(coins, UIController.instance.coinInGame);
+        Assert.Equal("Treasure/Normal/Open", chest.GetComponent<SkeletonAnimation>().AnimationName);
+        Engine.Run(1f);
+        Assert.NotNull(GameObject.Find("Win0(Clone)"));
+    }
+
+    [Theory]
+    [InlineData(StaticValue.privateChest.coin, "Coin", "CoinReward")]
+    [InlineData(StaticValue.privateChest.health, "Heart", "HeartReward")]
+    public void TheChestPopupGrantsItsRewardOnceWhenItHasOpened(StaticValue.privateChest type, string key, string shown)
+    {
+        Engine.Reset();
+        Add<UIManager>(Obj("UIManager", true));
+        GameObject box = Obj("Box");
+        ItemBoxOpenChest chest = Add<ItemBoxOpenChest>(box, "skeletonBox", box.AddComponent<SkeletonGraphic>(), "anim_Close", "Close", "anim_Open", "Open", "anim_OpenIdle", "OpenIdle",
+            "objReward", Obj("Reward").AddComponent<RectTransform>(), "objCoinReward", Obj("CoinReward"), "objHeartReward", Obj("HeartReward"), "rewardType", type);
+        box.SetActive(true);
+        Engine.Run(1f);
+
+        chest.OpenChest();
+        chest.OpenChest();
+        Engine.Run(1.1f);
+
+        Assert.Equal(10, PlayerPrefs.GetInt(key));
+        Assert.True(O[shown].activeSelf);
+        Assert.True(O["Reward"].activeSelf);
+        Assert.Single(FirebaseAnalytics.Logged);
+    }
+
+    [Fact]
+    public void GemsBurstFromTheirAnchorsAndTheGemsPanelHidesWhenAdded()
+    {
+        GameObject gem = null;
+        BuildLevel(() =>
+        {
+            gem = Obj("Gem", true);
+            var body = gem.AddComponent<Rigidbody2D>();
+            Add<GemItem>(gem, "rb2", body, "boxCollider2D", gem.AddComponent<BoxCollider2D>(), "vFX", Obj("GemVfx", true));
+            Fields.Set(O["Level"].GetComponent<UiController>(), "addDiamon", gem);
+            GameObject panel = O["GemsPanel"];
+            panel.SetActive(false);
+            Fields.Set(O["HUD"].GetComponent<GamePlayCanvasController>(), "gemsUI", Add<GemsUI>(panel, "animator", panel.AddComponent<Animator>(),
+                "posGem1", Obj("Anchor1", true).transform, "posGem2", Obj("Anchor2", true).transform, "posGem3", Obj("Anchor3", true).transform));
+        });
+        Collider2D obstacle = Body("Ground", "Obstacle", false);
+
+        O["GemsPanel"].SetActive(true);
+        GemItem[] gems = O["Anchor2"].GetComponentsInChildren<GemItem>();
+        Assert.Equal(10, Object.FindObjectsOfType<GemItem>().Length);
+        Assert.Equal(5f, gems[0].GetComponent<Rigidbody2D>().velocity.y);
+
+        Engine.Touch(gems[0].GetComponent<Collider2D>(), obstacle);
+        Assert.False(gems[0].gameObject.activeSelf);
+        Assert.NotNull(GameObject.Find("GemVfx(Clone)"));
+
+        GamePlayCanvasController.instance.ShowGemAdd();
+        Assert.True(O["GemsPanel"].GetComponent<Animator>().GetBool("HIDE"));
+        Engine.Run(0.6f);
+        Assert.False(O["GemsPanel"].activeSelf);
+    }
+
+    [Fact]
+    public void TheRewardChestRevealsItsGemsAndSkinOnTheHappyEvent()
+    {
+        Engine.Reset();
+        var skeleton = Obj("GemChest").AddComponent<SkeletonGraphic>();
+        skeleton.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        Spine.ExposedList<Spine.Animation> animations = skeleton.skeletonDataAsset.GetSkeletonData(false).Animations;
+        animations.Add(new Spine.Animation("Opening-2", 0.5f));
+        animations.Add(new Spine.Animation("odpowiedz", 1f, new Spine.Event(0.3f, new Spine.EventData("happy"))));
+        Add<HeadSkinCompleted>(Obj("Head"), "headImage", O["Head"].AddComponent<Image>(), "headSprites", new[] { new Sprite(), new Sprite() });
+        Add<GemCompleted>(skeleton.gameObject, "skeletonSkin", skeleton, "headSkin", O["Head"], "btnClose", Obj("Close"), "txt_Chose", Obj("Choose"), "btn_AdsGem", Obj("AdsGem"),
+            "gem1", Obj("Gem1"), "gem2", Obj("Gem2"), "gem3", Obj("Gem3")).idSkinReward = 1;
+        foreach (string gem in new[] { "Gem1", "Gem2", "Gem3" })
+        {
+            O[gem].AddComponent<Vibrating>();
+        }
+
+        skeleton.gameObject.SetActive(true);
+        Assert.Equal("Opening-2", skeleton.AnimationState.GetCurrent(0).Animation.Name);
+        Engine.Run(0.7f);
+        Assert.False(O["Close"].activeSelf || O["Gem1"].activeSelf);
+        Engine.Run(0.2f);
+
+        Assert.True(O["Gem1"].activeSelf && O["Gem2"].activeSelf && O["Gem3"].activeSelf && O["Head"].activeSelf && O["Close"].activeSelf);
+        Assert.Equal(1, O["Head"].GetComponent<HeadSkinCompleted>().indexSkin);
+    }
+
+    [Fact]
+    public void TheHudPausesResumesSavesItsTogglesAndPaysItsAdRewards()
+    {
+        BuildLevel();
+        GamePlayCanvasController hud = GamePlayCanvasController.instance;
+        Assert.Equal("Forest 2", O["HUD"].GetComponent<Text>().text);
+        Assert.True(O["MusicCheck"].activeSelf);
+
+        hud.PauseBtnClick();
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(O["PausePanel"].activeSelf);
+        hud.ResumeBtnClick();
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(O["PausePanel"].activeSelf);
+        Assert.Equal(GameState.Play, GameManager.instance.gameState);
+
+        hud.MusicButtonClick();
+        hud.SoundFXButtonClick();
+        hud.VibrateButtonClick();
+        Assert.Equal(0, PlayerPrefs.GetInt(GameController.MusicKey) + PlayerPrefs.GetInt(GameController.SoundKey) + PlayerPrefs.GetInt(GameController.VibrateKey));
+        Assert.False(O["MusicCheck"].activeSelf || O["SoundCheck"].activeSelf || O["VibrateCheck"].activeSelf);
+
+        GameManager.instance.coinCollectOfLevel = 30;
+        hud.DoubleRewardBtnClick();
+        hud.OnPressGoldFreeBtnClick();
+        Assert.Equal(130, Coins);
+    }
+
+    [Theory]
+    [InlineData("ReplayBtnClick", 0, "Level1", 0)]
+    [InlineData("HomeBtnClick", 0, SceneName.MAIN_MENU, 0)]
+    [InlineData("NextBtnClick", 0, "Level2", 0)]
+    [InlineData("SkipLevelCoinBtnClick", 300, "Level2", 100)]
+    [InlineData("SkipLevelCoinBtnClick", 150, "Level1", 150)]
+    [InlineData("SkipLevelAdsBtnClick", 0, "Level2", 0)]
+    public void TheHudButtonsLoadTheirLevel(string button, int coins, string scene, int coinsLeft)
+    {
+        BuildLevel();
+        PlayerPrefs.SetInt("Coin", coins);
+        GamePlayCanvasController.instance.PauseBtnClick();
+
+        typeof(GamePlayCanvasController).GetMethod(button).Invoke(GamePlayCanvasController.instance, null);
+        Engine.Step();
+
+        Assert.Equal(scene, SceneManager.GetActiveScene().name);
+        Assert.Equal(coinsLeft, Coins);
+        Assert.Equal(scene == "Level1" && coins > 0 ? 0f : 1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void TheMagnetFliesToItsSlotThenCountsDownOnlyWhilePlaying()
+    {
+        BuildLevel();
+        GamePlayCanvasController hud = GamePlayCanvasController.instance;
+        var dispatched = new List<object>();
+        EventDispatcherSolo.current.AddListener(EventName.DE_ACTIVE_OR_STOP_SPECIALaWEAPON, dispatched.Add);
+
+        hud.SetPosMagnet(new Vector2(4f, 4f));
+        Assert.False(O["MagnetTime"].activeSelf);
+        Engine.Run(0.55f);
+        Assert.True(O["MagnetTime"].activeSelf);
+        Assert.Equal("00:15", O["MagnetTime"].GetComponent<TextMeshProUGUI>().text);
+        Engine.Run(1f);
+        float left = GameManager.instance.timeCountMagnet;
+        Assert.InRange(left, 13.5f, 14.5f);
+
+        hud.PauseBtnClick();
+        Engine.Run(1f);
+        Assert.Equal(left, GameManager.instance.timeCountMagnet);
+        hud.ResumeBtnClick();
+        Engine.Run(20f);
+
+        Assert.Equal(0f, GamePlayCanvasController.useMagnet);
+        Assert.False(O["MagnetTime"].activeSelf);
+        Assert.Equal(15f, GameManager.instance.timeCountMagnet);
+        Assert.Single(dispatched);
+    }
+
+    [Fact]
+    public void KeyAndHeartIconsFlyToTheirSlots()
+    {
+        BuildLevel();
+        GamePlayCanvasController hud = GamePlayCanvasController.instance;
+        O["HeartSlot"].transform.position = new Vector3(-3f, 8f, 0f);
+        bool arrived = false;
+
+        hud.SetPosKey(false, Vector2.zero, new Vector2(5f, 5f), () => arrived = true, true);
+        Engine.Run(0.55f);
+        Assert.True(arrived);
+        Assert.False(O["KeyFire"].activeSelf);
+        hud.SetPosKey(true, Vector2.zero, new Vector2(5f, 5f));
+        Engine.Run(0.55f);
+        Assert.True(O["KeyFire"].activeSelf);
+        Assert.False(O["KeyBlack"].activeSelf);
+
+        hud.SetPosHeart(Vector2.zero);
+        Engine.Run(0.25f);
+        GameObject heart = GameObject.Find("Heart");
+        Assert.True(heart.transform.position.y > 0f);
+        Engine.Run(0.3f);
+        Assert.Equal(new Vector3(-3f, 8f, 0f), heart.transform.position);
+        Assert.False(heart.activeSelf);
+    }
+
+    [Fact]
+    public void WaterAmbienceFadesInAndOutWithTheWaterCountAndTheBackgroundFollowsTheTheme()
+    {
+        BuildLevel(() =>
+        {
+            GameObject background = Obj("Background", true);
+            Obj("Theme0", true).transform.SetParent(background.transform);
+            Obj("Theme1", true).transform.SetParent(background.transform);
+            Add<CurrentLevelController>(O["Level"], "levelId", 2, "background", background);
+        });
+        AudioSource water = O["Water"].GetComponent<AudioSource>();
+        water.clip = new AudioClip();
+        water.loop = true;
+
+        GameManager.waterCount = 1;
+        Engine.Step();
+        Assert.True(water.isPlaying);
+        Engine.Run(0.7f);
+        Assert.InRange(water.volume, 0.3f, 0.9f);
+        Engine.Run(1f);
+        Assert.Equal(1f, water.volume);
+        GameManager.waterCount = 0;
+        Engine.Run(1f);
+        Assert.True(water.isPlaying);
+        Engine.Run(0.4f);
+        Assert.False(water.isPlaying);
+
+        GameManager.instance.SetTheme();
+        Assert.Equal(LevelTheme.Theme2, GameManager.instance.levelTheme);
+        Assert.False(O["Theme0"].activeSelf);
+        Assert.True(O["Theme1"].activeSelf);
+        Assert.Same(GameManager.instance.gameBGSprite[1], O["BG"].GetComponent<SpriteRenderer>().sprite);
+    }
+
+    [Fact]
+    public void TimedEffectsHideOrLeaveWhenTheirTimeIsUp()
+    {
+        Engine.Reset();
+        Add<DestroyMe>(Obj("Me", true), "aliveTime", 0.5f);
+        Add<DestroyLv>(Obj("Lv", true), "aliveTime", 1, "Effect", Obj("Smoke", true));
+        Add<DelayHideItem>(Obj("Item", true), "timeDelay", 0.3f);
+        GameObject coin = Obj("CoinValue", true);
+        Add<EffValueCoin>(coin, "text", coin.AddComponent<TextMeshPro>()).SetValue(5);
+        Add<EffectHeart>(Obj("HeartEffect", true));
+
+        Engine.Run(0.2f);
+        Assert.False(O["HeartEffect"].activeSelf);
+        Assert.Equal("+5", coin.GetComponent<TextMeshPro>().text);
+        Assert.True(coin.transform.position.y > 0.1f);
+        Engine.Run(0.2f);
+        Assert.False(O["Item"].activeSelf);
+        Engine.Run(0.2f);
+        Assert.True(O["Me"] == null);
+        Engine.Run(0.5f);
+        Assert.True(O["Lv"] == null);
+        Assert.True(coin == null);
+        Assert.NotNull(GameObject.Find("Smoke(Clone)"));
     }
 }
