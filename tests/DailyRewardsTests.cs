@@ -15,6 +15,7 @@ public class DailyRewardsTests
     {
         var go = new GameObject(typeof(T).Name);
         go.SetActive(false);
+        go.AddComponent<RectTransform>();
         T component = go.AddComponent<T>();
         foreach (var field in fields)
         {
@@ -32,7 +33,7 @@ public class DailyRewardsTests
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
                 Type type = f.FieldType;
-                if (f.GetValue(owner) != null || !(type.Namespace ?? "").StartsWith("UnityEngine") && !(type.Namespace ?? "").StartsWith("TMPro"))
+                if (f.GetValue(owner) != null || !(type.Namespace ?? "").StartsWith("UnityEngine") && !(type.Namespace ?? "").StartsWith("TMPro") && !(type.Namespace ?? "").StartsWith("Spine"))
                 {
                     continue;
                 }
@@ -360,5 +361,94 @@ public class DailyRewardsTests
 
         button.onClick.Invoke();
         Assert.Single(FirebaseAnalytics.Logged, e => e.Name == "button_click");
+    }
+    private static DicePanel Dice(int price)
+    {
+        RewardInfo Coin() => new RewardInfo { typeItemReward = TypeItemDice.COIN, valueReward = 1500 };
+        var data = ScriptableObject.CreateInstance<DiceRewardScriptableObject>();
+        data.listDiceRewardInfo = Enumerable.Range(0, 2).Select(b => new DiceRewardInfo { listRewardInfo = Enumerable.Range(0, 4).Select(i => Coin()).ToList() }).ToList();
+        var slots = Enumerable.Range(0, 4).Select(i => Make<RollDiceSlotItemController>()).ToList();
+        for (int i = 0; i < 4; i++)
+        {
+            ((RectTransform)slots[i].transform).anchoredPosition = new Vector2(100f * i, 0f);
+        }
+        var progress = Make<Image>();
+        progress.rectTransform.sizeDelta = new Vector2(200f, 20f);
+        return Make<DicePanel>(("diceRewardDataScriptable", data), ("listRollDiceSlotItemControllers", slots),
+            ("diceRemote", new DiceRemote { coinGetMoreDicePrice = price, diceGetWithCoin = 3, diceGetWithAds = 2, diceNumberFirst = 1 }),
+            ("lapsRewardInfo", new[] { new RewardInfo { typeItemReward = TypeItemDice.HEART, valueReward = 3 }, Coin() }),
+            ("listRewardLapsItems", Enumerable.Range(0, 2).Select(i => Make<RewardLapsItemSlotController>()).ToList()),
+            ("boxRewards", Many<Spine.Unity.SkeletonGraphic>(2)), ("lapsProgressImage", progress));
+    }
+
+    // Steps the loop in tenths of a second: the board's jumps and waits need no finer frames.
+    private static void Wait(float seconds)
+    {
+        for (float t = 0f; t < seconds; t += 0.1f)
+        {
+            Engine.Step(0.1f);
+        }
+    }
+
+    [Fact]
+    public void Dice_RollMovesAroundTheBoardAndGivesLapAndSlotRewards()
+    {
+        Engine.Reset();
+        Services();
+        PlayerPrefs.SetInt("DiceCurrentSlot", 3);
+        DicePanel panel = Dice(1200);
+        var slot = Get<System.Collections.Generic.List<RollDiceSlotItemController>>(panel, "listRollDiceSlotItemControllers")[1];
+        Assert.Equal("1.5K", Get<TMPro.TextMeshProUGUI>(slot, "rewardCoinValueText").text);
+        Assert.Equal("1.2K", Get<TMPro.TextMeshProUGUI>(panel, "coinGetMoreDiceWithCoinText").text);
+        Assert.Equal("1", Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
+
+        Get<Button>(panel, "rollButton").onClick.Invoke();
+        Wait(7f);
+        int side = Get<int>(panel, "randomDiceSide");
+        Assert.Equal((3 + side) % 4, PlayerPrefs.GetInt("DiceCurrentSlot"));
+        Assert.Equal(new Vector2(100f * ((3 + side) % 4), 0f), Get<RectTransform>(panel, "charImage").anchoredPosition);
+        Assert.Equal(3, SaveData.Instance.Heart);
+        Assert.Equal("1/2", Get<TMPro.TextMeshProUGUI>(panel, "lapsProgressValueText").text);
+        var lapRow = Get<System.Collections.Generic.List<RewardLapsItemSlotController>>(panel, "listRewardLapsItems")[0];
+        Assert.Same(Get<Sprite>(lapRow, "buttonGraySprite"), Get<Image>(lapRow, "buttonImage").sprite);
+        Assert.True(Get<GameObject>(panel, "rewardDicePanel").activeSelf);
+        Assert.Equal("3K", Get<TMPro.TextMeshProUGUI>(panel, "rewardX2ValueText").text);
+        Assert.True(Get<Button>(panel, "noThanksButton").gameObject.activeSelf);
+
+        Get<Button>(panel, "rewardNormalButton").onClick.Invoke();
+        Assert.Equal(1500, SaveData.Instance.Coin);
+        Assert.False(Get<GameObject>(panel, "rewardDicePanel").activeSelf);
+        Assert.True(Get<Button>(panel, "getMoreDiceWithAdsButton").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void Dice_BuyDiceRewardX2ByAdNoThanksAndClose()
+    {
+        Engine.Reset();
+        Services();
+        PlayerPrefs.SetInt("DiceFirstOpen", 1);
+        SaveData.Instance.AddedCoin(100, false);
+        DicePanel panel = Dice(100);
+
+        Get<Button>(panel, "getMoreDiceWithCoinButton").onClick.Invoke();
+        Get<Button>(panel, "getMoreDiceWithAdsButton").onClick.Invoke();
+        Assert.Equal(0, SaveData.Instance.Coin);
+        Assert.Equal("5", Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
+
+        Get<Button>(panel, "rollButton").onClick.Invoke();
+        Wait(3.5f);
+        int coins = SaveData.Instance.Coin;
+        Get<Button>(panel, "rewardx2WithAdsButton").onClick.Invoke();
+        Assert.Equal(coins + 3000, SaveData.Instance.Coin);
+
+        Get<Button>(panel, "rollButton").onClick.Invoke();
+        Wait(3.5f);
+        coins = SaveData.Instance.Coin;
+        Get<Button>(panel, "noThanksButton").onClick.Invoke();
+        Assert.Equal(coins, SaveData.Instance.Coin);
+        Assert.Equal("3", Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
+
+        Get<Button>(panel, "closePanelButton").onClick.Invoke();
+        Assert.True(Get<Animator>(panel, "animator").GetBool("Close"));
     }
 }

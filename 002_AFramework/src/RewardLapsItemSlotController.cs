@@ -59,5 +59,25 @@ public class RewardLapsItemSlotController : MonoBehaviour
     [SerializeField]
     private TextMeshProUGUI lapsValueText;
 
-    public void Init(bool isCollected, RewardInfo info, int lapsValue) { }
+    /// <summary>
+    /// Shows the reward given at lapsValue laps; a collected one has the gray button.
+    /// </summary>
+    public void Init(bool isCollected, RewardInfo info, int lapsValue)
+    {
+        rewardInfo = info;
+        lapsRewardValue = lapsValue;
+        TypeItemDice type = info.typeItemReward;
+        rewardCoin.SetActive(type == TypeItemDice.COIN);
+        rewardMagnet.SetActive(type == TypeItemDice.MAGNET);
+        rewardHeart.SetActive(type == TypeItemDice.HEART);
+        rewardCoinPackChest.SetActive(type == TypeItemDice.COINPACKCHEST);
+        rewardSkill.SetActive(type == TypeItemDice.SKILL);
+        rewardSkin.SetActive(type == TypeItemDice.SKINCOIN || type == TypeItemDice.SKINPREMIUM);
+        rewardCoinValueText.text = DicePanel.ToKMB(info.valueReward);
+        rewardHeartValueText.text = DicePanel.ToKMB(info.valueReward);
+        rewardMagnetValueText.text = DicePanel.ToKMB(info.valueReward);
+        rewardCoinPackChestValueText.text = DicePanel.ToKMB(info.valueReward);
+        lapsValueText.text = lapsValue.ToString();
+        buttonImage.sprite = isCollected ? buttonGraySprite : buttonYellowSprite;
+    }
 }

@@ -64,25 +64,67 @@ public class RollDiceSlotItemController : MonoBehaviour
 
     private List<int> listIds;
 
-    public void Init(bool isSelected, RewardInfo info) { }
+    /// <summary>
+    /// Shows the slot's reward: coins (a coin pack counts as coins), hearts and magnet time as
+    /// texts, skins and swords as icons.
+    /// </summary>
+    public void Init(bool isSelected, RewardInfo info)
+    {
+        rewardInfo = info;
+        TypeItemDice type = info.typeItemReward;
+        rewardCoin.SetActive(type == TypeItemDice.COIN || type == TypeItemDice.COINPACKCHEST);
+        rewardHeath.SetActive(type == TypeItemDice.HEART);
+        rewardMaget.SetActive(type == TypeItemDice.MAGNET);
+        rewardSkin.SetActive(type == TypeItemDice.SKINCOIN || type == TypeItemDice.SKINPREMIUM);
+        rewardSword.SetActive(type == TypeItemDice.SKILL);
+        rewardCoinValueText.text = DicePanel.ToKMB(info.valueReward);
+        rewardHeathValueText.text = DicePanel.ToKMB(info.valueReward);
+        rewardMagetValueText.text = formatToMMSS(info.valueReward);
+        rewardMoveObj.SetActive(false);
+        UpdateItemSelectedRolling(isSelected);
+    }
 
     /// <summary>
     /// Selection while rolling arrives as a plain flag, with the Animator as the slot's only
     /// animation field.
     /// </summary>
-    public void UpdateItemSelectedRolling(bool isSelected) { }
+    public void UpdateItemSelectedRolling(bool isSelected)
+    {
+        animator.SetBool("Selected", isSelected);
+        if (isSelected)
+        {
+            ShowRewardMove();
+        }
+    }
 
-    private void ShowRewardMove() { }
+    /// <summary>
+    /// The landed slot's reward value rises out of it.
+    /// </summary>
+    private void ShowRewardMove()
+    {
+        rewardMoveRewardValueText.text = rewardInfo.typeItemReward == TypeItemDice.MAGNET ? formatToMMSS(rewardInfo.valueReward) : DicePanel.ToKMB(rewardInfo.valueReward);
+        rewardMoveObj.SetActive(true);
+    }
 
-    public void UpdateItemRolling() { }
+    /// <summary>
+    /// The character passes over this slot.
+    /// </summary>
+    public void UpdateItemRolling()
+    {
+        animator.SetTrigger("Rolling");
+    }
 
-    private string formatToMMSS(int _value) { return null; }
+    /// <summary>
+    /// Seconds as minutes and seconds, 90 as "01:30".
+    /// </summary>
+    private string formatToMMSS(int _value)
+    {
+        return string.Format("{0:00}:{1:00}", _value / 60, _value % 60);
+    }
 
     public int GetIdSword() { return 0; }
 
     public int GetIdSkinCoin() { return 0; }
 
     public int GetIdSkinPremium() { return 0; }
-
-    public string ToKMB(float num) { return null; }
 }
