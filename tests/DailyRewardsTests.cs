@@ -451,4 +451,39 @@ public class DailyRewardsTests
         Get<Button>(panel, "closePanelButton").onClick.Invoke();
         Assert.True(Get<Animator>(panel, "animator").GetBool("Close"));
     }
+    [Fact]
+    public void DailyQuests_ClaimByAdResetAndGiftBoxes()
+    {
+        Engine.Reset();
+        Services();
+        Make<GameController>();
+        string[] two = { "A", "B" };
+        dailyMission mission = Make<dailyMission>(("textQuestE", two), ("textQuestN", two), ("textQuestH", two),
+            ("textDetailE", two), ("textDetailN", two), ("textDetailH", two), ("panelbox", Objects(2)));
+        UIQuest quests = Make<UIQuest>(("btnGo", Objects(3)), ("btnClaim", Objects(3)), ("textClear", Objects(3)));
+        Engine.Step();
+        Assert.Equal(two[DateTime.Now.DayOfYear % 2], quests.textQuestE.text);
+        Assert.True(quests.btnGo[0].activeSelf);
+
+        GameController.Instance.CheckQuestAction(0);
+        GameController.Instance.CheckQuestAction(1);
+        mission.changeText();
+        Assert.True(quests.btnClaim[0].activeSelf);
+        quests.BtnClaim(0);
+        quests.BtnClaim(0);
+        Assert.Equal(1, PlayerPrefsX.GetPointPrefs());
+        Assert.True(quests.textClear[0].activeSelf);
+        mission.watchAds();
+        Assert.Equal(3, PlayerPrefsX.GetPointPrefs());
+
+        Fields.Set(mission, "timeResetQuest", DateTime.Now.AddSeconds(-1));
+        Engine.Step();
+        Assert.True(quests.btnGo[0].activeSelf);
+        Assert.False(quests.textClear[1].activeSelf);
+
+        mission.hopQua(1);
+        Assert.True(mission.panelbox[1].activeSelf);
+        mission.okPanelBox(1);
+        Assert.False(mission.panelbox[1].activeSelf);
+    }
 }
