@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Serialization;
 
 namespace ARPGFX
 {
@@ -14,7 +13,10 @@ namespace ARPGFX
         // Methods
         private void Start() { }
 
-        private void Update() { }
+        private void Update()
+        {
+            transform.Rotate(rotateVector * Time.deltaTime, rotateSpace == spaceEnum.Local ? Space.Self : Space.World);
+        }
 
         // Enums
         public enum spaceEnum
