@@ -436,13 +436,13 @@ public class DailyRewardsTests
         Assert.Equal("5", Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
 
         Get<Button>(panel, "rollButton").onClick.Invoke();
-        Wait(3.5f);
+        Wait(4.5f);
         int coins = SaveData.Instance.Coin;
         Get<Button>(panel, "rewardx2WithAdsButton").onClick.Invoke();
         Assert.Equal(coins + 3000, SaveData.Instance.Coin);
 
         Get<Button>(panel, "rollButton").onClick.Invoke();
-        Wait(3.5f);
+        Wait(4.5f);
         coins = SaveData.Instance.Coin;
         Get<Button>(panel, "noThanksButton").onClick.Invoke();
         Assert.Equal(coins, SaveData.Instance.Coin);

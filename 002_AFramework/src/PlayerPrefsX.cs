@@ -112,11 +112,6 @@ public static class PlayerPrefsX
         return PlayerPrefs.GetInt("L3Quest", 0);
     }
 
-    public static int GetQuestCount(int index)
-    {
-        return PlayerPrefs.GetInt("QuestCount" + index, 0);
-    }
-
     public static void SetQuestCount1(int value)
     {
         PlayerPrefs.SetInt("QuestCount1", value);
