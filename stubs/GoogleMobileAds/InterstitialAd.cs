@@ -1,60 +1,23 @@
-// Stand-in for the Google Mobile Ads SDK: an interstitial ad. Load fills unless MobileAds.NoFill is
-// set; Show plays the ad once and raises opened, impression, paid and closed in that order (the
-// stand-in earns nothing, so the paid value is 0).
+// Stand-in for the Google Mobile Ads SDK: an interstitial ad.
 using System;
 
 namespace GoogleMobileAds.Api
 {
-    public class InterstitialAd
+    public class InterstitialAd : FullScreenAd
     {
-        private bool shown;
-
-        public event EventHandler<EventArgs> OnAdFullScreenContentOpened;
-
-        public event EventHandler<EventArgs> OnAdImpressionRecorded;
-
-        public event EventHandler<AdValueEventArgs> OnAdPaid;
-
-        public event EventHandler<EventArgs> OnAdFullScreenContentClosed;
-
-        public event EventHandler<AdErrorEventArgs> OnAdFullScreenContentFailed;
-
         private InterstitialAd()
         {
         }
 
         public static void Load(string adUnitId, AdRequest request, Action<InterstitialAd, LoadAdError> adLoadCallback)
         {
-            if (string.IsNullOrEmpty(adUnitId))
-            {
-                adLoadCallback(null, new LoadAdError("Invalid request: no ad unit id."));
-                return;
-            }
-            if (MobileAds.NoFill)
-            {
-                adLoadCallback(null, new LoadAdError("No fill."));
-                return;
-            }
-            adLoadCallback(new InterstitialAd(), null);
-        }
-
-        public bool CanShowAd()
-        {
-            return !shown;
+            LoadAdError error = LoadError(adUnitId);
+            adLoadCallback(error == null ? new InterstitialAd() : null, error);
         }
 
         public void Show()
         {
-            if (shown)
-            {
-                OnAdFullScreenContentFailed?.Invoke(this, new AdErrorEventArgs { AdError = new AdError("The ad has already been shown.") });
-                return;
-            }
-            shown = true;
-            OnAdFullScreenContentOpened?.Invoke(this, EventArgs.Empty);
-            OnAdImpressionRecorded?.Invoke(this, EventArgs.Empty);
-            OnAdPaid?.Invoke(this, new AdValueEventArgs { AdValue = new AdValue { CurrencyCode = "USD", Value = 0 } });
-            OnAdFullScreenContentClosed?.Invoke(this, EventArgs.Empty);
+            Play("The ad has already been shown.");
         }
     }
 }
