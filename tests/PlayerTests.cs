@@ -338,6 +338,7 @@ public class PlayerTests
         Engine.Run(2.2f);
         Assert.Equal(LayerMask.NameToLayer("Player"), fire.gameObject.layer);
 
+        Tap(KeyCode.J);
         fire.TakeTheHit(3, enemy);
         Assert.True(fire.isDead);
         Assert.Equal(CharacterState.Die, Playing);
@@ -354,6 +355,10 @@ public class PlayerTests
         Assert.False(fire.canMove);
         Engine.Run(0.7f);
         Assert.True(fire.canMove);
+        // The death ended the attack it cut short: the sword is in, and the next one plays.
+        Assert.False(sword.gameObject.activeSelf);
+        Tap(KeyCode.J);
+        Assert.True(sword.gameObject.activeSelf);
     }
 
     [Fact]

@@ -634,13 +634,14 @@ public class FireController : SingletonMonoBehaviour<FireController>
     }
 
     /// <summary>
-    /// The die animation plays; a pet at hand revives the player, otherwise the player is dead a
-    /// second later.
+    /// The die animation plays and ends any attack it cuts short; a pet at hand revives the
+    /// player, otherwise the player is dead a second later.
     /// </summary>
     private void ShowVFXDead()
     {
         isDead = true;
         SetVelocityZero();
+        CheckJumpWhenPlayAnimAttackEnd();
         playerAnimationControl.SetDeadAnimation();
         CheckPet();
         if (reviveByPet)
