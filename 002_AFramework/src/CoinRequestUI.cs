@@ -7,6 +7,11 @@ public class CoinRequestUI : MonoBehaviour
 {
     [SerializeField] TextMeshProUGUI coinText;
 
+    /// <summary>
+    /// The remote settings; RequestCoinCount is the coins one ad gives.
+    /// </summary>
+    [SerializeField] private GameRemote gameRemote;
+
     [SerializeField]
     [Header("Animator")]
     private Animator animator;
@@ -21,6 +26,7 @@ public class CoinRequestUI : MonoBehaviour
 
     private void OnEnable()
     {
+        coinText.text = "+" + (int)gameRemote.RequestCoinCount;
     }
 
     public void ClosePanel()
@@ -30,9 +36,19 @@ public class CoinRequestUI : MonoBehaviour
 
     public void GetCoinsAdsHome()
     {
+        ManagerAds.Instance.GetReward(() =>
+        {
+            SaveData.Instance.AddedCoin((int)gameRemote.RequestCoinCount, false, transform.position);
+            ClosePanelAnim();
+        });
     }
 
     public void GetCoinAdsStickClash()
     {
+        ManagerAds.Instance.GetReward(() =>
+        {
+            DataStickClashController.Instance().GainCoin((int)gameRemote.RequestCoinCount);
+            ClosePanelAnim();
+        });
     }
 }

@@ -20,6 +20,10 @@ public class PetItemUI : MonoBehaviour
     /// </summary>
     private void OnEnable()
     {
+        if (PetUIManager.Instance != null)
+        {
+            CheckUsing();
+        }
     }
 
     private void OnDisable()
@@ -28,13 +32,23 @@ public class PetItemUI : MonoBehaviour
 
     public void SetData(Sprite _sprite, int id)
     {
+        img_Pet.sprite = _sprite;
+        petIndex = id;
+        CheckUsing();
     }
 
     public void ClickItem()
     {
+        PetUIManager.Instance.SetSelectPet(petIndex);
     }
+
+    /// <summary>
+    /// The tick marks the pet in use; the box is highlighted for the pet shown in the profile.
+    /// </summary>
     private void CheckUsing()
     {
+        tickUse.SetActive(PetUIManager.PetUsing == petIndex);
+        img_Box.sprite = PetUIManager.Instance.indexIdPetSelect == petIndex ? sprite_Select : sprite_Defaul;
     }
 
 

@@ -8,8 +8,12 @@ public class Subscription : MonoBehaviour
 		this.animator.SetTrigger("Hide");
 	}
 
+	/// <summary>
+	/// Called by the "Hide" animation's event at its end.
+	/// </summary>
 	public void Close()
 	{
+		gameObject.SetActive(false);
 	}
 
 	[Header("References")]
