@@ -26,6 +26,20 @@ public class AnalyticsService
         FirebaseAnalytics.LogEvent(eventName);
         Debug.LogWarningFormat("firebase log: eventName={0}", eventName);
     }
+
+    /// <summary>
+    /// Logs an event with number parameters given as name, value pairs.
+    /// </summary>
+    public static void LogEvent(string eventName, params object[] nameValuePairs)
+    {
+        Parameter[] parameters = new Parameter[nameValuePairs.Length / 2];
+        for (int i = 0; i < parameters.Length; i++)
+        {
+            parameters[i] = new Parameter((string)nameValuePairs[2 * i], System.Convert.ToInt64(nameValuePairs[2 * i + 1]));
+        }
+        FirebaseAnalytics.LogEvent(eventName, parameters);
+        Debug.LogWarningFormat("firebase log: eventName={0}", eventName);
+    }
     
     public static void RewardVideoAd(RewardType rewardType, RewardID rewardID)
     {

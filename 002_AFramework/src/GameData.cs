@@ -20,4 +20,19 @@ public class GameData
     {
         return PlayerPrefs.GetInt(key, 0) == 1;
     }
+
+    public static void SetDataBool(string key, bool value)
+    {
+        PlayerPrefs.SetInt(key, value ? 1 : 0);
+    }
+
+    public static string GetDataString(string key, string defaultValue = "")
+    {
+        return PlayerPrefs.GetString(key, defaultValue);
+    }
+
+    public static void SetDataString(string key, string value)
+    {
+        PlayerPrefs.SetString(key, value);
+    }
 }

@@ -1,10 +1,7 @@
 using Spine.Unity;
 using UnityEngine;
 using Spine;
-using Control_CheckSkin;
-using MaxORG;
 using Com.LuisPedroFonseca.ProCamera2D;
-using Controller;
 
 
 /// <summary>

@@ -32,7 +32,7 @@ public class SkinShopItem : MonoBehaviour
     {
         skinIndex = _index;
         skinShopType = _skinShopType;
-        MainThemesData currentTheme = SkinShopMgr.Instance.GetSkin();
+        MainThemesData currentTheme = GetSkin();
 
         notificationImage.SetActive(false);
 
@@ -46,7 +46,7 @@ public class SkinShopItem : MonoBehaviour
             unlockLevelInfoText.text = "Lv." + (currentTheme.rescue[skinIndex].level + 1).ToString();
             // The dot marks only the item that unlocks on the very next level. With currentLevel
             // 6, it marks an item whose stored level is 7.
-            if (currentTheme.rescue[skinIndex].level == LevelSelectMgr.Instance.currentLevel + 1)
+            if (currentTheme.rescue[skinIndex].level == GameController.ShareInstance.playerData.level + 1)
                 notificationImage.SetActive(true);
         }
         else if (skinShopType == SkinShopType.Coin)
@@ -58,7 +58,7 @@ public class SkinShopItem : MonoBehaviour
             if (unlockLevel < 9 && skinIndex == 8)
                 unlockLevelInfoText.text = "Lv." + (currentTheme.rescue[9].level + 1).ToString();
 
-            if (unlockLevel == LevelSelectMgr.Instance.currentLevel + 1)
+            if (unlockLevel == GameController.ShareInstance.playerData.level + 1)
                 notificationImage.SetActive(true);
         }
         else if (skinShopType == SkinShopType.Weapon)
@@ -116,7 +116,7 @@ public class SkinShopItem : MonoBehaviour
     /// </summary>
     private void CheckItem()
     {
-        MainThemesData currentTheme = SkinShopMgr.Instance.GetSkin();
+        MainThemesData currentTheme = GetSkin();
 
         switch (skinShopType)
         {
@@ -138,7 +138,7 @@ public class SkinShopItem : MonoBehaviour
 
                 break;
             case SkinShopType.Rescue:
-                if (currentTheme.rescue[skinIndex].level <= LevelSelectMgr.Instance.currentLevel)
+                if (currentTheme.rescue[skinIndex].level <= GameController.ShareInstance.playerData.level)
                 {
                     currentTheme.rescue[skinIndex].isUnlocked = true;
                     lockObject.SetActive(false);
@@ -155,7 +155,7 @@ public class SkinShopItem : MonoBehaviour
                 headB25.SetActive(skinOn && currentTheme.themeName == "FBLifeFemaleTheme");
                 break;
             case SkinShopType.Coin:
-                if (currentTheme.coin[skinIndex].level <= LevelSelectMgr.Instance.currentLevel)
+                if (currentTheme.coin[skinIndex].level <= GameController.ShareInstance.playerData.level)
                 {
                     currentTheme.coin[skinIndex].isUnlocked = true;
                     lockObject.SetActive(false);
@@ -181,12 +181,12 @@ public class SkinShopItem : MonoBehaviour
                 // shown.
                 if (before == false)
                 {
-                    SoundManager.Instance.Play(SoundLibrary.Instance.unlock);
+                    SoundManager.Instance.Play(SoundManager.Instance.unlock);
 
                     lockObject.transform.DOScale(Vector3.zero, 0.1f).SetEase(Ease.OutQuad).OnComplete(() =>
                     {
                         lockObject.SetActive(false);
-                        lockObject.transform.DOScale(Vector2.one, 0.1f).SetEase(Ease.OutQuad);
+                        lockObject.transform.DOScale(Vector3.one, 0.1f).SetEase(Ease.OutQuad);
                     });
                 }
                 else
@@ -218,7 +218,7 @@ public class SkinShopItem : MonoBehaviour
         if (gameObject.activeInHierarchy == false)
             return;
 
-        MainThemesData currentTheme = SkinShopMgr.Instance.GetSkin();
+        MainThemesData currentTheme = GetSkin();
 
         //Khóa tạm
         if (skinShopType == SkinShopType.Coin && currentTheme.themeName != "FBLifeFemaleTheme")
@@ -227,7 +227,7 @@ public class SkinShopItem : MonoBehaviour
         // This compares the level against the number parsed from the "Lv.N" label set in SetData.
         // Turning the lock off and on runs its OnEnable effects again. Weapons are excluded
         // because their label shows the next weapon's level.
-        if (LevelSelectMgr.Instance.currentLevel + 1 < unlockLevelInfoText.text.AsPositiveInt() && skinShopType != SkinShopType.Weapon)
+        if (GameController.ShareInstance.playerData.level + 1 < unlockLevelInfoText.text.AsPositiveInt() && skinShopType != SkinShopType.Weapon)
         {
             lockObject.SetActive(false);
             lockObject.SetActive(true);
@@ -249,7 +249,7 @@ public class SkinShopItem : MonoBehaviour
     /// </summary>
     private void SetSkin()
     {
-        MainThemesData currentTheme = SkinShopMgr.Instance.GetSkin();
+        MainThemesData currentTheme = GetSkin();
         UIButtonAudio[] buttons = SkinShopMgr.Instance.GetComponentsInChildren<UIButtonAudio>(true);
         UIElementEffect[] elements = SkinShopMgr.Instance.GetComponentsInChildren<UIElementEffect>(true);
 
@@ -292,7 +292,7 @@ public class SkinShopItem : MonoBehaviour
             playerFire.AnimationState.Apply(playerFire.Skeleton);
             playerFire.transform.parent.localScale = Vector3.one;
 
-            MainSceneMgr.Instance.effectMgr.UpdateTheme();
+            HomeSkinUI.UpdateTheme();
         });
     }
 }

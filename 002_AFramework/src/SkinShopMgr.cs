@@ -88,13 +88,15 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         rescueScroll.transform.GetChild(0).GetComponent<TextMeshProUGUI>().text = Config.GetNoti(isBoySkin ? 6 : 7);
         coinScroll.transform.GetChild(0).GetComponent<TextMeshProUGUI>().text = Config.GetNoti(isBoySkin ? 8 : 9);
         premiumInfo.transform.GetChild(0).GetComponent<TextMeshProUGUI>().text = Config.GetNoti(isBoySkin ? 10 : 11);
+
+        StartCoroutine(CheckNotNull());
     }
 
     private IEnumerator CheckNotNull()
     {
         // Waits until MainSceneMgr exists and the "SkinShopTween" lookup returns null before
         // wiring the close button.
-        yield return new WaitUntil(() => MainSceneMgr.Instance != null && DOTween.GetTweensById("SkinShopTween") == null);
+        yield return new WaitUntil(() => MainMenuManager.Instance != null && DOTween.GetTweensById("SkinShopTween") == null);
 
         closeSkinShopPopupButton.onClick.AddListener(ClosePanelAnim);
     }
@@ -145,6 +147,9 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         }
 
         SetDataItems(tabIndex);
+        CheckLock();
+        CheckRescueNotif();
+        CheckSkinCoinNotif();
         animator.Update(0);
     }
 
@@ -160,7 +165,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         for (int i = 0; i < (skillTab ? skinWeaponItems.Count : 8); i++)
         {
             GameObject currentItem = premiumScroll;
-            SkinShopItem currentItemValue = skinPremiumItems[i];
+            SkinShopItem currentItemValue = tabIndex == 0 ? skinPremiumItems[i] : null;
 
             switch (tabIndex)
             {
@@ -277,21 +282,19 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         {
             if (skinShopType == SkinShopType.Rescue)
             {
-                getAdsButton.SetActive(currentTheme.rescue[skinIndex].level <= LevelSelectMgr.Instance.currentLevel);
+                getAdsButton.SetActive(currentTheme.rescue[skinIndex].level <= GameController.ShareInstance.playerData.level);
 
                 // activeInHierarchy is false whenever a parent is inactive, so the position is
                 // moved only while the button is really shown.
                 if (getAdsButton.activeInHierarchy)
                     getAdsButton.transform.localPosition = Vector3.down * 7.4f;
 
-
-                getAdsButton.SetActive(true);
                 skinCostText.transform.parent.gameObject.SetActive(true);
                 skinCostText.text = "Free";
                 skinCostText.fontSize = 65;
                 premiumInfo.SetActive(true);
 
-                selectButton.SetActive(currentTheme.rescue[skinIndex].level <= LevelSelectMgr.Instance.currentLevel);
+                selectButton.SetActive(currentTheme.rescue[skinIndex].level <= GameController.ShareInstance.playerData.level);
                 tryButton.SetActive(currentTheme.rescue[skinIndex].HasTry());
 
                 if (tryButton.activeInHierarchy)
@@ -299,7 +302,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
             }
             else if (skinShopType == SkinShopType.Coin)
             {
-                getAdsButton.SetActive(currentTheme.coin[skinIndex].level <= LevelSelectMgr.Instance.currentLevel);
+                getAdsButton.SetActive(currentTheme.coin[skinIndex].level <= GameController.ShareInstance.playerData.level);
 
                 if (getAdsButton.activeInHierarchy)
                     getAdsButton.transform.localPosition = Vector3.down * 7.4f;
@@ -313,7 +316,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
                 // The horizontal offset comes from Config.skinX for the current language, so every
                 // language needs an entry.
                 selectButton.transform.localPosition = Config.skinX[LangMgr.GetLang()] * Vector3.left + Vector3.down * 7.4f;
-                selectButton.SetActive(currentTheme.coin[skinIndex].level <= LevelSelectMgr.Instance.currentLevel);
+                selectButton.SetActive(currentTheme.coin[skinIndex].level <= GameController.ShareInstance.playerData.level);
                 tryButton.SetActive(currentTheme.coin[skinIndex].HasTry());
             }
             else if (skinShopType == SkinShopType.Weapon)
@@ -347,7 +350,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
 
                 // Opening a premium item swaps the music for the looping premium sound.
                 SoundManager.Instance.StopMusic();
-                SoundManager.Instance.Play(SoundLibrary.Instance.premium, loop: true);
+                SoundManager.Instance.Play(SoundManager.Instance.premium, loop: true);
 
 
                 premiumInfo.SetActive(true);
@@ -378,29 +381,47 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
     }
 
     /// <summary>
-    /// On success, both the rescue and coin entries at skinIndex are unlocked whatever the type, so
-    /// both lists need an entry there. CurrentTheme is stored here, and every preview restores that
-    /// skin.
+    /// On success, the entry at skinIndex of the selected type is unlocked, and a skin is stored as
+    /// CurrentTheme, which every preview restores. A coin skin not owned yet is bought first.
     /// </summary>
     public void SelectSkinClick()
     {
         MainThemesData currentTheme = GetSkin();
 
+        if (skinShopType == SkinShopType.Coin && !currentTheme.GetSkinFalg(skinIndex, skinShopType))
+        {
+            // Short of coins, the coin request opens instead.
+            int cost = currentTheme.coin[skinIndex].cost;
+            if (SaveData.Instance.Coin < cost)
+            {
+                coinRequest.SetActive(true);
+                return;
+            }
+            SaveData.Instance.AddedCoin(-cost, false);
+            currentTheme.SetSkinFalg(skinIndex, true, skinShopType);
+        }
+
         if (currentTheme.GetSkinFalg(skinIndex, skinShopType))
         {
-            SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
+            SoundManager.Instance.Play(SoundManager.Instance.clickPopup);
 
-            FirebaseGameData.LogEvent("rw_use", "skin_index", skinIndex);
+            AnalyticsService.LogEvent("rw_use", "skin_index", skinIndex);
 
-            currentTheme.rescue[skinIndex].isUnlocked = true;
-            currentTheme.coin[skinIndex].isUnlocked = true;
+            if (skinShopType == SkinShopType.Weapon)
+            {
+                currentTheme.weapons[skinIndex].isUnlocked = true;
+                GameData.SetDataBool(currentTheme.weapons[skinIndex].fireName, true);
+            }
+            else
+            {
+                ThemeSkinData selected = skinShopType == SkinShopType.Premium ? currentTheme.premium[skinIndex] : skinShopType == SkinShopType.Rescue ? currentTheme.rescue[skinIndex] : currentTheme.coin[skinIndex];
+                selected.isUnlocked = true;
+                GameData.SetDataBool(selected.themeName, true);
+                GameData.SetDataBool(currentTheme.themeName, true);
 
-            GameData.SetDataBool(currentTheme.rescue[skinIndex].themeName, true);
-            GameData.SetDataBool(currentTheme.coin[skinIndex].themeName, true);
-            GameData.SetDataBool(currentTheme.themeName, true);
-
-            GameData.SetDataString("CurrentTheme", currentTheme.themeName);
-            GameData.SetDataBool(currentTheme.rescue[skinIndex].selectName, true);
+                GameData.SetDataString("CurrentTheme", selected.themeName);
+                GameData.SetDataBool(selected.selectName, true);
+            }
 
             if (randoming)
             {
@@ -412,8 +433,8 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
                 else if (skinShopType == SkinShopType.Coin)
                     finalRandomSkin = skinIndex + 1;
 
-                Debug.LogError("finalRandomSkin " + finalRandomSkin);
-                FirebaseGameData.LogEvent("store_random_complete", "final_random_skin", finalRandomSkin);
+                Debug.Log("finalRandomSkin " + finalRandomSkin);
+                AnalyticsService.LogEvent("store_random_complete", "final_random_skin", finalRandomSkin);
             }
 
             CheckSkin(skinIndex, skinShopType);
@@ -423,10 +444,10 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         else
         {
             LoadingFX.Instance.Loading(false);
-            SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
+            SoundManager.Instance.Play(SoundManager.Instance.clickPopup);
 
-            LogSFX.Instance.ShowLogMsg(Config.GetNoti(28));
-            FirebaseGameData.LogEvent("skin_used_checked");
+            ToastMgr.Instance.Show(Config.GetNoti(28));
+            AnalyticsService.LogEvent("skin_used_checked");
         }
     }
 
@@ -436,45 +457,46 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
     /// </summary>
     public void GetAdsClick()
     {
-        SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
+        SoundManager.Instance.Play(SoundManager.Instance.clickPopup);
 
         int skin = skinIndex;
         MainThemesData currentTheme = GetSkin();
 
-        FirebaseGameData.LogEvent("rw_btn_show", "skin_index", skin);
+        AnalyticsService.LogEvent("rw_btn_show", "skin_index", skin);
         if (skinShopType == SkinShopType.Rescue)
-            FirebaseGameData.LogEvent("store_rw_rescue_watch_ads", "skin_index", skin);
+            AnalyticsService.LogEvent("store_rw_rescue_watch_ads", "skin_index", skin);
         else if (skinShopType == SkinShopType.Coin)
-            FirebaseGameData.LogEvent("store_rw_coin_watch_ads", "skin_index", skin);
+            AnalyticsService.LogEvent("store_rw_coin_watch_ads", "skin_index", skin);
 
         LoadingFX.Instance.Loading(true);
 
-        // The first callback runs when the ad completes and the second when it fails. Only the
-        // failure path hides the loading overlay here.
+        // The first callback runs when the ad completes and the second when it fails. Both hide
+        // the loading overlay.
         ManagerAds.Instance.ShowRewardedAds(success =>
         {
-            FirebaseGameData.LogEvent("rw_watch_complete", "skin_index", skin);
+            AnalyticsService.LogEvent("rw_watch_complete", "skin_index", skin);
 
             if (skinShopType == SkinShopType.Rescue)
-                FirebaseGameData.LogEvent("store_rw_rescue_watch_ads_complete", "skin_index", skin);
+                AnalyticsService.LogEvent("store_rw_rescue_watch_ads_complete", "skin_index", skin);
             else if (skinShopType == SkinShopType.Coin)
-                FirebaseGameData.LogEvent("store_rw_coin_watch_ads_complete", "skin_index", skin);
+                AnalyticsService.LogEvent("store_rw_coin_watch_ads_complete", "skin_index", skin);
 
             currentTheme.SetSkinFalg(skin, true, skinShopType);
+            LoadingFX.Instance.Loading(false);
 
             SelectSkinClick();
         }, success =>
         {
-            FirebaseGameData.LogEvent("rw_watch_failed", "skin_index", skin);
+            AnalyticsService.LogEvent("rw_watch_failed", "skin_index", skin);
             LoadingFX.Instance.Loading(false);
 
-            LogSFX.Instance.ShowLogMsg(Config.GetNoti(26));
+            ToastMgr.Instance.Show(Config.GetNoti(26));
         });
     }
 
     public void TryClick()
     {
-        SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
+        SoundManager.Instance.Play(SoundManager.Instance.clickPopup);
 
         int skin = skinIndex;
         MainThemesData currentTheme = GetSkin();
@@ -486,26 +508,26 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         else if (skinShopType == SkinShopType.Coin)
             currentTheme.coin[skin].currentLog += 1;
 
-        FirebaseGameData.LogEvent("rw_btn_show", "skin_index", skin);
+        AnalyticsService.LogEvent("rw_btn_show", "skin_index", skin);
         if (skinShopType == SkinShopType.Rescue)
-            FirebaseGameData.LogEvent("store_try_rescue_watch_ads", "skin_index", skin, "log_count", currentTheme.rescue[skin].currentLog);
+            AnalyticsService.LogEvent("store_try_rescue_watch_ads", "skin_index", skin, "log_count", currentTheme.rescue[skin].currentLog);
         else if (skinShopType == SkinShopType.Coin)
-            FirebaseGameData.LogEvent("store_try_coin_watch_ads", "skin_index", skin, "log_count", currentTheme.coin[skin].currentLog);
+            AnalyticsService.LogEvent("store_try_coin_watch_ads", "skin_index", skin, "log_count", currentTheme.coin[skin].currentLog);
         else if (skinShopType == SkinShopType.Weapon)
-            FirebaseGameData.LogEvent("store_try_weapon_watch_ads", "skin_index", skin, "fire_type", skin + 1);
+            AnalyticsService.LogEvent("store_try_weapon_watch_ads", "skin_index", skin, "fire_type", skin + 1);
         LoadingFX.Instance.Loading(true);
 
         ManagerAds.Instance.ShowRewardedAds(success =>
         {
-            FirebaseGameData.LogEvent("rw_watch_complete", "skin_index", skin);
+            AnalyticsService.LogEvent("rw_watch_complete", "skin_index", skin);
             if (skinShopType == SkinShopType.Rescue)
-                FirebaseGameData.LogEvent("store_try_rescue_watch_ads_complete", "skin_index", skin, "log_count", currentTheme.rescue[skin].currentLog);
+                AnalyticsService.LogEvent("store_try_rescue_watch_ads_complete", "skin_index", skin, "log_count", currentTheme.rescue[skin].currentLog);
             else if (skinShopType == SkinShopType.Coin)
-                FirebaseGameData.LogEvent("store_try_coin_watch_ads_complete", "skin_index", skin, "log_count", currentTheme.coin[skin].currentLog);
+                AnalyticsService.LogEvent("store_try_coin_watch_ads_complete", "skin_index", skin, "log_count", currentTheme.coin[skin].currentLog);
             else if (skinShopType == SkinShopType.Weapon)
-                FirebaseGameData.LogEvent("store_try_weapon_watch_ads_complete", "skin_index", skin, "fire_type", skin + 1);
+                AnalyticsService.LogEvent("store_try_weapon_watch_ads_complete", "skin_index", skin, "fire_type", skin + 1);
             LoadingFX.Instance.Loading(false);
-            SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
+            SoundManager.Instance.Play(SoundManager.Instance.clickPopup);
 
             // The try flag is raised and the item is previewed. The preview falls back to
             // CurrentTheme after 0.15 s.
@@ -520,26 +542,26 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
                 SetSkin();
         }, success =>
         {
-            FirebaseGameData.LogEvent("rw_watch_failed", "skin_index", skin);
+            AnalyticsService.LogEvent("rw_watch_failed", "skin_index", skin);
             LoadingFX.Instance.Loading(false);
 
-            LogSFX.Instance.ShowLogMsg(Config.GetNoti(26));
+            ToastMgr.Instance.Show(Config.GetNoti(26));
         });
     }
 
     public void OpenPremiumInfo()
     {
-        // Toggles the "Open" parameter. Opening also hides the animator object through Close.
+        // Toggles the "Open" parameter. Opening also shows the animator object.
         if (animator.GetBool("Open"))
             animator.SetBool("Open", false);
         else
         {
             LoadingFX.Instance.Loading(false);
 
-            SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
+            SoundManager.Instance.Play(SoundManager.Instance.clickPopup);
             animator.SetBool("Open", true);
 
-            Close();
+            animator.gameObject.SetActive(true);
         }
     }
 
@@ -551,11 +573,11 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
     {
         MainThemesData currentTheme = GetSkin();
 
-        UIButtonAudio[] buttons = PopupMgr.Instance.skinShopPopup.GetComponentsInChildren<UIButtonAudio>(true);
+        UIButtonAudio[] buttons = GetComponentsInChildren<UIButtonAudio>(true);
         foreach (UIButtonAudio b in buttons)
             b.needSave = false;
 
-        UIElementEffect[] elements = PopupMgr.Instance.skinShopPopup.GetComponentsInChildren<UIElementEffect>(true);
+        UIElementEffect[] elements = GetComponentsInChildren<UIElementEffect>(true);
         foreach (UIElementEffect b in elements)
             b.needSave = false;
 
@@ -582,7 +604,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
             playerFire.Skeleton.SetSlotsToSetupPose();
             playerFire.transform.parent.localScale = Vector3.one;
 
-            MainSceneMgr.Instance.effectMgr.UpdateTheme();
+            HomeSkinUI.UpdateTheme();
         });
     }
 
@@ -602,7 +624,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         MainThemesData currentTheme = GetSkin();
         string[] anims = currentTheme.isBoySkin ? boyAnim : girlAnim;
 
-        string setAnim = anims[CainosLib.UniRandom.Range(0, anims.Length)];
+        string setAnim = anims[UnityEngine.Random.Range(0, anims.Length)];
         if (select)
             setAnim = currentTheme.isBoySkin ? "idle2" : "idle_2";
 
@@ -690,7 +712,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         SetButtonWithRandomSkin(set: false);
 
         buyRandomButton.transform.GetChild(0).gameObject.SetActive(true);
-        int _i = IronSourceBridge.GetInt("A_Skin_RandomCount") % 3;
+        int _i = PlayerPrefs.GetInt("A_Skin_RandomCount") % 3;
         currentTheme.rescueRandomSkinIndex = _i;
         foreach (SkeletonGraphic sg in randomTopSkeleton)
         {
@@ -777,7 +799,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
 
         randoming = false;
         // Stores the next slot, so the following run advances by one.
-        IronSourceBridge.SetInt("A_Skin_RandomCount",_i+1);
+        PlayerPrefs.SetInt("A_Skin_RandomCount",_i+1);
     }
 
     /// <summary>
@@ -810,7 +832,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         foreach (SkinShopItem item in skinRescueItems)
         {
             if (currentTheme.names[4] == currentTheme.names[0] &&
-                LevelSelectMgr.Instance.currentLevel < currentTheme.rescue[skinRescueItems.IndexOf(item)].level)
+                GameController.ShareInstance.playerData.level < currentTheme.rescue[skinRescueItems.IndexOf(item)].level)
             {
                 item.transform.GetChild(1).gameObject.SetActive(true);
             }
@@ -859,14 +881,14 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         // Closing is refused while the random reveal runs.
         if (randoming)
         {
-            MainSceneMgr.Instance.uiManager.ShowMessage(Config.GetNoti(62));
+            ToastMgr.Instance.Show(Config.GetNoti(62));
             return;
         }
 
-        SoundManager.Instance.Play(SoundLibrary.Instance.clickPopup);
+        SoundManager.Instance.Play(SoundManager.Instance.clickPopup);
         DOTween.Kill("SkinShopTween");
 
-        FirebaseGameData.LogEvent("store_close");
+        AnalyticsService.LogEvent("store_close");
 
         MainThemesData currentTheme = GetSkin();
 
@@ -874,11 +896,11 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         // other type logs the coin index.
         if (skinShopType == SkinShopType.Rescue)
         {
-            FirebaseGameData.LogEvent("finish_store_rescue_" + (currentTheme.isBoySkin ? "boy" : "girl"), "skin_index", currentTheme.rescueRandomSkinIndex);
+            AnalyticsService.LogEvent("finish_store_rescue_" + (currentTheme.isBoySkin ? "boy" : "girl"), "skin_index", currentTheme.rescueRandomSkinIndex);
         }
         else
         {
-            FirebaseGameData.LogEvent("finish_store_coin_" + (currentTheme.isBoySkin ? "boy" : "girl"), "skin_index", currentTheme.coinRandomSkinIndex);
+            AnalyticsService.LogEvent("finish_store_coin_" + (currentTheme.isBoySkin ? "boy" : "girl"), "skin_index", currentTheme.coinRandomSkinIndex);
         }
 
         Close();

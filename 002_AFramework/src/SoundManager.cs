@@ -35,6 +35,8 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 
     public AudioClip lose;
 
+    public AudioClip clickPopup, premium, unlock;
+
     public static SoundManager ShareInstance => Instance;
 
     public static SoundManager soundManager => Instance;

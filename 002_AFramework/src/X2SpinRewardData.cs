@@ -18,5 +18,7 @@ public enum SkinShopType
 	Premium,
 	Rescue,
 	Coin,
-	Skill
+	Skill,
+	// The skill tab holds the weapons.
+	Weapon = Skill
 }

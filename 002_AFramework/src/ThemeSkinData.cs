@@ -1,0 +1,32 @@
+using System;
+
+/// <summary>
+/// One skin of a theme: its Spine skin name (also its saved key), the zero-based level that unlocks
+/// it, its coin cost, whether a try by ad is offered, and its saved notice and select keys.
+/// </summary>
+[Serializable]
+public class ThemeSkinData
+{
+    public string themeName;
+    public int level;
+    public int cost;
+    public bool canTry;
+    public string notifName;
+    public string selectName;
+    public bool isUnlocked;
+    [NonSerialized] public bool flag;
+    [NonSerialized] public int currentLog;
+
+    /// <summary>
+    /// Owned when unlocked in this session or saved as owned.
+    /// </summary>
+    public bool IsUnlocked()
+    {
+        return isUnlocked || GameData.GetDataBool(themeName);
+    }
+
+    public bool HasTry()
+    {
+        return canTry && !IsUnlocked();
+    }
+}
