@@ -182,4 +182,188 @@ public class SkinShopTests
         Assert.Equal(0, pets.CoinCanCollect());
         PetUIManager.lastTimes = null;
     }
+
+    // A child of parent, active unless told otherwise, with the components asked for.
+    private static GameObject Child(GameObject parent, string name, params System.Type[] components)
+    {
+        var go = new GameObject(name, components);
+        go.transform.SetParent(parent.transform);
+        return go;
+    }
+
+    // An object whose first child carries a label, as the shop's tabs, scrolls and info read it.
+    private static GameObject Labeled(string name, params System.Type[] components)
+    {
+        var go = new GameObject(name, components);
+        Child(go, "Text", typeof(TextMeshProUGUI));
+        return go;
+    }
+
+    private static MainThemesData Theme()
+    {
+        ThemeSkinData Skin(string kind, int i) => new ThemeSkinData { themeName = kind + i, level = i, cost = 100, canTry = true, notifName = kind + "Noti" + i, selectName = kind + "Sel" + i };
+        var theme = ScriptableObject.CreateInstance<MainThemesData>();
+        theme.themeName = "FBLifeFemaleTheme";
+        theme.names = new System.Collections.Generic.List<string> { "a", "b", "c", "d", "e" };
+        theme.premium = Enumerable.Range(0, 8).Select(i => Skin("Premium", i)).ToList();
+        theme.rescue = Enumerable.Range(0, 10).Select(i => Skin("Rescue", i)).ToList();
+        theme.coin = Enumerable.Range(0, 10).Select(i => Skin("Coin", i)).ToList();
+        theme.weapons = Enumerable.Range(0, 2).Select(i => new ThemeWeaponData { fireName = "Fire" + i, isUnlocked = i == 0, isLocked = i == 1 }).ToList();
+        Engine.AddResource("MainThemesData", theme);
+        return theme;
+    }
+
+    // The skin shop as its scene holds it, with the player at the given level and these coins.
+    private static SkinShopMgr Shop(int level, int coins)
+    {
+        Ads();
+        PlayerPrefs.SetInt("Coin", coins);
+        Theme();
+        Make<GameController>(true).playerData.level = level;
+        Make<SoundManager>(true, ("sfxSource", Obj().AddComponent<AudioSource>()), ("musicSource", Obj().AddComponent<AudioSource>()));
+        Make<LoadingFX>(true, ("loadingPanel", Obj("Loading")));
+        Make<ToastMgr>(true, ("toastText", Obj().AddComponent<Text>()), ("panel", Obj("Toast")));
+
+        var fields = new System.Collections.Generic.List<(string, object)>();
+        foreach (string name in new[] { "premium", "rescue", "coin", "skill" })
+        {
+            GameObject scroll = Labeled(name + "Scroll");
+            GameObject content = Child(scroll.transform.GetChild(0).gameObject, "Content");
+            var items = new System.Collections.Generic.List<SkinShopItem>();
+            for (int i = 0; i < (name == "skill" ? 2 : 8); i++)
+            {
+                GameObject tile = Child(content, "Item" + i);
+                tile.SetActive(false);
+                SkinShopItem item = tile.AddComponent<SkinShopItem>();
+                foreach (string field in new[] { "lockObject", "checkObject", "headB25", "notificationImage" })
+                {
+                    Fields.Set(item, field, Child(tile, field));
+                }
+                Fields.Set(item, "unlockLevelInfoText", Child(Child(tile, "Level"), "Text", typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>());
+                tile.SetActive(true);
+                items.Add(item);
+            }
+            fields.Add((name + "Scroll", scroll));
+            fields.Add((name + "TabOn", Labeled(name + "TabOn")));
+            fields.Add((name + "TabOff", Labeled(name + "TabOff")));
+            fields.Add(("skin" + (name == "skill" ? "Weapon" : char.ToUpper(name[0]) + name.Substring(1)) + "Items", items));
+        }
+        foreach (string button in new[] { "tryButton", "selectButton", "getAdsButton", "getPremiumButton" })
+        {
+            fields.Add((button, Labeled(button, typeof(RectTransform), typeof(Image), typeof(Button))));
+        }
+        GameObject random = new GameObject("Random", typeof(RandomSkinMove));
+        GameObject roll = Child(random, "Roll", typeof(ScrollRect));
+        GameObject rollContent = Child(Child(roll, "Viewport"), "Content", typeof(RectTransform));
+        roll.GetComponent<ScrollRect>().content = rollContent.GetComponent<RectTransform>();
+        for (int i = 0; i < 9; i++)
+        {
+            Child(rollContent, "Skin" + i, typeof(RectTransform), typeof(SkeletonGraphic));
+        }
+        GameObject preview = new GameObject("Preview");
+        GameObject fire = Child(preview, "PlayerFire", typeof(SkeletonGraphic));
+        Child(fire, "Part");
+        fields.AddRange(new (string, object)[]
+        {
+            ("buyRandomButton", random), ("closeSkinShopPopupButton", new GameObject("Close").AddComponent<Button>()), ("lockWeaponObject", Obj()),
+            ("playerFire", fire.GetComponent<SkeletonGraphic>()), ("headB25", Obj()), ("skinCostText", Label()), ("coinRequest", Obj("CoinRequest")),
+            ("premiumInfo", Labeled("Info")), ("rescueNotifiObject", Obj()), ("coinNotifiObject", Labeled("CoinNoti")), ("animator", Obj("Anim", true).AddComponent<Animator>())
+        });
+        SkinShopMgr shop = Make<SkinShopMgr>(true, fields.ToArray());
+        Engine.Step();
+        return shop;
+    }
+
+    private static T Get<T>(object target, string field)
+    {
+        return (T)target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+    }
+
+    [Fact]
+    public void ShopTabsSwitchAndTilesShowLockLevelAndNotice()
+    {
+        Engine.Reset();
+        SkinShopMgr shop = Shop(3, 0);
+
+        shop.SelectTab(1);
+        Assert.True(Get<GameObject>(shop, "rescueScroll").activeSelf && Get<GameObject>(shop, "rescueTabOn").activeSelf);
+        Assert.False(Get<GameObject>(shop, "premiumScroll").activeSelf || Get<GameObject>(shop, "skillScroll").activeSelf);
+        var tiles = Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinRescueItems");
+        Assert.False(Get<GameObject>(tiles[2], "lockObject").activeSelf);
+        Assert.True(Get<GameObject>(tiles[4], "lockObject").activeSelf && Get<GameObject>(tiles[4], "notificationImage").activeSelf);
+        Assert.Equal("Lv.5", Get<TextMeshProUGUI>(tiles[4], "unlockLevelInfoText").text);
+        Assert.True(Get<GameObject>(shop, "rescueNotifiObject").activeSelf);
+
+        shop.SelectTab(3);
+        Assert.True(Get<GameObject>(shop, "skillScroll").activeSelf && !Get<GameObject>(shop, "rescueScroll").activeSelf);
+        Assert.True(Get<GameObject>(Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinWeaponItems")[0], "checkObject").activeSelf == false);
+    }
+
+    [Fact]
+    public void AnOwnedSkinIsUsedAndACoinSkinIsBoughtOnlyWhenCoinsSuffice()
+    {
+        Engine.Reset();
+        SkinShopMgr shop = Shop(9, 150);
+        shop.SelectTab(1);
+        Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinRescueItems")[2].ItemClick();
+        shop.SelectSkinClick();
+        Assert.Equal("Rescue2", GameData.GetDataString("CurrentTheme"));
+
+        shop.SelectTab(2);
+        PlayerPrefs.SetInt("Coin9", 0);
+        shop.CheckSkin(9, SkinShopType.Coin);
+        PlayerPrefs.SetInt("Coin", 50);
+        shop.SelectSkinClick();
+        Assert.True(Get<GameObject>(shop, "coinRequest").activeSelf);
+        Assert.Equal("Rescue2", GameData.GetDataString("CurrentTheme"));
+
+        PlayerPrefs.SetInt("Coin", 150);
+        shop.SelectSkinClick();
+        Assert.Equal(50, SaveData.Instance.Coin);
+        Assert.Equal("Coin9", GameData.GetDataString("CurrentTheme"));
+    }
+
+    [Fact]
+    public void AdsUnlockOrLendASkinAndTheRandomSkinBlocksClosingUntilRevealed()
+    {
+        Engine.Reset();
+        for (int i = 0; i < 10; i++)
+        {
+            PlayerPrefs.SetInt("Coin" + i, 1);
+        }
+        SkinShopMgr shop = Shop(9, 0);
+        shop.SelectTab(1);
+        SkeletonGraphic fire = Get<SkeletonGraphic>(shop, "playerFire");
+
+        shop.CheckSkin(9, SkinShopType.Rescue);
+        Engine.Run(0.5f);
+        shop.TryClick();
+        Assert.Equal("Rescue9", fire.Skeleton.Skin.Name);
+        Engine.Run(0.5f);
+        Assert.Equal("DefaultTheme", fire.Skeleton.Skin.Name);
+
+        shop.CheckSkin(8, SkinShopType.Rescue);
+        shop.GetAdsClick();
+        Assert.Equal("Rescue8", GameData.GetDataString("CurrentTheme"));
+        Assert.False(Get<GameObject>(LoadingFX.Instance, "loadingPanel").activeSelf);
+
+        shop.OpenPremiumInfo();
+        Animator animator = Get<Animator>(shop, "animator");
+        Assert.True(animator.gameObject.activeSelf && animator.GetBool("Open"));
+
+        shop.SelectTab(0);
+        shop.CheckSkin(0, SkinShopType.Premium);
+        Engine.Run(0.5f);
+        Assert.True(Get<GameObject>(shop, "buyRandomButton").activeSelf);
+        shop.StartRandom();
+        Engine.Step();
+        shop.ClosePanelAnim();
+        Assert.True(shop.randoming && animator.gameObject.activeSelf && Get<GameObject>(ToastMgr.Instance, "panel").activeSelf);
+        Engine.Run(10f);
+        Assert.False(shop.randoming);
+        Assert.Equal("Coin0", GameData.GetDataString("CurrentTheme"));
+        Assert.Equal(1, PlayerPrefs.GetInt("A_Skin_RandomCount"));
+        shop.ClosePanelAnim();
+        Assert.False(animator.gameObject.activeSelf);
+    }
 }

@@ -89,6 +89,14 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         coinScroll.transform.GetChild(0).GetComponent<TextMeshProUGUI>().text = Config.GetNoti(isBoySkin ? 8 : 9);
         premiumInfo.transform.GetChild(0).GetComponent<TextMeshProUGUI>().text = Config.GetNoti(isBoySkin ? 10 : 11);
 
+        // The coin skins on offer: level reached, not owned yet. The random skin follows them.
+        skinCoinsAvailable = new List<int>();
+        for (int i = 0; i < GetSkin().coin.Count; i++)
+        {
+            if (GetSkin().coin[i].level <= GameController.ShareInstance.playerData.level && !GetSkin().coin[i].IsUnlocked())
+                skinCoinsAvailable.Add(i);
+        }
+
         StartCoroutine(CheckNotNull());
     }
 
@@ -600,7 +608,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
             playerFire.transform.GetChild(0).gameObject.SetActive(false);
             playerFire.transform.GetChild(0).gameObject.SetActive(true);
 
-            playerFire.Skeleton.SetSkin(GameData.GetDataString("CurrentTheme"));
+            playerFire.Skeleton.SetSkin(GameData.GetDataString("CurrentTheme", "DefaultTheme"));
             playerFire.Skeleton.SetSlotsToSetupPose();
             playerFire.transform.parent.localScale = Vector3.one;
 
