@@ -25,6 +25,16 @@ public class FallingRock : MonoBehaviour
         this.boxTrigger.SetActive(true);
     }
 
+    /// <summary>
+    /// Called by the rock triggers: the rock shakes, the camera shakes with it, and after
+    /// timeDelayFalling the rock falls.
+    /// </summary>
+    public void EneableRock()
+    {
+        this.ShakeCam();
+        this.StartFalling();
+    }
+
     public void StartFalling()
     {
         StartCoroutine(Falling());

@@ -45,10 +45,18 @@ public class GameController : SingletonMonoBehaviour<GameController>
     public int SceneName;
     public PlayerData playerData = new PlayerData();
     public DataPrefab dataPrefab = new DataPrefab();
+    public PoolManager poolManager;
     public List<MonoBehaviour> listEnemyInTutorial = new List<MonoBehaviour>();
+
+    // The enemies killed in this level, for its missions.
+    public List<GameObject> listEnemyDead = new List<GameObject>();
     public SkeletonAnimation spiderSkeleton;
 
     [SerializeField] private GameObject smokeRun;
+
+    // The enemies that count as boxes when hit, and what a player's bullet takes off an enemy.
+    [SerializeField] private List<EnemyName> listEnemyBox = new List<EnemyName>();
+    [SerializeField] private int dameBullet = 1;
 
     public static GameController ShareInstance => Instance;
 
@@ -147,9 +155,13 @@ public class GameController : SingletonMonoBehaviour<GameController>
         GameManager.instance.gameState = GameState.Play;
     }
 
+    /// <summary>
+    /// Puffs run smoke where the running player body (the one PlayerAnimationController
+    /// animates) is.
+    /// </summary>
     public void SetSmokeRun()
     {
-        Instantiate(smokeRun, PlayerController.instance.transform.position, Quaternion.identity);
+        Instantiate(smokeRun, FindObjectOfType<PlayerAnimationController>().transform.position, Quaternion.identity);
     }
 
     /// <summary>
@@ -159,6 +171,39 @@ public class GameController : SingletonMonoBehaviour<GameController>
     {
         string key = "Quest_" + questId;
         PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key, 0) + 1);
+    }
+
+    #endregion
+
+    #region Enemies
+
+    public int dameOfBullet(EnemyName enemyName, BulletType bulletType)
+    {
+        return dameBullet;
+    }
+
+    public EnemyType typeOfEnemyDead(EnemyName enemyName)
+    {
+        return listEnemyBox.Contains(enemyName) ? EnemyType.N_Box : EnemyType.N_Enemy;
+    }
+
+    /// <summary>
+    /// A dead enemy counts as killed in this level, once.
+    /// </summary>
+    public void checkEnemyInstantiable(GameObject enemy, bool isDead)
+    {
+        if (isDead && !listEnemyDead.Contains(enemy))
+        {
+            listEnemyDead.Add(enemy);
+        }
+    }
+
+    /// <summary>
+    /// An enemy taken out of the level adds to the saved count of its kind.
+    /// </summary>
+    public void destroyNormalBox(EnemyName enemyName, GameObject obj)
+    {
+        PlayerPrefs.SetInt("Kill_" + enemyName, PlayerPrefs.GetInt("Kill_" + enemyName, 0) + 1);
     }
 
     #endregion
