@@ -366,4 +366,139 @@ public class SkinShopTests
         shop.ClosePanelAnim();
         Assert.False(animator.gameObject.activeSelf);
     }
+
+    private static PetsScriptableObject PetData()
+    {
+        var data = ScriptableObject.CreateInstance<PetsScriptableObject>();
+        data.listPettInfo = new[] { new PetInfo { idPet = 1, namePet = "Pig" } };
+        return data;
+    }
+
+    private static HomeSkinUI Home(int level, int tab)
+    {
+        Ads();
+        Theme();
+        Make<GameController>(true).playerData.level = level;
+        Make<ToastMgr>(true, ("toastText", Obj().AddComponent<Text>()), ("panel", Obj("Toast")));
+        Make<shopController>(true, ("shop", new GameObject[0]), ("btnShop", new GameObject[0]), ("btnShopSelected", new GameObject[0]), ("detailPet", new GameObject[0]),
+            ("detailItem", new GameObject[0]), ("detailCombo", new GameObject[0]), ("detailGold", Obj("Gold")), ("detailStamina", Obj("Stamina")), ("Pet", new string[0]));
+        var fields = new System.Collections.Generic.List<(string, object)>
+        {
+            ("playerFire", Obj().AddComponent<SkeletonGraphic>()), ("headB25", Obj()), ("subInfor", Labeled("SubInfor")), ("skinShopNotif", Obj()),
+            ("goldShopButton", Obj().AddComponent<Button>()), ("heartShopButton", Obj().AddComponent<Button>()), ("achievementNotif", Obj()),
+            ("petSkeleton", new GameObject("Pet", typeof(RectTransform), typeof(SkeletonGraphic)).GetComponent<SkeletonGraphic>()), ("dataPets", PetData()), ("skinShopTabIndex", tab)
+        };
+        foreach (string button in new[] { "SelectButton", "GetButton", "TryButton", "BuyButton", "DiceButton", "SelectLevelButton" })
+        {
+            fields.Add((button, Obj(button)));
+        }
+        HomeSkinUI home = Make<HomeSkinUI>(true, fields.ToArray());
+        Engine.Step();
+        return home;
+    }
+
+    [Fact]
+    public void HomeOffersTheNextRescueSkinByAdOrTryAndShowsItsNotice()
+    {
+        Engine.Reset();
+        PlayerPrefs.SetInt("Rescue0", 1);
+        HomeSkinUI home = Home(0, 1);
+        Assert.True(Get<GameObject>(home, "SelectLevelButton").activeSelf && Get<GameObject>(home, "TryButton").activeSelf && !Get<GameObject>(home, "GetButton").activeSelf);
+        Assert.Equal("Lv.2", Get<GameObject>(home, "subInfor").GetComponentInChildren<TextMeshProUGUI>().text);
+        Assert.Equal("Rescue1", Get<SkeletonGraphic>(home, "playerFire").Skeleton.Skin.Name);
+        Assert.True(Get<GameObject>(home, "skinShopNotif").activeSelf);
+
+        home.TryClick();
+        Assert.True(Get<GameObject>(home, "SelectButton").activeSelf);
+
+        GameController.ShareInstance.playerData.level = 1;
+        home.SetSkin();
+        Assert.True(Get<GameObject>(home, "GetButton").activeSelf);
+        home.GetClick();
+        Assert.Equal("Rescue1", GameData.GetDataString("CurrentTheme"));
+        Assert.Equal("Rescue2", Get<SkeletonGraphic>(home, "playerFire").Skeleton.Skin.Name);
+    }
+
+    [Fact]
+    public void HomeBuysACoinSkinOpensTheGoldShopAndWalksThePet()
+    {
+        Engine.Reset();
+        PlayerPrefs.SetInt(PetUIManager.PetUsingKey, 1);
+        PlayerPrefs.SetInt("Coin", 50);
+        HomeSkinUI home = Home(5, 2);
+        Assert.True(Get<GameObject>(home, "BuyButton").activeSelf);
+        home.BuyClick();
+        Assert.Equal(50, SaveData.Instance.Coin);
+        Assert.True(Get<GameObject>(ToastMgr.Instance, "panel").activeSelf);
+
+        PlayerPrefs.SetInt("Coin", 150);
+        home.BuyClick();
+        Assert.Equal(50, SaveData.Instance.Coin);
+        Assert.Equal("Coin0", GameData.GetDataString("CurrentTheme"));
+
+        Get<Button>(home, "goldShopButton").onClick.Invoke();
+        Assert.True(shopController.SC.detailGold.activeSelf);
+
+        RectTransform pet = Get<SkeletonGraphic>(home, "petSkeleton").GetComponent<RectTransform>();
+        Assert.True(pet.gameObject.activeSelf);
+        Engine.Run(1f);
+        Assert.NotEqual(Vector2.zero, pet.anchoredPosition);
+    }
+
+    [Fact]
+    public void HomeGivesTheOfferedSkinForAnAdThenTheHeartOffer()
+    {
+        Engine.Reset();
+        Ads();
+        var skin = Make<GetSkinAdsHome>(true, ("playerFire", Obj().AddComponent<SkeletonGraphic>()), ("skinList", new[] { 4, 7 }), ("heathButton", Obj("Heart")));
+        SkeletonGraphic fire = Get<SkeletonGraphic>(skin, "playerFire");
+        Assert.Equal("4", fire.Skeleton.Skin.Name);
+
+        skin.GetSkinAds();
+        Assert.Equal(1, PlayerPrefs.GetInt(PlayerController.SKIN + "_4"));
+        Assert.Equal("7", fire.Skeleton.Skin.Name);
+        skin.GetSkinAds();
+        Assert.True(Get<GameObject>(skin, "heathButton").activeSelf);
+    }
+
+    // A library skin whose default skin puts its own hat on.
+    private static T Ske<T>(string name) where T : Spine.Unity.SkeletonComponent
+    {
+        var data = ScriptableObject.CreateInstance<Spine.Unity.SkeletonDataAsset>();
+        data.name = name;
+        data.GetSkeletonData(true).DefaultSkin.SetAttachment("hat", "hat", new Spine.Attachment("hat_" + name));
+        T ske = Obj(name).AddComponent<T>();
+        ske.skeletonDataAsset = data;
+        ske.initialSkinName = "";
+        ske.gameObject.SetActive(true);
+        return ske;
+    }
+
+    [Fact]
+    public void MixedSkinsDressTheGachaSkinAndTheSkillOnSkeletonsAndUi()
+    {
+        Engine.Reset();
+        var library = ScriptableObject.CreateInstance<SkinsLibrarySO>();
+        library.arrSkins = Enumerable.Range(0, 3).Select(i => new SkinLibraryEntry { mainSke = Ske<SkeletonAnimation>("lib" + i), ogSke = Ske<SkeletonGraphic>("og" + i) }).ToArray();
+        Engine.AddResource("Arr Character Library File/SkinCharacterLib", library);
+        var gacha = ScriptableObject.CreateInstance<GachaFrenzySO>();
+        gacha.listSkinsForCurrentPack.skins.AddRange(new[] { 0, 1 });
+        Engine.AddResource("GachaFrenzySO", gacha);
+        Make<StoreMainSkeleton>(true, ("mainSke", Ske<SkeletonAnimation>("store")), ("ogSke", Ske<SkeletonGraphic>("storeUi")));
+        MixSkinsManager mix = Make<MixSkinsManager>(true);
+        SkeletonAnimation player = Ske<SkeletonAnimation>("player");
+        SkeletonGraphic ui = Ske<SkeletonGraphic>("ui");
+
+        mix.SetSkinSkeleton(player);
+        Assert.Equal("hat_lib1", player.Skeleton.FindSlot("hat").Attachment.Name);
+        mix.SetSkinSkeleton(player, 1, 2);
+        Assert.Equal("hat_lib2", player.Skeleton.FindSlot("hat").Attachment.Name);
+        mix.SetSkillSkeleton(player, 0);
+        Assert.Equal("hat_lib0", player.Skeleton.FindSlot("hat").Attachment.Name);
+
+        mix.SetSkinSkeletonGraphic(ui);
+        Assert.Equal("hat_og1", ui.Skeleton.FindSlot("hat").Attachment.Name);
+        mix.SetSkillSkeletonGraphic(ui, 2);
+        Assert.Equal("hat_og2", ui.Skeleton.FindSlot("hat").Attachment.Name);
+    }
 }
