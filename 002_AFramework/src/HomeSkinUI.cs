@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using DG.Tweening;
 using Spine.Unity;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using static GameExtensions;
@@ -104,7 +106,7 @@ public class HomeSkinUI : SingletonMonoBehaviour<HomeSkinUI>
 
     private ThemeSkinData Offer => index < OfferList.Count ? OfferList[index] : null;
 
-    private System.Collections.Generic.List<ThemeSkinData> OfferList => OfferType == SkinShopType.Coin ? GetSkin().coin : GetSkin().rescue;
+    private List<ThemeSkinData> OfferList => OfferType == SkinShopType.Coin ? GetSkin().coin : GetSkin().rescue;
 
     /// <summary>
     /// Shows the skin in use, or the first skin of the offered list not owned yet with the buttons
@@ -130,7 +132,7 @@ public class HomeSkinUI : SingletonMonoBehaviour<HomeSkinUI>
         subInfor.SetActive(offer != null && !reached);
         if (subInfor.activeSelf)
         {
-            subInfor.GetComponentInChildren<TMPro.TextMeshProUGUI>().text = "Lv." + (offer.level + 1);
+            subInfor.GetComponentInChildren<TextMeshProUGUI>().text = "Lv." + (offer.level + 1);
         }
         SelectLevelButton.SetActive(offer != null && !reached);
         GetButton.SetActive(reached && OfferType == SkinShopType.Rescue);
