@@ -35,6 +35,7 @@ public class PetUIManager : SingletonMonoBehaviour<PetUIManager>
     private string animCoinPet_Idle = "idle";
     private string animCoinPet_CoinUp = "coin_up";
     private string currentAnimCoinPets;
+    private Coroutine addCoins;
 
 
 
@@ -81,7 +82,10 @@ public class PetUIManager : SingletonMonoBehaviour<PetUIManager>
 
     void OnEnable()
     {
-        maxWithLine = lineProgress.sizeDelta.x > 0 ? lineProgress.sizeDelta.x : maxWithLine;
+        if (maxWithLine == 0f)
+        {
+            maxWithLine = lineProgress.sizeDelta.x;
+        }
         SetSelectPet(PetUsing >= 0 ? PetUsing : dataPets.listPettInfo[0].idPet);
         StartCoroutine(SetSkin());
         CheckShowHand();
@@ -186,13 +190,17 @@ public class PetUIManager : SingletonMonoBehaviour<PetUIManager>
 
     void CheckCoinCollect(bool isEnabled)
     {
-        StopAllCoroutines();
+        if (addCoins != null)
+        {
+            StopCoroutine(addCoins);
+            addCoins = null;
+        }
         skeletonCoinPets.gameObject.SetActive(isEnabled);
         progress.SetActive(isEnabled);
         coinCanCollecText.transform.parent.gameObject.SetActive(isEnabled);
         if (isEnabled)
         {
-            StartCoroutine(StartAddCoins());
+            addCoins = StartCoroutine(StartAddCoins());
         }
     }
 
@@ -229,6 +237,7 @@ public class PetUIManager : SingletonMonoBehaviour<PetUIManager>
     {
         CancelInvoke();
         StopAllCoroutines();
+        addCoins = null;
     }
     public void ClaimCoin()
     {
