@@ -76,8 +76,9 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 	[SerializeField]
 	private Ease easeType;
 
-	private void Awake()
+	public override void Awake()
 	{
+		base.Awake();
 		// Queues must exist before PrepareItems fills each with maxItems objects.
 		this.itemsSpriteQueue = new Queue<GameObject>();
 		this.itemsUIQueue = new Queue<GameObject>();

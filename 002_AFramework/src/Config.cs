@@ -1,11 +1,18 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Game settings read by the UI: the notice texts by number and the select button's offset per
-/// language.
+/// Game-wide values set while playing: the stamina a claim adds and the counts of the skip items
+/// and of the limited item pack; and what the UI reads: the notice texts by number and the select
+/// button's offset per language.
 /// </summary>
 public static class Config
 {
+    public static int addStamina;
+
+    public static int countItemSkip;
+
+    public static int countPackItem1;
+
     public static readonly Dictionary<string, float> skinX = new Dictionary<string, float> { { "en", 0f } };
 
     /// <summary>
