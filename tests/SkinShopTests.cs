@@ -374,6 +374,13 @@ public class SkinShopTests
         return data;
     }
 
+    private static AchievementScriptableObject Achievements()
+    {
+        var achievements = ScriptableObject.CreateInstance<AchievementScriptableObject>();
+        achievements.listAchievementInfo = new[] { new AchievementInfo { valueToComplete = 3 } };
+        return achievements;
+    }
+
     private static HomeSkinUI Home(int level, int tab)
     {
         Ads();
@@ -386,7 +393,8 @@ public class SkinShopTests
         {
             ("playerFire", Obj().AddComponent<SkeletonGraphic>()), ("headB25", Obj()), ("subInfor", Labeled("SubInfor")), ("skinShopNotif", Obj()),
             ("goldShopButton", Obj().AddComponent<Button>()), ("heartShopButton", Obj().AddComponent<Button>()), ("achievementNotif", Obj()),
-            ("petSkeleton", new GameObject("Pet", typeof(RectTransform), typeof(SkeletonGraphic)).GetComponent<SkeletonGraphic>()), ("dataPets", PetData()), ("skinShopTabIndex", tab)
+            ("petSkeleton", new GameObject("Pet", typeof(RectTransform), typeof(SkeletonGraphic)).GetComponent<SkeletonGraphic>()), ("dataPets", PetData()), ("skinShopTabIndex", tab),
+            ("achievementScriptable", Achievements())
         };
         foreach (string button in new[] { "SelectButton", "GetButton", "TryButton", "BuyButton", "DiceButton", "SelectLevelButton" })
         {
@@ -407,6 +415,10 @@ public class SkinShopTests
         Assert.Equal("Lv.2", Get<GameObject>(home, "subInfor").GetComponentInChildren<TextMeshProUGUI>().text);
         Assert.Equal("Rescue1", Get<SkeletonGraphic>(home, "playerFire").Skeleton.Skin.Name);
         Assert.True(Get<GameObject>(home, "skinShopNotif").activeSelf);
+        Assert.False(Get<GameObject>(home, "achievementNotif").activeSelf);
+        PlayerPrefs.SetInt("Achievement_" + default(TypeAchievement), 3);
+        home.SetSkin();
+        Assert.True(Get<GameObject>(home, "achievementNotif").activeSelf);
 
         home.TryClick();
         Assert.True(Get<GameObject>(home, "SelectButton").activeSelf);

@@ -143,13 +143,15 @@ public class HomeSkinUI : SingletonMonoBehaviour<HomeSkinUI>
     }
 
     /// <summary>
-    /// The shop's dot shows while an unlocked rescue or coin skin has not been seen.
+    /// The shop's dot shows while an unlocked rescue or coin skin has not been seen; the
+    /// achievements' dot while a completed achievement's reward waits.
     /// </summary>
     private void CheckNotif()
     {
         MainThemesData theme = GetSkin();
         skinShopNotif.SetActive(theme.rescue.Exists(s => s.IsUnlocked() && !GameData.GetDataBool(s.notifName))
             || theme.coin.Exists(s => s.IsUnlocked() && !GameData.GetDataBool(s.notifName)));
+        achievementNotif.SetActive(System.Array.Exists(achievementScriptable.listAchievementInfo, a => a.isCompleted && !a.giveReward));
     }
 
     public void GetClick()
