@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// A boss's lightning: after its delay it strikes for its duration, hurting the player it touches
-/// once, then calls back its end. Its reach (from left, width wide, up to top) and facing are kept
-/// for the art.
+/// once, then calls back its end. Its reach (from left, width wide, up to top) and facing are the
+/// art's: the beam object placed in the prefab covers them.
 /// </summary>
 public class LightningFire : MonoBehaviour
 {
@@ -17,23 +17,12 @@ public class LightningFire : MonoBehaviour
     private float timeLeft;
     private bool hasHit;
 
-    public float left;
-    public float width;
-    public float top;
-    public bool flipX;
-    public bool isBeam;
-
     public void Init(int damage, Action onEnd, float left, float width, float top, float delay, float duration, bool flipX, bool isBeam)
     {
         this.damage = damage;
         this.onEnd = onEnd;
-        this.left = left;
-        this.width = width;
-        this.top = top;
         this.delay = delay;
         this.timeLeft = duration;
-        this.flipX = flipX;
-        this.isBeam = isBeam;
         hasHit = false;
         if (beam != null)
         {
