@@ -152,6 +152,11 @@ public class Bosses6To9Tests
         context.gameObject.SetActive(true);
         GameObject drop = Inactive("Drop");
         GameObject[] dropped = Enumerable.Range(0, 2).Select(i => Inactive("Banana" + i)).ToArray();
+        foreach (GameObject banana in dropped)
+        {
+            Fields.Set(banana.AddComponent<BananaAttack1_Boss8>(), "animator", banana.AddComponent<Animator>());
+            Fields.Set(banana.GetComponent<BananaAttack1_Boss8>(), "timeShow", 0.5f);
+        }
         var attack1 = drop.AddComponent<BananaAttack1Manager>();
         Fields.Set(attack1, "bananas", dropped);
         Fields.Set(attack1, "posAttack1", new[] { At(40f, 5f), At(10f, 5f) });
@@ -184,6 +189,9 @@ public class Bosses6To9Tests
         Engine.Run(0.3f);
         Assert.Equal(new Vector3(10f, 5f, 0f), drop.transform.position);
         Assert.Single(dropped, b => b.activeSelf);
+        Assert.False(dropped.Single(b => b.activeSelf).GetComponent<Animator>().enabled);
+        Engine.Run(0.6f);
+        Assert.True(dropped.Single(b => b.activeSelf).GetComponent<Animator>().enabled);
         dropped[0].SetActive(true);
         dropped[1].SetActive(true);
         attack1.Play();
