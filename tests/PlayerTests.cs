@@ -289,8 +289,9 @@ public class PlayerTests
         bar.sizeDelta = new Vector2(100f, 10f);
         Fields.Set(boss, "heathValue", bar);
         bossObject.SetActive(true);
-        Engine.Run(1.5f);
+        Engine.Run(0.1f);
         Tap(KeyCode.J);
+        Assert.True(sword.gameObject.activeSelf);
         Engine.Touch(sword, boss.gameObject.AddComponent<BoxCollider2D>());
         Assert.Equal(70f, bar.sizeDelta.x, 3);
     }

@@ -348,6 +348,7 @@ public class FireController : SingletonMonoBehaviour<FireController>
         string attack = CharacterState.PlayerAttack[indexAnimAttack];
         indexAnimAttack = (indexAnimAttack + 1) % CharacterState.PlayerAttack.Length;
         timeCountDownCombo = 1f;
+        sword.checkDes = false;
         sword.gameObject.SetActive(true);
         playerAnimationControl.SetAnimationAttack(attack, CheckJumpWhenPlayAnimAttackEnd);
     }
@@ -361,6 +362,7 @@ public class FireController : SingletonMonoBehaviour<FireController>
         checkAttack = true;
         checkJumpAttack = true;
         m_Rigidbody2D.velocity = new Vector2(0f, -m_JumpForce * Time.fixedDeltaTime * 2f);
+        sword.checkDes = false;
         sword.gameObject.SetActive(true);
         playerAnimationControl.SetAnimationEndAttack(CharacterState.Jump_Attack, 1f, CheckJumpWhenPlayAnimAttackEnd);
     }

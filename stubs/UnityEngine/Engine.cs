@@ -195,6 +195,11 @@ namespace UnityEngine
 
         private static void Contact(Collider2D a, Collider2D b, string phase)
         {
+            // Only enabled colliders on active objects meet; an exit still reaches the side left.
+            if (phase != "Exit" && !(Touchable(a) && Touchable(b)))
+            {
+                return;
+            }
             bool trigger = a.isTrigger || b.isTrigger;
             foreach (var (self, other) in new[] { (a, b), (b, a) })
             {
@@ -209,6 +214,8 @@ namespace UnityEngine
                 }
             }
         }
+
+        private static bool Touchable(Collider2D collider) => collider != null && collider.enabled && collider.gameObject.activeInHierarchy;
 
         internal static void Log(LogType type, string message)
         {
