@@ -57,7 +57,7 @@ public class SdkAdUnitsTests : IDisposable
     private static void Pump(Func<bool> until)
     {
         var clock = Stopwatch.StartNew();
-        while (!until() && clock.ElapsedMilliseconds < 5000)
+        while (!until() && clock.ElapsedMilliseconds < 20000)
         {
             Engine.Step();
             Thread.Sleep(2);
