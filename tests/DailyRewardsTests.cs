@@ -21,48 +21,9 @@ public class DailyRewardsTests
         {
             Fields.Set(component, field.name, field.value);
         }
-        Fill(component);
+        Fields.Fill(component);
         go.SetActive(true);
         return component;
-    }
-
-    private static void Fill(Component owner)
-    {
-        for (Type t = owner.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-        {
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-            {
-                Type type = f.FieldType;
-                if (f.GetValue(owner) != null || !(type.Namespace ?? "").StartsWith("UnityEngine") && !(type.Namespace ?? "").StartsWith("TMPro") && !(type.Namespace ?? "").StartsWith("Spine"))
-                {
-                    continue;
-                }
-                if (type == typeof(GameObject))
-                {
-                    var go = new GameObject(f.Name);
-                    go.SetActive(false);
-                    f.SetValue(owner, go);
-                }
-                else if (type == typeof(Transform) || type == typeof(RectTransform))
-                {
-                    f.SetValue(owner, new GameObject(f.Name).AddComponent<RectTransform>());
-                }
-                else if (typeof(Component).IsAssignableFrom(type))
-                {
-                    var go = new GameObject(f.Name);
-                    go.AddComponent<RectTransform>();
-                    if (type == typeof(Button))
-                    {
-                        go.AddComponent<Image>();
-                    }
-                    f.SetValue(owner, go.AddComponent(type));
-                }
-                else if (type == typeof(Sprite))
-                {
-                    f.SetValue(owner, new Sprite());
-                }
-            }
-        }
     }
 
     private static T[] Many<T>(int count) where T : Component

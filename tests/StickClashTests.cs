@@ -34,7 +34,7 @@ public class StickClashTests
 
         GameObject go = Inactive("Manager");
         manager = go.AddComponent<GameStickClashManager>();
-        Fill(manager);
+        Fields.Fill(manager);
         manager.characterBoyController = new GameObject("Character").AddComponent<CharacterStickClashBoyController>();
         manager.enemyController = Enemy<CreepStickClashController>("StickMan");
         manager.bossController = Enemy<BossStickClashController>("Boss");
@@ -51,14 +51,14 @@ public class StickClashTests
         GameObject result = Inactive("Result");
         result.transform.SetParent(uiObject.transform);
         panel = result.AddComponent<StickClashResultPanel>();
-        Fill(panel);
+        Fields.Fill(panel);
         Fields.Set(panel, "swordSprites", new[] { new Sprite() });
         var character = new GameObject().AddComponent<CharacterStickClashAnimationController>();
-        Fill(character);
+        Fields.Fill(character);
         Fields.Set(character, "animationNames", Enumerable.Range(0, 27).Select(i => "win_" + i).ToArray());
         Fields.Set(panel, "characterStickClashAnimationController", character);
         Fields.Set(ui, "resultPanel", result);
-        Fill(ui);
+        Fields.Fill(ui);
         Fields.Set(ui, "note", Enumerable.Range(0, 4).Select(i => Inactive("note").AddComponent<RectTransform>()).ToArray());
         Get<RectTransform>(ui, "playerHealthBarFillRect").sizeDelta = new Vector2(300f, 20f);
         uiObject.SetActive(true);
@@ -93,44 +93,6 @@ public class StickClashTests
         Fields.Set(enemy, "shadowFakeObj", new GameObject("shadow"));
         go.SetActive(true);
         return enemy;
-    }
-
-    // Gives each empty engine-typed field (objects, texts, buttons, skeletons, ...) a new object,
-    // as the scene's references would.
-    private static void Fill(Component owner)
-    {
-        for (Type t = owner.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-        {
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-            {
-                Type type = f.FieldType;
-                if (f.GetValue(owner) != null || !(type.Namespace ?? "").StartsWith("UnityEngine") && !(type.Namespace ?? "").StartsWith("TMPro") && !(type.Namespace ?? "").StartsWith("Spine"))
-                {
-                    continue;
-                }
-                if (type == typeof(GameObject))
-                {
-                    f.SetValue(owner, Inactive(f.Name));
-                }
-                else if (type == typeof(Transform))
-                {
-                    f.SetValue(owner, new GameObject(f.Name).transform);
-                }
-                else if (typeof(Component).IsAssignableFrom(type))
-                {
-                    var go = new GameObject(f.Name);
-                    if (type == typeof(Button))
-                    {
-                        go.AddComponent<Image>();
-                    }
-                    f.SetValue(owner, go.AddComponent(type));
-                }
-                else if (type == typeof(Sprite))
-                {
-                    f.SetValue(owner, new Sprite());
-                }
-            }
-        }
     }
 
     private static T Get<T>(object owner, string field) where T : class

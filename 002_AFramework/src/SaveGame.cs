@@ -1,14 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Saved flags of the game: whether the ads were removed (1) or not (0).
+/// Saved flags of the game: whether the ads were removed (1) or not (0), read from the "AdShow"
+/// flag that the remove-ads purchase clears.
 /// </summary>
 public static class SaveGame
 {
-    public const string RemoveAdsKey = "RemoveAds";
-
     public static int getRemoveAds()
     {
-        return PlayerPrefs.GetInt(RemoveAdsKey, 0);
+        return PlayerPrefs.GetInt("AdShow", 1) == 0 ? 1 : 0;
     }
 }
