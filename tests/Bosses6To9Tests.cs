@@ -88,19 +88,6 @@ public class Bosses6To9Tests
         return t;
     }
 
-    private static object F(object target, string name)
-    {
-        for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-        {
-            var field = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
-            if (field != null)
-            {
-                return field.GetValue(target);
-            }
-        }
-        throw new System.MissingFieldException(name);
-    }
-
     private static string Anim(BossBase boss, int track = 0) => boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(track)?.ToString();
 
     private static void RunUntil(BossBase boss, string anim, float seconds, int track = 0)
@@ -208,13 +195,13 @@ public class Bosses6To9Tests
 
         // The charge stuns it; it runs to its own edge and is hurtable again.
         boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.CHARGE, 30 });
-        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+        Assert.Equal(70f, (float)Fields.Get<object>(boss, "bossHeath"));
         Assert.Equal("Stun1", Anim(boss));
         RunUntil(boss, "StunHit", 5f);
         Assert.InRange(boss.transform.position.x, -17f, -15f);
         Engine.Run(0.4f);
-        Assert.True(((GameObject)F(boss, "triggerPlayer")).activeSelf);
-        Assert.Equal("Enemy", ((GameObject)F(boss, "triggerPlayer")).tag);
+        Assert.True(((GameObject)Fields.Get<object>(boss, "triggerPlayer")).activeSelf);
+        Assert.Equal("Enemy", ((GameObject)Fields.Get<object>(boss, "triggerPlayer")).tag);
 
         // Under half its health, it leaps, comes back from the other side and may show the banner.
         boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.DOWNATTACK, 30 });
@@ -231,13 +218,13 @@ public class Bosses6To9Tests
 
         // Its first phase ends shielded, the next starts full, and its end defeats the boss.
         boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 40 });
-        Assert.False(((BossHPBar)F(boss, "LowBar")).gameObject.activeSelf);
+        Assert.False(((BossHPBar)Fields.Get<object>(boss, "LowBar")).gameObject.activeSelf);
         boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 40 });
         Engine.Run(1.1f);
-        Assert.Equal(100f, (float)F(boss, "bossHeath"));
-        Assert.Equal(2, (int)F(boss, "currentPhase"));
+        Assert.Equal(100f, (float)Fields.Get<object>(boss, "bossHeath"));
+        Assert.Equal(2, (int)Fields.Get<object>(boss, "currentPhase"));
         boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 100 });
-        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+        Assert.True(((GameObject)Fields.Get<object>(boss, "objCoinKillBoss")).activeSelf);
     }
 
     [Fact]
@@ -276,12 +263,12 @@ public class Bosses6To9Tests
         Assert.EndsWith("Attack1", Watch(boss, 3f, "Attack1"));
 
         Hit(boss);
-        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+        Assert.Equal(70f, (float)Fields.Get<object>(boss, "bossHeath"));
         Assert.Equal("StunHit", boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(1).ToString());
         Hit(boss);
         Hit(boss);
         Hit(boss);
-        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+        Assert.True(((GameObject)Fields.Get<object>(boss, "objCoinKillBoss")).activeSelf);
     }
 
     private static T Part<T>(string name) where T : Component
@@ -344,7 +331,7 @@ public class Bosses6To9Tests
         Engine.Run(1.1f);
         Assert.False(boss.isStun);
         Assert.Equal(1, Count("Mirror(Clone)"));
-        Assert.Equal(200, (int)F(boss, "hpMax"));
+        Assert.Equal(200, (int)Fields.Get<object>(boss, "hpMax"));
         Assert.True(controller.isImmunity);
         Engine.Run(1.6f);
         Assert.False(controller.isImmunity);
@@ -355,7 +342,7 @@ public class Bosses6To9Tests
         Engine.Step();
         Assert.Equal(0, Count("Mirror(Clone)"));
         Engine.Run(5.1f);
-        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+        Assert.True(((GameObject)Fields.Get<object>(boss, "objCoinKillBoss")).activeSelf);
     }
 
     [Fact]
@@ -409,7 +396,7 @@ public class Bosses6To9Tests
         RunUntil(boss, "StunLoop", 5f, 1);
         boss.TakeDameByPlayer(new object[] { 0 });
         boss.TakeDameByPlayer(new object[] { 0 });
-        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+        Assert.Equal(70f, (float)Fields.Get<object>(boss, "bossHeath"));
         Assert.Equal(0.1f, canvas.progressBarBossHP, 3);
         Engine.Run(0.4f);
         ProfileManager.gameSetup.profile_progress.progress_boss_has_energy = 0.95f;
@@ -423,6 +410,6 @@ public class Bosses6To9Tests
         boss.TakeDameByPlayer(new object[] { 0 });
         Engine.Run(0.4f);
         boss.TakeDameByPlayer(new object[] { 0 });
-        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+        Assert.True(((GameObject)Fields.Get<object>(boss, "objCoinKillBoss")).activeSelf);
     }
 }

@@ -102,20 +102,6 @@ public class BossesTests
         return t;
     }
 
-    // A field the boss's code set.
-    private static object F(object target, string name)
-    {
-        for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-        {
-            var field = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly);
-            if (field != null)
-            {
-                return field.GetValue(target);
-            }
-        }
-        throw new System.MissingFieldException(name);
-    }
-
     private static string Anim(BossBase boss) => boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(0)?.ToString();
 
     // The animations track 0 plays in turn over the seconds, stopping once the last one wanted
@@ -154,13 +140,13 @@ public class BossesTests
         Assert.False(dialogs[1].activeSelf);
 
         Hit(boss);
-        Assert.Equal(280f, ((RectTransform)F(boss, "heathValue")).sizeDelta.x, 3);
+        Assert.Equal(280f, ((RectTransform)Fields.Get<object>(boss, "heathValue")).sizeDelta.x, 3);
         Hit(boss);
         Hit(boss);
         Assert.True(GameController.Instance.isPlaying);
         Hit(boss);
-        Assert.Equal(0f, ((RectTransform)F(boss, "heathValue")).sizeDelta.x);
-        Assert.True(((GameObject)F(boss, "objCoinKillBoss")).activeSelf);
+        Assert.Equal(0f, ((RectTransform)Fields.Get<object>(boss, "heathValue")).sizeDelta.x);
+        Assert.True(((GameObject)Fields.Get<object>(boss, "objCoinKillBoss")).activeSelf);
         Assert.False(GameController.Instance.isPlaying);
         Assert.False(buttons.activeSelf);
         Assert.True(ManagerAds.Instance.bannerHeight > 0f);
@@ -205,12 +191,12 @@ public class BossesTests
         Assert.Equal(arrows.transform.position, arrow.transform.position);
 
         Engine.Run(1.2f);
-        Assert.True(((GameObject)F(boss, "stunObj")).activeSelf);
+        Assert.True(((GameObject)Fields.Get<object>(boss, "stunObj")).activeSelf);
         Hit(boss);
         Assert.Equal("StunHit", Anim(boss));
-        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+        Assert.Equal(70f, (float)Fields.Get<object>(boss, "bossHeath"));
         Engine.Run(2f);
-        Assert.False(((GameObject)F(boss, "stunObj")).activeSelf);
+        Assert.False(((GameObject)Fields.Get<object>(boss, "stunObj")).activeSelf);
     }
 
     [Fact]
@@ -233,8 +219,8 @@ public class BossesTests
         Engine.Step();
         Assert.True(noti1.activeSelf);
         Assert.Equal("Scream Stun StunLoop", Watch(boss, 3f, "StunLoop"));
-        Assert.Equal(spawn1.position, ((GameObject)F(boss, "enemy1")).transform.position);
-        Assert.Equal(spawn2.position, ((GameObject)F(boss, "enemy2")).transform.position);
+        Assert.Equal(spawn1.position, ((GameObject)Fields.Get<object>(boss, "enemy1")).transform.position);
+        Assert.Equal(spawn2.position, ((GameObject)Fields.Get<object>(boss, "enemy2")).transform.position);
 
         Hit(boss);
         Assert.Equal("StunHit Run", Watch(boss, 1.1f));
@@ -267,11 +253,11 @@ public class BossesTests
         Assert.True(Object.FindObjectsOfType<Rigidbody2D>().Count(b => b.name.StartsWith("Bullet(")) > 0);
         Assert.Equal(-2f, boss.transform.position.y);
         Hit(boss);
-        Assert.Equal(100f, (float)F(boss, "bossHeath"));
+        Assert.Equal(100f, (float)Fields.Get<object>(boss, "bossHeath"));
 
         Assert.Equal("StunLoop Idle Run", Watch(boss, 4f, "Run"));
         Hit(boss);
-        Assert.Equal(70f, (float)F(boss, "bossHeath"));
+        Assert.Equal(70f, (float)Fields.Get<object>(boss, "bossHeath"));
     }
 
     [Fact]
@@ -309,7 +295,7 @@ public class BossesTests
             Hit(boss);
         }
         Engine.Run(0.5f);
-        Assert.InRange(((SpriteRenderer)F(boss, "sprite")).color.a, 0.4f, 0.6f);
+        Assert.InRange(((SpriteRenderer)Fields.Get<object>(boss, "sprite")).color.a, 0.4f, 0.6f);
         Engine.Run(2f);
         Assert.False(boss.GetComponentInChildren<SkeletonAnimation>(true).gameObject.activeSelf);
         Engine.Run(3.1f);
@@ -353,7 +339,7 @@ public class BossesTests
         player.transform.position = new Vector3(12f, 1f, 0f);
         Assert.EndsWith("Attack2 Stun", Watch(boss, 20f, "Stun"));
         Assert.Equal(6f, boss.transform.position.x, 0);
-        Assert.Equal(67f, (float)F(boss, "bossHeath"));
+        Assert.Equal(67f, (float)Fields.Get<object>(boss, "bossHeath"));
         Assert.EndsWith("Run", Watch(boss, 2f, "Run"));
 
         float x = boss.transform.position.x;

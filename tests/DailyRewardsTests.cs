@@ -65,28 +65,23 @@ public class DailyRewardsTests
         return panel;
     }
 
-    private static T Get<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-    }
-
     [Fact]
     public void DailyLogin_ClaimGivesTheDaysRewardAndAdvancesTheDay()
     {
         Engine.Reset();
         Services();
         DailyRewards panel = Calendar(3);
-        DayOfReward[] cells = Get<DayOfReward[]>(panel, "listDay");
+        DayOfReward[] cells = Fields.Get<DayOfReward[]>(panel, "listDay");
 
-        Assert.Same(cells[1].rewardedFrameSprite, Get<Image>(cells[1], "frameReward").sprite);
-        Assert.Same(cells[2].canRewardFrameSprite, Get<Image>(cells[2], "frameReward").sprite);
-        Assert.Equal("+600", Get<TMPro.TextMeshProUGUI>(cells[2], "countRewardCoin").text);
+        Assert.Same(cells[1].rewardedFrameSprite, Fields.Get<Image>(cells[1], "frameReward").sprite);
+        Assert.Same(cells[2].canRewardFrameSprite, Fields.Get<Image>(cells[2], "frameReward").sprite);
+        Assert.Equal("+600", Fields.Get<TMPro.TextMeshProUGUI>(cells[2], "countRewardCoin").text);
 
-        Get<Button>(panel, "btnClaim").onClick.Invoke();
+        Fields.Get<Button>(panel, "btnClaim").onClick.Invoke();
         Assert.Equal(600, SaveData.Instance.Coin);
         Assert.Equal(4, PlayerPrefs.GetInt("days_From_Start"));
         Engine.Run(4.1f);
-        Assert.True(Get<Button>(panel, "getFree").gameObject.activeSelf);
+        Assert.True(Fields.Get<Button>(panel, "getFree").gameObject.activeSelf);
 
         PlayerPrefs.SetInt("days_From_Start", 7);
         panel.Claim();
@@ -103,7 +98,7 @@ public class DailyRewardsTests
         Services();
         DailyRewards panel = Calendar(1);
 
-        Get<Button>(panel, "btnClaimX2").onClick.Invoke();
+        Fields.Get<Button>(panel, "btnClaimX2").onClick.Invoke();
         Assert.Equal(400, SaveData.Instance.Coin);
         Assert.Equal(2, PlayerPrefs.GetInt("days_From_Start"));
 
@@ -147,7 +142,7 @@ public class DailyRewardsTests
         Assert.StartsWith("0:1:5", screen.textCDBonus.text);
 
         screen.DailyBounus();
-        Assert.True(Get<GameObject>(PopupManager.Instance, "popupMessage").activeSelf);
+        Assert.True(Fields.Get<GameObject>(PopupManager.Instance, "popupMessage").activeSelf);
 
         screen.DailyMission();
         Engine.Run(0.2f);
@@ -168,7 +163,7 @@ public class DailyRewardsTests
         screen.clam();
         Assert.Equal(7200, Config.addStamina);
         Assert.NotEqual(0, PlayerPrefsX.GetClam());
-        Assert.Equal("RECEIVE_TEXT 60", Get<Text>(PopupManager.Instance, "messageText").text);
+        Assert.Equal("RECEIVE_TEXT 60", Fields.Get<Text>(PopupManager.Instance, "messageText").text);
 
         int coinEvents = 0;
         screen.OnUpdateCoinEvent += () => coinEvents++;
@@ -178,7 +173,7 @@ public class DailyRewardsTests
 
         screen.buyItemSkip();
         Assert.Equal(10, Config.countItemSkip);
-        Assert.Equal("10", Get<Text>(HomeScreen.Instance, "textSkip").text);
+        Assert.Equal("10", Fields.Get<Text>(HomeScreen.Instance, "textSkip").text);
     }
 
     private static AchievementInfo Achievement(int index, TypeAchievement type, int target, TypeItem reward, int value, AchievementScriptableObject owner)
@@ -214,9 +209,9 @@ public class DailyRewardsTests
         PlayerPrefs.SetInt("Achievement_CompleteTheLevel", 1);
         AchievementsPanel panel = Achievements(out var rows);
 
-        Assert.Equal("1/4", Get<TMPro.TextMeshProUGUI>(rows[1], "progressValueText").text);
-        Assert.Equal(0.25f, Get<Image>(rows[1], "progressFillImage").fillAmount);
-        Button collect = Get<Button>(rows[0], "collectRewardButton");
+        Assert.Equal("1/4", Fields.Get<TMPro.TextMeshProUGUI>(rows[1], "progressValueText").text);
+        Assert.Equal(0.25f, Fields.Get<Image>(rows[1], "progressFillImage").fillAmount);
+        Button collect = Fields.Get<Button>(rows[0], "collectRewardButton");
         Assert.True(collect.gameObject.activeSelf);
 
         collect.onClick.Invoke();
@@ -226,8 +221,8 @@ public class DailyRewardsTests
         Assert.Equal(1, rows[0].transform.GetSiblingIndex());
         Assert.False(collect.gameObject.activeSelf);
 
-        Get<Button>(panel, "closePanelButton").onClick.Invoke();
-        Assert.True(Get<Animator>(panel, "animator").GetBool("end_Show"));
+        Fields.Get<Button>(panel, "closePanelButton").onClick.Invoke();
+        Assert.True(Fields.Get<Animator>(panel, "animator").GetBool("end_Show"));
     }
 
     [Fact]
@@ -238,7 +233,7 @@ public class DailyRewardsTests
         PlayerPrefs.SetInt("Achievement_CompleteTheLevel", 4);
         Achievements(out var rows);
 
-        Get<Button>(rows[1], "collectX2RewardButton").onClick.Invoke();
+        Fields.Get<Button>(rows[1], "collectX2RewardButton").onClick.Invoke();
         Assert.Equal(4, SaveData.Instance.Heart);
         Assert.True(rows[1].IsRewardCollected());
     }
@@ -255,7 +250,7 @@ public class DailyRewardsTests
         panel.gameObject.SetActive(true);
         Assert.True(panel.gameObject.activeSelf);
         panel.ClickStarButton(5);
-        Assert.Equal(Vector3.one, Get<Button>(panel, "rateBtn").transform.localScale);
+        Assert.Equal(Vector3.one, Fields.Get<Button>(panel, "rateBtn").transform.localScale);
         panel.btnYesRate();
         Assert.True(Global.HasRated);
         Assert.Equal("rate_app", FirebaseAnalytics.Logged.Last().Name);
@@ -298,14 +293,14 @@ public class DailyRewardsTests
         Services();
         TimeRewardUI ui = Make<TimeRewardUI>(("rewardCoin", 50), ("waitSeconds", 90f));
         Engine.Step();
-        Button button = Get<Button>(ui, "watchAdsBtn");
+        Button button = Fields.Get<Button>(ui, "watchAdsBtn");
         Assert.True(button.interactable);
 
         button.onClick.Invoke();
         Engine.Step();
         Assert.Equal(50, SaveData.Instance.Coin);
         Assert.False(button.interactable);
-        Assert.StartsWith("01:", Get<Text>(ui, "timeCountDownText").text);
+        Assert.StartsWith("01:", Fields.Get<Text>(ui, "timeCountDownText").text);
     }
 
     [Fact]
@@ -358,28 +353,28 @@ public class DailyRewardsTests
         Services();
         PlayerPrefs.SetInt("DiceCurrentSlot", 3);
         DicePanel panel = Dice(1200);
-        var slot = Get<System.Collections.Generic.List<RollDiceSlotItemController>>(panel, "listRollDiceSlotItemControllers")[1];
-        Assert.Equal("1.5K", Get<TMPro.TextMeshProUGUI>(slot, "rewardCoinValueText").text);
-        Assert.Equal("1.2K", Get<TMPro.TextMeshProUGUI>(panel, "coinGetMoreDiceWithCoinText").text);
-        Assert.Equal("1", Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
+        var slot = Fields.Get<System.Collections.Generic.List<RollDiceSlotItemController>>(panel, "listRollDiceSlotItemControllers")[1];
+        Assert.Equal("1.5K", Fields.Get<TMPro.TextMeshProUGUI>(slot, "rewardCoinValueText").text);
+        Assert.Equal("1.2K", Fields.Get<TMPro.TextMeshProUGUI>(panel, "coinGetMoreDiceWithCoinText").text);
+        Assert.Equal("1", Fields.Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
 
-        Get<Button>(panel, "rollButton").onClick.Invoke();
+        Fields.Get<Button>(panel, "rollButton").onClick.Invoke();
         Wait(7f);
-        int side = Get<int>(panel, "randomDiceSide");
+        int side = Fields.Get<int>(panel, "randomDiceSide");
         Assert.Equal((3 + side) % 4, PlayerPrefs.GetInt("DiceCurrentSlot"));
-        Assert.Equal(new Vector2(100f * ((3 + side) % 4), 0f), Get<RectTransform>(panel, "charImage").anchoredPosition);
+        Assert.Equal(new Vector2(100f * ((3 + side) % 4), 0f), Fields.Get<RectTransform>(panel, "charImage").anchoredPosition);
         Assert.Equal(3, SaveData.Instance.Heart);
-        Assert.Equal("1/2", Get<TMPro.TextMeshProUGUI>(panel, "lapsProgressValueText").text);
-        var lapRow = Get<System.Collections.Generic.List<RewardLapsItemSlotController>>(panel, "listRewardLapsItems")[0];
-        Assert.Same(Get<Sprite>(lapRow, "buttonGraySprite"), Get<Image>(lapRow, "buttonImage").sprite);
-        Assert.True(Get<GameObject>(panel, "rewardDicePanel").activeSelf);
-        Assert.Equal("3K", Get<TMPro.TextMeshProUGUI>(panel, "rewardX2ValueText").text);
-        Assert.True(Get<Button>(panel, "noThanksButton").gameObject.activeSelf);
+        Assert.Equal("1/2", Fields.Get<TMPro.TextMeshProUGUI>(panel, "lapsProgressValueText").text);
+        var lapRow = Fields.Get<System.Collections.Generic.List<RewardLapsItemSlotController>>(panel, "listRewardLapsItems")[0];
+        Assert.Same(Fields.Get<Sprite>(lapRow, "buttonGraySprite"), Fields.Get<Image>(lapRow, "buttonImage").sprite);
+        Assert.True(Fields.Get<GameObject>(panel, "rewardDicePanel").activeSelf);
+        Assert.Equal("3K", Fields.Get<TMPro.TextMeshProUGUI>(panel, "rewardX2ValueText").text);
+        Assert.True(Fields.Get<Button>(panel, "noThanksButton").gameObject.activeSelf);
 
-        Get<Button>(panel, "rewardNormalButton").onClick.Invoke();
+        Fields.Get<Button>(panel, "rewardNormalButton").onClick.Invoke();
         Assert.Equal(1500, SaveData.Instance.Coin);
-        Assert.False(Get<GameObject>(panel, "rewardDicePanel").activeSelf);
-        Assert.True(Get<Button>(panel, "getMoreDiceWithAdsButton").gameObject.activeSelf);
+        Assert.False(Fields.Get<GameObject>(panel, "rewardDicePanel").activeSelf);
+        Assert.True(Fields.Get<Button>(panel, "getMoreDiceWithAdsButton").gameObject.activeSelf);
     }
 
     [Fact]
@@ -391,26 +386,26 @@ public class DailyRewardsTests
         SaveData.Instance.AddedCoin(100, false);
         DicePanel panel = Dice(100);
 
-        Get<Button>(panel, "getMoreDiceWithCoinButton").onClick.Invoke();
-        Get<Button>(panel, "getMoreDiceWithAdsButton").onClick.Invoke();
+        Fields.Get<Button>(panel, "getMoreDiceWithCoinButton").onClick.Invoke();
+        Fields.Get<Button>(panel, "getMoreDiceWithAdsButton").onClick.Invoke();
         Assert.Equal(0, SaveData.Instance.Coin);
-        Assert.Equal("5", Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
+        Assert.Equal("5", Fields.Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
 
-        Get<Button>(panel, "rollButton").onClick.Invoke();
+        Fields.Get<Button>(panel, "rollButton").onClick.Invoke();
         Wait(4.5f);
         int coins = SaveData.Instance.Coin;
-        Get<Button>(panel, "rewardx2WithAdsButton").onClick.Invoke();
+        Fields.Get<Button>(panel, "rewardx2WithAdsButton").onClick.Invoke();
         Assert.Equal(coins + 3000, SaveData.Instance.Coin);
 
-        Get<Button>(panel, "rollButton").onClick.Invoke();
+        Fields.Get<Button>(panel, "rollButton").onClick.Invoke();
         Wait(4.5f);
         coins = SaveData.Instance.Coin;
-        Get<Button>(panel, "noThanksButton").onClick.Invoke();
+        Fields.Get<Button>(panel, "noThanksButton").onClick.Invoke();
         Assert.Equal(coins, SaveData.Instance.Coin);
-        Assert.Equal("3", Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
+        Assert.Equal("3", Fields.Get<TMPro.TextMeshProUGUI>(panel, "diceValueText").text);
 
-        Get<Button>(panel, "closePanelButton").onClick.Invoke();
-        Assert.True(Get<Animator>(panel, "animator").GetBool("Close"));
+        Fields.Get<Button>(panel, "closePanelButton").onClick.Invoke();
+        Assert.True(Fields.Get<Animator>(panel, "animator").GetBool("Close"));
     }
     [Fact]
     public void DailyQuests_ClaimByAdResetAndGiftBoxes()

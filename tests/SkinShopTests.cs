@@ -274,11 +274,6 @@ public class SkinShopTests
         return shop;
     }
 
-    private static T Get<T>(object target, string field)
-    {
-        return (T)target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
-    }
-
     [Fact]
     public void ShopTabsSwitchAndTilesShowLockLevelAndNotice()
     {
@@ -286,17 +281,17 @@ public class SkinShopTests
         SkinShopMgr shop = Shop(3, 0);
 
         shop.SelectTab(1);
-        Assert.True(Get<GameObject>(shop, "rescueScroll").activeSelf && Get<GameObject>(shop, "rescueTabOn").activeSelf);
-        Assert.False(Get<GameObject>(shop, "premiumScroll").activeSelf || Get<GameObject>(shop, "skillScroll").activeSelf);
-        var tiles = Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinRescueItems");
-        Assert.False(Get<GameObject>(tiles[2], "lockObject").activeSelf);
-        Assert.True(Get<GameObject>(tiles[4], "lockObject").activeSelf && Get<GameObject>(tiles[4], "notificationImage").activeSelf);
-        Assert.Equal("Lv.5", Get<TextMeshProUGUI>(tiles[4], "unlockLevelInfoText").text);
-        Assert.True(Get<GameObject>(shop, "rescueNotifiObject").activeSelf);
+        Assert.True(Fields.Get<GameObject>(shop, "rescueScroll").activeSelf && Fields.Get<GameObject>(shop, "rescueTabOn").activeSelf);
+        Assert.False(Fields.Get<GameObject>(shop, "premiumScroll").activeSelf || Fields.Get<GameObject>(shop, "skillScroll").activeSelf);
+        var tiles = Fields.Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinRescueItems");
+        Assert.False(Fields.Get<GameObject>(tiles[2], "lockObject").activeSelf);
+        Assert.True(Fields.Get<GameObject>(tiles[4], "lockObject").activeSelf && Fields.Get<GameObject>(tiles[4], "notificationImage").activeSelf);
+        Assert.Equal("Lv.5", Fields.Get<TextMeshProUGUI>(tiles[4], "unlockLevelInfoText").text);
+        Assert.True(Fields.Get<GameObject>(shop, "rescueNotifiObject").activeSelf);
 
         shop.SelectTab(3);
-        Assert.True(Get<GameObject>(shop, "skillScroll").activeSelf && !Get<GameObject>(shop, "rescueScroll").activeSelf);
-        Assert.True(Get<GameObject>(Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinWeaponItems")[0], "checkObject").activeSelf == false);
+        Assert.True(Fields.Get<GameObject>(shop, "skillScroll").activeSelf && !Fields.Get<GameObject>(shop, "rescueScroll").activeSelf);
+        Assert.True(Fields.Get<GameObject>(Fields.Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinWeaponItems")[0], "checkObject").activeSelf == false);
     }
 
     [Fact]
@@ -305,7 +300,7 @@ public class SkinShopTests
         Engine.Reset();
         SkinShopMgr shop = Shop(9, 150);
         shop.SelectTab(1);
-        Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinRescueItems")[2].ItemClick();
+        Fields.Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinRescueItems")[2].ItemClick();
         shop.SelectSkinClick();
         Assert.Equal("Rescue2", GameData.GetDataString("CurrentTheme"));
 
@@ -314,7 +309,7 @@ public class SkinShopTests
         shop.CheckSkin(9, SkinShopType.Coin);
         PlayerPrefs.SetInt("Coin", 50);
         shop.SelectSkinClick();
-        Assert.True(Get<GameObject>(shop, "coinRequest").activeSelf);
+        Assert.True(Fields.Get<GameObject>(shop, "coinRequest").activeSelf);
         Assert.Equal("Rescue2", GameData.GetDataString("CurrentTheme"));
 
         PlayerPrefs.SetInt("Coin", 150);
@@ -333,7 +328,7 @@ public class SkinShopTests
         }
         SkinShopMgr shop = Shop(9, 0);
         shop.SelectTab(1);
-        SkeletonGraphic fire = Get<SkeletonGraphic>(shop, "playerFire");
+        SkeletonGraphic fire = Fields.Get<SkeletonGraphic>(shop, "playerFire");
 
         shop.CheckSkin(9, SkinShopType.Rescue);
         Engine.Run(0.5f);
@@ -345,20 +340,20 @@ public class SkinShopTests
         shop.CheckSkin(8, SkinShopType.Rescue);
         shop.GetAdsClick();
         Assert.Equal("Rescue8", GameData.GetDataString("CurrentTheme"));
-        Assert.False(Get<GameObject>(LoadingFX.Instance, "loadingPanel").activeSelf);
+        Assert.False(Fields.Get<GameObject>(LoadingFX.Instance, "loadingPanel").activeSelf);
 
         shop.OpenPremiumInfo();
-        Animator animator = Get<Animator>(shop, "animator");
+        Animator animator = Fields.Get<Animator>(shop, "animator");
         Assert.True(animator.gameObject.activeSelf && animator.GetBool("Open"));
 
         shop.SelectTab(0);
         shop.CheckSkin(0, SkinShopType.Premium);
         Engine.Run(0.5f);
-        Assert.True(Get<GameObject>(shop, "buyRandomButton").activeSelf);
+        Assert.True(Fields.Get<GameObject>(shop, "buyRandomButton").activeSelf);
         shop.StartRandom();
         Engine.Step();
         shop.ClosePanelAnim();
-        Assert.True(shop.randoming && animator.gameObject.activeSelf && Get<GameObject>(ToastMgr.Instance, "panel").activeSelf);
+        Assert.True(shop.randoming && animator.gameObject.activeSelf && Fields.Get<GameObject>(ToastMgr.Instance, "panel").activeSelf);
         Engine.Run(10f);
         Assert.False(shop.randoming);
         Assert.Equal("Coin0", GameData.GetDataString("CurrentTheme"));
@@ -411,24 +406,24 @@ public class SkinShopTests
         Engine.Reset();
         PlayerPrefs.SetInt("Rescue0", 1);
         HomeSkinUI home = Home(0, 1);
-        Assert.True(Get<GameObject>(home, "SelectLevelButton").activeSelf && Get<GameObject>(home, "TryButton").activeSelf && !Get<GameObject>(home, "GetButton").activeSelf);
-        Assert.Equal("Lv.2", Get<GameObject>(home, "subInfor").GetComponentInChildren<TextMeshProUGUI>().text);
-        Assert.Equal("Rescue1", Get<SkeletonGraphic>(home, "playerFire").Skeleton.Skin.Name);
-        Assert.True(Get<GameObject>(home, "skinShopNotif").activeSelf);
-        Assert.False(Get<GameObject>(home, "achievementNotif").activeSelf);
+        Assert.True(Fields.Get<GameObject>(home, "SelectLevelButton").activeSelf && Fields.Get<GameObject>(home, "TryButton").activeSelf && !Fields.Get<GameObject>(home, "GetButton").activeSelf);
+        Assert.Equal("Lv.2", Fields.Get<GameObject>(home, "subInfor").GetComponentInChildren<TextMeshProUGUI>().text);
+        Assert.Equal("Rescue1", Fields.Get<SkeletonGraphic>(home, "playerFire").Skeleton.Skin.Name);
+        Assert.True(Fields.Get<GameObject>(home, "skinShopNotif").activeSelf);
+        Assert.False(Fields.Get<GameObject>(home, "achievementNotif").activeSelf);
         PlayerPrefs.SetInt("Achievement_" + default(TypeAchievement), 3);
         home.SetSkin();
-        Assert.True(Get<GameObject>(home, "achievementNotif").activeSelf);
+        Assert.True(Fields.Get<GameObject>(home, "achievementNotif").activeSelf);
 
         home.TryClick();
-        Assert.True(Get<GameObject>(home, "SelectButton").activeSelf);
+        Assert.True(Fields.Get<GameObject>(home, "SelectButton").activeSelf);
 
         GameController.ShareInstance.playerData.level = 1;
         home.SetSkin();
-        Assert.True(Get<GameObject>(home, "GetButton").activeSelf);
+        Assert.True(Fields.Get<GameObject>(home, "GetButton").activeSelf);
         home.GetClick();
         Assert.Equal("Rescue1", GameData.GetDataString("CurrentTheme"));
-        Assert.Equal("Rescue2", Get<SkeletonGraphic>(home, "playerFire").Skeleton.Skin.Name);
+        Assert.Equal("Rescue2", Fields.Get<SkeletonGraphic>(home, "playerFire").Skeleton.Skin.Name);
     }
 
     [Fact]
@@ -438,20 +433,20 @@ public class SkinShopTests
         PlayerPrefs.SetInt(PetUIManager.PetUsingKey, 1);
         PlayerPrefs.SetInt("Coin", 50);
         HomeSkinUI home = Home(5, 2);
-        Assert.True(Get<GameObject>(home, "BuyButton").activeSelf);
+        Assert.True(Fields.Get<GameObject>(home, "BuyButton").activeSelf);
         home.BuyClick();
         Assert.Equal(50, SaveData.Instance.Coin);
-        Assert.True(Get<GameObject>(ToastMgr.Instance, "panel").activeSelf);
+        Assert.True(Fields.Get<GameObject>(ToastMgr.Instance, "panel").activeSelf);
 
         PlayerPrefs.SetInt("Coin", 150);
         home.BuyClick();
         Assert.Equal(50, SaveData.Instance.Coin);
         Assert.Equal("Coin0", GameData.GetDataString("CurrentTheme"));
 
-        Get<Button>(home, "goldShopButton").onClick.Invoke();
+        Fields.Get<Button>(home, "goldShopButton").onClick.Invoke();
         Assert.True(shopController.SC.detailGold.activeSelf);
 
-        RectTransform pet = Get<SkeletonGraphic>(home, "petSkeleton").GetComponent<RectTransform>();
+        RectTransform pet = Fields.Get<SkeletonGraphic>(home, "petSkeleton").GetComponent<RectTransform>();
         Assert.True(pet.gameObject.activeSelf);
         Engine.Run(1f);
         Assert.NotEqual(Vector2.zero, pet.anchoredPosition);
@@ -463,14 +458,14 @@ public class SkinShopTests
         Engine.Reset();
         Ads();
         var skin = Make<GetSkinAdsHome>(true, ("playerFire", Obj().AddComponent<SkeletonGraphic>()), ("skinList", new[] { 4, 7 }), ("heathButton", Obj("Heart")));
-        SkeletonGraphic fire = Get<SkeletonGraphic>(skin, "playerFire");
+        SkeletonGraphic fire = Fields.Get<SkeletonGraphic>(skin, "playerFire");
         Assert.Equal("4", fire.Skeleton.Skin.Name);
 
         skin.GetSkinAds();
         Assert.Equal(1, PlayerPrefs.GetInt(PlayerController.SKIN + "_4"));
         Assert.Equal("7", fire.Skeleton.Skin.Name);
         skin.GetSkinAds();
-        Assert.True(Get<GameObject>(skin, "heathButton").activeSelf);
+        Assert.True(Fields.Get<GameObject>(skin, "heathButton").activeSelf);
     }
 
     // A library skin whose default skin puts its own hat on.

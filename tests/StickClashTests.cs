@@ -60,7 +60,7 @@ public class StickClashTests
         Fields.Set(ui, "resultPanel", result);
         Fields.Fill(ui);
         Fields.Set(ui, "note", Enumerable.Range(0, 4).Select(i => Inactive("note").AddComponent<RectTransform>()).ToArray());
-        Get<RectTransform>(ui, "playerHealthBarFillRect").sizeDelta = new Vector2(300f, 20f);
+        Fields.Get<RectTransform>(ui, "playerHealthBarFillRect").sizeDelta = new Vector2(300f, 20f);
         uiObject.SetActive(true);
         Engine.Step(0.02f);
     }
@@ -95,22 +95,9 @@ public class StickClashTests
         return enemy;
     }
 
-    private static T Get<T>(object owner, string field) where T : class
-    {
-        for (Type t = owner.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (f != null)
-            {
-                return (T)f.GetValue(owner);
-            }
-        }
-        throw new MissingFieldException(field);
-    }
+    private string Text(object owner, string field) => Fields.Get<TMP_Text>(owner, field).text;
 
-    private string Text(object owner, string field) => Get<TMP_Text>(owner, field).text;
-
-    private void Click(object owner, string field) => Get<Button>(owner, field).onClick.Invoke();
+    private void Click(object owner, string field) => Fields.Get<Button>(owner, field).onClick.Invoke();
 
     private void FightStep()
     {
@@ -136,7 +123,7 @@ public class StickClashTests
         Assert.Equal("DAMAGE 30", Text(ui, "characterStrengthText"));
         Assert.Equal("LV.4", Text(ui, "enemyStrengthText"));
         Assert.Equal("ENEMY 40", Text(ui, "enemyLevelText"));
-        Assert.True(Get<GameObject>(ui, "upgradePanel").activeSelf);
+        Assert.True(Fields.Get<GameObject>(ui, "upgradePanel").activeSelf);
     }
 
     [Fact]
@@ -158,7 +145,7 @@ public class StickClashTests
 
         Assert.Equal(100, DataStickClashController.Instance().Coin);
         Assert.Equal(2, PlayerPrefs.GetInt(Constants.KEY_LEVEL));
-        Assert.True(Get<GameObject>(panel, "winPopup").activeSelf);
+        Assert.True(Fields.Get<GameObject>(panel, "winPopup").activeSelf);
         Assert.Equal("LEVEL COMPLETE", Text(panel, "resultTitleText"));
         Assert.Equal("+100", Text(panel, "currentCoinEarnStepValueText"));
     }
@@ -171,13 +158,13 @@ public class StickClashTests
         FightStep();
 
         Assert.True(manager.isLose);
-        Assert.True(Get<GameObject>(ui, "resultPanel").activeSelf);
-        Assert.True(Get<GameObject>(panel, "losePopup").activeSelf);
+        Assert.True(Fields.Get<GameObject>(ui, "resultPanel").activeSelf);
+        Assert.True(Fields.Get<GameObject>(panel, "losePopup").activeSelf);
         Assert.Equal("LEVEL FAILED", Text(panel, "resultTitleText"));
 
         Click(panel, "replayButton");
         Engine.Step(0.02f);
-        Assert.False(Get<GameObject>(ui, "resultPanel").activeSelf);
+        Assert.False(Fields.Get<GameObject>(ui, "resultPanel").activeSelf);
         Assert.Equal(1, manager.currentGameLevel);
         Assert.False(manager.isLose);
         Assert.Equal(0, DataStickClashController.Instance().Coin);
@@ -190,15 +177,15 @@ public class StickClashTests
 
         Click(ui, "upgradeButton");
         Assert.Equal(1, manager.characterLevel);
-        Assert.True(Get<GameObject>(ui, "coinRequestPanel").activeSelf);
-        Assert.Same(ui.grayButtonSprite, Get<Button>(ui, "upgradeButton").GetComponent<Image>().sprite);
+        Assert.True(Fields.Get<GameObject>(ui, "coinRequestPanel").activeSelf);
+        Assert.Same(ui.grayButtonSprite, Fields.Get<Button>(ui, "upgradeButton").GetComponent<Image>().sprite);
 
         DataStickClashController.Instance().GainCoin(10);
         Click(ui, "upgradeButton");
         Assert.Equal(2, manager.characterLevel);
         Assert.Equal(20, manager.characterStrength);
         Assert.Equal(0, DataStickClashController.Instance().Coin);
-        Assert.False(Get<GameObject>(ui, "upgradePanel").activeSelf);
+        Assert.False(Fields.Get<GameObject>(ui, "upgradePanel").activeSelf);
 
         Click(ui, "upgradeWithAdsButton");
         Assert.Equal(4, manager.characterLevel);
@@ -232,13 +219,13 @@ public class StickClashTests
         FightStep();
         Engine.Run(1f);
 
-        Assert.True(Get<GameObject>(ui, "openChestPanel").activeSelf);
+        Assert.True(Fields.Get<GameObject>(ui, "openChestPanel").activeSelf);
         Assert.Equal(500, DataStickClashController.Instance().Coin);
 
         Click(panel, "x2CoinRewardButton");
         Engine.Step(0.02f);
         Assert.Equal(1000, DataStickClashController.Instance().Coin);
-        Assert.False(Get<GameObject>(ui, "resultPanel").activeSelf);
+        Assert.False(Fields.Get<GameObject>(ui, "resultPanel").activeSelf);
         Assert.Equal(6, manager.currentGameLevel);
     }
 
@@ -258,14 +245,14 @@ public class StickClashTests
         Click(panel, "getAdsRewardButton");
         Assert.Equal(120, DataStickClashController.Instance().Coin);
 
-        Assert.False(Get<Button>(panel, "noThanksButton").gameObject.activeSelf);
+        Assert.False(Fields.Get<Button>(panel, "noThanksButton").gameObject.activeSelf);
         Engine.Run(2f);
         Click(panel, "noThanksButton");
         Engine.Step(0.02f);
         Assert.Equal(2, manager.currentGameLevel);
         Assert.Equal(1, manager.currentGameStepOfLevel);
         Assert.Equal("LEVEL 2", Text(ui, "levelGameText"));
-        Assert.False(Get<GameObject>(ui, "resultPanel").activeSelf);
+        Assert.False(Fields.Get<GameObject>(ui, "resultPanel").activeSelf);
     }
 
     [Fact]
@@ -274,9 +261,9 @@ public class StickClashTests
         Build(level: 1, characterLevel: 3);
 
         // Strength 30 against 10: the player's three quarters of a 300 wide bar, the enemy the rest.
-        Assert.Equal(225f, Get<RectTransform>(ui, "playerHealthBarFillRect").sizeDelta.x, 3);
-        Assert.Equal(75f, Get<RectTransform>(ui, "enemyHealthBarFillRect").sizeDelta.x, 3);
-        var note = Get<RectTransform[]>(ui, "note");
+        Assert.Equal(225f, Fields.Get<RectTransform>(ui, "playerHealthBarFillRect").sizeDelta.x, 3);
+        Assert.Equal(75f, Fields.Get<RectTransform>(ui, "enemyHealthBarFillRect").sizeDelta.x, 3);
+        var note = Fields.Get<RectTransform[]>(ui, "note");
         Assert.True(note[1].gameObject.activeSelf);
         Assert.False(note[0].gameObject.activeSelf);
 
@@ -285,8 +272,8 @@ public class StickClashTests
         Assert.Same(manager.creepSkinList[1], manager.enemySke.skeletonDataAsset);
         Assert.Equal("Zombie-2/idle", AnimationDefine.ANIMATION_CREEP_IDLE);
         FightStep();
-        Assert.True(Get<SkeletonGraphic>(ui, "bossSke").gameObject.activeSelf);
-        Assert.Contains(Get<SkeletonGraphic>(ui, "bossSke").skeletonDataAsset, manager.bossSkinList);
+        Assert.True(Fields.Get<SkeletonGraphic>(ui, "bossSke").gameObject.activeSelf);
+        Assert.Contains(Fields.Get<SkeletonGraphic>(ui, "bossSke").skeletonDataAsset, manager.bossSkinList);
 
         Engine.AddScene(SceneName.MAIN_MENU, () => { });
         Click(ui, "homeButton");

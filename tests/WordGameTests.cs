@@ -105,11 +105,11 @@ public class WordGameTests
         Assert.False(a.gameObject.activeSelf);
         LetterSlotController slot = Slots[1];
         Assert.True(slot.gameObject.activeSelf);
-        Assert.Equal("Agreen", ((Image)Field(slot, "letterDisplay")).sprite.name);
+        Assert.Equal("Agreen", ((Image)Fields.Get<object>(slot, "letterDisplay")).sprite.name);
         Assert.False(WordInGameManager.Instance.IsWordComplete());
 
         Load("Level");
-        Assert.Equal(new[] { false, true, false }, Slots.Select(s => s.gameObject.activeSelf && ((Image)Field(s, "letterDisplay")).enabled));
+        Assert.Equal(new[] { false, true, false }, Slots.Select(s => s.gameObject.activeSelf && ((Image)Fields.Get<object>(s, "letterDisplay")).enabled));
         // The two letters left take the level's first items; the third item is hidden.
         Assert.Equal(new[] { "Cgreen", "Tgreen" }, new[] { 0, 1 }.Select(i => Item(i).GetComponent<SpriteRenderer>().sprite.name));
         Assert.False(letters[2].gameObject.activeSelf);
@@ -212,5 +212,4 @@ public class WordGameTests
         Assert.False(MainMenuManager.isWordComplete);
     }
 
-    private static object Field(object target, string name) => target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
 }
