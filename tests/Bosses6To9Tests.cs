@@ -118,6 +118,19 @@ public class Bosses6To9Tests
 
     private static void Hit(BossBase boss) => boss.TakeDameByPlayer(new object[] { 30, null, Vector2.zero });
 
+    // The player's sword touching the boss's body, as a swing does; the damage is the player's,
+    // when given.
+    private static void Sword(BossBase boss, int damage = -1)
+    {
+        if (damage >= 0)
+        {
+            Fields.Set(boss, "playerDamage", damage);
+        }
+        var sword = new GameObject("Sword") { layer = 12, tag = TagName.Item };
+        sword.AddComponent<StopBulletCtr>();
+        Engine.Touch(sword.AddComponent<BoxCollider2D>(), boss.gameObject.AddComponent<BoxCollider2D>());
+    }
+
     private static BossHPBar Bar()
     {
         var bar = Inactive("HPBar").AddComponent<BossHPBar>();
@@ -217,7 +230,7 @@ public class Bosses6To9Tests
         Assert.True(ManagerAds.Instance.isBannerAutoShow);
 
         // Its first phase ends shielded, the next starts full, and its end defeats the boss.
-        boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 40 });
+        Sword(boss, 40);
         Assert.False(((BossHPBar)Fields.Get<object>(boss, "LowBar")).gameObject.activeSelf);
         boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 40 });
         Engine.Run(1.1f);
@@ -336,7 +349,7 @@ public class Bosses6To9Tests
         Engine.Run(1.6f);
         Assert.False(controller.isImmunity);
 
-        boss.TakeDameByPlayer(new object[] { 30 });
+        Sword(boss, 30);
         Assert.Equal(70, boss.HP);
         boss.TakeDameByPlayer(new object[] { 70 });
         Engine.Step();
@@ -394,8 +407,8 @@ public class Bosses6To9Tests
         Engine.Run(2.2f);
         Assert.True(boss.transform.position.x > -1f);
         RunUntil(boss, "StunLoop", 5f, 1);
-        boss.TakeDameByPlayer(new object[] { 0 });
-        boss.TakeDameByPlayer(new object[] { 0 });
+        Sword(boss);
+        Sword(boss);
         Assert.Equal(70f, (float)Fields.Get<object>(boss, "bossHeath"));
         Assert.Equal(0.1f, canvas.progressBarBossHP, 3);
         Engine.Run(0.4f);

@@ -225,13 +225,17 @@ public class BossBase : MonoBehaviour
 		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
 		{
 			component.checkDes = true;
-			this.TakeDameByPlayer(new object[]
-			{
-				this.enemyName,
-				component.Type,
-				new Vector2(Mathf.Sign(base.transform.position.x - coll.transform.position.x), 0f)
-			});
+			this.TakeDameByPlayer(this.SwordHit(component, new Vector2(Mathf.Sign(base.transform.position.x - coll.transform.position.x), 0f)));
 		}
+	}
+
+	/// <summary>
+	/// What a sword hit hands TakeDameByPlayer: the boss's name, the sword's bullet type and the
+	/// push away from the sword; a boss that reads its hits another way says so.
+	/// </summary>
+	protected virtual object[] SwordHit(StopBulletCtr sword, Vector2 push)
+	{
+		return new object[] { this.enemyName, sword.Type, push };
 	}
 
 	protected bool CheckCurrentState(BossBase.BossState state)

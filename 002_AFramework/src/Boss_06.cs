@@ -383,6 +383,12 @@ public class Boss_06 : BossBase
     }
     #endregion
     #region TakeDameByPlayer
+    // A hit is read as the damage it does.
+    protected override object[] SwordHit(StopBulletCtr sword, Vector2 push)
+    {
+        return new object[] { playerDamage };
+    }
+
     public override void TakeDameByPlayer(object[] _value)
     {
 	    // An immune or dead boss takes no hit.

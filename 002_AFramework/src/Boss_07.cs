@@ -349,6 +349,12 @@ public class Boss_07 : BossBase
         _body.UpdateBehavior();
     }
 
+    // A hit is read as its attack index; the sword's is 0, the one that counts.
+    protected override object[] SwordHit(StopBulletCtr sword, Vector2 push)
+    {
+        return new object[] { 0 };
+    }
+
     public override void TakeDameByPlayer(params object[] _value)
     {
         if (_value != null && _value.Length > 0)

@@ -395,6 +395,12 @@ public class Boss_08 : BossBase
         }
     }
 
+    // A hit is read as its attack type and its damage.
+    protected override object[] SwordHit(StopBulletCtr sword, Vector2 push)
+    {
+        return new object[] { (int)MainCharacter.AttackType.ATTACK, playerDamage };
+    }
+
     public override void TakeDameByPlayer(object[] _value)
     {
         // A shielded boss ignores the whole hit, including sound and stun.
