@@ -143,40 +143,22 @@ public class E8Controller : MonoBehaviour
 	/// </summary>
 	public void TakeDameByPlayer(object[] _value)
 	{
-		StopBulletCtr stopBulletCtr = _value[2] as StopBulletCtr;
-		if (stopBulletCtr == null || this.currentAnim == this.anim_Die)
+		if (!(this.currentAnim == this.anim_Die))
 		{
-			return;
-		}
-		stopBulletCtr.checkDes = true;
-		int num = GameController.Instance.dameOfBullet(this.enemyName, (BulletType)_value[1]);
-		EnemyHpCtr component = base.gameObject.GetComponent<EnemyHpCtr>();
-		if (component != null && !GameController.Instance.listEnemyInTutorial.Contains(this))
-		{
-			component.HpDown(num, this.enemyName, (this.txtEff != null) ? this.txtEff.localPosition : Vector3.zero, _value);
+			EnemyHit.Take(this, this.enemyName, this.txtEff, _value);
 		}
 	}
 
 	private void DisableEnemy()
 	{
-		ItemCtr component = base.gameObject.GetComponent<ItemCtr>();
-		if (component != null)
-		{
-			component.ItemTakenOut();
-		}
-		else
-		{
-			GameController.Instance.destroyNormalBox(this.enemyName, base.gameObject);
-			PoolLoader.Instance.PoolItem.despawnObject(base.gameObject);
-		}
+		EnemyHit.Disable(base.gameObject, this.enemyName);
 	}
 
 	private void GetTxtEff()
 	{
-		Transform transform = base.transform.Find("TxtPosAll");
-		if (this.txtEff == null && transform != null)
+		if (this.txtEff == null)
 		{
-			this.txtEff = transform.Find("TxtPos");
+			this.txtEff = EnemyHit.TxtEff(base.transform);
 		}
 	}
 

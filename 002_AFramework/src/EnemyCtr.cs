@@ -25,11 +25,7 @@ public class EnemyCtr : MonoBehaviour
     {
         if (this.txtEff == null)
         {
-            Transform txtPosAll = base.transform.Find("TxtPosAll");
-            if (txtPosAll != null)
-            {
-                this.txtEff = txtPosAll.Find("TxtPos");
-            }
+            this.txtEff = EnemyHit.TxtEff(base.transform);
         }
     }
 }
