@@ -3,92 +3,28 @@ using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static BossScene;
 
 public class Bosses6To9Tests
 {
     private GameObject player;
 
-    // The level around a boss: the game, its ads and sounds, the player's data and body, the world.
+    // The level around a boss, with its sounds; the player on layer 8.
     private void World()
     {
-        Engine.Reset();
-        Physics2D.gravity = Vector2.zero;
-        new GameObject("Game").AddComponent<GameController>();
-        var ads = Inactive("Ads").AddComponent<ManagerAds>();
-        Fields.Set(ads, "apiInfor", new ApiInfor { IsUseBanner = true, BannerId = "banner" });
-        ads.gameObject.SetActive(true);
+        player = BossScene.World();
+        player.layer = 8;
         var sound = Inactive("Sound").AddComponent<SoundManager>();
         Fields.Set(sound, "clips", new AudioClip[0]);
         sound.gameObject.SetActive(true);
-        new GameObject("Data").AddComponent<DataManager>().playerData.itemMelee.attack = 30;
-        player = new GameObject("Player") { tag = "Player", layer = 8 };
-        player.AddComponent<BoxCollider2D>();
-        player.AddComponent<PlayerController>();
-        player.AddComponent<Player>();
-        new GameObject("World").AddComponent<WorldGameController>().player = player;
     }
 
-    private static GameObject Inactive(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
-
-    // A boss as its scene holds it: the skeleton on a child, its animations 1 s long (an event at
-    // t s for "event@t", 0.5 s without @) and the anim_ fields naming them; a body, an HP bar,
-    // and the fields given.
     private static T Boss<T>(string[] anims, params (string field, object value)[] fields) where T : BossBase
     {
-        var go = Inactive(typeof(T).Name);
-        // Boss 7 has its skeleton on its own object.
-        var spine = (typeof(T) == typeof(Boss_07) ? go : Inactive("Spine")).AddComponent<SkeletonAnimation>();
-        if (spine.gameObject != go)
-        {
-            spine.transform.SetParent(go.transform);
-            spine.gameObject.SetActive(true);
-        }
-        spine.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-        var data = spine.skeletonDataAsset.GetSkeletonData(false);
-        go.AddComponent<BoxCollider2D>().isTrigger = true;
-        var body = go.AddComponent<Rigidbody2D>();
-        T boss = go.AddComponent<T>();
-        foreach (string spec in anims.Concat(new[] { "Animation1", "Idle" }))
-        {
-            string[] parts = spec.Split(':');
-            var events = parts.Skip(1).Select(e => e.Split('@')).Select(e => new Spine.Event(e.Length > 1 ? float.Parse(e[1], System.Globalization.CultureInfo.InvariantCulture) : 0.5f, new Spine.EventData(e[0]))).ToArray();
-            if (!data.Animations.Any(a => a.Name == parts[0]))
-            {
-                data.Animations.Add(new Spine.Animation(parts[0], 1f, events));
-            }
-            if (typeof(T).GetField("anim_" + parts[0], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
-            {
-                Fields.Set(boss, "anim_" + parts[0], parts[0]);
-            }
-        }
-        var bar = new GameObject("Bar").AddComponent<RectTransform>();
-        bar.sizeDelta = new Vector2(400f, 20f);
-        Fields.Set(boss, "skeletonAnimation", spine);
-        Fields.Set(boss, "rb2", body);
-        Fields.Set(boss, "heathValue", bar);
-        Fields.Set(boss, "bossHeath", 100f);
-        Fields.Set(boss, "objCoinKillBoss", Inactive("Coin"));
-        foreach (var (field, value) in fields)
-        {
-            Fields.Set(boss, field, value);
-        }
-        go.SetActive(true);
+        T boss = BossScene.Boss<T>(anims, fields);
+        boss.gameObject.SetActive(true);
         return boss;
     }
-
-    private static Transform At(float x, float y = 0f)
-    {
-        var t = new GameObject("Point").transform;
-        t.position = new Vector3(x, y, 0f);
-        return t;
-    }
-
-    private static string Anim(BossBase boss, int track = 0) => boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(track)?.ToString();
 
     private static void RunUntil(BossBase boss, string anim, float seconds, int track = 0)
     {
@@ -98,25 +34,7 @@ public class Bosses6To9Tests
         }
     }
 
-    // The animations track 0 plays in turn over the seconds, stopping once the last one wanted
-    // starts.
-    private static string Watch(BossBase boss, float seconds, string until = null)
-    {
-        var seen = new System.Collections.Generic.List<string>();
-        for (float t = 0f; t < seconds && (until == null || seen.LastOrDefault() != until); t += 1f / 60f)
-        {
-            Engine.Step();
-            if (Anim(boss) != seen.LastOrDefault())
-            {
-                seen.Add(Anim(boss));
-            }
-        }
-        return string.Join(" ", seen);
-    }
-
     private static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
-
-    private static void Hit(BossBase boss) => boss.TakeDameByPlayer(new object[] { 30, null, Vector2.zero });
 
     // The player's sword touching the boss's body, as a swing does; the damage is the player's,
     // when given.

@@ -3,6 +3,7 @@ using Com.LuisPedroFonseca.ProCamera2D;
 using Spine.Unity;
 using UnityEngine;
 using Xunit;
+using static BossScene;
 
 public class BossesTests
 {
@@ -11,28 +12,17 @@ public class BossesTests
     private GameObject buttons;
     private GameObject win;
 
-    // The level around a boss: the game, the ads, the player's data and body, the world and its UI.
-    // No ground holds bodies here, so gravity is off unless a test needs it.
+    // The level around a boss, with the banner showing and the world's UI: its win panel, the boss
+    // dialogs and the in-game buttons.
     private void World()
     {
-        Engine.Reset();
-        Physics2D.gravity = Vector2.zero;
-        new GameObject("Game").AddComponent<GameController>();
-        var ads = Inactive("Ads").AddComponent<ManagerAds>();
-        Fields.Set(ads, "apiInfor", new ApiInfor { IsUseBanner = true, BannerId = "banner" });
-        ads.gameObject.SetActive(true);
-        ads.ShowBanner(AdType.Bottom);
+        player = BossScene.World();
+        ManagerAds.Instance.ShowBanner(AdType.Bottom);
         win = Inactive("WinPanel");
         var uiController = Inactive("UIController").AddComponent<UIController>();
         Fields.Set(uiController, "winPanel", win);
         uiController.gameObject.SetActive(true);
         new GameObject("GameManager").AddComponent<GameManager>();
-        new GameObject("Data").AddComponent<DataManager>().playerData.itemMelee.attack = 30;
-        player = new GameObject("Player") { tag = "Player" };
-        player.AddComponent<BoxCollider2D>();
-        player.AddComponent<PlayerController>();
-        player.AddComponent<Player>();
-        new GameObject("World").AddComponent<WorldGameController>().player = player;
         var ui = new GameObject("UI");
         ui.SetActive(false);
         dialogs = Enumerable.Range(1, 10).Select(i => Inactive("Dialog" + i)).ToArray();
@@ -42,44 +32,11 @@ public class BossesTests
         ui.SetActive(true);
     }
 
-    private static GameObject Inactive(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
-
-    // A boss as its scene holds it: the skeleton on a child, its animations 1 s long (an event at
-    // 0.5 s where "Name:event" says so, at t s for "event@t") and the anim_ fields naming them; a body, a 400-wide HP
-    // bar, a camera shake, and the fields given.
+    // A boss of 1-5 as its scene holds it: with its stun marker and time (unless given), the camera
+    // shake where it shakes one, and its name.
     private static T Boss<T>(string[] anims, params (string field, object value)[] fields) where T : BossBase
     {
-        var go = Inactive(typeof(T).Name);
-        var spine = Inactive("Spine").AddComponent<SkeletonAnimation>();
-        spine.transform.SetParent(go.transform);
-        spine.gameObject.SetActive(true);
-        spine.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-        var data = spine.skeletonDataAsset.GetSkeletonData(false);
-        go.AddComponent<BoxCollider2D>().isTrigger = true;
-        var body = go.AddComponent<Rigidbody2D>();
-        T boss = go.AddComponent<T>();
-        foreach (string spec in anims.Concat(new[] { "Animation1", "Idle" }))
-        {
-            string[] parts = spec.Split(':');
-            var events = parts.Skip(1).Select(e => e.Split('@')).Select(e => new Spine.Event(e.Length > 1 ? float.Parse(e[1], System.Globalization.CultureInfo.InvariantCulture) : 0.5f, new Spine.EventData(e[0]))).ToArray();
-            data.Animations.Add(new Spine.Animation(parts[0], 1f, events));
-            if (typeof(T).GetField("anim_" + parts[0], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
-            {
-                Fields.Set(boss, "anim_" + parts[0], parts[0]);
-            }
-        }
-        var bar = new GameObject("Bar").AddComponent<RectTransform>();
-        bar.sizeDelta = new Vector2(400f, 20f);
-        Fields.Set(boss, "skeletonAnimation", spine);
-        Fields.Set(boss, "rb2", body);
-        Fields.Set(boss, "heathValue", bar);
-        Fields.Set(boss, "bossHeath", 100f);
-        Fields.Set(boss, "objCoinKillBoss", Inactive("Coin"));
+        T boss = BossScene.Boss<T>(anims, fields);
         Fields.Set(boss, "stunObj", Inactive("Stun"));
         Fields.Set(boss, "timeCountDownStun", 2f);
         if (typeof(T).GetField("shake", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
@@ -91,36 +48,9 @@ public class BossesTests
             Fields.Set(boss, field, value);
         }
         boss.enemyName = EnemyName.B1 + int.Parse(typeof(T).Name.Substring(6)) - 1;
-        go.SetActive(true);
+        boss.gameObject.SetActive(true);
         return boss;
     }
-
-    private static Transform At(float x, float y = 0f)
-    {
-        var t = new GameObject("Point").transform;
-        t.position = new Vector3(x, y, 0f);
-        return t;
-    }
-
-    private static string Anim(BossBase boss) => boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(0)?.ToString();
-
-    // The animations track 0 plays in turn over the seconds, stopping once the last one wanted
-    // starts.
-    private static string Watch(BossBase boss, float seconds, string until = null)
-    {
-        var seen = new System.Collections.Generic.List<string>();
-        for (float t = 0f; t < seconds && (until == null || seen.LastOrDefault() != until); t += 1f / 60f)
-        {
-            Engine.Step();
-            if (Anim(boss) != seen.LastOrDefault())
-            {
-                seen.Add(Anim(boss));
-            }
-        }
-        return string.Join(" ", seen);
-    }
-
-    private static void Hit(BossBase boss) => boss.TakeDameByPlayer(new object[] { 30, null, Vector2.zero });
 
     [Fact]
     public void IntroShowsTheDialogOnceAndHidesTheBannerAndHitsDefeatTheBoss()
