@@ -75,11 +75,13 @@ public class AdsAndPurchasesTests
     public void TheStoreStartsWithFiveProductsAndAnUnpaidPurchaseGrantsNothing()
     {
         Engine.Reset();
+        UnityPurchasing.SetPrice("remove_ads", "$1.99", "USD");
+        UnityPurchasing.SetPrice("special", "49.000 ₫", "VND");
         IAPManager iap = Store(out GameObject logo, out GameObject popup);
 
         Assert.True(iap.IsInitialized());
-        Assert.All(new[] { "remove_ads", "special", "remove_ads_coins", "remove_ads_heart", "subscription" },
-            id => Assert.NotEqual("", iap.GetProducePriceFromStore(id)));
+        Assert.Equal("$1.99 USD", iap.GetProducePriceFromStore("remove_ads"));
+        Assert.Equal("49.000 ₫ VND", iap.GetProducePriceFromStore("special"));
         Assert.Equal("", iap.GetProducePriceFromStore("unknown"));
 
         iap.BuyRemoveAds();

@@ -5,7 +5,7 @@ namespace UnityEngine.Purchasing
     {
         public ProductDefinition definition { get; }
 
-        public ProductMetadata metadata { get; } = new ProductMetadata();
+        public ProductMetadata metadata { get; }
 
         public bool availableToPurchase { get; } = true;
 
@@ -14,6 +14,7 @@ namespace UnityEngine.Purchasing
         internal Product(ProductDefinition definition)
         {
             this.definition = definition;
+            metadata = UnityPurchasing.prices.TryGetValue(definition.storeSpecificId, out ProductMetadata price) ? price : new ProductMetadata("", "");
         }
     }
 }

@@ -1,10 +1,15 @@
 // Stand-in for Unity IAP (a billing service, not rebuilt): initialises the stand-in store with the
-// products asked for. Every purchase is declined unless a test called ApproveNextPurchase first.
+// products asked for, each priced as a test's SetPrice gave it. Every purchase is declined unless a
+// test called ApproveNextPurchase first.
+using System.Collections.Generic;
+
 namespace UnityEngine.Purchasing
 {
     public static class UnityPurchasing
     {
         internal static bool nextPurchaseApproved;
+
+        internal static readonly Dictionary<string, ProductMetadata> prices = new Dictionary<string, ProductMetadata>();
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
@@ -21,6 +26,12 @@ namespace UnityEngine.Purchasing
         public static void ApproveNextPurchase()
         {
             nextPurchaseApproved = true;
+        }
+
+        /// <summary>A test's own call: the store's price and currency for a product, by its store id.</summary>
+        public static void SetPrice(string storeSpecificId, string localizedPriceString, string isoCurrencyCode)
+        {
+            prices[storeSpecificId] = new ProductMetadata(localizedPriceString, isoCurrencyCode);
         }
     }
 }

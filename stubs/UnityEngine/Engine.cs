@@ -125,6 +125,7 @@ namespace UnityEngine
             GoogleMobileAds.Api.MobileAds.NoFill = false;
             GoogleMobileAds.Api.BannerView.Showing.Clear();
             UnityEngine.Purchasing.UnityPurchasing.nextPurchaseApproved = false;
+            UnityEngine.Purchasing.UnityPurchasing.prices.Clear();
             Firebase.Analytics.FirebaseAnalytics.Logged.Clear();
             AppsFlyerSDK.AppsFlyer.Sent.Clear();
             AppsFlyerAdRevenue.Logged.Clear();
