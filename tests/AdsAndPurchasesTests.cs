@@ -337,45 +337,6 @@ public class AdsAndPurchasesTests
     }
 
     [Fact]
-    public void AdRewardsFlyToTheirCountersAndAreCreditedOnArrival()
-    {
-        Engine.Reset();
-        var go = new GameObject("Flying");
-        go.SetActive(false);
-        AddingItemsAds adding = go.AddComponent<AddingItemsAds>();
-        go.AddComponent<SoundManager>();
-        go.AddComponent<SaveData>();
-        var flyingMagnet = new GameObject("FlyingMagnet");
-        flyingMagnet.AddComponent<FlyingMagnet>();
-        foreach (string item in new[] { "heart", "coin", "magnet" })
-        {
-            var template = new GameObject(item + "Flying", typeof(Animator));
-            template.SetActive(false);
-            template.transform.SetParent(go.transform);
-            Fields.Set(adding, item + "Flying", template);
-            var target = new GameObject(item + "Target");
-            target.transform.position = new Vector3(3f, 5f, 0f);
-            Fields.Set(adding, item + "Target", target.transform);
-        }
-        Fields.Set(adding, "content", new GameObject("Content"));
-        go.SetActive(true);
-
-        adding.ShowFlying(FLyingItemType.Coin, 50);
-        adding.ShowFlying(FLyingItemType.Heart, 2);
-        adding.ShowFlying(FLyingItemType.Magnet, 1);
-        Engine.Run(0.6f);
-        Assert.Equal(0, SaveData.Instance.Coin);
-        Engine.Run(0.2f);
-        Assert.Equal(50, SaveData.Instance.Coin);
-        Assert.Equal(2, SaveData.Instance.Heart);
-        Engine.Run(1.1f);
-
-        Assert.False(flyingMagnet.activeSelf);
-        Assert.True(adding != null);
-        Assert.Equal(3, go.transform.childCount);
-    }
-
-    [Fact]
     public void TheSpineAutoAnimationPlaysItsEntriesInTurn()
     {
         Engine.Reset();

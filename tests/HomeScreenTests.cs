@@ -143,22 +143,53 @@ public class HomeScreenTests
         Assert.Equal(scene, SceneManager.GetActiveScene().name);
     }
 
+    // The kept object that flies ad rewards to their counters: hidden templates, targets, the magnet.
+    private static AddingItemsAds Flying()
+    {
+        GameObject go = Hidden("Flying");
+        AddingItemsAds adding = go.AddComponent<AddingItemsAds>();
+        go.AddComponent<SoundManager>();
+        foreach (string item in new[] { "heart", "coin", "magnet" })
+        {
+            GameObject template = Hidden(item + "Flying");
+            template.AddComponent<Animator>();
+            template.transform.SetParent(go.transform);
+            Fields.Set(adding, item + "Flying", template);
+            Fields.Set(adding, item + "Target", new GameObject(item + "Target").transform);
+        }
+        Fields.Set(adding, "content", new GameObject("Content"));
+        new GameObject("FlyingMagnet").AddComponent<FlyingMagnet>();
+        go.SetActive(true);
+        return adding;
+    }
+
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
-    public void AdRewardsAreGrantedOnlyWhenTheAdFills(bool noFill)
+    public void AdRewardsFlyToTheirCountersAndAreCreditedOnArrivalOnlyWhenTheAdFills(bool noFill)
     {
         Engine.Reset();
         MobileAds.NoFill = noFill;
         MainMenuManager menu = Menu(1, false, true, 120);
+        Transform flights = Flying().transform;
         menu.GetCoinsAds();
         menu.GetHeartAds();
         menu.GetMagnetAds();
         menu.DoubleRewardAds();
-        Assert.Equal(noFill ? 0 : 620, SaveData.Instance.Coin);
-        Assert.Equal(noFill ? 0 : 1, SaveData.Instance.Heart);
+        Assert.Equal(noFill ? 3 : 6, flights.childCount);
+        Assert.Equal(noFill ? 0 : 120, SaveData.Instance.Coin);
+        Assert.Equal(0, SaveData.Instance.Heart);
         Assert.Equal(noFill ? 0 : 1, SaveData.Instance.Magnet);
         Assert.Equal(noFill, Field(menu, "doubleReward").activeSelf);
+
+        Engine.Run(0.8f);
+        Assert.Equal(noFill ? 0 : 620, SaveData.Instance.Coin);
+        Assert.Equal(noFill ? 0 : 1, SaveData.Instance.Heart);
+        Engine.Run(1.1f);
+        Assert.Equal(noFill ? 0 : 620, SaveData.Instance.Coin);
+        Assert.Equal(noFill ? 0 : 1, SaveData.Instance.Magnet);
+        Assert.Equal(noFill, GameObject.Find("FlyingMagnet") != null);
+        Assert.Equal(3, flights.childCount);
     }
 
     [Fact]

@@ -156,7 +156,7 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
         {
             if (success)
             {
-                SaveData.Instance.AddedCoin(CoinsAds, false, Vector3.zero);
+                AddingItemsAds.Instance.ShowFlying(FLyingItemType.Coin, CoinsAds);
             }
         });
     }
@@ -167,7 +167,7 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
         {
             if (success)
             {
-                SaveData.Instance.AddedHeart(HeartAds);
+                AddingItemsAds.Instance.ShowFlying(FLyingItemType.Heart, HeartAds);
             }
         });
     }
@@ -179,6 +179,7 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
             if (success)
             {
                 SaveData.Instance.AddedMagnet(1);
+                AddingItemsAds.Instance.ShowFlying(FLyingItemType.Magnet, 1);
             }
         });
     }
