@@ -136,8 +136,8 @@ public class AdsAndPurchasesTests
         Assert.Equal(1, PlayerPrefs.GetInt("AlreadySubcrice"));
     }
 
-    [Fact]
-    public void AnAppOpenAdShowsWhenTheAppResumesAndTheSplashGoesOn()
+    // The splash with the kept app-open ad manager and its settings, then the menu and a level.
+    private static void AppOpenSplash()
     {
         Engine.Reset();
         Engine.AddScene("Splash", () =>
@@ -147,30 +147,59 @@ public class AdsAndPurchasesTests
             go.AddComponent<ApplicationEnvironmentSettings>().APP_OPEN_ID = "app-open";
             go.AddComponent<ConfigBuild>()._adTheme = new AdTheme { _AppOpenLoad = true, _AppOpenResumeLoad = true };
             go.AddComponent<SceneNavObserver>();
-            go.AddComponent<SceneManagerHelper>();
-            go.AddComponent<AppOpenAdManager>();
+            go.AddComponent<AdDisableManager>();
+            Fields.Set(go.AddComponent<AppOpenAdManager>(), "keepObject", true);
+            new GameObject("Splash").AddComponent<SceneManagerHelper>();
             go.SetActive(true);
         });
         Engine.AddScene(SceneName.MAIN_MENU, () => { });
+        Engine.AddScene("level01", () => { });
         Engine.Start("Splash");
+    }
 
-        Engine.Run(30f);
-        Assert.Equal(1f, Time.timeScale);
+    private static void Resume()
+    {
         Engine.Pause(true);
         Engine.Pause(false);
         Engine.Step();
+    }
+
+    [Fact]
+    public void AnAppOpenAdShowsWhenTheAppResumesAndTheSplashGoesOn()
+    {
+        AppOpenSplash();
+
+        Engine.Run(30f);
+        Assert.Equal(1f, Time.timeScale);
+        Resume();
         Assert.Equal("Splash", SceneManager.GetActiveScene().name);
         Assert.Empty(AppsFlyerAdRevenue.Logged);
 
         Engine.Run(3f);
-        Engine.Pause(true);
-        Engine.Pause(false);
-        Engine.Step();
+        Resume();
 
         Assert.Equal(SceneName.MAIN_MENU, SceneManager.GetActiveScene().name);
         AppsFlyerSDK.AFAdRevenueEvent revenue = Assert.Single(AppsFlyerAdRevenue.Logged);
         Assert.Equal("app-open", revenue.AdUnitId);
         Assert.Equal(AppsFlyerAdType.AppsFlyerAdTypeOpenApp, revenue.AdType);
+    }
+
+    [Fact]
+    public void AfterAnAppOpenAdClosesTheNextWaitsTheResumeInterval()
+    {
+        AppOpenSplash();
+        Engine.Run(33f);
+        Resume();
+        SceneManager.LoadScene("level01");
+        Engine.Step();
+
+        // The close at 33 s restarted the interval: 30 s more, on the clock of the scene played.
+        Engine.Run(40f);
+        Resume();
+        Assert.Single(AppsFlyerAdRevenue.Logged);
+        Engine.Run(24f);
+        Resume();
+        Assert.Equal(2, AppsFlyerAdRevenue.Logged.Count);
     }
 
     [Theory]

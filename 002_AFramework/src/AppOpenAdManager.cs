@@ -153,7 +153,7 @@ public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
         this.ad.OnAdFullScreenContentClosed -= HandleAdDidDismissFullScreenContent;
         
         ad = null;
-        LoadAd();
+        ResetTimeShowAds();
         
         try
         {
