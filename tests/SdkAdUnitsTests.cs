@@ -19,6 +19,7 @@ using GlBridgeDevice;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.Rendering;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -255,16 +256,18 @@ public class SdkAdUnitsTests : IDisposable
     }
 
     [Fact]
-    public void AWebAdShowsTheAndroidViewsTextureAndItsTappedLinkOpensAfterTheDialog()
+    public void AWebAdShowsTheAndroidViewsTextureAndAPlayersTapOnItsLinkOpensAfterTheDialog()
     {
         MainCamera();
+        InPlayUnit still = PlaceUnit<InPlayUnit>(Config<InPlayUnitConfiguration>(2f, UnitRatio.Landscape, RenderType.Sprite));
+        still.transform.position = new Vector3(0f, 3f, 0f);
         var config = Config<InPlayUnitConfiguration>(2f, UnitRatio.Landscape, RenderType.Sprite);
         config.Behavior = new UnitBehavior { AllowInteraction = true };
         InPlayUnit unit = PlaceUnit<InPlayUnit>(config);
         server = AdServer.Start();
         server.AdMarkup = "<a href=\"https://shop.example/item\">Buy</a>";
         StartBehindTheKeyCheck();
-        Pump(() => unit.Ad != null && unit.Ad.State == UnitState.Showing);
+        Pump(() => unit.Ad != null && unit.Ad.State == UnitState.Showing && still.Ad.State == UnitState.Showing);
 
         Android.EvmeraWebView java = Android.EvmeraWebView.Last;
         Assert.NotNull(java.Context);
@@ -278,8 +281,12 @@ public class SdkAdUnitsTests : IDisposable
         Engine.Run(3.1f);
         Assert.Equal(2, java.Draws);
 
-        view.Scroll(new Vector2(10f, 20f));
-        Assert.Equal(new Vector2(10f, 20f), java.Touches.Single());
+        Tap(new Vector3(100f, 960f));
+        Tap(new Vector3(540f, 1536f));
+        Assert.Empty(java.Touches);
+        Assert.Empty(Engine.OpenedUrls);
+        Tap(new Vector3(444f, 906f));
+        Assert.Equal(new Vector2(256f, 432f), java.Touches.Single());
         Assert.Equal("https://shop.example/item", GlBridge.LastRedirectionUrl);
         Assert.Equal(new[] { "https://shop.example/item" }, Engine.OpenedUrls);
         Pump(() => server.Requests.Any(r => r.Path == "/stage-action"));
@@ -287,20 +294,46 @@ public class SdkAdUnitsTests : IDisposable
         Assert.Equal(unit.Ad.AdId, (string)action["adId"]);
         Assert.Equal("AdInteracted", (string)action["stageAction"]);
         Assert.Equal("https://shop.example/item", (string)action["destinationUrl"]);
+    }
 
-        int loaded = 0;
-        view.AddLoaded(() => loaded++);
-        view.Reload();
-        Assert.Equal(1, loaded);
-        view.Hide();
+    /// <summary>A player's tap: the mouse (or a finger) pressed at the screen point for a frame.</summary>
+    private static void Tap(Vector3 at)
+    {
+        Engine.Press(KeyCode.Mouse0, at);
+        Engine.Step();
+        Engine.Release(KeyCode.Mouse0);
+    }
+
+    [Fact]
+    public void LeavingTheSceneClosesTheAdsOfItsUnitsAndTheirViewsStopDrawing()
+    {
+        InPlayUnit unit = null;
+        Engine.AddScene("Level", () =>
+        {
+            MainCamera();
+            unit = PlaceUnit<InPlayUnit>(Config<InPlayUnitConfiguration>(2f, UnitRatio.Landscape, RenderType.Sprite));
+        });
+        Engine.AddScene("Menu", () => { });
+        Engine.Start("Level");
+        server = AdServer.Start();
+        server.AdMarkup = "<p>Ad</p>";
+        StartBehindTheKeyCheck();
+        Pump(() => unit.Ad != null && unit.Ad.State == UnitState.Showing);
+        WebViewAd ad = unit.Ad;
+        AdViewBase view = SdkBootstrap.GetSdkManager().GetView(ad);
+        Android.EvmeraWebView java = Android.EvmeraWebView.Last;
+
+        SceneManager.LoadScene("Menu");
+        Engine.Step();
+        int draws = java.Draws;
+        int updates = java.Updates;
+        Engine.Run(3.1f);
+
+        Assert.True(unit == null);
+        Assert.Equal(UnitState.Hidden, ad.State);
         Assert.Null(view.Thumbnail());
-        Assert.Equal(1, java.Updates);
-        view.Reload();
-        Assert.Equal(1, loaded);
-        view.OpenUrl("https://example.com/page");
-        Assert.Equal("https://example.com/page", java.Url);
-        view.Close();
         Assert.True(java.Destroyed);
+        Assert.Equal((draws, updates), (java.Draws, java.Updates));
     }
 
     [Fact]

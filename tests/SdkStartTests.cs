@@ -181,12 +181,16 @@ public class SdkStartTests : IDisposable
     }
 
     [Fact]
-    public void NewUserDataRestartsTheSessionAndRestrictedDataIsNotSent()
+    public void TheSameUserDataKeepsTheSessionNewDataRestartsItOnceAndRestrictedDataIsNotSent()
     {
         EvmeraSettings.SandboxMode = true;
         StartBehindTheKeyCheck();
         Pump(() => heard["started"] == 1);
         Assert.True(Logged("Evmera sandbox session started"));
+        MelleRex.UpdateUserData(Adult());
+        Engine.Run(0.5f);
+        Assert.Equal(0, heard["restarted"]);
+        Assert.Equal("session-1", SdkBootstrap.GetCurrentSession().GetSessionInfo().Token);
 
         EvmeraSettings.RestrictUserData = true;
         MelleRex.UpdateUserData(new UserData(AgeSegment.Teen, Gender.Male));

@@ -228,12 +228,9 @@ namespace Evmera
                 Instance.Save();
 
                 // The host stays the one the settings hold (hostUrl).
-                // The second '$'-separated field sets the log level when it is an integer.
-                int logLevel;
-                if (keyValues.Length > 1 && Int32.TryParse(keyValues[1], out logLevel))
-                {
-                    Debug.self.LogLevel = Instance.evmeraLogLevel = (LogLevel) logLevel;
-                }
+                // The second '$'-separated field sets the log level; Int32.Parse throws if it is
+                // not an integer.
+                Debug.self.LogLevel = Instance.evmeraLogLevel = (LogLevel) Int32.Parse(keyValues[1]);
                 Instance.previousAPIKey = key;
             }
             else

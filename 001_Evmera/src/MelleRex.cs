@@ -28,9 +28,15 @@ namespace Evmera
 		{
 			UserData current = EvmeraSettings.UserData;
 			EvmeraSettings.UserData = userData;
-			if (SdkBootstrap.IsSdkReady() && (current == null || !UserData.IsTheSame(current, userData)))
+			if (SdkBootstrap.IsSdkReady())
 			{
-				SdkBootstrap.RestartSession();
+				// The stored data took the device's consent values when the session began; the new
+				// data takes them too, so that the two compare like with like.
+				SdkBootstrap.CollectSessionState();
+				if (current == null || !UserData.IsTheSame(current, userData))
+				{
+					SdkBootstrap.RestartSession();
+				}
 			}
 		}
 

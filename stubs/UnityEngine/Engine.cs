@@ -138,6 +138,13 @@ namespace UnityEngine
 
         public static void Press(KeyCode key) => Input.Press(key);
 
+        /// <summary>The mouse (or a finger) goes to the screen point and presses there.</summary>
+        public static void Press(KeyCode key, Vector3 at)
+        {
+            Input.mousePosition = at;
+            Input.Press(key);
+        }
+
         public static void Release(KeyCode key) => Input.Release(key);
 
         public static void SetAxis(string name, float value) => Input.SetAxis(name, value);

@@ -1,5 +1,6 @@
 // Stand-in for Unity's Input (the host engine is not rebuilt): reads the key, button and axis
-// state that the host sets through Engine.Press/Release/SetAxis; Down and Up last one frame.
+// state that the host sets through Engine.Press/Release/SetAxis (a press may say where the
+// mouse or finger is); Down and Up last one frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -44,6 +45,8 @@ namespace UnityEngine
 
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
 
+        public static Vector3 mousePosition { get; internal set; }
+
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float value) ? value : 0f;
 
         public static float GetAxisRaw(string axisName) => Mathf.Sign(GetAxis(axisName)) * Mathf.CeilToInt(Mathf.Abs(GetAxis(axisName)));
@@ -76,6 +79,7 @@ namespace UnityEngine
         {
             held.Clear();
             EndFrame();
+            mousePosition = Vector3.zero;
             axes.Clear();
         }
     }

@@ -18,5 +18,7 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
+
+        public bool Contains(Vector2 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
     }
 }

@@ -400,7 +400,7 @@ namespace Evmera.Bootstrap
         /// <summary>
         /// Gathers what the login reports: the device's description and the user's consent data.
         /// </summary>
-        private static void CollectSessionState()
+        internal static void CollectSessionState()
         {
             ApplicationSettings.Instance.UpdateApplicationSettings();
             if (SdkController.Configuration is IAndroidNativeUtils android && EvmeraSettings.UserData != null)

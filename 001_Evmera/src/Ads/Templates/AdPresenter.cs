@@ -57,6 +57,7 @@ namespace Evmera.Ads.Templates
         {
             ViewPortChecker.AddUnitEnteredListener(OnUnitEntered);
             ViewPortChecker.AddUnitExitedListener(OnUnitExited);
+            EvmeraEvents.UnitDeactivated += OnUnitDeactivated;
             sampler = new ActionScheduler(SampleInterval, Sample);
             sampler.Start();
         }
@@ -65,6 +66,7 @@ namespace Evmera.Ads.Templates
         {
             ViewPortChecker.RemoveUnitEnteredListener(OnUnitEntered);
             ViewPortChecker.RemoveUnitExitedListener(OnUnitExited);
+            EvmeraEvents.UnitDeactivated -= OnUnitDeactivated;
             sampler.Stop();
             uiPixels.ReleaseAll();
             foreach (ViewPortChecker checker in checkers.Values)
@@ -76,6 +78,29 @@ namespace Evmera.Ads.Templates
         private void Update()
         {
             Render(this);
+            if (Input.GetMouseButtonDown(0))
+            {
+                Tap(Input.mousePosition);
+            }
+        }
+
+        /// <summary>
+        /// A press inside a shown interactive web ad's screen bounds touches its page at the
+        /// matching point (the page's y runs down from its top).
+        /// </summary>
+        private void Tap(Vector2 position)
+        {
+            Measure();
+            foreach (KeyValuePair<WebViewAd, AdViewBase> shown in views)
+            {
+                Rect rect = shown.Key.ScreenRect;
+                Texture page = shown.Value.Thumbnail();
+                if (shown.Key.State == UnitState.Showing && shown.Key.Unit.Configuration.Behavior.AllowInteraction && rect.Contains(position) && page != null)
+                {
+                    shown.Value.Scroll(new Vector2((position.x - rect.x) / rect.width * page.width, (rect.y + rect.height - position.y) / rect.height * page.height));
+                    return;
+                }
+            }
         }
 
         /// <summary>
@@ -273,6 +298,17 @@ namespace Evmera.Ads.Templates
             if (ad != null)
             {
                 SetUnitVisible(true, ad);
+            }
+        }
+
+        /// <summary>
+        /// A unit that goes (its scene is left) takes its ad away with it.
+        /// </summary>
+        private void OnUnitDeactivated(BaseUnit unit)
+        {
+            if (unit.Ad != null)
+            {
+                OnUnitHidden(unit.Ad);
             }
         }
 
