@@ -46,22 +46,18 @@ public class LevelSessionTests
     private static int Coins => PlayerPrefs.GetInt("Coin");
 
     /// <summary>
-    /// Loads "Level1", a level as its scene holds it: the central controllers, the player,
-    /// CheckPoint1, the HUD and the content the test adds; "Level2" and the main menu follow it.
+    /// Loads "Level1" (or the scene named), a level as its scene holds it: the central controllers,
+    /// the player, CheckPoint1, the HUD, the UI with its hidden death popup and the content the test
+    /// adds; "Level2" and the main menu follow it.
     /// </summary>
-    private static void BuildLevel(Action content = null, int levelIndex = 3)
+    private static void BuildLevel(Action content = null, int levelIndex = 3, string scene = "Level1")
     {
         Engine.Reset();
         O.Clear();
-        DatabaseManager.worldConfig.worlds = new List<DatabaseManager.WorldData>
-        {
-            new DatabaseManager.WorldData { NameText = "Forest", Levels = new List<int> { 1, 2, 3 } }
-        };
-        DataManager.Context.CurrentLevelPlayer = 2;
         GamePlayCanvasController.useMagnet = 0;
         StorageManager.playerReviveThisLevel = 0;
         ResourceController.Coin.SetCoinCollect(0);
-        Engine.AddScene("Level1", () =>
+        Engine.AddScene(scene, () =>
         {
             GameObject root = Obj("Level");
             Add<GameController>(root);
@@ -75,7 +71,10 @@ public class LevelSessionTests
             Add<GameManager>(root, "waterAudioSource", Obj("Water", true).AddComponent<AudioSource>(), "gameBG", Obj("BG", true).AddComponent<SpriteRenderer>(),
                 "gameBGSprite", new[] { new Sprite(), new Sprite() });
             Add<LevelManager>(root);
-            Add<DeadPopup>(Obj("DeadPopup"));
+            Add<ComboButtonController>(root);
+            GameObject ui = Obj("UIManager");
+            Add<UIManager>(ui);
+            Add<DeadPopup>(Obj("DeadPopup")).transform.SetParent(ui.transform);
             Obj("ProCamera", true).AddComponent<ProCamera2D>();
 
             GameObject checkPoint = Obj("CheckPoint1");
@@ -95,17 +94,16 @@ public class LevelSessionTests
                 "timeMagnet", Obj("MagnetTime").AddComponent<TextMeshProUGUI>(), "starCollectionGroundImage", hud.AddComponent<Image>());
             content?.Invoke();
 
-            foreach (GameObject go in new[] { root, checkPoint, player, hud, O["DeadPopup"] })
+            foreach (GameObject go in new[] { root, checkPoint, player, hud, ui })
             {
                 go.SetActive(true);
             }
         });
         Engine.AddScene("Level2", () => { });
         Engine.AddScene(SceneName.MAIN_MENU, () => { });
-        SceneManager.LoadScene("Level1");
+        SceneManager.LoadScene(scene);
         Engine.Step();
         Engine.Step();
-        O["DeadPopup"].SetActive(false);
     }
 
     private static CoinItem PlaceCoin(string name, float x)
@@ -273,10 +271,9 @@ public class LevelSessionTests
 
     private static void AddWinUI()
     {
-        GameObject ui = Obj("UIManager", true);
-        Add<UIManager>(ui);
+        GameObject ui = O["UIManager"];
         Add<MainUI>(ui, "victoryPopup", AddVictoryPopup(ui));
-        Add<txt_Complance>(Obj("Complete", true));
+        Add<txt_Complance>(Obj("Complete")).transform.SetParent(ui.transform);
     }
 
     [Fact]
@@ -402,7 +399,7 @@ public class LevelSessionTests
     [Theory]
     [InlineData(3, "WinPanel", 1)]
     [InlineData(1, "EggPanel", 0)]
-    public void ATouchedChestOpensAndGivesTheWinPanelOrOnLevelTwoTheEggPanel(int levelIndex, string panel, int coins)
+    public void ATouchedChestOpensOnceAndGivesTheWinPanelOrOnLevelTwoTheEggPanel(int levelIndex, string panel, int coins)
     {
         Collider2D chest = null;
         BuildLevel(() =>
@@ -411,10 +408,11 @@ public class LevelSessionTests
             Add<ListBackground>(O["Level"], "backgrounds", new[] { Obj("EggBackground") });
             Add<UnboxArt>(O["Level"], "unboxArts", new[] { Obj("UnboxArt") });
             chest = Body("Chest", "Untagged", true, false);
-            Add<ChestInGame>(chest.gameObject, "skeleton", chest.gameObject.AddComponent<SkeletonAnimation>());
+            Add<ChestInGame>(chest.gameObject, "skeleton", chest.gameObject.AddComponent<SkeletonAnimation>(), "myColiider", chest);
             chest.gameObject.SetActive(true);
         }, levelIndex);
 
+        Engine.Touch(chest, Player);
         Engine.Touch(chest, Player);
 
         Assert.True(O[panel].activeSelf);
@@ -448,17 +446,19 @@ public class LevelSessionTests
     }
 
     [Fact]
-    public void GemsBurstFromTheirAnchorsAndTheGemsPanelHidesWhenAdded()
+    public void GemsBurstFromTheirAnchorsFlyToTheGemCounterAndAreCountedAndThePanelHides()
     {
         GameObject gem = null;
         BuildLevel(() =>
         {
             gem = Obj("Gem", true);
+            gem.transform.SetParent(Obj("Prefabs").transform);
             var body = gem.AddComponent<Rigidbody2D>();
             Add<GemItem>(gem, "rb2", body, "boxCollider2D", gem.AddComponent<BoxCollider2D>(), "vFX", Obj("GemVfx", true));
             Fields.Set(O["Level"].GetComponent<UiController>(), "addDiamon", gem);
             GameObject panel = O["GemsPanel"];
             panel.SetActive(false);
+            panel.transform.position = new Vector3(0f, 10f, 0f);
             Fields.Set(O["HUD"].GetComponent<GamePlayCanvasController>(), "gemsUI", Add<GemsUI>(panel, "animator", panel.AddComponent<Animator>(),
                 "posGem1", Obj("Anchor1", true).transform, "posGem2", Obj("Anchor2", true).transform, "posGem3", Obj("Anchor3", true).transform));
         });
@@ -466,7 +466,7 @@ public class LevelSessionTests
 
         O["GemsPanel"].SetActive(true);
         GemItem[] gems = O["Anchor2"].GetComponentsInChildren<GemItem>();
-        Assert.Equal(10, Object.FindObjectsOfType<GemItem>().Length);
+        Assert.Equal(9, Object.FindObjectsOfType<GemItem>().Length);
         Assert.Equal(5f, gems[0].GetComponent<Rigidbody2D>().velocity.y);
 
         Engine.Touch(gems[0].GetComponent<Collider2D>(), obstacle);
@@ -477,6 +477,10 @@ public class LevelSessionTests
         Assert.True(O["GemsPanel"].GetComponent<Animator>().GetBool("HIDE"));
         Engine.Run(0.6f);
         Assert.False(O["GemsPanel"].activeSelf);
+        Assert.Empty(ComboButtonController.instance.gemInGame);
+        Engine.Run(2f);
+        Assert.Equal(8, ComboButtonController.instance.gemInGame.Count);
+        Assert.Empty(Object.FindObjectsOfType<GemItem>());
     }
 
     [Fact]
@@ -511,7 +515,6 @@ public class LevelSessionTests
     {
         BuildLevel();
         GamePlayCanvasController hud = GamePlayCanvasController.instance;
-        Assert.Equal("Forest 2", O["HUD"].GetComponent<Text>().text);
         Assert.True(O["MusicCheck"].activeSelf);
 
         hud.PauseBtnClick();
@@ -667,5 +670,54 @@ public class LevelSessionTests
         Assert.True(O["Lv"] == null);
         Assert.True(coin == null);
         Assert.NotNull(GameObject.Find("Smoke(Clone)"));
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ARescueLevelIsWonByBothKeysAtTheCageAndReachesItsLevelCompleteScreen(bool revive)
+    {
+        Collider2D cage = null;
+        BuildLevel(() =>
+        {
+            AddSkins();
+            AddWinUI();
+            Add<GetSkinController>(O["Level"]);
+            cage = Body("Cage", "Untagged", true, false);
+            Add<Cage>(cage.gameObject, "cageAnimation", Obj("CageSkeleton", true).AddComponent<SkeletonAnimation>(), "fireHead", Obj("FireHead"));
+            GameObject door = Obj("Door", true);
+            door.AddComponent<Animator>();
+            Add<openDoorIce>(door, "IceDoor", Obj("IceDoor", true));
+            cage.gameObject.SetActive(true);
+        });
+        if (revive)
+        {
+            PlayerPrefs.SetInt("Coin", 100);
+            PlayerController.instance.HitDame(300, Vector3.zero, false);
+            GamePlayCanvasController.instance.ReviveWithCoinBtnClick();
+        }
+
+        Engine.Touch(Body("Ice", "IceKey"), cage);
+        Engine.Run(0.5f);
+        Assert.True(O["IceDoor"].activeSelf);
+        Engine.Touch(Body("Fire", "FireKey"), cage);
+        Engine.Step();
+        Assert.False(O["IceDoor"].activeSelf);
+        Assert.True(GameManager.instance.win);
+        Engine.Run(1.3f);
+
+        Assert.True(O["VictoryPopup"].activeSelf);
+        Assert.Equal(revive, O["Complete"].activeSelf);
+    }
+
+    [Fact]
+    public void TheHudShowsTheWorldNameAndNumberOfTheLevelLoaded()
+    {
+        BuildLevel(() => Add<SceneMgr>(O["Level"]), 3, "level23");
+
+        SceneMgr.Instance.LoadScene(23);
+        Engine.Run(1.5f);
+
+        Assert.Equal("Theme2 3", O["HUD"].GetComponent<Text>().text);
     }
 }

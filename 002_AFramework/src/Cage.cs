@@ -179,6 +179,7 @@ public class Cage : SingletonMonoBehaviour<Cage>
 			this.cageAnimation.AnimationName = "Cage/Open_Cage";
 			SoundManager.instance.PlaySoundEffect("audio_cage_open.ogg");
 			ParticlesController.instance.StarFlashTres();
+			openDoorIce.openIce = true;
 		}
 	}
 

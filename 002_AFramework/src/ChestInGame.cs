@@ -45,10 +45,12 @@ public class ChestInGame : MonoBehaviour
 
 	/// <summary>
 	/// A boss level always leads to the win panel. On level index 1, the spawn-egg panel replaces
-	/// the coin and win panel, but only when the map has both a background and unbox art.
+	/// the coin and win panel, but only when the map has both a background and unbox art. The
+	/// chest's collider goes off, so it opens and pays once.
 	/// </summary>
 	public void TakeDameByPlayer()
 	{
+		this.myColiider.enabled = false;
 		int mapIndex = SceneManage.instance.GetMapIndex();
 		if (SceneManage.instance.IsBossLevel())
 		{

@@ -3,4 +3,6 @@
 /// </summary>
 public class CompletePopup : SingletonMonoBehaviour<CompletePopup>
 {
+    // Found among the UI's popups, so it is reached while hidden, before its own Awake.
+    public static new CompletePopup instance => UIManager.instance?.GetPopup<CompletePopup>();
 }

@@ -45,16 +45,23 @@ public class GemItem : MonoBehaviour
     }
 
     /// <summary>
-    /// This only runs once isMove is true and a target is set. The gem despawns when it is within 2
-    /// units of the target.
+    /// At the top of its pop the gem leaves the physics and flies to the gem counter; within 2
+    /// units of it the gem is counted among the level's gems and despawns.
     /// </summary>
     private void FixedUpdate()
     {
+        if (!this.isMove && this.rb2.velocity.y < 0)
+        {
+            this.isMove = true;
+            this.rb2.simulated = false;
+            this.targetMove = GamePlayCanvasController.instance.CollectGem();
+        }
         if (this.isMove && this.targetMove != null)
         {
-            base.transform.position = Vector3.Slerp(this.transform.position.normalized, this.targetMove.position.normalized, Time.fixedDeltaTime * 1.5f);
+            base.transform.position = Vector3.Slerp(this.transform.position, this.targetMove.position, Time.fixedDeltaTime * 1.5f);
             if (Vector3.Distance(this.transform.position, this.targetMove.transform.position) <= 2)
             {
+                ComboButtonController.instance.gemInGame.Add(1);
                 SimplePool2.Despawn(base.gameObject);
             }
         }

@@ -25,6 +25,9 @@ public class SceneMgr : SingletonMonoBehaviour<SceneMgr>
         }
         // Pads to two digits: 7 gives "level07", 12 gives "level12".
         this.nameLevel = ((sceneIndex < 10) ? ("level0" + sceneIndex.ToString()) : ("level" + sceneIndex.ToString()));
+        // The level's world and its number in that world, which the level's HUD shows.
+        DataManager.Context.CurrentWorldPlayer = (sceneIndex - 1) / WorldManager_2.LEVEL_THEME2;
+        DataManager.Context.CurrentLevelPlayer = (sceneIndex - 1) % WorldManager_2.LEVEL_THEME2 + 1;
         if (GameController.ShareInstance != null)
         {
             // The saved level only rises, and is saved only when raised.

@@ -3,4 +3,6 @@
 /// </summary>
 public class WinPopup : SingletonMonoBehaviour<WinPopup>
 {
+    // Found among the UI's popups, so it is reached while hidden, before its own Awake.
+    public static new WinPopup instance => UIManager.instance?.GetPopup<WinPopup>();
 }
