@@ -560,6 +560,93 @@ public class PlayerTests
         Assert.False(tutorial.step[1].activeSelf);
         Assert.False(hidden.activeSelf);
     }
+
+    [Fact]
+    public void DeadPlayerRevivedFromThePanelByCoinsThenAdPlaysAgainAtItsCheckpoint()
+    {
+        Engine.Reset();
+        Level();
+        GameObject revivePanel = Hud();
+        var checkPoint = new GameObject("CheckPoint1");
+        checkPoint.transform.position = new Vector3(-3f, 0f, 0f);
+        checkPoint.AddComponent<CheckPoint>();
+        new GameObject("Level").AddComponent<LevelManager>();
+        Fields.Set(new GameObject("Ads").AddComponent<ManagerAds>(), "apiInfor", new ApiInfor { IsUseReward = true, RewardId = "rewarded" });
+        var enemy = new GameObject("Enemy") { tag = "Enemy" }.AddComponent<BoxCollider2D>();
+        PlayerPrefs.SetInt("Coin", 100);
+        Land();
+        Engine.Step();
+
+        foreach (bool ad in new[] { false, true })
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                Engine.Touch(bodyCollider, enemy);
+                Engine.Untouch(bodyCollider, enemy);
+                Engine.Run(2.2f);
+            }
+            Assert.True(revivePanel.activeSelf);
+            GamePlayCanvasController.instance.ReviveWithCoinBtnClick();
+            if (ad)
+            {
+                Assert.True(revivePanel.activeSelf);
+                GamePlayCanvasController.instance.ReviveWithAdsBtnClick();
+            }
+            Assert.False(revivePanel.activeSelf);
+            Assert.Equal(0, PlayerPrefs.GetInt("Coin"));
+            Assert.False(fire.isDead);
+            Assert.True(fire.GetComponent<MeshRenderer>().enabled);
+            Assert.Equal(new Vector3(-3f, 0f, 0f), fire.transform.position);
+            Assert.Equal(GameState.Play, GameManager.instance.gameState);
+            Engine.SetAxis("Horizontal", 1f);
+            Engine.Run(1f);
+            Engine.SetAxis("Horizontal", 0f);
+            Assert.True(fire.transform.position.x > -2f);
+        }
+    }
+
+    [Fact]
+    public void PressedButtonAndPulledLeverCinematicsHoldThePlayerStillUntilTheyEnd()
+    {
+        Engine.Reset();
+        Level();
+        var camera = new GameObject("Camera");
+        camera.AddComponent<Com.LuisPedroFonseca.ProCamera2D.ProCamera2D>();
+        var cinematics = camera.AddComponent<Com.LuisPedroFonseca.ProCamera2D.ProCamera2DCinematics>();
+        var platform = new GameObject("Platform").AddComponent<PlatformMoveItem>();
+        Fields.Set(platform, "numberButton", 2);
+        var button = new GameObject("Button").AddComponent<BoxCollider2D>();
+        button.isTrigger = true;
+        PushButton push = button.gameObject.AddComponent<PushButton>();
+        Fields.Set(push, "animator", button.gameObject.AddComponent<Animator>());
+        Fields.Set(push, "platform", platform);
+        Fields.Set(push, "camera2DCinematics", cinematics);
+        var lever = new GameObject("Lever");
+        lever.SetActive(false);
+        Collider2D leverCollider = lever.AddComponent<BoxCollider2D>();
+        gatCan can = lever.AddComponent<gatCan>();
+        var pos2 = new GameObject("Pos2").transform;
+        pos2.position = new Vector3(1f, 0f, 0f);
+        Fields.Set(can, "proCamera2DCinematics", cinematics);
+        Fields.Set(can, "pos1", new GameObject("Pos1").transform);
+        Fields.Set(can, "pos2", pos2);
+        can.speedMove = 2f;
+        lever.SetActive(true);
+        Land();
+        Engine.SetAxis("Horizontal", 1f);
+
+        foreach (Collider2D cinematic in new[] { button, leverCollider })
+        {
+            Engine.Touch(cinematic, bodyCollider);
+            Engine.Run(1f);
+            Assert.True(GameHandler.IsFreezeGame);
+            float x = fire.transform.position.x;
+            Engine.Run(1.3f);
+            Assert.Equal(x, fire.transform.position.x, 3);
+            Engine.Run(0.4f);
+            Assert.True(fire.transform.position.x > x + 0.2f);
+        }
+    }
 }
 
 public class IcePlayerTests
@@ -675,5 +762,30 @@ public class IcePlayerTests
         Assert.False(step0.activeSelf);
         Engine.Run(1.1f);
         Assert.True(openDoorEffect.activeSelf);
+    }
+
+    [Fact]
+    public void IceTouchedByAnEnemyDiesAndRevives()
+    {
+        Engine.Reset();
+        IceLevel();
+        Fields.Fill(new GameObject("GameUI").AddComponent<GameUIManager>());
+        new GameObject("ChestPopup").AddComponent<ChestPopupController>();
+        new GameObject("Blood").AddComponent<DungeonColliderController>();
+        new GameObject("Resources").AddComponent<ResourceManager>().arrVFX = new GameObject[19];
+        ResourceManager.Instance.arrVFX[18] = new GameObject("ReviveVFX");
+        Fields.Fill(GachaHistoryManager.Instance);
+        var enemy = new GameObject("Enemy") { tag = "Enemy" }.AddComponent<BoxCollider2D>();
+
+        Engine.Touch(iceCollider, enemy);
+        Assert.True(ice.isDead);
+        Engine.Run(1.1f);
+        Assert.False(ice.gameObject.activeSelf);
+        Engine.Run(1f);
+        Assert.True(ice.gameObject.activeSelf);
+        Assert.False(ice.isDead);
+        Engine.SetAxis("Horizontal", 1f);
+        Engine.Run(0.3f);
+        Assert.True(ice.GetComponent<Rigidbody2D>().velocity.x > 1f);
     }
 }

@@ -195,8 +195,8 @@ public class FireController : SingletonMonoBehaviour<FireController>
 
     /// <summary>
     /// Reads the input: the horizontal axis, Space to jump (a second press in the air is the
-    /// double jump once it is active) and J to attack. The attack combo resets when its time runs
-    /// out.
+    /// double jump once it is active) and J to attack; none while a cinematic freezes the game.
+    /// The attack combo resets when its time runs out.
     /// </summary>
     private void Update()
     {
@@ -217,7 +217,7 @@ public class FireController : SingletonMonoBehaviour<FireController>
                 checkRotationJump = false;
             }
         }
-        if (isDead || !canMove || moveToPos)
+        if (isDead || !canMove || moveToPos || GameHandler.IsFreezeGame)
         {
             horizontalMove = 0f;
             return;

@@ -107,10 +107,14 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
     }
     /// <summary>
     /// Adds the player as a camera target for 0.5 s, the same span as the revive protection, then
-    /// removes it.
+    /// removes it; a level without a PlayerController has neither.
     /// </summary>
     public void CameraTargetRevivie()
     {
+        if (PlayerController.instance == null)
+        {
+            return;
+        }
         PlayerController.instance.SetReviveProtection(0.5f);
         proCamera2D.AddCameraTarget(PlayerController.instance.cameraTarget, 1f, 1f, 0f);
         StartCoroutine(SetCameraTargetRevive());
@@ -210,9 +214,18 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
             WinPopup.instance.gameObject.SetActive(false);
             CompletePopup.instance.gameObject.SetActive(false);
         }
-        PlayerController.instance.RegisterPlayerRespawn();
+        // The player the level has comes back at the active checkpoint.
+        if (PlayerController.instance != null)
+        {
+            PlayerController.instance.RegisterPlayerRespawn();
+            PlayerController.instance.ResetAfterRevive();
+        }
+        if (FireController.Instance != null)
+        {
+            FireController.Instance.transform.position = LevelManager.instance.GetCheckPointPos();
+            FireController.Instance.Revive();
+        }
         GameController.instance.Revive();
-        PlayerController.instance.ResetAfterRevive();
         // Marks a revive for this level; victory then skips the gem-chest skin check.
         StorageManager.playerReviveThisLevel = 1;
     }

@@ -181,7 +181,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 
 //Moving
 	public void Move(float move, bool jump){
-		if(!isDead && canMove){
+		if(!isDead && canMove && !GameHandler.IsFreezeGame){
 			if (m_Grounded || m_AirControl) {
 			// Move
 				targetVelocity = new Vector2 (move * 10f, m_Rigidbody2D.velocity.y);
@@ -294,6 +294,8 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 	}
 
 	void SetReviveDie(){
+		// Run on the UI manager, as the revive first hides this player's own object.
+		GameUIManager.Instance.StartCoroutine(OnDelayRevive());
 	}
 
 	IEnumerator OnDelayRevive()
@@ -309,6 +311,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 		yield return new WaitForSeconds(1);
 		Vibration.Vibrate(30);
 		gameObject.SetActive(true);
+		Revive();
 		if (shopShown) {
 			GameUIManager.Instance.ShopParent.SetActive (true);
 		}
@@ -445,6 +448,10 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 		if (other.gameObject.CompareTag("MagnetCreamPrefabTag"))
 		{
 			SetMagnet(true);
+		}
+		if (other.gameObject.CompareTag("Enemy") && !isDead)
+		{
+			CharacterDead();
 		}
 	}
 
