@@ -177,8 +177,6 @@ public class LevelSessionTests
             key = Body("Key", "Untagged", false, false);
             Add<KeyLevelBoss>(key.gameObject, "rb2", key.gameObject.AddComponent<Rigidbody2D>());
         });
-        ZalnorioConstants.GAME_STATE = ZalnorioConstants.GameState.InGame;
-
         Engine.Touch(heart, Player);
         Assert.Equal(ZalnorioConstants.BOOST_HEART, UiController.instance.boostItem);
         Assert.True(O["Boost"].activeSelf);
@@ -360,6 +358,30 @@ public class LevelSessionTests
         GamePlayCanvasController.instance.NoReviveBtnClick();
         Assert.False(O["RevivePanel"].activeSelf);
         Assert.True(O["DeadPopup"].activeSelf);
+    }
+
+    [Fact]
+    public void TurretStopsFiringWhenThePlayerDies()
+    {
+        Collider2D trap = null;
+        BuildLevel(() =>
+        {
+            Fields.Set(O["Level"].GetComponent<UiController>(), "bullet", Obj("Bullet"));
+            GameObject gun = Obj("Gun", true);
+            Add<GunController>(gun, "gunSke", gun.AddComponent<SkeletonAnimation>(), "posSpawnBullet", gun.transform, "speedBullet", 18f, "timeDelayShoot", 0.5f);
+            trap = Body("Trap", "Untagged");
+            Add<TriggerAttackPlayer>(trap.gameObject, "dameAttack", 2);
+        });
+        int Shots() => Engine.Logs.FindAll(l => l.message.Contains(ZalnorioConstants.SFX_GL)).Count;
+        Engine.Run(6f);
+        Assert.True(Shots() > 0);
+
+        Engine.Touch(trap, Player);
+        Engine.Run(8f);
+        Assert.Equal(GameState.Fail, GameManager.instance.gameState);
+        int shots = Shots();
+        Engine.Run(8f);
+        Assert.Equal(shots, Shots());
     }
 
     private static void AddSkins()

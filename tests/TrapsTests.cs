@@ -211,6 +211,27 @@ public class TrapsTests
     }
 
     [Fact]
+    public void PlayerSteppingOnALoadedElevatorMovesItAndSteppingOffLetsItBack()
+    {
+        Engine.Reset();
+        var left = new GameObject("Left");
+        left.transform.SetParent(new GameObject("Pair").transform);
+        var leftCollider = Collider<BoxCollider2D>(left);
+        Add<RopeElevator>(left, "speed", 60f);
+        var crate = Collider<BoxCollider2D>(new GameObject("Crate"));
+        Add<RopeElevator>(crate.gameObject, "<weight>k__BackingField", 1f);
+        Player(out BoxCollider2D player);
+        Engine.Step();
+
+        Engine.Touch(leftCollider, crate);
+        Assert.Equal(0f, left.transform.localPosition.y, 3);
+        Engine.Touch(leftCollider, player);
+        Assert.Equal(1f, left.transform.localPosition.y, 3);
+        Engine.Untouch(leftCollider, player);
+        Assert.Equal(0f, left.transform.localPosition.y, 3);
+    }
+
+    [Fact]
     public void OffsetScrollerScrollsOnlyWhileSeenAndGivesBackItsOffset()
     {
         Engine.Reset();
@@ -369,7 +390,8 @@ public class TrapsTests
     public void TurretFiresOnlyOnScreenAndReusesItsBullet()
     {
         Engine.Reset();
-        ZalnorioConstants.GAME_STATE = ZalnorioConstants.GameState.InGame;
+        new GameObject("SceneManage").AddComponent<SceneManage>();
+        Add<GameManager>(new GameObject("GameManager"), "waterAudioSource", new GameObject("Water").AddComponent<AudioSource>());
         Add<SoundManager>(new GameObject("Sound"), "clips", new AudioClip[0]);
         Add<UiController>(new GameObject("Ui"), "bullet", new GameObject("Bullet"));
         var gun = new GameObject("Gun");

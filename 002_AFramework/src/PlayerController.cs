@@ -7,7 +7,7 @@ using UnityEngine;
 /// The player in a level, read as instance and ShareInstance: its HP, the revive protection, the
 /// respawn at the active checkpoint, and the skins and skills it owns, saved in PlayerPrefs.
 /// </summary>
-public class PlayerController : SingletonMonoBehaviour<PlayerController>
+public class PlayerController : SingletonMonoBehaviour<PlayerController>, IWeight
 {
     public const string SKIN = "Skin";
 
@@ -42,6 +42,11 @@ public class PlayerController : SingletonMonoBehaviour<PlayerController>
     private float protectionTimeLeft;
 
     public static PlayerController ShareInstance => Instance;
+
+    /// <summary>
+    /// The load the player puts on a rope elevator it stands on.
+    /// </summary>
+    public float weight => 1f;
 
     public bool IsProtected => protectionTimeLeft > 0f;
 

@@ -13,7 +13,7 @@ public class RopeElevator : MonoBehaviour, IWeight
     [SerializeField] private LayerMask collisionMask;
     private BoxCollider2D col2D;
     private Rigidbody2D rigi;
-    public float weight { get; set; }
+    [field: SerializeField] public float weight { get; set; }
     [SerializeField] public SpriteRenderer chains;
     private float sumWeight;
     [Range(-3.5f, -1.5f), SerializeField] public float offsetDistanceY;
@@ -65,8 +65,8 @@ public class RopeElevator : MonoBehaviour, IWeight
     {
         if (collision.gameObject.GetComponent<PlayerController>() || collision.gameObject.GetComponent<RopeElevator>())
         {
-            // A PlayerController needs an IWeight component beside it (a RopeElevator is one).
-            // Weight is added on enter and removed on exit.
+            // A PlayerController and a RopeElevator are both an IWeight. Weight is added on enter
+            // and removed on exit.
             sumWeight += collision.gameObject.GetComponent<IWeight>().weight;
             // For example, two bodies of weight 1 sum to 2 and trigger a move.
             if (sumWeight >= 1.5f)

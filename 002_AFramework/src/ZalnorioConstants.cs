@@ -12,7 +12,16 @@ public static class ZalnorioConstants
         EndGame
     }
 
-    public static GameState GAME_STATE = GameState.InGame;
+    /// <summary>
+    /// The level session's state, GameManager's, as the turret and the heart read it; Menu outside
+    /// a level.
+    /// </summary>
+    public static GameState GAME_STATE => GameManager.instance == null ? GameState.Menu : GameManager.instance.gameState switch
+    {
+        global::GameState.Play => GameState.InGame,
+        global::GameState.Pause => GameState.Pause,
+        _ => GameState.EndGame
+    };
 
     public const string ANIM_MAGNET_ACTIVE = "magnet_active";
     public const string ANIM_MAGNET_DEACTIVE = "magnet_deactive";
