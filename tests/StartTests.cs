@@ -19,10 +19,8 @@ public class StartTests
         Assert.Null(Object.FindObjectOfType<SplashController>());
     }
 
-    [Theory]
-    [InlineData(false, 3)]
-    [InlineData(true, 2)]
-    public void SplControlLoadsTheFirstRunSceneOnlyOnTheFirstRun(bool seenBefore, int expectedIndex)
+    [Fact]
+    public void SplControlLoadsTheFirstRunSceneOnlyOnTheFirstRun()
     {
         Engine.Reset();
         Engine.AddScene("Spl", () =>
@@ -34,15 +32,14 @@ public class StartTests
         {
             Engine.AddScene("Scene" + i, () => { });
         }
-        if (seenBefore)
+        foreach (int expectedIndex in new[] { 3, 2 })
         {
-            PlayerPrefs.SetInt("isFirstTime", 1);
-        }
-        Engine.Start("Spl");
+            Engine.Start("Spl");
 
-        Engine.Run(3.9f);
-        Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
-        Engine.Run(0.2f);
-        Assert.Equal(expectedIndex, SceneManager.GetActiveScene().buildIndex);
+            Engine.Run(3.9f);
+            Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+            Engine.Run(0.2f);
+            Assert.Equal(expectedIndex, SceneManager.GetActiveScene().buildIndex);
+        }
     }
 }

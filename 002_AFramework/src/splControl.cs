@@ -19,6 +19,7 @@ public class splControl : MonoBehaviour
         if (!PlayerPrefs.HasKey("isFirstTime"))
         {
             indexScene = 3;
+            PlayerPrefs.SetInt("isFirstTime", 1);
         }
         else
         {
