@@ -49,4 +49,24 @@ public class SingletonTests
         Assert.Equal("Second", SceneManager.GetActiveScene().name);
         Assert.Equal(keep, SceneManagement.Instance != null);
     }
+
+    [Fact]
+    public void GoingHomeAndBackKeepsOneInstanceOfEachKeptObject()
+    {
+        Engine.Reset();
+        Engine.AddScene(SceneName.MAIN_MENU, () => Fields.Set(new GameObject("Loader").AddComponent<SceneManagement>(), "keepObject", true));
+        Engine.AddScene("level01", () => { });
+        Engine.Start(SceneName.MAIN_MENU);
+        SceneManagement kept = SceneManagement.Instance;
+
+        kept.LoadScenes(1);
+        Engine.Step();
+        kept.LoadScenes(0);
+        Engine.Step();
+        Engine.Step();
+
+        Assert.Equal(SceneName.MAIN_MENU, SceneManager.GetActiveScene().name);
+        Assert.Single(Object.FindObjectsOfType<SceneManagement>());
+        Assert.Same(kept, SceneManagement.Instance);
+    }
 }

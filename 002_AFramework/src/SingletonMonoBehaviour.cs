@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// One live instance per type: Instance (also read as instance) is set when the object wakes,
-/// and an object with keepObject set is kept across scene loads.
+/// and an object with keepObject set is kept across scene loads; a kept newcomer whose type already
+/// has a live instance goes.
 /// </summary>
 public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 {
@@ -15,6 +16,11 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 
     public virtual void Awake()
     {
+        if (keepObject && Instance != null && Instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
         Instance = this as T;
         if (keepObject)
         {
