@@ -225,12 +225,13 @@ public class HomeScreenTests
     public void SelectLevelPanelUnlocksCompletedLevelsAndPagesOneAtATime()
     {
         Engine.Reset();
-        DataGlobal data = Make<DataGlobal>();
+        PlayerPrefs.SetInt("_win0", 1);
+        PlayerPrefs.SetInt("_win1", 1);
+        Make<DataGlobal>();
         var items = new ItemSelectLevelController[3];
         var locks = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            data.LevelData.listLevelData.Add(new LevelProgressInfo { Completed = i < 2 });
             locks[i] = new GameObject("Lock");
             items[i] = Make<ItemSelectLevelController>(("lockObject", locks[i]));
         }
@@ -320,7 +321,8 @@ public class HomeScreenTests
     public void LevelNoteShowsItsTypeAndProgress(LevelType type, int level, string sprite)
     {
         Engine.Reset();
-        Make<WorldProgress>().level = 5;
+        PlayerPrefs.SetInt("level", 5);
+        Make<WorldProgress>();
         Sprite[] Sprites(string name) => new[] { new Sprite { name = name + 0 }, new Sprite { name = name + 1 }, new Sprite { name = name + 2 } };
         LevelNote note = Make<LevelNote>(("normal", Sprites("n")), ("rescue", Sprites("r")), ("coin", Sprites("c")), ("level", level));
         note.gameObject.AddComponent<Image>();

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Com.LuisPedroFonseca.ProCamera2D;
+using DanielLochner.Assets.SimpleScrollSnap;
+using ExaGames.Common.TimeBasedLifeSystem;
 using Firebase.Analytics;
 using Spine.Unity;
 using TMPro;
@@ -48,8 +50,9 @@ public class LevelSessionTests
     /// <summary>
     /// Loads "Level1", a level as its scene holds it: the central controllers, the player,
     /// CheckPoint1, the HUD and the content the test adds; "Level2" and the main menu follow it.
+    /// Gives back the level's builder, for more levels alike.
     /// </summary>
-    private static void BuildLevel(Action content = null, int levelIndex = 3)
+    private static Action BuildLevel(Action content = null, int levelIndex = 3)
     {
         Engine.Reset();
         O.Clear();
@@ -61,7 +64,7 @@ public class LevelSessionTests
         GamePlayCanvasController.useMagnet = 0;
         StorageManager.playerReviveThisLevel = 0;
         ResourceController.Coin.SetCoinCollect(0);
-        Engine.AddScene("Level1", () =>
+        Action level = () =>
         {
             GameObject root = Obj("Level");
             Add<GameController>(root);
@@ -99,13 +102,15 @@ public class LevelSessionTests
             {
                 go.SetActive(true);
             }
-        });
+        };
+        Engine.AddScene("Level1", level);
         Engine.AddScene("Level2", () => { });
         Engine.AddScene(SceneName.MAIN_MENU, () => { });
         SceneManager.LoadScene("Level1");
         Engine.Step();
         Engine.Step();
         O["DeadPopup"].SetActive(false);
+        return level;
     }
 
     private static CoinItem PlaceCoin(string name, float x)
@@ -667,5 +672,100 @@ public class LevelSessionTests
         Assert.True(O["Lv"] == null);
         Assert.True(coin == null);
         Assert.NotNull(GameObject.Find("Smoke(Clone)"));
+    }
+
+    /// <summary>
+    /// A rescue level numbered as its scene: a cage that the keys open, the ice door and three coins.
+    /// </summary>
+    private static void RescueLevel()
+    {
+        AddSkins();
+        Fields.Set(O["Level"].GetComponent<SceneManage>(), "levelIndex", SceneManager.GetActiveScene().name[^1] - '1');
+        Collider2D cage = Body("Cage", "Untagged", true, false);
+        Add<Cage>(cage.gameObject, "cageAnimation", Obj("CageSkeleton", true).AddComponent<SkeletonAnimation>(), "fireHead", Obj("FireHead"));
+        GameObject door = Obj("Door", true);
+        door.AddComponent<Animator>();
+        door.AddComponent<openDoorIce>().IceDoor = Obj("IceDoor", true);
+        for (int i = 0; i < 3; i++)
+        {
+            PlaceCoin("Coin" + i, 3f + i).gameObject.SetActive(true);
+        }
+        cage.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// The level select: its loader and data, the level info panel (hidden), the panel and four levels,
+    /// each with its panel item, whose button chooses the level and opens the info, and its level button.
+    /// </summary>
+    private static void SelectLevelScene(ItemSelectLevelController[] items, selectLevel[] buttons)
+    {
+        GameObject root = Obj("Select", true);
+        Add<GameController>(root);
+        Add<SceneMgr>(root);
+        Add<UIController>(root, "fader", Obj("Fader"));
+        Add<SaveData>(root);
+        Add<DataGlobal>(root);
+        Add<WorldProgress>(root);
+        Add<LevelDataConfig>(root);
+        Add<LevelDataManager>(root, "levelsData", new List<LevelProgressInfo> { new LevelProgressInfo(), new LevelProgressInfo(), new LevelProgressInfo() });
+        GameObject info = Obj("Info");
+        Add<LevelInfo>(info, "livesManager", info.AddComponent<LivesManager>(), "levelText", Obj("Title", true).AddComponent<Text>(), "costText", Obj("Cost", true).AddComponent<Text>());
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject item = Obj("Item" + i, true);
+            items[i] = Add<ItemSelectLevelController>(item, "lockObject", Obj("Lock" + i, true), "level", i + 1);
+            item.AddComponent<Button>().onClick.AddListener(items[i].Choose);
+            item.GetComponent<Button>().onClick.AddListener(() => info.SetActive(true));
+            buttons[i] = Add<selectLevel>(Obj("Button" + i, true), "level", i + 1);
+            Fields.Fill(buttons[i]);
+        }
+        GameObject pages = Obj("Pages", true);
+        pages.AddComponent<ScrollRect>().content = pages.AddComponent<RectTransform>();
+        Add<SelectLevelPanel>(Obj("Panel", true), "itemSelectLevel", items, "simple", pages.AddComponent<SimpleScrollSnap>(),
+            "levelProgressText", Obj("Progress", true).AddComponent<TextMeshProUGUI>());
+    }
+
+    [Fact]
+    public void WonLevelsOpenInTheLevelSelectWithTheirStarsAndTheInfoPlaysTheChosenLevel()
+    {
+        var items = new ItemSelectLevelController[4];
+        var buttons = new selectLevel[4];
+        Action level = BuildLevel(RescueLevel);
+        Engine.AddScene("level02", level);
+        Engine.AddScene("level03", level);
+        Engine.AddScene(SceneName.SELECT_LEVEL, () => SelectLevelScene(items, buttons));
+
+        for (int won = 1; won <= 3; won++)
+        {
+            for (int i = won; i <= 3; i++)
+            {
+                Engine.Touch(O["Coin" + (i - 1)].GetComponent<Collider2D>(), Player);
+            }
+            Engine.Touch(Body("Ice", "IceKey"), O["Cage"].GetComponent<Collider2D>());
+            Engine.Touch(Body("Fire", "FireKey"), O["Cage"].GetComponent<Collider2D>());
+            Engine.Run(0.2f);
+            Assert.Equal(1, PlayerPrefs.GetInt("_win" + (won - 1)));
+
+            SceneManager.LoadScene(SceneName.SELECT_LEVEL);
+            Engine.Run(0.05f);
+            if (won < 3)
+            {
+                Assert.True(Fields.Get<GameObject>(buttons[won + 1], "lockObj").activeSelf);
+                items[won].GetComponent<Button>().onClick.Invoke();
+                Assert.Equal("Level " + (won + 1), O["Title"].GetComponent<Text>().text);
+                O["Info"].GetComponent<LevelInfo>().OnPressPlayButton();
+                Engine.Run(1f);
+                Assert.Equal("level0" + (won + 1), SceneManager.GetActiveScene().name);
+            }
+        }
+
+        for (int i = 0; i < 4; i++)
+        {
+            Assert.Equal(i == 3, O["Lock" + i].activeSelf);
+            Assert.False(Fields.Get<GameObject>(buttons[i], "lockObj").activeSelf);
+            Assert.Equal(Math.Max(3 - i, 0), Array.FindAll(new[] { "star1", "star2", "star3" }, s => Fields.Get<GameObject>(buttons[i], s).activeSelf).Length);
+        }
+        Assert.Equal("Your Progress: 5%", O["Progress"].GetComponent<TextMeshProUGUI>().text);
+        Assert.Equal(3, WorldProgress.instance.level);
     }
 }

@@ -174,6 +174,7 @@ public class Cage : SingletonMonoBehaviour<Cage>
 		if (!this.haveOpen)
 		{
 			this.haveOpen = true;
+			openDoorIce.openIce = true;
 			base.Invoke("SetPlayerAnimation", 0.05f);
 			this.cageAnimation.timeScale = 0.3f;
 			this.cageAnimation.AnimationName = "Cage/Open_Cage";

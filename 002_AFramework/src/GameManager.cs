@@ -178,12 +178,18 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
             }
 
             // Only the first win of a level unlocks skins; the flag is saved under "_win" plus the
-            // index, e.g. level 3 is "_win3".
+            // index, e.g. level 3 is "_win3". The level select reads "level" plus the level's number:
+            // 5, 7, 9 and 11 for three, two, one and no stars, 0 while locked; the next level opens.
             if (!wined)
             {
                 UnlockSoSkin.UnLockSkinAndSprite(levelIndex + 1);
                 wined = true;
                 PlayerPrefs.SetInt("_win" + levelIndex, wined ? 1 : 0);
+                PlayerPrefs.SetInt("level" + (levelIndex + 1), 11 - 2 * GamePlayCanvasController.instance.StarCount);
+                if (PlayerPrefs.GetInt("level" + (levelIndex + 2)) == 0)
+                {
+                    PlayerPrefs.SetInt("level" + (levelIndex + 2), 11);
+                }
             }
 
             // On index LEVEL_THEME2 - 1, boss progress is cleared and the current level goes back

@@ -474,6 +474,11 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     }
 
     /// <summary>
+    /// The stars the star bar has reached: one for each third of it filled.
+    /// </summary>
+    public int StarCount => (int)(starCollectionGroundImage.fillAmount * 3);
+
+    /// <summary>
     /// Gives the gem counter's transform, used as a position target.
     /// </summary>
     public Transform CollectGem()

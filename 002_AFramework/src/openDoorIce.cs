@@ -6,6 +6,7 @@ public class openDoorIce : MonoBehaviour
 	private void Awake()
 	{
 		Instance = this;
+		openIce = false;
 		this.anim = base.GetComponent<Animator>();
 	}
 
@@ -48,8 +49,8 @@ public class openDoorIce : MonoBehaviour
 	public static openDoorIce Instance;
 
 	/// <summary>
-	/// Static, so one flag is shared by every door instance and keeps its value across scene loads
-	/// until code resets it.
+	/// Static, so one flag is shared by every door instance; the cage sets it when it opens and
+	/// each level's door clears it when it wakes.
 	/// </summary>
 	public static bool openIce;
 

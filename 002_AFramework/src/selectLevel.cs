@@ -40,13 +40,13 @@ public class selectLevel : MonoBehaviour
     }
 
     void Awake() {
-        
+        Init(level - 1);
     }
     // Start is called before the first frame update
     void Start()
     {
-        // A stored value of 0 means the level is still locked.
-        if (PlayerPrefs.GetInt("level" + level.ToString()) == 0)
+        // A stored value of 0 means the level is still locked; the first level is always open.
+        if (level > 1 && PlayerPrefs.GetInt("level" + level.ToString()) == 0)
         {
             lockObj.SetActive(true);
         }
@@ -58,7 +58,7 @@ public class selectLevel : MonoBehaviour
     }
 
     public void selectLV() {
-        if (PlayerPrefs.GetInt("level" + level.ToString()) != 0)
+        if (level == 1 || PlayerPrefs.GetInt("level" + level.ToString()) != 0)
         {
             button.onClick.AddListener(() => SceneMgr.Instance.LoadScene(level));
         }
