@@ -49,8 +49,8 @@ public class openDoorIce : MonoBehaviour
 	public static openDoorIce Instance;
 
 	/// <summary>
-	/// Static, so one flag is shared by every door instance; each door starts closed and the cage
-	/// sets it when it opens.
+	/// Static, so one flag is shared by every door instance; the cage sets it when it opens and
+	/// each level's door clears it when it wakes.
 	/// </summary>
 	public static bool openIce;
 
