@@ -11,7 +11,7 @@ public class DailyRewardsTests
 {
     // Creates T on a new inactive object, gives each empty engine-typed field a new object as the
     // scene's references would, sets the named fields, then activates it.
-    private static T Make<T>(params (string name, object value)[] fields) where T : Component
+    internal static T Make<T>(params (string name, object value)[] fields) where T : Component
     {
         var go = new GameObject(typeof(T).Name);
         go.SetActive(false);
@@ -176,66 +176,20 @@ public class DailyRewardsTests
         Assert.Equal("10", Fields.Get<Text>(HomeScreen.Instance, "textSkip").text);
     }
 
-    private static AchievementInfo Achievement(int index, TypeAchievement type, int target, TypeItem reward, int value, AchievementScriptableObject owner)
-    {
-        return new AchievementInfo { resourceIndex = index, typeAchievement = type, title = type.ToString(), valueToComplete = target, typeItemReward = reward, valueReward = value, achievementScriptable = owner };
-    }
-
-    private static AchievementsPanel Achievements(out AchievementItemController[] rows)
+    // The achievements panel, a row for each (kind, target, reward, value) given.
+    internal static AchievementsPanel Achievements(out AchievementItemController[] rows, params (TypeAchievement type, int target, TypeItem reward, int value)[] list)
     {
         var data = ScriptableObject.CreateInstance<AchievementScriptableObject>();
-        data.listAchievementInfo = new[]
-        {
-            Achievement(0, TypeAchievement.CollectCoin, 5, TypeItem.COIN, 40, data),
-            Achievement(1, TypeAchievement.CompleteTheLevel, 4, TypeItem.HEART, 2, data),
-        };
+        data.listAchievementInfo = list.Select((a, i) => new AchievementInfo { resourceIndex = i, typeAchievement = a.type, title = a.type.ToString(), valueToComplete = a.target, typeItemReward = a.reward, valueReward = a.value, achievementScriptable = data }).ToArray();
         var content = new GameObject("Content");
         content.AddComponent<RectTransform>();
-        rows = new[] { Make<AchievementItemController>(), Make<AchievementItemController>() };
+        rows = list.Select(a => Make<AchievementItemController>()).ToArray();
         foreach (var row in rows)
         {
             row.transform.SetParent(content.transform);
         }
         return Make<AchievementsPanel>(("achievementScriptable", data), ("contentObject", content),
             ("listAchievementItemControllers", rows.ToList()));
-    }
-
-    [Fact]
-    public void Achievements_ShowProgressAndCollectOnce()
-    {
-        Engine.Reset();
-        Services();
-        PlayerPrefs.SetInt("Achievement_CollectCoin", 5);
-        PlayerPrefs.SetInt("Achievement_CompleteTheLevel", 1);
-        AchievementsPanel panel = Achievements(out var rows);
-
-        Assert.Equal("1/4", Fields.Get<TMPro.TextMeshProUGUI>(rows[1], "progressValueText").text);
-        Assert.Equal(0.25f, Fields.Get<Image>(rows[1], "progressFillImage").fillAmount);
-        Button collect = Fields.Get<Button>(rows[0], "collectRewardButton");
-        Assert.True(collect.gameObject.activeSelf);
-
-        collect.onClick.Invoke();
-        collect.onClick.Invoke();
-        Assert.Equal(40, SaveData.Instance.Coin);
-        Assert.Equal(1, PlayerPrefs.GetInt("Achievement_Reward_0"));
-        Assert.Equal(1, rows[0].transform.GetSiblingIndex());
-        Assert.False(collect.gameObject.activeSelf);
-
-        Fields.Get<Button>(panel, "closePanelButton").onClick.Invoke();
-        Assert.True(Fields.Get<Animator>(panel, "animator").GetBool("end_Show"));
-    }
-
-    [Fact]
-    public void Achievements_CollectX2ByAd()
-    {
-        Engine.Reset();
-        Services();
-        PlayerPrefs.SetInt("Achievement_CompleteTheLevel", 4);
-        Achievements(out var rows);
-
-        Fields.Get<Button>(rows[1], "collectX2RewardButton").onClick.Invoke();
-        Assert.Equal(4, SaveData.Instance.Heart);
-        Assert.True(rows[1].IsRewardCollected());
     }
 
     [Fact]
@@ -318,11 +272,12 @@ public class DailyRewardsTests
         button.onClick.Invoke();
         Assert.Single(FirebaseAnalytics.Logged, e => e.Name == "button_click");
     }
-    private static DicePanel Dice(int price)
+    // The dice board: 4 slots of the given reward kind on each of 2 boards.
+    private static DicePanel Dice(int price, TypeItemDice slotReward = TypeItemDice.COIN)
     {
         RewardInfo Coin() => new RewardInfo { typeItemReward = TypeItemDice.COIN, valueReward = 1500 };
         var data = ScriptableObject.CreateInstance<DiceRewardScriptableObject>();
-        data.listDiceRewardInfo = Enumerable.Range(0, 2).Select(b => new DiceRewardInfo { listRewardInfo = Enumerable.Range(0, 4).Select(i => Coin()).ToList() }).ToList();
+        data.listDiceRewardInfo = Enumerable.Range(0, 2).Select(b => new DiceRewardInfo { listRewardInfo = Enumerable.Range(0, 4).Select(i => new RewardInfo { typeItemReward = slotReward, valueReward = 1500 }).ToList() }).ToList();
         var slots = Enumerable.Range(0, 4).Select(i => Make<RollDiceSlotItemController>()).ToList();
         for (int i = 0; i < 4; i++)
         {
@@ -407,34 +362,67 @@ public class DailyRewardsTests
         Fields.Get<Button>(panel, "closePanelButton").onClick.Invoke();
         Assert.True(Fields.Get<Animator>(panel, "animator").GetBool("Close"));
     }
-    [Fact]
-    public void DailyQuests_ClaimByAdResetAndGiftBoxes()
+    [Theory]
+    [InlineData(TypeItemDice.SKINCOIN)]
+    [InlineData(TypeItemDice.SKILL)]
+    public void Dice_ASkinOrSwordSlotShowsOneNotOwnedAndLandingOnItUnlocksIt(TypeItemDice type)
     {
         Engine.Reset();
         Services();
-        Make<GameController>();
-        string[] two = { "A", "B" };
-        dailyMission mission = Make<dailyMission>(("textQuestE", two), ("textQuestN", two), ("textQuestH", two),
-            ("textDetailE", two), ("textDetailN", two), ("textDetailH", two), ("panelbox", Objects(2)));
-        UIQuest quests = Make<UIQuest>(("btnGo", Objects(3)), ("btnClaim", Objects(3)), ("textClear", Objects(3)));
-        Engine.Step();
-        Assert.Equal(two[DateTime.Now.DayOfYear % 2], quests.textQuestE.text);
-        Assert.True(quests.btnGo[0].activeSelf);
+        var theme = ScriptableObject.CreateInstance<MainThemesData>();
+        theme.coin = Enumerable.Range(0, 2).Select(i => new ThemeSkinData { themeName = "Coin" + i, selectName = "Select" + i, isUnlocked = i == 0, icon = new Sprite() }).ToList();
+        theme.weapons = Enumerable.Range(0, 2).Select(i => new ThemeWeaponData { fireName = "Fire" + i, isUnlocked = i == 0, icon = new Sprite() }).ToList();
+        Engine.AddResource("MainThemesData", theme);
+        DicePanel panel = Dice(100, type);
+        bool sword = type == TypeItemDice.SKILL;
+        var slot = Fields.Get<System.Collections.Generic.List<RollDiceSlotItemController>>(panel, "listRollDiceSlotItemControllers")[2];
+        Assert.Same(sword ? theme.weapons[1].icon : theme.coin[1].icon, Fields.Get<Image>(slot, sword ? "rewardSwordIcon" : "rewardSkinIcon").sprite);
 
-        GameController.Instance.CheckQuestAction(0);
-        GameController.Instance.CheckQuestAction(1);
-        mission.changeText();
-        Assert.True(quests.btnClaim[0].activeSelf);
-        quests.BtnClaim(0);
-        quests.BtnClaim(0);
-        Assert.Equal(1, PlayerPrefsX.GetPointPrefs());
-        Assert.True(quests.textClear[0].activeSelf);
+        Fields.Get<Button>(panel, "rollButton").onClick.Invoke();
+        Wait(4.5f);
+        Fields.Get<Button>(panel, "rewardNormalButton").onClick.Invoke();
+        Assert.True(sword ? theme.weapons[1].isUnlocked : theme.coin[1].IsUnlocked());
+        Assert.Equal(1, new AchievementInfo { typeAchievement = sword ? TypeAchievement.UnlockSword : TypeAchievement.UnlockSkin }.GetAchievementComplete());
+    }
+
+    [Fact]
+    public void DailyQuests_AQuestDoneInPlayIsClaimedOnceByAdAndTheDayResetsIt()
+    {
+        GameObject player = BossScene.World();
+        Services();
+        string[] three = { "A", "B", "C" }, one = { "D" };
+        dailyMission mission = null;
+        UIQuest quests = null;
+        void Open()
+        {
+            mission = Make<dailyMission>(("textQuestE", three), ("textQuestN", one), ("textQuestH", one),
+                ("textDetailE", three), ("textDetailN", one), ("textDetailH", one), ("panelbox", Objects(2)));
+            quests = Make<UIQuest>(("btnGo", Objects(3)), ("btnClaim", Objects(3)), ("textClear", Objects(3)));
+            Engine.Step();
+        }
+        Open();
+        Assert.Equal(three[DateTime.Now.DayOfYear % 3], quests.textQuestE.text);
+        Assert.True(quests.btnGo[1].activeSelf);
+
+        // The normal quest, action 3 after the three easy ones: boss 4 gets away in its scream.
+        Boss_04 boss = BossScene.Boss<Boss_04>(new[] { "Scream:eventGetAway" });
+        Fields.Set(boss, "boxCollider2D", boss.GetComponent<BoxCollider2D>());
+        new GameObject("Attack2Wind").transform.SetParent(boss.transform);
+        boss.gameObject.SetActive(true);
+        Engine.Step();
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        Engine.Run(0.6f);
+        Open();
+        Assert.True(quests.btnClaim[1].activeSelf);
+        Assert.True(quests.btnGo[0].activeSelf);
         mission.watchAds();
-        Assert.Equal(3, PlayerPrefsX.GetPointPrefs());
+        quests.BtnClaim(1);
+        Assert.Equal(2, PlayerPrefsX.GetPointPrefs());
+        Assert.True(quests.textClear[1].activeSelf);
 
         Fields.Set(mission, "timeResetQuest", DateTime.Now.AddSeconds(-1));
         Engine.Step();
-        Assert.True(quests.btnGo[0].activeSelf);
+        Assert.True(quests.btnGo[1].activeSelf);
         Assert.False(quests.textClear[1].activeSelf);
 
         mission.hopQua(1);

@@ -33,7 +33,7 @@ public class EnemiesTests
 
     // An inactive enemy with a skeleton listing these animations (any name when none), its hit
     // anchor and a collider.
-    private static (GameObject go, SkeletonAnimation sk) Enemy(params Spine.Animation[] anims)
+    internal static (GameObject go, SkeletonAnimation sk) Enemy(params Spine.Animation[] anims)
     {
         var go = new GameObject("Enemy");
         go.SetActive(false);
@@ -51,7 +51,7 @@ public class EnemiesTests
         return (go, sk);
     }
 
-    private static Transform Point(float x, float y = 0f, Transform parent = null)
+    internal static Transform Point(float x, float y = 0f, Transform parent = null)
     {
         var t = new GameObject("Point").transform;
         t.SetParent(parent);
@@ -60,7 +60,7 @@ public class EnemiesTests
     }
 
     // Sets the fields named, and each anim_X field to the animation named x.
-    private static void Set(object o, params object[] pairs)
+    internal static void Set(object o, params object[] pairs)
     {
         foreach (var f in o.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(f => f.Name.StartsWith("anim_")))
         {
@@ -73,7 +73,7 @@ public class EnemiesTests
     }
 
     // A player's slip bullet touching the enemy.
-    private static StopBulletCtr Shoot(GameObject enemy)
+    internal static StopBulletCtr Shoot(GameObject enemy)
     {
         var bullet = new GameObject("Bullet") { layer = 12, tag = TagName.Item };
         var ctr = bullet.AddComponent<StopBulletCtr>();
@@ -84,7 +84,7 @@ public class EnemiesTests
 
     private static BulletCtr[] Bombs() => Object.FindObjectsOfType<BulletCtr>();
 
-    private static Spine.Animation Anim(string name, string eventName = null)
+    internal static Spine.Animation Anim(string name, string eventName = null)
     {
         return eventName == null ? new Spine.Animation(name, 1f) : new Spine.Animation(name, 1f, new Spine.Event(0.5f, new EventData(eventName)));
     }

@@ -424,6 +424,50 @@ public class LevelSessionTests
         Assert.NotNull(GameObject.Find("Win0(Clone)"));
     }
 
+    [Fact]
+    public void CoinsKillsAndWinsInPlayAdvanceTheirAchievementsCollectedOnceOrDoubledByAnAd()
+    {
+        Collider2D chest = null;
+        CoinItem coin = null;
+        GameObject enemy = null;
+        BuildLevel(() =>
+        {
+            AddSkins();
+            chest = Body("Chest", "Untagged", true, false);
+            Add<ChestInGame>(chest.gameObject, "skeleton", chest.gameObject.AddComponent<SkeletonAnimation>());
+            coin = PlaceCoin("Coin", 3f);
+            var (go, sk) = EnemiesTests.Enemy(EnemiesTests.Anim("run"), EnemiesTests.Anim("die"));
+            Add<EnemyHpCtr>(go);
+            var e3 = Add<E3Controllor>(go, "timeDelayAttack", 100f, "timeDelayAttackStart", 100f);
+            EnemiesTests.Set(e3, "skeleton", sk, "transEnd", EnemiesTests.Point(-10f), "transBomb", EnemiesTests.Point(-1f, 0f, go.transform));
+            foreach (GameObject o in new[] { chest.gameObject, coin.gameObject, enemy = go })
+            {
+                o.SetActive(true);
+            }
+        });
+
+        Engine.Touch(coin.GetComponent<Collider2D>(), Player);
+        Engine.Run(0.1f);
+        EnemiesTests.Shoot(enemy);
+        Engine.Touch(chest, Player);
+        Add<SaveData>(Obj("SaveData", true));
+        AchievementsPanel panel = DailyRewardsTests.Achievements(out var rows, (TypeAchievement.CollectCoin, 1, TypeItem.COIN, 40),
+            (TypeAchievement.CompleteTheLevel, 1, TypeItem.HEART, 2), (TypeAchievement.TotalKillTheEnemy, 2, TypeItem.COIN, 5));
+
+        Assert.Equal("1/2", Fields.Get<TextMeshProUGUI>(rows[2], "progressValueText").text);
+        Assert.Equal(0.5f, Fields.Get<Image>(rows[2], "progressFillImage").fillAmount);
+        Button collect = Fields.Get<Button>(rows[0], "collectRewardButton");
+        collect.onClick.Invoke();
+        collect.onClick.Invoke();
+        Assert.Equal(40, Coins);
+        Assert.Equal(2, rows[0].transform.GetSiblingIndex());
+        Fields.Get<Button>(rows[1], "collectX2RewardButton").onClick.Invoke();
+        Assert.Equal(4, SaveData.Instance.Heart);
+        Assert.True(rows[1].IsRewardCollected());
+        Fields.Get<Button>(panel, "closePanelButton").onClick.Invoke();
+        Assert.True(Fields.Get<Animator>(panel, "animator").GetBool("end_Show"));
+    }
+
     [Theory]
     [InlineData(StaticValue.privateChest.coin, "Coin", "CoinReward")]
     [InlineData(StaticValue.privateChest.health, "Heart", "HeartReward")]

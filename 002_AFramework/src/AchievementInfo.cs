@@ -87,11 +87,37 @@ public class AchievementInfo : object {
 	}
 
 	/// <summary>
-	/// Reads the saved count of this achievement's kind ("Achievement_" + the kind's name).
+	/// Reads the count of this achievement's kind: an enemy kind's kills as the game saves them
+	/// ("Kill_" + the enemy), a boss's first kill as its kills up to one, any other kind as Count
+	/// saved it ("Achievement_" + the kind's name).
 	/// </summary>
 	public int GetAchievementComplete()
 	{
-		complete = PlayerPrefs.GetInt("Achievement_" + typeAchievement, 0);
+		TypeAchievement type = typeAchievement >= TypeAchievement.FirstKillTheBossB1 ? typeAchievement - TypeAchievement.FirstKillTheBossB1 + TypeAchievement.KillTheBossB1 : typeAchievement;
+		bool enemy = type >= TypeAchievement.KillTheEnemyE1 && type <= TypeAchievement.KillTheEnemyE8;
+		complete = PlayerPrefs.GetInt(enemy ? "Kill_" + (EnemyName)(type - TypeAchievement.KillTheEnemyE1) : "Achievement_" + type, 0);
+		complete = type == typeAchievement ? complete : Mathf.Min(complete, 1);
 		return complete;
+	}
+
+	/// <summary>
+	/// Counts what was done in play toward the achievements of its kind.
+	/// </summary>
+	public static void Count(TypeAchievement type, int value = 1)
+	{
+		PlayerPrefs.SetInt("Achievement_" + type, PlayerPrefs.GetInt("Achievement_" + type, 0) + value);
+	}
+
+	/// <summary>
+	/// Saves the skin or sword under its key as owned; the first time counts as an unlock of its
+	/// kind.
+	/// </summary>
+	public static void Unlock(TypeAchievement type, string key)
+	{
+		if (!GameData.GetDataBool(key))
+		{
+			Count(type);
+		}
+		GameData.SetDataBool(key, true);
 	}
 }

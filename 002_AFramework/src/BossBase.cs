@@ -99,6 +99,11 @@ public class BossBase : MonoBehaviour
 	{
 		this.isDie = true;
 		this.bossState = BossBase.BossState.Die;
+		// Bosses B1 to B5 count toward their kill achievements.
+		if (this.enemyName >= EnemyName.B1 && this.enemyName <= EnemyName.B5)
+		{
+			AchievementInfo.Count(TypeAchievement.KillTheBossB1 + (this.enemyName - EnemyName.B1));
+		}
 		// The coin reward is optional; the dead event is posted either way.
 		if (this.objCoinKillBoss != null)
 		{

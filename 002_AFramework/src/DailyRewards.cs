@@ -157,6 +157,7 @@ public class DailyRewards : MonoBehaviour
     private void AfterClaim()
     {
         SaveData.Instance.AddPlusSkin();
+        AchievementInfo.Count(TypeAchievement.DailyReward);
         var day = GetDayCount();
         // The day is read before incrementing. Claiming day 3 stores 4 and logs
         // Get_Daily_Login_Day_3.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using DG.Tweening;
 using GoogleMobileAds.Api;
@@ -495,12 +496,22 @@ public class DicePanel : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The coin skins not owned yet, the first of which a coin-skin reward gives.
+    /// </summary>
     private void CheckSkinAvailable()
     {
+        List<ThemeSkinData> coin = GameExtensions.GetSkin().coin;
+        listIdSkinDefaultAvailable = Enumerable.Range(0, coin.Count).Where(i => !coin[i].IsUnlocked()).ToList();
     }
 
+    /// <summary>
+    /// The swords not owned yet, the first of which a sword reward gives.
+    /// </summary>
     private void CheckSkillAvailable()
     {
+        List<ThemeWeaponData> weapons = GameExtensions.GetSkin().weapons;
+        listIdSkillAvailable = Enumerable.Range(0, weapons.Count).Where(i => !weapons[i].isUnlocked).ToList();
     }
 
     /// <summary>
@@ -538,14 +549,17 @@ public class DicePanel : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The first premium skin not owned yet, or -1.
+    /// </summary>
     private int GetIdSkinPremium()
     {
-        return default(int);
+        return GameExtensions.GetSkin().premium.FindIndex(s => !s.IsUnlocked());
     }
 
     private int GetIdSword()
     {
-        return default(int);
+        return listIdSkillAvailable.DefaultIfEmpty(-1).First();
     }
 
     /// <summary>
@@ -583,8 +597,8 @@ public class DicePanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Coins (a coin pack too), hearts and magnets are given times over; a skin or sword counts as
-    /// a skin earned.
+    /// Coins (a coin pack too), hearts and magnets are given times over; a skin or sword, the first
+    /// not owned yet of its kind (the one its slot shows), is unlocked as the shop's select does.
     /// </summary>
     private void GiveReward(RewardInfo info, int times)
     {
@@ -601,10 +615,25 @@ public class DicePanel : MonoBehaviour
         {
             SaveData.Instance.AddedMagnet(info.valueReward * times);
         }
-        else
+        else if (type == TypeItemDice.SKILL && GetIdSword() >= 0)
         {
-            SaveData.Instance.AddPlusSkin();
+            ThemeWeaponData sword = GameExtensions.GetSkin().weapons[GetIdSword()];
+            sword.isUnlocked = true;
+            AchievementInfo.Unlock(TypeAchievement.UnlockSword, sword.fireName);
         }
+        else if (type != TypeItemDice.SKILL)
+        {
+            int id = type == TypeItemDice.SKINPREMIUM ? GetIdSkinPremium() : listIdSkinDefaultAvailable.DefaultIfEmpty(-1).First();
+            ThemeSkinData skin = id < 0 ? null : (type == TypeItemDice.SKINPREMIUM ? GameExtensions.GetSkin().premium : GameExtensions.GetSkin().coin)[id];
+            if (skin != null)
+            {
+                skin.isUnlocked = true;
+                GameData.SetDataBool(skin.themeName, true);
+                AchievementInfo.Unlock(TypeAchievement.UnlockSkin, skin.selectName);
+            }
+        }
+        CheckSkinAvailable();
+        CheckSkillAvailable();
     }
 
     private void CloseRewardPanel()

@@ -188,13 +188,14 @@ public class GameController : SingletonMonoBehaviour<GameController>
     }
 
     /// <summary>
-    /// A dead enemy counts as killed in this level, once.
+    /// A dead enemy counts as killed in this level and toward the kill achievements, once.
     /// </summary>
     public void checkEnemyInstantiable(GameObject enemy, bool isDead)
     {
         if (isDead && !listEnemyDead.Contains(enemy))
         {
             listEnemyDead.Add(enemy);
+            AchievementInfo.Count(TypeAchievement.TotalKillTheEnemy);
         }
     }
 

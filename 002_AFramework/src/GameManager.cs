@@ -259,12 +259,13 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
     }
 
     /// <summary>
-    /// Counts collected coins for the level and fills the star bar; the last coin of the level
-    /// completes the coin missions.
+    /// Counts collected coins for the level and toward their achievements and fills the star bar;
+    /// the last coin of the level completes the coin missions.
     /// </summary>
     public void CollectCoin(int value)
     {
         coinCollectOfLevel += value;
+        AchievementInfo.Count(TypeAchievement.CollectCoin, value);
         ResourceController.Coin.SetCoinCollect(coinCollectOfLevel);
         LevelManager.instance.CollectCoin();
         int total = LevelManager.instance.totalAmountCoinInLevel;

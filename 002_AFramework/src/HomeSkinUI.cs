@@ -190,7 +190,8 @@ public class HomeSkinUI : SingletonMonoBehaviour<HomeSkinUI>
     }
 
     /// <summary>
-    /// Uses the offered skin: it is owned and saved as the skin in use.
+    /// Uses the offered skin: it is owned (its first select counts as an unlock) and saved as the
+    /// skin in use.
     /// </summary>
     public void SelectClick()
     {
@@ -198,6 +199,7 @@ public class HomeSkinUI : SingletonMonoBehaviour<HomeSkinUI>
         offer.isUnlocked = true;
         GameData.SetDataBool(offer.themeName, true);
         GameData.SetDataString("CurrentTheme", offer.themeName);
+        AchievementInfo.Unlock(TypeAchievement.UnlockSkin, offer.selectName);
         SetSkin();
     }
 

@@ -66,7 +66,7 @@ public class RollDiceSlotItemController : MonoBehaviour
 
     /// <summary>
     /// Shows the slot's reward: coins (a coin pack counts as coins), hearts and magnet time as
-    /// texts, skins and swords as icons.
+    /// texts, skins and swords as the icon of the one it offers, the first not owned yet.
     /// </summary>
     public void Init(bool isSelected, RewardInfo info)
     {
@@ -77,6 +77,15 @@ public class RollDiceSlotItemController : MonoBehaviour
         rewardMaget.SetActive(type == TypeItemDice.MAGNET);
         rewardSkin.SetActive(type == TypeItemDice.SKINCOIN || type == TypeItemDice.SKINPREMIUM);
         rewardSword.SetActive(type == TypeItemDice.SKILL);
+        idReward = type == TypeItemDice.SKILL ? GetIdSword() : type == TypeItemDice.SKINPREMIUM ? GetIdSkinPremium() : GetIdSkinCoin();
+        if (idReward >= 0 && rewardSword.activeSelf)
+        {
+            rewardSwordIcon.sprite = GameExtensions.GetSkin().weapons[idReward].icon;
+        }
+        else if (idReward >= 0 && rewardSkin.activeSelf)
+        {
+            rewardSkinIcon.sprite = (type == TypeItemDice.SKINPREMIUM ? GameExtensions.GetSkin().premium : GameExtensions.GetSkin().coin)[idReward].icon;
+        }
         rewardCoinValueText.text = DicePanel.ToKMB(info.valueReward);
         rewardHeathValueText.text = DicePanel.ToKMB(info.valueReward);
         rewardMagetValueText.text = formatToMMSS(info.valueReward);
@@ -122,9 +131,9 @@ public class RollDiceSlotItemController : MonoBehaviour
         return string.Format("{0:00}:{1:00}", _value / 60, _value % 60);
     }
 
-    public int GetIdSword() { return 0; }
+    public int GetIdSword() { return GameExtensions.GetSkin().weapons.FindIndex(w => !w.isUnlocked); }
 
-    public int GetIdSkinCoin() { return 0; }
+    public int GetIdSkinCoin() { return GameExtensions.GetSkin().coin.FindIndex(s => !s.IsUnlocked()); }
 
-    public int GetIdSkinPremium() { return 0; }
+    public int GetIdSkinPremium() { return GameExtensions.GetSkin().premium.FindIndex(s => !s.IsUnlocked()); }
 }

@@ -418,7 +418,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
             if (skinShopType == SkinShopType.Weapon)
             {
                 currentTheme.weapons[skinIndex].isUnlocked = true;
-                GameData.SetDataBool(currentTheme.weapons[skinIndex].fireName, true);
+                AchievementInfo.Unlock(TypeAchievement.UnlockSword, currentTheme.weapons[skinIndex].fireName);
             }
             else
             {
@@ -428,7 +428,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
                 GameData.SetDataBool(currentTheme.themeName, true);
 
                 GameData.SetDataString("CurrentTheme", selected.themeName);
-                GameData.SetDataBool(selected.selectName, true);
+                AchievementInfo.Unlock(TypeAchievement.UnlockSkin, selected.selectName);
             }
 
             if (randoming)

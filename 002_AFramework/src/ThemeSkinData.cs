@@ -1,8 +1,10 @@
 using System;
+using UnityEngine;
 
 /// <summary>
 /// One skin of a theme: its Spine skin name (also its saved key), the zero-based level that unlocks
-/// it, its coin cost, whether a try by ad is offered, and its saved notice and select keys.
+/// it, its coin cost, whether a try by ad is offered, its saved notice and select keys, and the
+/// icon a reward shows it by.
 /// </summary>
 [Serializable]
 public class ThemeSkinData
@@ -14,6 +16,7 @@ public class ThemeSkinData
     public string notifName;
     public string selectName;
     public bool isUnlocked;
+    public Sprite icon;
     [NonSerialized] public bool flag;
     [NonSerialized] public int currentLog;
 

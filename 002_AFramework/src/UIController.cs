@@ -26,8 +26,12 @@ public class UIController : SingletonMonoBehaviour<UIController>
 
     public static UIController ShareInstance => Instance;
 
+    /// <summary>
+    /// The level is completed: it counts toward its achievements and the win panel shows.
+    /// </summary>
     public void ShowWinPanel()
     {
+        AchievementInfo.Count(TypeAchievement.CompleteTheLevel);
         winPanel.SetActive(true);
     }
 

@@ -150,6 +150,7 @@ public class WordInGameManager : SingletonMonoBehaviour<WordInGameManager>
 		if (this.IsWordComplete())
 		{
 			MainMenuManager.isWordComplete = true;
+			AchievementInfo.Count(TypeAchievement.CompleteTheWord);
 			this.SetAnimCompleteLetter();
 			StartCoroutine(this.DisableWordParent());
 		}

@@ -36,7 +36,7 @@ public class dailyMission : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clears the three quests' counts and claims, picks the day's quest of each difficulty and sets
+	/// Picks the day's quest of each difficulty, clears its action's count and its claim, and sets
 	/// the next reset at the coming midnight.
 	/// </summary>
 	public void resetQuest()
@@ -44,9 +44,9 @@ public class dailyMission : MonoBehaviour
 		string[][] quests = { this.textQuestE, this.textQuestN, this.textQuestH };
 		for (int i = 0; i < QuestCount; i++)
 		{
-			PlayerPrefs.SetInt("Quest_" + i, 0);
 			PlayerPrefs.SetInt("QuestClaim_" + i, 0);
 			PlayerPrefs.SetInt("QuestStep_" + i, DateTime.Now.DayOfYear % quests[i].Length);
+			PlayerPrefs.SetInt("Quest_" + this.QuestId(i), 0);
 		}
 		this.timeResetQuest = DateTime.Today.AddDays(1.0);
 		PlayerPrefs.SetString("TimeResetQuest", this.timeResetQuest.Ticks.ToString());
@@ -85,9 +85,27 @@ public class dailyMission : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// A quest is done once the game has recorded its action (GameController.CheckQuestAction).
+	/// </summary>
 	public bool IsQuestDone(int index)
 	{
-		return PlayerPrefs.GetInt("Quest_" + index, 0) >= 1;
+		return PlayerPrefs.GetInt("Quest_" + this.QuestId(index), 0) >= 1;
+	}
+
+	/// <summary>
+	/// The action id of a slot's quest of the day: the quests of the easy, normal and hard lists
+	/// numbered in that order, so with three easy quests the first normal one is action 3.
+	/// </summary>
+	private int QuestId(int index)
+	{
+		string[][] quests = { this.textQuestE, this.textQuestN, this.textQuestH };
+		int id = PlayerPrefs.GetInt("QuestStep_" + index, 0);
+		for (int i = 0; i < index; i++)
+		{
+			id += quests[i].Length;
+		}
+		return id;
 	}
 
 	public bool IsQuestClaimed(int index)
