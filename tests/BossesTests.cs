@@ -82,6 +82,7 @@ public class BossesTests
         Assert.True(ManagerAds.Instance.bannerHeight > 0f);
         Assert.True(win.activeSelf);
         Assert.Equal(GameState.Win, GameManager.instance.gameState);
+        Assert.Equal(1, new AchievementInfo { typeAchievement = TypeAchievement.FirstKillTheBossB2 }.GetAchievementComplete());
     }
 
     [Fact]

@@ -145,6 +145,7 @@ public class EnemiesTests
         Engine.Run(1.1f);
         Assert.False(go.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("Kill_E3"));
+        Assert.Equal(1, new AchievementInfo { typeAchievement = TypeAchievement.KillTheEnemyE3 }.GetAchievementComplete());
     }
 
     [Fact]
