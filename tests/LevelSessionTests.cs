@@ -458,7 +458,7 @@ public class LevelSessionTests
         {
             AddSkins();
             chest = Body("Chest", "Untagged", true, false);
-            Add<ChestInGame>(chest.gameObject, "skeleton", chest.gameObject.AddComponent<SkeletonAnimation>());
+            Add<ChestInGame>(chest.gameObject, "skeleton", chest.gameObject.AddComponent<SkeletonAnimation>(), "myColiider", chest);
             coin = PlaceCoin("Coin", 3f);
             var (go, sk) = EnemiesTests.Enemy(EnemiesTests.Anim("run"), EnemiesTests.Anim("die"));
             Add<EnemyHpCtr>(go);
@@ -778,6 +778,7 @@ public class LevelSessionTests
 
         Assert.True(O["VictoryPopup"].activeSelf);
         Assert.Equal(revive, O["Complete"].activeSelf);
+        Assert.Equal(1, new AchievementInfo { typeAchievement = TypeAchievement.CompleteTheLevel }.GetAchievementComplete());
     }
 
     [Fact]

@@ -173,6 +173,7 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
         if (win && !isCalWin)
         {
             isCalWin = true;
+            AchievementInfo.Count(TypeAchievement.CompleteTheLevel);
 
             //unlock & watched video when get gemchest
             if(newSkinID > 0)
