@@ -747,19 +747,13 @@ public class LevelSessionTests
     [InlineData(true)]
     public void ARescueLevelIsWonByBothKeysAtTheCageAndReachesItsLevelCompleteScreen(bool revive)
     {
-        Collider2D cage = null;
         BuildLevel(() =>
         {
-            AddSkins();
+            RescueLevel();
             AddWinUI();
             Add<GetSkinController>(O["Level"]);
-            cage = Body("Cage", "Untagged", true, false);
-            Add<Cage>(cage.gameObject, "cageAnimation", Obj("CageSkeleton", true).AddComponent<SkeletonAnimation>(), "fireHead", Obj("FireHead"));
-            GameObject door = Obj("Door", true);
-            door.AddComponent<Animator>();
-            Add<openDoorIce>(door, "IceDoor", Obj("IceDoor", true));
-            cage.gameObject.SetActive(true);
         });
+        Collider2D cage = O["Cage"].GetComponent<Collider2D>();
         if (revive)
         {
             PlayerPrefs.SetInt("Coin", 100);
