@@ -200,6 +200,41 @@ public class EnemiesTests
     }
 
     [Fact]
+    public void E4AcornFireBallAndGuavaDieOfTheirHitWithTheirSound()
+    {
+        World();
+        var sfx = new GameObject("Sfx").AddComponent<AudioSource>();
+        var sound = new GameObject("Audio");
+        sound.SetActive(false);
+        Fields.Set(sound.AddComponent<SoundManager>(), "sfxSource", sfx);
+        Fields.Set(sound.GetComponent<SoundManager>(), "clips", new[] { "UI_FllingBomb", "Esm_FireBall_Death", "Esm_StoneIdol_Die" }.Select(n => new AudioClip { name = n }).ToArray());
+        sound.SetActive(true);
+        var parent = new GameObject("Level").transform;
+        Point(30f, 0f, parent).name = "TransEnd";
+        var (acorn, sk1) = Enemy();
+        acorn.transform.SetParent(parent);
+        Set(acorn.AddComponent<E4Controller>(), "enemyName", EnemyName.Accorn, "skeleton", sk1, "audioSource", acorn.AddComponent<AudioSource>());
+        var (ball, sk2) = Enemy();
+        Set(ball.AddComponent<E4Controller>(), "enemyName", EnemyName.RubberFireBoll, "skeleton", sk2, "transEnd", Point(40f));
+        var (guava, sk3) = Enemy();
+        guava.AddComponent<EnemyCtr>().transEndMove = Point(2f);
+        Set(guava.AddComponent<E4Controller>(), "enemyName", EnemyName.GuavaFruit, "skeleton", sk3, "speed", 4f, "spriteRenderer", guava.AddComponent<SpriteRenderer>());
+
+        foreach (var (go, sk) in new[] { (acorn, sk1), (ball, sk2), (guava, sk3) })
+        {
+            go.SetActive(true);
+            Engine.Step();
+            Shoot(go);
+            Assert.Equal("die", sk.AnimationName);
+            Assert.True(sfx.isPlaying);
+            Engine.Run(1.1f);
+            Assert.False(go.activeSelf);
+            Assert.False(sfx.isPlaying);
+        }
+        Assert.DoesNotContain(Engine.Logs, l => l.message.Contains("no receiver") || l.message.Contains("Sound not found"));
+    }
+
+    [Fact]
     public void E4E5E6E8LoseTheGamesDamageDieAndAreDespawned()
     {
         World(100f);

@@ -297,6 +297,12 @@ public partial class E4Controller : MonoBehaviour
 		return false;
 	}
 
+	// The hit an acorn, a fire ball or a guava hands on: it dies.
+	private void BoxEvent()
+	{
+		this.SetPostEventDead();
+	}
+
 	/// <summary>
 	/// OnionHead and Accorn stop their looping source before the one-shot death clip, so the two
 	/// never overlap.
