@@ -101,5 +101,14 @@ public static class BossScene
         return string.Join(" ", seen);
     }
 
+    // The player's sword, on the boss's right, touching the boss's body as a swing does.
+    public static void Sword(BossBase boss)
+    {
+        var sword = new GameObject("Sword") { layer = 12, tag = TagName.Item };
+        sword.transform.position = boss.transform.position + Vector3.right;
+        sword.AddComponent<StopBulletCtr>();
+        Engine.Touch(sword.AddComponent<BoxCollider2D>(), boss.gameObject.AddComponent<BoxCollider2D>());
+    }
+
     public static void Hit(BossBase boss) => boss.TakeDameByPlayer(new object[] { 30, null, Vector2.zero });
 }

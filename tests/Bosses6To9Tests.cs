@@ -36,19 +36,6 @@ public class Bosses6To9Tests
 
     private static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
 
-    // The player's sword touching the boss's body, as a swing does; the damage is the player's,
-    // when given.
-    private static void Sword(BossBase boss, int damage = -1)
-    {
-        if (damage >= 0)
-        {
-            Fields.Set(boss, "playerDamage", damage);
-        }
-        var sword = new GameObject("Sword") { layer = 12, tag = TagName.Item };
-        sword.AddComponent<StopBulletCtr>();
-        Engine.Touch(sword.AddComponent<BoxCollider2D>(), boss.gameObject.AddComponent<BoxCollider2D>());
-    }
-
     private static BossHPBar Bar()
     {
         var bar = Inactive("HPBar").AddComponent<BossHPBar>();
@@ -92,12 +79,16 @@ public class Bosses6To9Tests
         Fields.Set(throws.GetComponent<BananaAttack2Manager>(), "direction", new Vector2(1f, 1f));
         Fields.Set(throws.GetComponent<BananaAttack2Manager>(), "force", 3f);
         throws.SetActive(true);
+        GameObject ground = Inactive("Ground");
+        ground.AddComponent<BoxCollider2D>().isTrigger = true;
         Boss_08 boss = Boss<Boss_08>(new[] { "Idle:PlayAnimAttack1@0.5", "Attack1:BeforAttack1@0.2:PlayAnimAttack2@0.9", "Attack2:BeforAttack2@0.1:Attack2@0.3",
             "Stun1:SetMoveToPosAttack@0.2", "StunHit", "StunLoop", "Run" },
             ("attack1Manager", attack1), ("posSpawBananaAttack2", At(0f, 2f)), ("speedMax", 20f), ("maxPhase", 2), ("timeEventPhase", 1f),
             ("triggerPlayer", Inactive("Hurtbox")), ("LowBar", Bar()), ("HightBar", Bar()), ("Name_Boss", GameController.BossName.Boss8),
-            ("posYJumpMax", 5f), ("speedJumpUp", 1f), ("notifiJump", new GameObject()), ("triggerGround", new GameObject()),
+            ("posYJumpMax", 5f), ("speedJumpUp", 1f), ("notifiJump", new GameObject()), ("triggerGround", ground),
             ("triggerAttack3", new GameObject()), ("coll2D", new GameObject().AddComponent<CapsuleCollider2D>()));
+        Fields.Set(ground.AddComponent<TriggerGround_Boss8>(), "boss", boss);
+        ground.SetActive(true);
         boss.GetComponentInChildren<SkeletonAnimation>().skeletonDataAsset.GetSkeletonData(false).Skins.Add(new Spine.Skin("Phase2"));
         boss.GetComponentInChildren<SkeletonAnimation>().loop = true;
         boss.GetComponentInChildren<SkeletonAnimation>().AnimationName = "Idle";
@@ -134,21 +125,26 @@ public class Bosses6To9Tests
         Assert.True(((GameObject)Fields.Get<object>(boss, "triggerPlayer")).activeSelf);
         Assert.Equal("Enemy", ((GameObject)Fields.Get<object>(boss, "triggerPlayer")).tag);
 
-        // Under half its health, it leaps, comes back from the other side and may show the banner.
-        boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.DOWNATTACK, 30 });
-        boss.transform.position = new Vector3(20f, 0f, 0f);
-        boss.JumpTriggerGround();
+        // The sword takes the weapon's attack. Under half its health, the player stepping on its
+        // ground trigger makes it leap; it comes back from the other side, lands and shows the banner.
+        Sword(boss);
+        Assert.Equal(40f, (float)Fields.Get<object>(boss, "bossHeath"));
+        Assert.False(ManagerAds.Instance.isBannerAutoShow);
+        Engine.Touch(player.GetComponent<Collider2D>(), ground.GetComponent<Collider2D>());
         Engine.Run(0.2f);
         Assert.True(boss.transform.position.y > 5f);
-        boss.SendMessage("OnBecameInvisible");
-        Assert.Equal(40f, boss.transform.position.x, 0);
-        boss.SendMessage("OnBecameVisible");
+        float x = boss.transform.position.x;
+        Engine.SetVisible(boss.gameObject, false);
+        Assert.Equal(60f - x, boss.transform.position.x, 3);
+        Engine.SetVisible(boss.gameObject, true);
         Assert.Equal(7.94f, boss.transform.position.y, 3);
         Assert.Equal("StunLoop", Anim(boss));
         Assert.True(ManagerAds.Instance.isBannerAutoShow);
+        Assert.False(ground.activeSelf);
 
         // Its first phase ends shielded, the next starts full, and its end defeats the boss.
-        Sword(boss, 40);
+        Sword(boss);
+        Sword(boss);
         Assert.False(((BossHPBar)Fields.Get<object>(boss, "LowBar")).gameObject.activeSelf);
         boss.TakeDameByPlayer(new object[] { (int)MainCharacter.AttackType.ATTACK, 40 });
         Engine.Run(1.1f);
@@ -209,11 +205,13 @@ public class Bosses6To9Tests
         return go.AddComponent<T>();
     }
 
-    [Fact]
-    public void Boss6WandersSlashesThrowsItsRainbowRunsAttack3IsStunnedAndItsDeathEndsTheLevel()
+    // Boss 6 in its level as the scene holds it: the table of its attacks, the factory of its
+    // slashes and rainbow, its mirrors, the level's spawn points and the boss controller; the player
+    // at x 3.
+    private Boss_06 Boss6(out BossController controller, params (string field, object value)[] fields)
     {
         World();
-        Random.InitState(3);
+        Random.InitState(2);
         new GameObject("Camera").AddComponent<Com.LuisPedroFonseca.ProCamera2D.ProCamera2D>();
         new GameObject("GameManager").AddComponent<GameManager>();
         var table = new GameObject("Table").AddComponent<TableManager>();
@@ -230,16 +228,23 @@ public class Bosses6To9Tests
         Fields.Set(around, "mirror", new GameObject("Mirror"));
         around.gameObject.SetActive(true);
         new GameObject("Level").AddComponent<LevelBossController>().listPosSpawnBossByIndexScene.AddRange(new[] { At(0f), At(1f), At(2f, 1f) });
-        var controller = new GameObject("BossController").AddComponent<BossController>();
+        controller = new GameObject("BossController").AddComponent<BossController>();
         player.transform.position = new Vector3(3f, 0f, 0f);
         Boss_06 boss = Boss<Boss_06>(new[] { "Attack1:ACTION_ATTACK1", "Attack2:ACTION_ATTACK2", "AttackNormal:ACTION_ATTACK3", "Run", "Stun1" },
-            ("posXMove_Min", -3f), ("posXMove_Max", 3f), ("minPosYBoss", 0f), ("maxPosYBoss", 2f), ("speedMax", 5f));
+            new[] { ("posXMove_Min", (object)(-3f)), ("posXMove_Max", 3f), ("minPosYBoss", 0f), ("maxPosYBoss", 2f), ("speedMax", 5f) }.Concat(fields).ToArray());
         boss.transform.GetChild(0).gameObject.AddComponent<BoxCollider2D>();
         controller.Boss = boss;
         Engine.Step();
+        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
+        return boss;
+    }
+
+    [Fact]
+    public void Boss6WandersSlashesThrowsItsRainbowRunsAttack3IsStunnedAndItsDeathEndsTheLevel()
+    {
+        Boss_06 boss = Boss6(out BossController controller);
 
         // It wanders to spots of its range and attacks: slashes and rainbows, immune for a rainbow.
-        Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
         bool slashed = false, rainbow = false, immune = false;
         string seen = "";
         for (int i = 0; i < 1200 && !seen.EndsWith("Stun1"); i++)
@@ -267,7 +272,8 @@ public class Bosses6To9Tests
         Engine.Run(1.6f);
         Assert.False(controller.isImmunity);
 
-        Sword(boss, 30);
+        // The sword takes the weapon's attack.
+        Sword(boss);
         Assert.Equal(70, boss.HP);
         boss.TakeDameByPlayer(new object[] { 70 });
         Engine.Step();
@@ -277,7 +283,35 @@ public class Bosses6To9Tests
     }
 
     [Fact]
-    public void Boss7RainsFireAndRocksShowsItsNoticeFillsItsEnergyPerHitAndIsDefeated()
+    public void Boss6IsStunnedAfterItsAttack3WhileThePlayerKeepsSlashing()
+    {
+        Boss_06 boss = Boss6(out _, ("bossHeath", 1000f));
+        string seen = "";
+        for (int i = 0; i < 1200 && !seen.EndsWith("Stun1"); i++)
+        {
+            if (i % 20 == 0)
+            {
+                Sword(boss);
+            }
+            Engine.Step();
+            if (Anim(boss) != null && !seen.EndsWith(Anim(boss)))
+            {
+                seen += " " + Anim(boss);
+            }
+        }
+        Assert.EndsWith("AttackNormal Stun1", seen);
+        Assert.True(boss.HP < 1000);
+        for (int i = 0; i < 66; i++)
+        {
+            Sword(boss);
+            Engine.Step();
+        }
+        Assert.False(boss.isStun);
+        Assert.Equal(1, Count("Mirror(Clone)"));
+    }
+
+    [Fact]
+    public void Boss7RainsFireAndRocksShowsItsNoticeFillsItsEnergyPerHitChargesOncePerFullEnergyAndIsDefeated()
     {
         World();
         ProfileManager.gameSetup.profile_progress.progress_boss_has_energy = 0f;
@@ -306,7 +340,8 @@ public class Bosses6To9Tests
         Boss_07 boss = Boss<Boss_07>(new[] { "Attack1:Fire@0.3:ShowNotifi", "Attack2", "Run", "Stun", "StunLoop", "StunHit" },
             ("posXFlyMin", -3f), ("posXFlyMax", -1f), ("posYFlyMin", 2f), ("posYFlyMax", 3f), ("speedFlyNormal", 2f), ("speedFlyRun", 4f),
             ("posSpawFires", new System.Collections.Generic.List<ListVector2> { new ListVector2(new System.Collections.Generic.List<Vector2> { new Vector2(-1f, 0f), new Vector2(1f, 0f), new Vector2(2f, 0f) }) }),
-            ("perentSetPos", new GameObject("Fires")), ("perentNotifis", notices), ("mainController", body), ("_currentSetup", new BossSetup { IsBossPhanThan = true }));
+            ("perentSetPos", new GameObject("Fires")), ("perentNotifis", notices), ("mainController", body), ("_currentSetup", new BossSetup { IsBossPhanThan = true }),
+            ("bossHeath", 700f));
         var move = boss.gameObject.AddComponent<BossBehavior>();
         Fields.Set(boss, "_body", move);
         Fields.Set(boss, "_behaviours", new System.Collections.Generic.List<BossBehavior> { move });
@@ -327,20 +362,31 @@ public class Bosses6To9Tests
         RunUntil(boss, "StunLoop", 5f, 1);
         Sword(boss);
         Sword(boss);
-        Assert.Equal(70f, (float)Fields.Get<object>(boss, "bossHeath"));
+        Assert.Equal(670f, (float)Fields.Get<object>(boss, "bossHeath"));
         Assert.Equal(0.1f, canvas.progressBarBossHP, 3);
-        Engine.Run(0.4f);
-        ProfileManager.gameSetup.profile_progress.progress_boss_has_energy = 0.95f;
-        boss.TakeDameByPlayer(new object[] { 0 });
-        Assert.Equal("Attack2", Anim(boss, 1));
-        Engine.Run(1.1f);
-        Assert.Equal("Idle", Anim(boss, 1));
 
-        RunUntil(boss, "StunLoop", 10f, 1);
-        ProfileManager.gameSetup.profile_progress.progress_boss_has_energy = 0f;
-        boss.TakeDameByPlayer(new object[] { 0 });
-        Engine.Run(0.4f);
-        boss.TakeDameByPlayer(new object[] { 0 });
+        // Ten hits fill it and it charges once; the energy starts again from 0, round after round,
+        // till the sword defeats it.
+        var charges = new System.Collections.Generic.List<int>();
+        int hits = 1;
+        string last = "";
+        for (int i = 0; i < 60 * 60 && !((GameObject)Fields.Get<object>(boss, "objCoinKillBoss")).activeSelf; i++)
+        {
+            if (Anim(boss, 1) == "StunLoop")
+            {
+                Sword(boss);
+                hits++;
+            }
+            Engine.Step();
+            if (Anim(boss, 1) == "Attack2" && last != "Attack2")
+            {
+                charges.Add(hits);
+            }
+            last = Anim(boss, 1);
+        }
+        Assert.Equal(new[] { 10, 20 }, charges);
+        Assert.Equal(24, hits);
+        Assert.Equal(0.4f, canvas.progressBarBossHP, 3);
         Assert.True(((GameObject)Fields.Get<object>(boss, "objCoinKillBoss")).activeSelf);
     }
 }

@@ -233,7 +233,7 @@ public class BossesTests
     }
 
     [Fact]
-    public void Boss4ScreamsStrikesChargesIntoTheWallIsKnockedBackAndEnrages()
+    public void Boss4ScreamsStrikesChargesIntoTheWallIsKnockedBackAndEnragesAsItsBarFallsFromFull()
     {
         World();
         Random.InitState(2);
@@ -259,6 +259,10 @@ public class BossesTests
         boss.transform.position = new Vector3(0f, 1f, 0f);
         player.transform.position = new Vector3(3f, 1f, 0f);
         Engine.Step();
+        RectTransform bar = (RectTransform)Fields.Get<object>(boss, "heathValue");
+        Assert.Equal(400f, bar.sizeDelta.x);
+        Assert.True(WorldGameController.Instance.isBossMode);
+        Assert.Equal(0f, ManagerAds.Instance.bannerHeight);
 
         Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
         Assert.Equal("Scream Idle Run Attack1 Attack3 Run", Watch(boss, 10f, "Attack3") + " " + Watch(boss, 2f, "Run").Substring(8));
@@ -273,7 +277,8 @@ public class BossesTests
         Assert.EndsWith("Run", Watch(boss, 2f, "Run"));
 
         float x = boss.transform.position.x;
-        boss.TakeDameByPlayer(new object[] { 30, false, new Vector2(-1f, 0f) });
+        Sword(boss);
+        Assert.Equal(148f, bar.sizeDelta.x, 3);
         Engine.Run(0.05f);
         Assert.Equal(Color.red, look.color);
         Engine.Run(0.1f);

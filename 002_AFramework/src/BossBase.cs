@@ -41,15 +41,7 @@ public class BossBase : MonoBehaviour
 	// Token: 0x06000440 RID: 1088 RVA: 0x0003A75C File Offset: 0x0003895C
 	public virtual void TakeDameByPlayer(object[] _value)
 	{
-		// A positive damageTarger overrides the equipped melee weapon's attack.
-		if (this.damageTarger > 0)
-		{
-			this.playerDamage = this.damageTarger;
-		}
-		else
-		{
-			this.playerDamage = SingletonMono<DataManager>.Instance.playerData.itemMelee.attack;
-		}
+		this.SetPlayerDamage();
 		// Health never drops below zero and is capped at 5858; boss 9 (the troll) and boss 10 (the
 		// robot) have their own caps.
 		if (this.enemyName == EnemyName.B9)
@@ -71,6 +63,20 @@ public class BossBase : MonoBehaviour
 		if (this.bossHeath <= 0f && !this.isDie)
 		{
 			this.DefeatBoss();
+		}
+	}
+
+	// The damage of the player's hit, also for bosses that read their hits another way.
+	protected void SetPlayerDamage()
+	{
+		// A positive damageTarger overrides the equipped melee weapon's attack.
+		if (this.damageTarger > 0)
+		{
+			this.playerDamage = this.damageTarger;
+		}
+		else
+		{
+			this.playerDamage = SingletonMono<DataManager>.Instance.playerData.itemMelee.attack;
 		}
 	}
 

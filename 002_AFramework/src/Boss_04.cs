@@ -128,6 +128,7 @@ public partial class Boss_04 : BossBase
 
 	private void Start()
 	{
+		base.StartData();
 		// Attack2Wind must be a direct child or this throws.
 		this.Attack2_Wind = base.transform.Find("Attack2Wind").gameObject;
 		this.skeletonAnimation.state.Event += this.HandleAnimationStateEvent;

@@ -42,6 +42,7 @@ public class Boss_06 : BossBase
 	private bool checkMoveToPosTargetAttack3;
 	
 	private Vector2 vectorAttack2;
+	private TrackEntry attack3;
 
 	#region Start
 	private void Start()
@@ -101,7 +102,7 @@ public class Boss_06 : BossBase
 	    state_Boss = Boss_State.Attack;
 	    bossSpine.AnimationState.Complete += delegate
 	    {
-		    if (state_Boss == Boss_State.Attack)
+		    if (state_Boss == Boss_State.Attack && !Attack3Plays)
 		    {
 			    // Random.Range with ints excludes the upper bound, so numRandom is 0..9: 0-1
 			    // normal attack (20%), 2-4 Attack2 (30%) and 5-9 Attack1 (50%).
@@ -281,7 +282,7 @@ public class Boss_06 : BossBase
 	    /*# Xoay mặt Boss_06 #*/
 	    if (vectorAttack2.x > 0) transform.localScale = new Vector3(1, 1, 1);
 	    else transform.localScale = new Vector3(-1, 1, 1);
-	    TrackEntry attack3 = bossSpine.state.SetAnimation(0, anim_AttackNormal, false);
+	    attack3 = bossSpine.state.SetAnimation(0, anim_AttackNormal, false);
 	    transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = false;
 	    // The attack 3 bonus is added onto the current dame, not onto the base. dame returns to
 	    // BossDame 0.6 s after the ACTION_ATTACK3 event, or when the stun ends.
@@ -305,7 +306,7 @@ public class Boss_06 : BossBase
 	    }
 	    else
 	    {
-		    if (!checkPlayAnimAttack1)
+		    if (!checkPlayAnimAttack1 && !Attack3Plays)
 		    {
 			    // 0 or 1, so Attack1 and Attack2 are equally likely.
 			    int randomAttack = Random.Range(0, 2);
@@ -337,9 +338,9 @@ public class Boss_06 : BossBase
 	    }
 
 	    if (!takeDameByPlayer) return;
-	    // The boss returns to Idle 1.5 s after the first hit.
+	    // The boss returns to Idle 1.5 s after the first hit, once attack 3 and its stun are over.
 	    timeExitAttack += Time.deltaTime;
-	    if (timeExitAttack >= 1.5f)
+	    if (timeExitAttack >= 1.5f && !Attack3Plays)
 	    {
 		    timeExitAttack = 0;
 		    takeDameByPlayer = false;
@@ -348,6 +349,15 @@ public class Boss_06 : BossBase
     }
     #endregion
     
+    // Attack 3, and the stun it ends in, play on track 0 to their end before anything else.
+    private bool Attack3Plays
+    {
+	    get
+	    {
+		    return isStun || attack3 != null && !attack3.IsComplete;
+	    }
+    }
+
     #region PlayAnimEffectStun
     private void PlayAnimEndStun()
     {
@@ -386,6 +396,7 @@ public class Boss_06 : BossBase
     // A hit is read as the damage it does.
     protected override object[] SwordHit(StopBulletCtr sword, Vector2 push)
     {
+        SetPlayerDamage();
         return new object[] { playerDamage };
     }
 

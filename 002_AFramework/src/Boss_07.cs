@@ -182,6 +182,9 @@ public class Boss_07 : BossBase
     private void CompetedAttack2()
     {
         PlayAnimationSpine(anim_Idle, true, 1);
+        // After the charge the energy and its bar start again from 0.
+        ProfileManager.gameSetup.profile_progress.progress_boss_has_energy = 0;
+        CanvasBossGame.Instance.progressBarBossHP = 0;
         StopAllCoroutines();
         this.StartCoroutine(this.StartFlyRandom());
         ((BodyBossController)this.mainController).OnAttack2();

@@ -398,6 +398,7 @@ public class Boss_08 : BossBase
     // A hit is read as its attack type and its damage.
     protected override object[] SwordHit(StopBulletCtr sword, Vector2 push)
     {
+        SetPlayerDamage();
         return new object[] { (int)MainCharacter.AttackType.ATTACK, playerDamage };
     }
 
