@@ -244,13 +244,22 @@ public class Bosses6To9Tests
     {
         Boss_06 boss = Boss6(out BossController controller);
 
-        // It wanders to spots of its range and attacks: slashes and rainbows, immune for a rainbow.
+        // It wanders to spots of its range and attacks: slashes and rainbows, immune for a rainbow;
+        // its first slash, before any attack 3, takes the boss's damage from the player it touches.
         bool slashed = false, rainbow = false, immune = false;
         string seen = "";
+        var playerController = player.GetComponent<PlayerController>();
         for (int i = 0; i < 1200 && !seen.EndsWith("Stun1"); i++)
         {
             Engine.Step();
-            slashed |= Count("Slash1(Clone)") > 0;
+            var slash = Object.FindObjectsOfType<BossSlash_01>().FirstOrDefault(s => s.name == "Slash1(Clone)");
+            if (!slashed && slash != null)
+            {
+                Assert.DoesNotContain("AttackNormal", seen);
+                Engine.Touch(slash.GetComponent<Collider2D>(), player.GetComponent<Collider2D>());
+                Assert.Equal(290, playerController.hp);
+            }
+            slashed |= slash != null;
             rainbow |= Count("Rainbow(Clone)") > 0;
             immune |= controller.isImmunity && Count("Rainbow(Clone)") > 0;
             if (Anim(boss) != null && !seen.EndsWith(Anim(boss)))

@@ -49,6 +49,7 @@ public class Boss_06 : BossBase
 	{
 		StartData();
 		hpMax = HpMax;
+		dame = TableManager.Instance.Boss_06.BossDame;
 		HandleAnimEvents = HandleAnimationStateEvent;
 		vectorAttack2 = new Vector2(0, 0);
 	}
