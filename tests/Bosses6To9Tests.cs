@@ -252,7 +252,7 @@ public class Bosses6To9Tests
         for (int i = 0; i < 1200 && !seen.EndsWith("Stun1"); i++)
         {
             Engine.Step();
-            var slash = Object.FindObjectsOfType<BossSlash_01>().FirstOrDefault(s => s.name == "Slash1(Clone)");
+            var slash = Object.FindObjectOfType<BossSlash_01>();
             if (!slashed && slash != null)
             {
                 Assert.DoesNotContain("AttackNormal", seen);
