@@ -217,7 +217,10 @@ public class SdkStartTests : IDisposable
     public void BidsCarryTheSessionAndImagesWaitForIt()
     {
         var holder = new TextureHolder();
+        var dropped = new TextureHolder();
         TextureRegistry.Register(holder);
+        TextureRegistry.Register(dropped);
+        TextureRegistry.Unregister(dropped);
         Engine.Step();
         Assert.Null(holder.GetTexture());
 
@@ -233,6 +236,7 @@ public class SdkStartTests : IDisposable
         Assert.Contains(server.Requests, r => r.Path == "/bid/info?accessToken=session-1&sdkVersion=4.1.0");
         Assert.Contains(server.Requests, r => r.Path == "/bid/image");
         Assert.Contains(server.Requests, r => r.Path.StartsWith("/bid/video?accessToken=session-1"));
+        Assert.Null(dropped.GetTexture());
     }
 
     [Fact]
@@ -242,6 +246,7 @@ public class SdkStartTests : IDisposable
         Assert.True(child.IsChild);
         Assert.True(UserData.IsTheSame(child, new UserData(AgeSegment.Child, Gender.Male, 2015)));
         Assert.False(UserData.IsTheSame(child, new UserData(AgeSegment.Child, Gender.Male, 2014)));
+        Assert.Equal(2015, new AgeData(2015, 0).GetYearOfBirth());
 
         GameObject premises = new GameObject("GDPR");
         premises.SetActive(false);

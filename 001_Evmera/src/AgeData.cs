@@ -14,12 +14,11 @@ namespace Evmera
         }
 
         /// <summary>
-        /// The stored int is passed to the DateTime ticks constructor, and only the Year of the
-        /// result is returned.
+        /// The stored int is the year of birth itself.
         /// </summary>
         public int GetYearOfBirth()
         {
-            return new DateTime(birthValue).Year;
+            return birthValue;
         }
     }
 }

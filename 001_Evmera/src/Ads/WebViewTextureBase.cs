@@ -185,7 +185,7 @@ namespace Evmera.Ads
             }
             // Drawn one queue step before the shader's default, ahead of objects that use that
             // shader's own queue.
-            Title.sharedMaterial.renderQueue = Title.sharedMaterial.shader.renderQueue - 1;
+            TitleMaterial.renderQueue = TitleMaterial.shader.renderQueue - 1;
             // The material shows the RenderTexture copy, not the external texture itself.
             TitleMaterial.mainTexture = viewTexture;
             Title.sharedMaterial = TitleMaterial;

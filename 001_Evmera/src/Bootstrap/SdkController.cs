@@ -223,7 +223,7 @@ namespace Evmera.Bootstrap
         {
             var stackTrace = new System.Diagnostics.StackTrace();
             StackFrame stackFrame = stackTrace.GetFrame(2);
-            return stackFrame.GetMethod().Name;
+            return stackFrame?.GetMethod().Name;
         }
     }
 }

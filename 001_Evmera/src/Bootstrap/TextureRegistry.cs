@@ -41,9 +41,9 @@ namespace Evmera.Bootstrap
 
         internal static void Unregister(TextureHolder holder)
         {
-            // While the beacon is inactive, nothing is removed. A holder queued earlier stays
-            // pending until the next flush.
-            if (!LifetimeBeacon.IsActive)
+            // While the beacon is active the list has already been flushed, so nothing is queued
+            // to remove.
+            if (LifetimeBeacon.IsActive)
             {
                 return;
             }
