@@ -139,7 +139,7 @@ public class DailyRewardsTests
         Assert.Equal(1, PlayerPrefsX.GetPointClampPrefs(0));
         Assert.True(screen.animbox[0].GetBool("open"));
         Engine.Run(0.1f);
-        Assert.StartsWith("0:1:5", screen.textCDBonus.text);
+        Assert.StartsWith("23:59:5", screen.textCDBonus.text);
 
         screen.DailyBounus();
         Assert.True(Fields.Get<GameObject>(PopupManager.Instance, "popupMessage").activeSelf);
@@ -150,6 +150,14 @@ public class DailyRewardsTests
         Assert.Equal(162f, screen.line2.rectTransform.sizeDelta.x);
         Assert.Equal(15, PlayerPrefs.GetInt("QuestCount1"));
         Assert.True(screen.imadailymission.activeSelf);
+
+        Engine.Reset();
+        Services();
+        PlayerPrefs.SetString("DailyBonus", DateTime.Now.AddHours(-1.0).Ticks.ToString());
+        screen = DailyScreen();
+        Engine.Run(0.1f);
+        Assert.False(screen.canGetBonus);
+        Assert.StartsWith("22:59:5", screen.textCDBonus.text);
     }
 
     [Fact]

@@ -170,8 +170,8 @@ public partial class Stamina : MonoBehaviour
 			// Must run before the streak advances below, because it reads the current day from
 			// Weekly.
 			this.checkBoxqua();
-			// Restarts the countdown at 0:2:0.
-			this.timeFree = DateTime.Now.AddMinutes(2.0);
+			// Restarts the countdown at 24 hours, when checkDailyBonus unlocks the next bonus.
+			this.timeFree = DateTime.Now.AddHours(24.0);
 			AppsFlyer.sendEvent("Daily_Check-in", new Dictionary<string, string>
 			{
 				{
@@ -769,6 +769,11 @@ public partial class Stamina : MonoBehaviour
 					dictionary.Add("DailyBonus", PlayerPrefsX.GetWeekly().ToString());
 					AppsFlyer.sendEvent("DayLogin", dictionary);
 				}
+			}
+			else
+			{
+				// The countdown runs to 24 hours after the last claim.
+				this.timeFree = new DateTime(PlayerPrefsX.GetDailyBonus()).AddHours(24.0);
 			}
 			bool flag4 = PlayerPrefsX.GetDailyLogin() == 0;
 			if (flag4)
