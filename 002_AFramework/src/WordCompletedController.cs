@@ -61,9 +61,10 @@ public partial class WordCompletedController : MonoBehaviour
     {
         this.CheckListIDSkillAvailable();
         this.typeItemReward = this.RandomItemReward();
-        // After any box animation completes, track 0 returns to a non-looping idle. This handler
-        // is added again on every enable.
-        this.boxSkeleton.AnimationState.Complete += delegate { this.boxSkeleton.AnimationState.SetAnimation(0, "idle", false); };
+        // After any box animation completes, track 0 returns to a non-looping idle. The handler is
+        // added once, however often the panel is enabled.
+        this.boxSkeleton.AnimationState.Complete -= this.BoxIdle;
+        this.boxSkeleton.AnimationState.Complete += this.BoxIdle;
         this.noThanksButton.gameObject.SetActive(false);
         try
         {
@@ -93,6 +94,11 @@ public partial class WordCompletedController : MonoBehaviour
             // Logs the stack trace, then rethrows so the failure still propagates.
             throw;
         }
+    }
+
+    private void BoxIdle(Spine.TrackEntry trackEntry)
+    {
+        this.boxSkeleton.AnimationState.SetAnimation(0, "idle", false);
     }
 
     private void CheckListIDSkillAvailable()
@@ -251,13 +257,11 @@ public partial class WordCompletedController : MonoBehaviour
                                      float time = 1,
                                      System.Action callBack = null)
     {
-        // callBack may be null. It runs whenever an animation on the skeleton completes, and each
-        // call adds another handler.
-        this.boxSkeleton.AnimationState.Complete += trackEntry =>
+        // callBack may be null. It runs when this call's animation completes.
+        this.boxSkeleton.AnimationState.SetAnimation(0, name, loop).Complete += trackEntry =>
         {
             if(callBack != null)
                 callBack();
         };
-        this.boxSkeleton.AnimationState.SetAnimation(0, name, loop);
     }
 }
