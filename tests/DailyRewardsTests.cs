@@ -170,6 +170,15 @@ public class DailyRewardsTests
         screen.buyGold();
         Assert.Equal(1500, PlayerPrefs.GetInt("Tongtien"));
         Assert.Equal(1, coinEvents);
+        screen.buyGold();
+        Assert.Equal(3000, PlayerPrefs.GetInt("Tongtien"));
+        int landed = 0;
+        for (int i = 0; i < 2; i++)
+        {
+            AddItemEffectManager.Instance.ShowItemsUI(TypeItem.COIN, 1, 1, () => landed++);
+        }
+        Engine.Run(1f);
+        Assert.Equal(2, landed);
 
         screen.buyItemSkip();
         Assert.Equal(10, Config.countItemSkip);

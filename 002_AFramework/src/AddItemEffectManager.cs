@@ -126,7 +126,7 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 	{
 		for (int i = 0; i < amount; i++)
 		{
-			// Reward UI items rotate through their queue, so calls reuse them in turn.
+			// Reward UI items and sprites rotate through their queues, so calls reuse them in turn.
 			GameObject itemReward = this.itemsRewardUIQueue.Dequeue();
 			itemReward.transform.localEulerAngles = Vector3.zero;
 			// First sibling, so it draws behind its siblings.
@@ -139,6 +139,7 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 			}
 			this.itemsRewardUIQueue.Enqueue(itemReward);
 			GameObject item = this.itemsSpriteQueue.Dequeue();
+			this.itemsSpriteQueue.Enqueue(item);
 			// World position, set before activation so the sprite does not appear first at an old
 			// spot.
 			item.transform.position = collectedPos;
@@ -150,6 +151,7 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 	public void ShowItemsUI(TypeItem itemType, int amountItem, int valueReward, Action callBack = null)
 	{
 		GameObject item = this.itemsUIQueue.Dequeue();
+		this.itemsUIQueue.Enqueue(item);
 		item.SetActive(true);
 		RectTransform component = item.GetComponent<RectTransform>();
 		// The coroutine receives (0, 400), read before the move tween starts.
