@@ -264,11 +264,12 @@ public class LevelSessionTests
     {
         GameObject go = Obj("VictoryPopup");
         go.transform.SetParent(parent.transform);
+        TextMeshProUGUI Slot(string text) { var slot = Obj(text, true).AddComponent<TextMeshProUGUI>(); slot.text = text; return slot; }
         return Add<VictoryPopup>(go, "rewardCoinButton", Obj("RewardButton", true).AddComponent<Button>(), "noThanksButton", Obj("NoThanks", true).AddComponent<Button>(),
             "valueRewardCoinText", go.AddComponent<TextMeshProUGUI>(), "valueCoinCollectedValueText", Obj("Collected", true).AddComponent<TextMeshProUGUI>(),
             "listEffectWin", new List<ParticleSystem> { Obj("Confetti", true).AddComponent<ParticleSystem>() }, "blockClickObj", Obj("Block"),
-            "arrowRect", Obj("Arrow", true).AddComponent<RectTransform>(), "listLimitPosXSlotSlider", new List<float> { 50f, 100f, 200f },
-            "listTextSlotSlider", new List<TextMeshProUGUI> { Obj("X1", true).AddComponent<TextMeshProUGUI>(), Obj("X2", true).AddComponent<TextMeshProUGUI>(), Obj("X3", true).AddComponent<TextMeshProUGUI>() });
+            "arrowRect", Obj("Arrow", true).AddComponent<RectTransform>(), "listLimitPosXSlotSlider", new List<float> { 300f, 0f, -200f, -300f },
+            "listTextSlotSlider", new List<TextMeshProUGUI> { Slot("x2"), Slot("x3"), Slot("x5") });
     }
 
     private static void AddWinUI()
@@ -305,9 +306,10 @@ public class LevelSessionTests
     }
 
     [Theory]
-    [InlineData(true, 180)]
-    [InlineData(false, 140)]
-    public void TheVictoryPopupPaysTheSliderMultipleOrThePlainCoins(bool reward, int expected)
+    [InlineData(true, 0f, 180)]
+    [InlineData(true, 3.6f, 300)]
+    [InlineData(false, 0f, 140)]
+    public void TheVictoryPopupPaysTheSliderMultipleOrThePlainCoins(bool reward, float wait, int expected)
     {
         BuildLevel(AddWinUI);
         PlayerPrefs.SetInt("Coin", 100);
@@ -315,7 +317,7 @@ public class LevelSessionTests
         O["VictoryPopup"].SetActive(true);
         Engine.Run(0.1f);
         Assert.False(O["NoThanks"].activeSelf);
-        Engine.Run(2f);
+        Engine.Run(2f + wait);
         Assert.True(O["NoThanks"].activeSelf);
 
         (reward ? O["RewardButton"] : O["NoThanks"]).GetComponent<Button>().onClick.Invoke();

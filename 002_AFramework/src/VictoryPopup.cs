@@ -61,9 +61,9 @@ public partial class VictoryPopup : MonoBehaviour
 		this.StopSlider();
 		this.blockClickObj.SetActive(false);
 		this.valueXCoin =  ResourceController.Coin.GetCoinCollect();
-		// Float math that treats the selected limit as a percentage: 40 collected coins with an
-		// entry of 50 gives 40 * 1.5 = 60.
-		var newValueCoin = this.valueXCoin * (1+listLimitPosXSlotSlider[indexSlotSlider]/100);
+		// The collected coins times the multiplier the selected slot shows: 40 collected coins on
+		// a slot reading "x3" give 120.
+		var newValueCoin = this.valueXCoin * listTextSlotSlider[indexSlotSlider].text.AsPositiveInt();
 		ResourceController.Coin.CollectCoin(newValueCoin);
 		// Zeroed after granting so the same collected coins cannot be paid twice.
 		ResourceController.Coin.SetCoinCollect(0);
@@ -138,7 +138,9 @@ public partial class VictoryPopup : MonoBehaviour
 	private IEnumerator CheckIndexArrowMove()
 	{
 		// Waits one frame so the new tween has moved the arrow before sampling. The index is
-		// sampled only once per sweep.
+		// sampled again each frame while this sweep runs, so it follows the arrow to where
+		// StopSlider leaves it; the next sweep flips arrowMoveLeft and samples on its own.
+		var sweepLeft = this.arrowMoveLeft;
 		yield return null;
 		for (var i = 1; i < listLimitPosXSlotSlider.Count; i++)
 		{
@@ -157,6 +159,10 @@ public partial class VictoryPopup : MonoBehaviour
 				indexSlotSlider                                    = indexListPosSlotSlider;
 				break;
 			}
+		}
+		if (sweepLeft == this.arrowMoveLeft)
+		{
+			StartCoroutine(CheckIndexArrowMove());
 		}
 	}
 }
