@@ -288,10 +288,21 @@ public class SkinShopTests
         Assert.True(Fields.Get<GameObject>(tiles[4], "lockObject").activeSelf && Fields.Get<GameObject>(tiles[4], "notificationImage").activeSelf);
         Assert.Equal("Lv.5", Fields.Get<TextMeshProUGUI>(tiles[4], "unlockLevelInfoText").text);
         Assert.True(Fields.Get<GameObject>(shop, "rescueNotifiObject").activeSelf);
+        tiles[4].ItemClick();
+        Assert.False(Fields.Get<GameObject>(shop, "getAdsButton").activeSelf);
 
         shop.SelectTab(3);
         Assert.True(Fields.Get<GameObject>(shop, "skillScroll").activeSelf && !Fields.Get<GameObject>(shop, "rescueScroll").activeSelf);
         Assert.True(Fields.Get<GameObject>(Fields.Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinWeaponItems")[0], "checkObject").activeSelf == false);
+        GameObject weaponLock = Fields.Get<GameObject>(Fields.Get<System.Collections.Generic.List<SkinShopItem>>(shop, "skinWeaponItems")[1], "lockObject");
+        Engine.Run(0.3f);
+        Assert.True(weaponLock.activeSelf);
+        shop.CheckSkin(1, SkinShopType.Weapon);
+        shop.TryClick();
+        shop.SelectSkinClick();
+        shop.SelectTab(3);
+        Engine.Run(0.3f);
+        Assert.False(weaponLock.activeSelf);
     }
 
     [Fact]

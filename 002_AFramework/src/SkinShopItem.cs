@@ -176,10 +176,11 @@ public class SkinShopItem : MonoBehaviour
                 bool before = currentTheme.GetWeapons()[skinIndex].isUnlocked;
 
 
-                // A still-locked weapon plays the unlock sound and shrinks the lock to zero. After
-                // hiding it, the lock is scaled back to one so it looks normal the next time it is
-                // shown.
-                if (before == false)
+                // An owned weapon whose lock still shows (it was unlocked since the last refresh)
+                // plays the unlock sound and shrinks the lock to zero. After hiding it, the lock is
+                // scaled back to one so it looks normal the next time it is shown. Otherwise the
+                // lock shows while the weapon is still locked.
+                if (before && lockObject.activeSelf)
                 {
                     SoundManager.Instance.Play(SoundManager.Instance.unlock);
 
@@ -191,7 +192,7 @@ public class SkinShopItem : MonoBehaviour
                 }
                 else
                 {
-                    lockObject.SetActive(false);
+                    lockObject.SetActive(!before);
                 }
 
 
