@@ -291,5 +291,12 @@ public class BossesTests
         Assert.Equal("Enrage", enrage.ToString());
         Engine.Run(0.2f);
         Assert.Same(enrage, boss.GetComponentInChildren<SkeletonAnimation>().AnimationState.GetCurrent(1));
+
+        // The player well above it and behind: it turns and walks to them 2 faster; keys do nothing.
+        player.transform.position = boss.transform.position + new Vector3(-6f, 3f, 0f);
+        Engine.Press(KeyCode.A);
+        Engine.Run(0.2f);
+        Assert.Equal(-4f, boss.GetComponent<Rigidbody2D>().velocity.x, 3);
+        Assert.Equal(1f, boss.transform.position.y, 3);
     }
 }

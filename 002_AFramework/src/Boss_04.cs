@@ -409,12 +409,12 @@ public partial class Boss_04 : BossBase
 	{
 		this.CheckGround();
 		this.CheckAttack2();
-		if (Input.GetKeyDown(KeyCode.A))
+		if (Application.isEditor && Input.GetKeyDown(KeyCode.A))
 		{
 			base.rb2.velocity = new Vector2(-3f, 5f);
 			base.transform.DOLocalMoveX(base.transform.position.x - 0.5f, 0.5f, false).SetId(this.tweenerId);
 		}
-		if (Input.GetKeyDown(KeyCode.S))
+		if (Application.isEditor && Input.GetKeyDown(KeyCode.S))
 		{
 			base.rb2.velocity = new Vector2(3f, -5f);
 			base.transform.DOLocalMoveX(base.transform.position.x + 0.5f, 0.5f, false).SetId(this.tweenerId);
@@ -451,12 +451,12 @@ public partial class Boss_04 : BossBase
 		{
 			Vector2 vectorDirection2 = this.GetVectorDirection();
 			float num = ((vectorDirection2.x != 1f) ? -((float)this.speedMax) : ((float)this.speedMax)) * 10f * Time.fixedDeltaTime;
-			// Walk speed gets +2 when the player's y is at least 2.3 times the boss's y, e.g.
-			// player at 4.6 and boss at 2. When the boss's y is 0 or negative, the ratio is
-			// infinite, NaN or flips sign.
+			// Walk speed gets 2 faster, either way, when the player's y is at least 2.3 times the
+			// boss's y, e.g. player at 4.6 and boss at 2. When the boss's y is 0 or negative, the
+			// ratio is infinite, NaN or flips sign.
 			if (this.PlayerController.transform.position.y / base.transform.position.y >= 2.3f)
 			{
-				num += 2f;
+				num += ((vectorDirection2.x != 1f) ? -2f : 2f);
 			}
 			Vector3 vector2 = Vector3.SmoothDamp(base.rb2.velocity, new Vector2(num, base.rb2.velocity.y), ref this.velocity, this.currentMovementSmoothing);
 			if (this.IsTouchWall && ((this.IsFlipX && base.CheckFlipXWall(Vector2.right)) || (!this.IsFlipX && base.CheckFlipXWall(Vector2.left))))
