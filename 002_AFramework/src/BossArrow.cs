@@ -25,9 +25,12 @@ public class BossArrow : MonoBehaviour
 	// Token: 0x0600043B RID: 1083 RVA: 0x0000F935 File Offset: 0x0000DB35
 	private void OnValidate()
 	{
-		// Runs in the editor when inspector values change and snaps the arrow to the start stored
-		// by the last enable (the origin before any play).
-		base.transform.position = this.startPos;
+		// Runs in the editor when inspector values change; in play it snaps the arrow to the start
+		// stored by the last enable.
+		if (Application.isPlaying)
+		{
+			base.transform.position = this.startPos;
+		}
 	}
 
 	// Token: 0x0600043C RID: 1084 RVA: 0x0003A69C File Offset: 0x0003889C

@@ -23,6 +23,8 @@ namespace UnityEngine
 
         public static bool isEditor => false;
 
+        public static bool isPlaying => true;
+
         public static string version { get; set; } = "1.0";
 
         public static string identifier { get; set; } = "com.aframework.game";
