@@ -172,7 +172,7 @@ public class BossesTests
         Fields.Set(gun, "bulletPrefab", new GameObject("Bullet", typeof(Rigidbody2D)));
         var pool = new GameObject("Pool").AddComponent<BulletPool>();
         Fields.Set(pool, "bulletPool_1Prefab", burst);
-        Boss_03 boss = Boss<Boss_03>(new[] { "Attack1", "Attack2", "Run", "Stun", "StunLoop", "StunHit" },
+        Boss_03 boss = Boss<Boss_03>(new[] { "Attack1", "Attack2", "Run", "Stun:loopstun@0.2", "StunLoop", "StunHit" },
             ("transAttack2Right", At(5f, 2f)), ("transAttack2Left", At(-5f, 2f)), ("posAttack2_1", At(-2f, 2f)), ("posAttack2_2", At(2f, 2f)),
             ("bossShootPoint", At(0f, 2f)), ("speed", 10f), ("posYStun", -2f), ("posYFlyMax", 2f));
         boss.transform.position = new Vector3(0f, 2f, 0f);
@@ -180,7 +180,9 @@ public class BossesTests
 
         Engine.Touch(player.GetComponent<Collider2D>(), boss.GetComponent<Collider2D>());
         // Seeded: Attack2 at a point, then Attack1 over the player.
-        Assert.Equal("Animation1 Idle Run Idle Attack2 Idle Run Idle Attack1 Idle Run Stun StunLoop", Watch(boss, 20f, "StunLoop"));
+        Assert.Equal("Animation1 Idle Run Idle Attack2 Idle Run Idle Attack1 Idle Run Stun", Watch(boss, 20f, "Stun"));
+        // The stun's loopstun event starts its loop.
+        Assert.Equal("Stun StunLoop", Watch(boss, 0.5f, "StunLoop"));
         Assert.True(Object.FindObjectsOfType<Rigidbody2D>().Count(b => b.name.StartsWith("Bullet(")) > 0);
         Assert.Equal(-2f, boss.transform.position.y);
         Hit(boss);
