@@ -260,6 +260,11 @@ public class Bosses6To9Tests
                 Assert.Equal(290, playerController.hp);
             }
             slashed |= slash != null;
+            // Left of the player, it slashes facing right, toward it.
+            if (Anim(boss) == "Attack1" && boss.transform.position.x < 3f)
+            {
+                Assert.True(boss.transform.localScale.x * boss.GetComponentInChildren<SkeletonAnimation>().Skeleton.ScaleX < 0f);
+            }
             rainbow |= Count("Rainbow(Clone)") > 0;
             immune |= controller.isImmunity && Count("Rainbow(Clone)") > 0;
             if (Anim(boss) != null && !seen.EndsWith(Anim(boss)))

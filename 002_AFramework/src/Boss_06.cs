@@ -218,9 +218,9 @@ public class Boss_06 : BossBase
 	    currentMovementSmoothing = 0;
 	    currentSpeed_Boss = 0;
 	    checkPlayAnimAttack1 = true;
-	    bossSpine.Skeleton.ScaleX = 1;
+	    transform.localScale = new Vector3(1, 1, 1);
 	    if (gameObject.transform.position.x < GameManager.Instance.Player.transform.position.x)
-		    bossSpine.Skeleton.ScaleX = -1;
+		    transform.localScale = new Vector3(-1, 1, 1);
 	    TrackEntry attack1 = bossSpine.state.SetAnimation(0, anim_Attack1, false);
 	    // The hitbox stays off until SetMoveToPlayer sees that checkPlayAnimAttack1 has been
 	    // cleared by the event handler.
