@@ -256,6 +256,25 @@ public class StickClashTests
     }
 
     [Fact]
+    public void TheEnemyFadesOutAndItsRandomAttackSwitchedOffDoesNotPlay()
+    {
+        Build(level: 1, characterLevel: 3);
+        UnityEngine.Random.InitState(1);
+        var enemy = manager.enemyController.GetComponent<EnemyStickClashAnimationController>();
+        manager.enemyController.SetAlphaValue(1f);
+        enemy.SetRandomAttackAnimation(false);
+        Engine.Run(0.2f);
+        Assert.Equal(1f, enemy.playerSkeleton.Skeleton.A);
+        enemy.SetFade(false);
+        for (int i = 0; i < 200; i++)
+        {
+            Engine.Step();
+            Assert.Equal(SpineAnimationName.ANIMATION_IDLERIGHT, enemy.playerSkeleton.AnimationState.GetCurrent(0).Animation.Name);
+        }
+        Assert.Equal(0f, enemy.playerSkeleton.Skeleton.A);
+    }
+
+    [Fact]
     public void HudFillsTheBarsShowsTheTutorialAndSwapsEnemySkins()
     {
         Build(level: 1, characterLevel: 3);

@@ -122,9 +122,9 @@ public class EnemyStickClashAnimationController : MonoBehaviour
 
     private void SetFadeAlphaSkeleton()
     {
-        // Once alpha reaches 1 this returns early, so no further tint is applied until alpha drops
-        // below 1 again.
-        if (alphaSkeleton >= 1f)
+        // Once alpha and the skeleton's tint reach 1 this returns early, unless a fade-out is asked
+        // for, so no further tint is applied until alpha drops below 1 again.
+        if (alphaSkeleton >= 1f && playerSkeleton.Skeleton.A >= 1f && !fadeOutAlpha)
             return;
 
         if (fadeInAlpha)
@@ -135,7 +135,7 @@ public class EnemyStickClashAnimationController : MonoBehaviour
 
         if (fadeOutAlpha)
         {
-            alphaSkeleton -= speedFade;
+            alphaSkeleton = Mathf.Max(alphaSkeleton - speedFade, 0f);
         }
         // A white tint keeps the skeleton's own colours, so only the alpha changes.
         playerSkeleton.Skeleton.SetColor(new Color(1, 1, 1, alphaSkeleton));
@@ -144,12 +144,13 @@ public class EnemyStickClashAnimationController : MonoBehaviour
     public void SetFade(bool isFadeIn)
     {
         fadeInAlpha = isFadeIn;
+        fadeOutAlpha = !isFadeIn;
     }
 
     public void SetAlpha(float value)
     {
-        StopCoroutine(WaitSetAlpha(value));
-        StartCoroutine(WaitSetAlpha(value));
+        StopCoroutine(nameof(WaitSetAlpha));
+        StartCoroutine(nameof(WaitSetAlpha), value);
     }
 
     private IEnumerator WaitSetAlpha(float value)
@@ -217,6 +218,9 @@ public class EnemyStickClashAnimationController : MonoBehaviour
     //attack by time
     public void SetRandomAttackAnimation(bool active)
     {
+        if (!active)
+            return;
+
         // The boss is recognised by matching the challenge character against the boss entry in the
         // name list.
         if (ApiController.Ins.challengeSetting.stick_character == Constants.Fight.STICKER_NAME_LIST[Constants.Fight.ID_BOSS])
