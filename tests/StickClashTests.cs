@@ -161,6 +161,8 @@ public class StickClashTests
         Assert.True(Fields.Get<GameObject>(ui, "resultPanel").activeSelf);
         Assert.True(Fields.Get<GameObject>(panel, "losePopup").activeSelf);
         Assert.Equal("LEVEL FAILED", Text(panel, "resultTitleText"));
+        Engine.Run(2f);
+        Assert.True(Fields.Get<Button>(panel, "noThanksButton").gameObject.activeSelf);
 
         Click(panel, "replayButton");
         Engine.Step(0.02f);

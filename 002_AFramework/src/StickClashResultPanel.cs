@@ -101,8 +101,8 @@ public class StickClashResultPanel : MonoBehaviour
             characterStickClashAnimationController.SetAnimationState(0, availableAnimation[animationIdx], true);
 
             SetRewardAdsWin();
-            // On a win the button appears about 1.5 s after enable: a 0.5 s tween delay plus a 1 s
-            // coroutine wait. On a loss nothing here turns it back on.
+            // On a win, as on a loss, the button appears about 1.5 s after enable: a 0.5 s tween
+            // delay plus a 1 s coroutine wait.
             DOVirtual.DelayedCall(0.5f, () => StartCoroutine(DelayShowNoThanksButton()));
             // The chest panel opens 0.7 s after enable, only on levels 5, 15, 20 and 30.
             if (level == 5 || level == 15 || level == 20 || level == 30)
@@ -125,6 +125,7 @@ public class StickClashResultPanel : MonoBehaviour
             playerFireSke.timeScale = 0;
             playerIceSke.gameObject.SetActive(false);
             fireHeadSkin25.SetActive(false);
+            DOVirtual.DelayedCall(0.5f, () => StartCoroutine(DelayShowNoThanksButton()));
         }
 
         // This coroutine is stopped if the panel is deactivated before the frame ends.
