@@ -161,6 +161,8 @@ public class StickClashTests
         Assert.True(Fields.Get<GameObject>(ui, "resultPanel").activeSelf);
         Assert.True(Fields.Get<GameObject>(panel, "losePopup").activeSelf);
         Assert.Equal("LEVEL FAILED", Text(panel, "resultTitleText"));
+        Engine.Run(2f);
+        Assert.True(Fields.Get<Button>(panel, "noThanksButton").gameObject.activeSelf);
 
         Click(panel, "replayButton");
         Engine.Step(0.02f);
@@ -253,6 +255,25 @@ public class StickClashTests
         Assert.Equal(1, manager.currentGameStepOfLevel);
         Assert.Equal("LEVEL 2", Text(ui, "levelGameText"));
         Assert.False(Fields.Get<GameObject>(ui, "resultPanel").activeSelf);
+    }
+
+    [Fact]
+    public void TheEnemyFadesOutAndItsRandomAttackSwitchedOffDoesNotPlay()
+    {
+        Build(level: 1, characterLevel: 3);
+        UnityEngine.Random.InitState(1);
+        var enemy = manager.enemyController.GetComponent<EnemyStickClashAnimationController>();
+        manager.enemyController.SetAlphaValue(1f);
+        enemy.SetRandomAttackAnimation(false);
+        Engine.Run(0.2f);
+        Assert.Equal(1f, enemy.playerSkeleton.Skeleton.A);
+        enemy.SetFade(false);
+        for (int i = 0; i < 200; i++)
+        {
+            Engine.Step();
+            Assert.Equal(SpineAnimationName.ANIMATION_IDLERIGHT, enemy.playerSkeleton.AnimationState.GetCurrent(0).Animation.Name);
+        }
+        Assert.Equal(0f, enemy.playerSkeleton.Skeleton.A);
     }
 
     [Fact]
