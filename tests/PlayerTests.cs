@@ -787,5 +787,39 @@ public class IcePlayerTests
         Engine.SetAxis("Horizontal", 1f);
         Engine.Run(0.3f);
         Assert.True(ice.GetComponent<Rigidbody2D>().velocity.x > 1f);
+
+        // Pushing a box after the revive: the push's end_push event still lifts, the box's weight slows.
+        var data = ice.GetComponent<SkeletonAnimation>().Skeleton.Data;
+        data.Animations.Add(EnemiesTests.Anim("Push", "end_push"));
+        data.Animations.Add(EnemiesTests.Anim("Run"));
+        Fields.Set(ice, "pushOffset", 10f);
+        Fields.Set(ice, "whatIsObstaclePush", (LayerMask)LayerMask.GetMask("Obstacle"));
+        var box = new GameObject("Box") { tag = "Box", layer = LayerMask.NameToLayer("Obstacle") };
+        box.transform.position = ice.transform.position + new Vector3(8f, 0f, 0f);
+        box.transform.localScale = new Vector3(3f, 1f, 1f);
+        var boxBody = box.AddComponent<Rigidbody2D>();
+        boxBody.mass = 2f;
+        boxBody.gravityScale = 0f;
+        Engine.Touch(iceCollider, box.AddComponent<BoxCollider2D>());
+        Engine.Run(0.6f);
+        Assert.Equal("Push", ice.GetComponent<SkeletonAnimation>().AnimationName);
+        Vector2 v = ice.GetComponent<Rigidbody2D>().velocity;
+        Assert.InRange(v.x, 9f, 9.99f);
+        Assert.True(v.y > 1f);
+    }
+
+    [Fact]
+    public void IceOffALedgeForOverASecondPlaysTheJumpDown()
+    {
+        Engine.Reset();
+        IceLevel();
+        var ledge = new GameObject("Ledge") { tag = "Ground" }.AddComponent<BoxCollider2D>();
+        ice.transform.position = new Vector3(0f, 5f, 0f);
+        Engine.Touch(iceCollider, ledge);
+        Engine.Untouch(iceCollider, ledge);
+        Engine.Run(1.5f);
+        var track = ice.GetComponent<SkeletonAnimation>().AnimationState.GetCurrent(0);
+        Assert.Equal(CharacterState.JumpDown, track.Animation.Name);
+        Assert.True(track.TrackTime > 0.3f);
     }
 }

@@ -185,8 +185,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 			if (m_Grounded || m_AirControl) {
 			// Move
 				targetVelocity = new Vector2 (move * 10f, m_Rigidbody2D.velocity.y);
-				// velocity holds SmoothDamp's state between calls, and the Box contact handler
-				// also reads it.
+				// velocity holds SmoothDamp's state between calls.
 				m_Rigidbody2D.velocity = Vector3.SmoothDamp (m_Rigidbody2D.velocity, targetVelocity, ref velocity, currentMovementSmoothing);
 				
 				CheckObstalePush();
@@ -256,9 +255,10 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 			if(isJumpDown == true ){
 				playerAnimationControl.SetJumpDownAnimation(true);
 				
-				// The flag is consumed here so the jump-down animation is triggered once per
-				// detection.
+				// The flag and onAir are consumed here so the jump-down animation is triggered once
+				// per fall; the next exit from the ground sets onAir again.
 				isJumpDown = false;
+				onAir = false;
 			}
 		}
 	}
@@ -463,7 +463,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 			// slowDown = mass × (scale x − 1) / 4. For example, mass 2 and scale 3 give 1. Scale 1
 			// gives 0, and below 1 the factor is negative.
 			var slowDown = mass * size / 4;
-			m_Rigidbody2D.velocity = velocity - (velocity * slowDown * Time.deltaTime);
+			m_Rigidbody2D.velocity = m_Rigidbody2D.velocity - (m_Rigidbody2D.velocity * slowDown * Time.deltaTime);
 		}
 		if(other.transform.tag == "Wall")
 		{

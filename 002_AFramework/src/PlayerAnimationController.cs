@@ -30,10 +30,13 @@ public class PlayerAnimationController : MonoBehaviour
 
     private void Start()
     {
+        SetSkinPlayer();
+    }
+    private void OnEnable()
+    {
         // Spine events drive the state changes, so the event names must match those keyed in the
         // skeleton data, case included.
         playerSkeleton.AnimationState.Event += HandleAnimationStateEvent;
-        SetSkinPlayer();
     }
     private void OnDisable()
     {
