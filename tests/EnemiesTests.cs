@@ -97,7 +97,7 @@ public class EnemiesTests
         var e3 = go.AddComponent<E3Controllor>();
         e3.enemyName = EnemyName.LotusBud;
         e3.eventName = "Bomb";
-        Set(e3, "skeleton", sk, "transEnd", Point(-10f), "transBomb", Point(-1f, 0f, go.transform));
+        Set(e3, "skeleton", sk, "transEnd", Point(-10f), "transBomb", Point(-1f, 0f, go.transform), "isEnemyGem", true);
         go.SetActive(true);
 
         Engine.Run(1f);
@@ -115,6 +115,27 @@ public class EnemiesTests
         Assert.Equal(299, player.hp);
         Assert.Empty(Bombs());
         Engine.Run(0.6f);
+        Assert.Equal("run", sk.AnimationName);
+        Engine.Run(1.5f);
+        Assert.Single(Engine.Logs, l => l.message == "Complete attack");
+    }
+
+    [Fact]
+    public void E3RunsBetweenTwoAttacks()
+    {
+        World();
+        var (go, sk) = Enemy(Anim("run"), Anim("attack", "Bomb"), Anim("die"));
+        var e3 = go.AddComponent<E3Controllor>();
+        e3.enemyName = EnemyName.E3;
+        Set(e3, "skeleton", sk, "transEnd", Point(-10f), "transBomb", Point(-1f, 0f, go.transform), "timeDelayAttackStart", 0.5f, "timeDelayAttack", 1f);
+        go.SetActive(true);
+        for (int i = 0; i < 600 && sk.AnimationName != "attack"; i++)
+        {
+            Engine.Step();
+        }
+        Engine.Run(1.1f);
+        Assert.Equal("run", sk.AnimationName);
+        Engine.Run(1f);
         Assert.Equal("run", sk.AnimationName);
     }
 

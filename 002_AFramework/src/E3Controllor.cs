@@ -63,11 +63,14 @@ public partial class E3Controllor : MonoBehaviour
 
 	/// <summary>
 	/// The int overload of Random.Range excludes the upper bound, so the delay is 2, 3 or 4
-	/// seconds.
+	/// seconds. A wait of zero or less rolls at once, so no attack starts on the stale delay.
 	/// </summary>
 	private IEnumerator DelayAttack(float _timeDelayStart = 0f)
 	{
-		yield return new WaitForSeconds(_timeDelayStart);
+		if (_timeDelayStart > 0f)
+		{
+			yield return new WaitForSeconds(_timeDelayStart);
+		}
 		this.timeDelayAttack = (float)UnityEngine.Random.Range(2, 5);
 		this._timeDelayAttack = this.timeDelayAttack;
 		yield break;
