@@ -57,9 +57,13 @@ public class TrapsTests
         controller.directionRotate = 1;
         controller.timeStartDelayMove = 1f;
         controller.timeDelayMoveOfTurn = 1f;
+        var lerpSaw = At(0f, 0f, "lerpSaw");
+        Add<SawMoveItemController>(new GameObject("LerpSawTrap"), "listPosMove", new[] { At(0f, 0f), At(4f, 0f) }, "sawTransform", lerpSaw,
+            "isMoveLerp", true, "speedMove", 2f, "moveLerpEase", Ease.Linear);
 
         Engine.Run(0.9f);
         Assert.Equal(0f, saw.position.x, 2);
+        Assert.Equal(1.8f, lerpSaw.position.x, 1);
         Engine.Run(1.1f + 1f + 1.05f);
         Assert.Equal(4f, saw.position.x, 2);
         Assert.NotEqual(0f, saw.eulerAngles.z, 0);
@@ -101,7 +105,9 @@ public class TrapsTests
 
         Engine.Run(2f);
         Assert.Equal(2f, column2.transform.position.y, 2);
-        Engine.Run(1.05f);
+        Engine.Run(0.75f);
+        Assert.InRange(column1.transform.position.y, 0.1f, 1.9f);
+        Engine.Run(0.3f);
         Assert.Equal(0f, column1.transform.position.y, 2);
         Engine.Run(0.6f);
         Assert.InRange(column1.transform.position.y, 0.1f, 1.9f);
@@ -415,6 +421,8 @@ public class TrapsTests
         GameObject first = Fire();
         Engine.Run(0.5f);
         Assert.Equal(10f, first.transform.position.y, 0);
+        Engine.Run(2.6f);
+        Assert.Equal(1, Shots());
         GameObject second = Fire();
         Assert.Same(first, second);
         Assert.Equal(2, Shots());

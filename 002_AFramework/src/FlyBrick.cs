@@ -59,12 +59,13 @@ public class FlyBrick : MonoBehaviour
         // A repeated call with the current name does nothing, so it neither restarts the clip nor
         // adds another callback.
         if (currentAnimName == name) return; // Avoid setting the same animation repeatedly
-        this.skeleton.AnimationState.SetAnimation(0, name, loop).TimeScale = time; // Set animation with speed control
+        var entry = this.skeleton.AnimationState.SetAnimation(0, name, loop);
+        entry.TimeScale = time; // Set animation with speed control
 
-        // If a callback is assigned, listen for animation completion
+        // If a callback is assigned, listen for this animation's completion
         if (_callBack != null)
         {
-            skeleton.AnimationState.Complete += delegate (Spine.TrackEntry trackEntry) { _callBack(); };
+            entry.Complete += delegate (Spine.TrackEntry trackEntry) { _callBack(); };
         }
 
         currentAnimName = name; // Update current animation name

@@ -29,6 +29,7 @@ public class GunController : MonoBehaviour
     private void SetAnimation(string nameAnim, bool loop = false, float timeScale = 1, Action _callback = null)
     {
         var trackEntry = gunSke.AnimationState.SetAnimation(0, nameAnim, loop);
+        trackEntry.TimeScale = timeScale;
         trackEntry.Complete += delegate(TrackEntry track)
         {
             if (_callback != null)
