@@ -136,8 +136,7 @@ public partial class Boss_04 : BossBase
 
 	private void HandleAnimationStateEvent(TrackEntry trackEntry, Spine.Event e)
 	{
-		string data = e.Data.Name;
-		switch (data)
+		switch (e.Data.Name)
 		{
 		case "eventGetAway":
 			// While getting away, the boss's collider is a trigger and the boss is on the Unit
@@ -163,15 +162,14 @@ public partial class Boss_04 : BossBase
 				// effect restarts even if it came back already active.
 				perform.SetActive(false);
 				perform.SetActive(true);
-				perform = null;
 			}
 			return;
 		case "eventAttack2":
 			RuntimeManager.Play(base.TypeBoss.ToString(), "SFX_Boss_Attack2");
-			BossAttack componentInChildren = this.Attack2_Wind.GetComponentInChildren<BossAttack>();
-			if (componentInChildren)
+			BossAttack windHit = this.Attack2_Wind.GetComponentInChildren<BossAttack>();
+			if (windHit)
 			{
-				componentInChildren.CloseHitBoss();
+				windHit.CloseHitBoss();
 			}
 			return;
 		case "eventGround_3":
@@ -197,22 +195,21 @@ public partial class Boss_04 : BossBase
 
 	private void SpawAxe()
 	{
-		int counter = this.numberAxe;
-		this.numberAxe = counter + 1;
+		this.numberAxe++;
 		for (int i = 1; i <= 2; i++)
 		{
-			Vector3 zero = Vector3.zero;
+			Vector3 axePosition = Vector3.zero;
 			GameObject perform = GameController.GetInstance().poolManager.GetPerform(PoolManager.TypeOfPerform.bossAttack2);
 			UnityEngine.Object.Destroy(perform, 4f);
 			if (i == 1)
 			{
-				zero = this.posAttackAxe1.position;
+				axePosition = this.posAttackAxe1.position;
 			}
 			else
 			{
-				zero = this.posAttackAxe2.position;
+				axePosition = this.posAttackAxe2.position;
 			}
-			perform.transform.position = zero;
+			perform.transform.position = axePosition;
 			perform.SetActive(false);
 			perform.SetActive(true);
 			perform.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
@@ -220,14 +217,13 @@ public partial class Boss_04 : BossBase
 			// TweenerKill can cancel them.
 			perform.transform.DOScaleY(1.2f, 0.1f).SetId(this.tweenerId);
 			perform.transform.DOScaleY(0.8f, 0.1f).SetId(this.tweenerId).SetDelay(0.1f);
-			Vector3 vector = zero;
-			vector.y -= 1.3f;
-			DOTween.To(() => zero, delegate(Vector3 x)
+			Vector3 loweredPosition = axePosition;
+			loweredPosition.y -= 1.3f;
+			DOTween.To(() => axePosition, delegate(Vector3 x)
 			{
-				zero = x;
-			}, vector, 0.2f).SetId(this.tweenerId).SetDelay(0.2f);
+				axePosition = x;
+			}, loweredPosition, 0.2f).SetId(this.tweenerId).SetDelay(0.2f);
 			base.StartCoroutine(this.AxeDown(i, perform));
-			perform = null;
 		}
 	}
 
@@ -248,15 +244,15 @@ public partial class Boss_04 : BossBase
 			return;
 		}
 		// The third argument must be a Vector2 knockback offset, or the cast throws.
-		Vector2 vector = (Vector2)_value[2];
+		Vector2 push = (Vector2)_value[2];
 		RuntimeManager.PlayOneShot(this.bossDatas.BossSound_TakeDame, default(Vector3));
 		// A zero offset gives neither the push nor the colour flash.
-		if (vector != Vector2.zero)
+		if (push != Vector2.zero)
 		{
 			DOTween.Sequence().OnStart(delegate()
 			{
 				this.ChangeColorFeedBackDame();
-			}).Append(base.transform.DOMove((Vector2)base.transform.position + vector, 0.1f, false).SetEase(Ease.OutCirc)).OnComplete(delegate()
+			}).Append(base.transform.DOMove((Vector2)base.transform.position + push, 0.1f, false).SetEase(Ease.OutCirc)).OnComplete(delegate()
 			{
 				this.rendererDame.color = this.defaultColor;
 			});
@@ -348,13 +344,13 @@ public partial class Boss_04 : BossBase
 		{
 			this.CheckWalk();
 			// A roll up to 60 walks and a roll from 60.1 up to 100 charges.
-			float num = UnityEngine.Random.Range(0f, 100f);
-			if (num <= 60f)
+			float roll = UnityEngine.Random.Range(0f, 100f);
+			if (roll <= 60f)
 			{
 				this.PlayWalkToPlayer();
 				return;
 			}
-			if (num >= 60.1f && num <= 100f)
+			if (roll >= 60.1f && roll <= 100f)
 			{
 				this.PlayAnimAttack2();
 				return;
@@ -432,7 +428,7 @@ public partial class Boss_04 : BossBase
 			Vector2 vectorDirection = this.GetVectorDirection();
 			// Charge speed is ±speedMax × 10 × fixedDeltaTime; with speedMax 10 and a 0.02 s step
 			// that is ±2 on x. Vertical velocity is kept so gravity still applies.
-			Vector3 vector = Vector3.SmoothDamp(base.rb2.velocity, new Vector2(((vectorDirection.x != 1f) ? -((float)this.speedMax) : ((float)this.speedMax)) * 10f * Time.fixedDeltaTime, base.rb2.velocity.y), ref this.velocity, this.currentMovementSmoothing);
+			Vector3 newVelocity = Vector3.SmoothDamp(base.rb2.velocity, new Vector2(((vectorDirection.x != 1f) ? -this.speedMax : this.speedMax) * 10f * Time.fixedDeltaTime, base.rb2.velocity.y), ref this.velocity, this.currentMovementSmoothing);
 			// The charge ends once the boss reaches or passes posXTarget in the direction it
 			// faces. Velocity is zeroed before the follow-up runs.
 			if ((!this.IsFlipX && base.transform.position.x <= this.posXTarget) || (this.IsFlipX && base.transform.position.x >= this.posXTarget))
@@ -442,34 +438,34 @@ public partial class Boss_04 : BossBase
 				this.OnCompletedAnimAttack2_2();
 				return;
 			}
-			base.rb2.velocity = vector;
+			base.rb2.velocity = newVelocity;
 			// The first step of a move uses whatever smoothing was left from before. Later steps
 			// use m_MovementSmoothing.
 			this.currentMovementSmoothing = this.m_MovementSmoothing;
 		}
 		if (this.CheckCurrentState(BossBase.BossState.COMBAT) && base.SpotPlayer && this.checkWalk && this.PlayerController.state != TypeState.DEATH)
 		{
-			Vector2 vectorDirection2 = this.GetVectorDirection();
-			float num = ((vectorDirection2.x != 1f) ? -((float)this.speedMax) : ((float)this.speedMax)) * 10f * Time.fixedDeltaTime;
+			Vector2 vectorDirection = this.GetVectorDirection();
+			float speedX = ((vectorDirection.x != 1f) ? -this.speedMax : this.speedMax) * 10f * Time.fixedDeltaTime;
 			// Walk speed gets 2 faster, either way, when the player's y is at least 2.3 times the
 			// boss's y, e.g. player at 4.6 and boss at 2. When the boss's y is 0 or negative, the
 			// ratio is infinite, NaN or flips sign.
 			if (this.PlayerController.transform.position.y / base.transform.position.y >= 2.3f)
 			{
-				num += ((vectorDirection2.x != 1f) ? -2f : 2f);
+				speedX += ((vectorDirection.x != 1f) ? -2f : 2f);
 			}
-			Vector3 vector2 = Vector3.SmoothDamp(base.rb2.velocity, new Vector2(num, base.rb2.velocity.y), ref this.velocity, this.currentMovementSmoothing);
+			Vector3 newVelocity = Vector3.SmoothDamp(base.rb2.velocity, new Vector2(speedX, base.rb2.velocity.y), ref this.velocity, this.currentMovementSmoothing);
 			if (this.IsTouchWall && ((this.IsFlipX && base.CheckFlipXWall(Vector2.right)) || (!this.IsFlipX && base.CheckFlipXWall(Vector2.left))))
 			{
 				if (!this.IsFlipX)
 				{
 					this.vectorAttack2 = Vector2.right;
-					vector2.x = (float)this.speedMax * base.transform.localScale.x;
+					newVelocity.x = this.speedMax * base.transform.localScale.x;
 				}
 				else
 				{
 					this.vectorAttack2 = Vector2.left;
-					vector2.x = -((float)this.speedMax) * base.transform.localScale.x;
+					newVelocity.x = -this.speedMax * base.transform.localScale.x;
 				}
 				bool flipWall = (bool)base.GetComponent<FlipWall>();
 				this.FlipXScaleX(this.vectorAttack2, flipWall, false, true);
@@ -477,13 +473,13 @@ public partial class Boss_04 : BossBase
 			}
 			// When the player is behind the boss, it turns to face them only while not rising and
 			// with no wall on that side. That step skips setting velocity.
-			if ((!this.IsFlipX && vectorDirection2.x == 1f && base.rb2.velocity.y <= 0f && !base.CheckFlipXWall(Vector2.right)) || (this.IsFlipX && vectorDirection2.x != 1f && base.rb2.velocity.y <= 0f && !base.CheckFlipXWall(Vector2.left)))
+			if ((!this.IsFlipX && vectorDirection.x == 1f && base.rb2.velocity.y <= 0f && !base.CheckFlipXWall(Vector2.right)) || (this.IsFlipX && vectorDirection.x != 1f && base.rb2.velocity.y <= 0f && !base.CheckFlipXWall(Vector2.left)))
 			{
-				this.FlipXScaleX(vectorDirection2, false, false, true);
-				this.vectorAttack2 = vectorDirection2;
+				this.FlipXScaleX(vectorDirection, false, false, true);
+				this.vectorAttack2 = vectorDirection;
 				return;
 			}
-			base.rb2.velocity = vector2;
+			base.rb2.velocity = newVelocity;
 			this.currentMovementSmoothing = this.m_MovementSmoothing;
 		}
 	}
@@ -510,17 +506,17 @@ public partial class Boss_04 : BossBase
 			this.boss01.isTrigger = false;
 			Debug.LogError("/x2");
 		}
-		BoxCollider2D[] componentsInChildren = this.triggerAttackGround.GetComponentsInChildren<BoxCollider2D>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		BoxCollider2D[] groundHits = this.triggerAttackGround.GetComponentsInChildren<BoxCollider2D>();
+		for (int i = 0; i < groundHits.Length; i++)
 		{
 			// Each collider casts down 1.5 units, starting 1.5 above itself, against the player
 			// layer. Each collider that finds the player deals 50 damage, so overlapping colliders
 			// can hit more than once.
-			RaycastHit2D raycastHit2D = Physics2D.Raycast(new Vector2(componentsInChildren[i].transform.position.x, componentsInChildren[i].transform.position.y + 1.5f), Vector2.down, 1.5f, base.PlayerLayerMask);
-			if (raycastHit2D.transform != null)
+			RaycastHit2D hit = Physics2D.Raycast(new Vector2(groundHits[i].transform.position.x, groundHits[i].transform.position.y + 1.5f), Vector2.down, 1.5f, base.PlayerLayerMask);
+			if (hit.transform != null)
 			{
 				// The hit object must carry a PlayerController.
-				raycastHit2D.transform.GetComponent<PlayerController>().SetTakeDame(50, Vector2.zero, null, "");
+				hit.transform.GetComponent<PlayerController>().SetTakeDame(50, Vector2.zero, null, "");
 				Debug.LogError("/x2 4");
 			}
 			else
@@ -611,7 +607,7 @@ public partial class Boss_04 : BossBase
 		// Speed ramps from 0 to 10 over 0.2 s. It is rounded to whole numbers on each update.
 		DOTween.To(delegate()
 		{
-			return (float)this.speedMax;
+			return this.speedMax;
 		}, delegate(float x)
 		{
 			this.speedMax = Mathf.RoundToInt(x);
@@ -619,13 +615,13 @@ public partial class Boss_04 : BossBase
 		this.checkWalk = true;
 		// A roll up to 50 queues Attack1 in one second while walking continues. A roll from 60.1
 		// up to 100 charges at once. Any other roll only walks.
-		float num = UnityEngine.Random.Range(0f, 100f);
-		if (num <= 50f)
+		float roll = UnityEngine.Random.Range(0f, 100f);
+		if (roll <= 50f)
 		{
 			base.Invoke("PlayAnimAttack1", 1f);
 			return;
 		}
-		if (num >= 60.1f && num <= 100f)
+		if (roll >= 60.1f && roll <= 100f)
 		{
 			this.PlayAnimAttack2();
 			return;
