@@ -46,15 +46,15 @@ public class BossBase : MonoBehaviour
 		// robot) have their own caps.
 		if (this.enemyName == EnemyName.B9)
 		{
-			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 3738f);
+			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * this.playerDamage, 0f, 3738f);
 		}
 		else if (this.enemyName == EnemyName.B10)
 		{
-			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 6978f);
+			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * this.playerDamage, 0f, 6978f);
 		}
 		else
 		{
-			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * (float)this.playerDamage, 0f, 5858f);
+			this.bossHeath = Mathf.Clamp(this.bossHeath - 1f * this.playerDamage, 0f, 5858f);
 		}
 		this.SetHeathValueUI();
 		this.PlayEffTakeDame();
@@ -83,13 +83,13 @@ public class BossBase : MonoBehaviour
 	// Token: 0x06000441 RID: 1089 RVA: 0x0003A83C File Offset: 0x00038A3C
 	private void ShowEffHeathAttack(Transform _tranTarget, int damage)
 	{
-		TextUI component = (UnityEngine.Object.Instantiate(Resources.Load("Effect_Text", typeof(GameObject))) as GameObject).GetComponent<TextUI>();
-		if (component != null)
+		TextUI damageText = (UnityEngine.Object.Instantiate(Resources.Load("Effect_Text", typeof(GameObject))) as GameObject).GetComponent<TextUI>();
+		if (damageText != null)
 		{
 			// A random offset of up to 1 unit in x and y spreads repeated numbers, and z -10.42
 			// places the text in front.
-			component.transform.position = _tranTarget.position + new Vector3(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), -10.42f);
-			component.ShowDame(damage.ToString());
+			damageText.transform.position = _tranTarget.position + new Vector3(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), -10.42f);
+			damageText.ShowDame(damage.ToString());
 		}
 	}
 
@@ -232,11 +232,11 @@ public class BossBase : MonoBehaviour
 	// and is spent; the hit pushes the boss away from it.
 	private void OnCollisionEnter2D(Collision2D coll)
 	{
-		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
-		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		StopBulletCtr sword = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && sword != null)
 		{
-			component.checkDes = true;
-			this.TakeDameByPlayer(this.SwordHit(component, new Vector2(Mathf.Sign(base.transform.position.x - coll.transform.position.x), 0f)));
+			sword.checkDes = true;
+			this.TakeDameByPlayer(this.SwordHit(sword, new Vector2(Mathf.Sign(base.transform.position.x - coll.transform.position.x), 0f)));
 		}
 	}
 
@@ -551,7 +551,7 @@ public class BossBase : MonoBehaviour
 		}
 		set
 		{
-			this.maxHeath = (float)value;
+			this.maxHeath = value;
 			this.SetHeathValueUI();
 		}
 	}
