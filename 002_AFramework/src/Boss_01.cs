@@ -44,7 +44,7 @@ public class Boss_01 : BossBase
     {
         StartData();
         startScaleX = transform.localScale.x;
-        skeletonAnimation.state.Event += AnimationState_Complete;
+        skeletonAnimation.state.Event += HandleAnimationStateEvent;
         SetAnimationWithEvents(anim_Idle);
     }
 
@@ -97,7 +97,7 @@ public class Boss_01 : BossBase
     }
 
     /// <summary>
-    /// Plays the animation on track 0; its Spine events reach AnimationState_Complete.
+    /// Plays the animation on track 0; its Spine events reach HandleAnimationStateEvent.
     /// </summary>
     void SetAnimationWithEvents(string name, bool loop = true, float time = 1f)
     {
@@ -105,7 +105,7 @@ public class Boss_01 : BossBase
         skeletonAnimation.state.SetAnimation(0, name, loop).TimeScale = time;
     }
 
-    void AnimationState_Complete(TrackEntry trackEntry, Spine.Event e)
+    void HandleAnimationStateEvent(TrackEntry trackEntry, Spine.Event e)
     {
         if (isDie)
         {
