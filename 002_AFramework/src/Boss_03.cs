@@ -202,8 +202,8 @@ public class Boss_03 : BossBase
 			return;
 		// Face the player: scale x is 1 when the boss is to the player's right, and -1 otherwise,
 		// including equal x.
-		float f = transform.position.x - player.transform.position.x;
-		if (f > 0f)
+		float offsetX = transform.position.x - player.transform.position.x;
+		if (offsetX > 0f)
 		{
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 		}
@@ -251,31 +251,31 @@ public class Boss_03 : BossBase
 	{
 		if (bossState == BossState.Die || CheckStun)
 			return;
-		GameObject g = BulletPool.Instacne.GetBulletPool_1();
-		if (g != null)
+		GameObject bullet = BulletPool.Instacne.GetBulletPool_1();
+		if (bullet != null)
 		{
 			// The bullet stays inactive until its position, direction and settings are all set.
-			g.SetActive(false);
-			g.transform.position = bossShootPoint.position;
+			bullet.SetActive(false);
+			bullet.transform.position = bossShootPoint.position;
 			// Only a scale x of exactly 1 shoots right; any other value shoots left.
 			if (transform.localScale.x == 1f)
 			{
-				g.gameObject.transform.right = Vector3.right;
-				g.transform.GetChild(0).GetChild(0).GetComponent<BulletPool_1>().shootDirection = Vector3.right;
+				bullet.gameObject.transform.right = Vector3.right;
+				bullet.transform.GetChild(0).GetChild(0).GetComponent<BulletPool_1>().shootDirection = Vector3.right;
 			}
 			else
 			{
-				g.gameObject.transform.right = Vector3.left;
-				g.transform.GetChild(0).GetChild(0).GetComponent<BulletPool_1>().shootDirection = Vector3.left;
+				bullet.gameObject.transform.right = Vector3.left;
+				bullet.transform.GetChild(0).GetChild(0).GetComponent<BulletPool_1>().shootDirection = Vector3.left;
 			}
 
 			// The prefab must have a BulletPool_1 on the first child of its first child.
 			BulletPool_1 bulletPool =
-				g.gameObject.transform.GetChild(0).GetChild(0).GetComponent<BulletPool_1>();
+				bullet.gameObject.transform.GetChild(0).GetChild(0).GetComponent<BulletPool_1>();
 			bulletPool.defaultNumberShootEnd = 10;
 			bulletPool.AllowToShootRandomly = true;
 			bulletPool.AllowShootRotate = true;
-			g.SetActive(true);
+			bullet.SetActive(true);
 		}
 	}
 
@@ -316,11 +316,11 @@ public class Boss_03 : BossBase
 		if (!checkSpawVFX)
 		{
 			checkSpawVFX = true;
-			GameObject g = Instantiate(GameController.instance.dataPrefab.vfxNomarBossAcqriousLighting, transform);
-			g.transform.localPosition = new Vector3(0, 0, 0);
-			g.transform.localScale = new Vector3(1, 1, 1);
-			g.transform.DOKill();
-			g.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.5f);
+			GameObject lightning = Instantiate(GameController.instance.dataPrefab.vfxNomarBossAcqriousLighting, transform);
+			lightning.transform.localPosition = new Vector3(0, 0, 0);
+			lightning.transform.localScale = new Vector3(1, 1, 1);
+			lightning.transform.DOKill();
+			lightning.transform.DOScale(new Vector3(1.5f, 1.5f, 1.5f), 0.5f);
 		}
 		
 		skeletonAnimation.state.AddAnimation(0, anim_Idle, true, 0);
