@@ -148,9 +148,9 @@ public class Boss_07 : BossBase
     private void CompetedAttack1(List<GameObject> rocks)
     {
         // Rocks are made destroyable only after all three have been spawned and initialised.
-        foreach (GameObject gobj in rocks)
+        foreach (GameObject rock in rocks)
         {
-            gobj.GetComponent<ThrowRock>().isCanDestroy = true;
+            rock.GetComponent<ThrowRock>().isCanDestroy = true;
         }
     }
 
@@ -334,12 +334,12 @@ public class Boss_07 : BossBase
 
         // Chases a point 1.5 above the player. Start and end are the same point, so the patrol
         // settles on a single target that is recomputed every frame.
-        float dis = Vector2.Distance(gameObject.transform.position, ObjectPlayer.transform.position);
-        Vector2 posPP = new Vector2(ObjectPlayer.transform.position.x, ObjectPlayer.transform.position.y + 1.5f);
+        float distance = Vector2.Distance(gameObject.transform.position, ObjectPlayer.transform.position);
+        Vector2 chasePoint = new Vector2(ObjectPlayer.transform.position.x, ObjectPlayer.transform.position.y + 1.5f);
         _body.isPatrol = true;
         // At 5 or more units away the boss flies at normal speed, and closer than that it uses the
         // run speed.
-        if (dis >= 5)
+        if (distance >= 5)
         {
             _body.patrolSpeed = speedFlyNormal;
         }
@@ -347,8 +347,8 @@ public class Boss_07 : BossBase
         {
             _body.patrolSpeed = speedFlyRun;
         }
-        _body.posStart = posPP;
-        _body.posEnd = posPP;
+        _body.posStart = chasePoint;
+        _body.posEnd = chasePoint;
         _body.UpdateBehavior();
     }
 
