@@ -93,8 +93,7 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 			GameObject item = Object.Instantiate<GameObject>(this.itemSpritePrefab);
 			// The parent is chosen once here: under the reward panel if it is active at startup,
 			// otherwise under the home screen, which must already exist.
-			bool activeSelf = this.rewardItemPanel.activeSelf;
-			if (activeSelf)
+			if (this.rewardItemPanel.activeSelf)
 			{
 				item.transform.SetParent(this.rewardItemPanel.transform);
 			}
@@ -132,10 +131,10 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 			// First sibling, so it draws behind its siblings.
 			itemReward.GetComponent<RectTransform>().SetAsFirstSibling();
 			// Includes inactive children, so hidden parts also switch to the new item type.
-			BaseAttributeItemReward[] componentsInChildren = itemReward.GetComponentsInChildren<BaseAttributeItemReward>(true);
-			for (int j = 0; j < componentsInChildren.Length; j++)
+			BaseAttributeItemReward[] attributes = itemReward.GetComponentsInChildren<BaseAttributeItemReward>(true);
+			for (int j = 0; j < attributes.Length; j++)
 			{
-				componentsInChildren[j].Show(itemType);
+				attributes[j].Show(itemType);
 			}
 			this.itemsRewardUIQueue.Enqueue(itemReward);
 			GameObject item = this.itemsSpriteQueue.Dequeue();
@@ -153,48 +152,42 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 		GameObject item = this.itemsUIQueue.Dequeue();
 		this.itemsUIQueue.Enqueue(item);
 		item.SetActive(true);
-		RectTransform component = item.GetComponent<RectTransform>();
+		RectTransform rect = item.GetComponent<RectTransform>();
 		// The coroutine receives (0, 400), read before the move tween starts.
-		component.anchoredPosition = new Vector3(0f, 400f, 0f);
+		rect.anchoredPosition = new Vector3(0f, 400f, 0f);
 		// Width and scale follow valueReward: 2 gives a 400 × 200 rect scaled ×2.
-		component.sizeDelta = new Vector2((float)(200 * valueReward), 200f);
-		component.DOAnchorPos(new Vector3(0f, 200f, 0f), 1f, false);
-		component.DOScaleX((float)valueReward, 1f);
-		component.DOScaleY((float)valueReward, 1f);
-		base.StartCoroutine(this.AnimateAddItemToMainBar(itemType, item, component.anchoredPosition, amountItem, valueReward, callBack));
+		rect.sizeDelta = new Vector2(200 * valueReward, 200f);
+		rect.DOAnchorPos(new Vector3(0f, 200f, 0f), 1f, false);
+		rect.DOScaleX(valueReward, 1f);
+		rect.DOScaleY(valueReward, 1f);
+		base.StartCoroutine(this.AnimateAddItemToMainBar(itemType, item, rect.anchoredPosition, amountItem, valueReward, callBack));
 	}
 
-	private IEnumerator AnimateAddItemToMainBar(TypeItem itemType, GameObject itemRewardShow, Vector3 startPos, int amount, int valueItem, Action callback)
+	private IEnumerator AnimateAddItemToMainBar(TypeItem itemType, GameObject item, Vector3 startPos, int amountItem, int valueOfOneItem, Action callback)
 	{
-		int amountItem = amount;
-		int valueOfOneItem = valueItem;
 		// Used only for the world-space move in the last branch.
 		float duration = Random.Range(this.minAnimDuration, this.maxAnimDuration);
 		// 0.2 s pause before the sound and flight start.
 		yield return new WaitForSeconds(0.2f);
-		GameObject item = itemRewardShow;
 		SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_05_GET_GOLD_HEART_COIN, 0f);
-		Vector3 targetPos = (itemType == global::TypeItem.HEART) ? this.heartBarTarget.position : ((itemType == global::TypeItem.MAGNET) ? this.magnetBarTarget.position : this.coinBarTarget.position);
+		Vector3 targetPos = (itemType == TypeItem.HEART) ? this.heartBarTarget.position : ((itemType == TypeItem.MAGNET) ? this.magnetBarTarget.position : this.coinBarTarget.position);
 		RectTransform start = item.GetComponent<RectTransform>();
-		bool flag = start != null;
-		if (flag)
+		if (start != null)
 		{
 			// The panel's state is read when the flight starts, not when the item was pooled.
-			bool activeSelf = this.rewardItemPanel.activeSelf;
-			if (activeSelf)
+			if (this.rewardItemPanel.activeSelf)
 			{
 				start.DOAnchorPos(new Vector3(0f, 20f, 0f), 0.3f, false).OnComplete(delegate
 				{
-					start.DOScaleX((float)valueOfOneItem, 0.1f);
-					start.DOScaleY((float)valueOfOneItem, 0.1f);
+					start.DOScaleX(valueOfOneItem, 0.1f);
+					start.DOScaleY(valueOfOneItem, 0.1f);
 					start.GetComponent<RectTransform>().sizeDelta = new Vector2(200f, 200f);
 					// Scales with value: 1 ends at (-1000, 350). Coin items take 0.5 s, others
 					// 0.3 s.
-					start.DOAnchorPos(new Vector3((float)(-1000 * valueOfOneItem), (float)(350 * valueOfOneItem), 0f), 0.5f - ((itemType == global::TypeItem.COIN) ? 0f : 0.2f), false).OnComplete(delegate
+					start.DOAnchorPos(new Vector3(-1000 * valueOfOneItem, 350 * valueOfOneItem, 0f), 0.5f - ((itemType == TypeItem.COIN) ? 0f : 0.2f), false).OnComplete(delegate
 					{
 						item.gameObject.SetActive(false);
-						bool flag7 = itemType == global::TypeItem.COIN;
-						if (flag7)
+						if (itemType == TypeItem.COIN)
 						{
 							SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
 							// Logs amount × value coins once per landing item.
@@ -205,10 +198,9 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 						{
 							onUpdateCoinEvent();
 						}
-						Action callback2 = callback;
-						if (callback2 != null)
+						if (callback != null)
 						{
-							callback2();
+							callback();
 						}
 					});
 				});
@@ -217,16 +209,15 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 			{
 				start.DOAnchorPos(new Vector3(Random.Range(0f, 100f), Random.Range(0f, 100f), 0f), 0.3f, false).OnComplete(delegate
 				{
-					start.DOScaleX((float)valueOfOneItem, 0.1f);
-					start.DOScaleY((float)valueOfOneItem, 0.1f);
+					start.DOScaleX(valueOfOneItem, 0.1f);
+					start.DOScaleY(valueOfOneItem, 0.1f);
 					start.GetComponent<RectTransform>().sizeDelta = new Vector2(100f, 100f);
 					// Random.Range with ints excludes the upper bound, so the end lands at x -100
 					// to -1 and y 900 to 999.
-					start.DOAnchorPos(new Vector3((float)(-100 + Random.Range(0, 100)), (float)(900 + Random.Range(0, 100)), 0f), 0.5f - ((itemType == global::TypeItem.COIN) ? 0f : 0.2f), false).OnComplete(delegate
+					start.DOAnchorPos(new Vector3(-100 + Random.Range(0, 100), 900 + Random.Range(0, 100), 0f), 0.5f - ((itemType == TypeItem.COIN) ? 0f : 0.2f), false).OnComplete(delegate
 					{
 						item.gameObject.SetActive(false);
-						bool flag7 = itemType == global::TypeItem.COIN;
-						if (flag7)
+						if (itemType == TypeItem.COIN)
 						{
 							SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
 							StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
@@ -237,10 +228,9 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 						{
 							onUpdateCoinEvent();
 						}
-						Action callback2 = callback;
-						if (callback2 != null)
+						if (callback != null)
 						{
-							callback2();
+							callback();
 						}
 					});
 				});
@@ -253,8 +243,7 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 			item.transform.DOMove(targetPos, duration, false).SetEase(this.easeType).OnComplete(delegate
 			{
 				item.SetActive(false);
-				bool flag2 = itemType == global::TypeItem.COIN;
-				if (flag2)
+				if (itemType == TypeItem.COIN)
 				{
 					SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
 					StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
@@ -264,10 +253,9 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 				{
 					onUpdateCoinEvent();
 				}
-				Action callback2 = callback;
-				if (callback2 != null)
+				if (callback != null)
 				{
-					callback2();
+					callback();
 				}
 			});
 		}
