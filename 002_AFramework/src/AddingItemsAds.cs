@@ -68,7 +68,7 @@ public class AddingItemsAds : SingletonMonoBehaviour<AddingItemsAds>
         startTrans = item.transform.position;
         // The credit runs only in OnComplete. If the tween is killed before it finishes, nothing
         // is credited.
-        var tw = item.transform.DOMove(heartTarget.position, 0.7f).SetEase(Ease.OutQuad).OnComplete(() =>
+        item.transform.DOMove(heartTarget.position, 0.7f).SetEase(Ease.OutQuad).OnComplete(() =>
         {
             SoundManager.instance.PlaySfx(SfxType.Drop);
             item.SetActive(false);
@@ -86,7 +86,7 @@ public class AddingItemsAds : SingletonMonoBehaviour<AddingItemsAds>
         SoundManager.instance.Vibration(2);
         SoundManager.instance.PlaySfx(SfxType.CoinUp);
         startTrans = item.transform.position;
-        var tw = item.transform.DOMove(coinTarget.position, 0.7f).SetEase(Ease.OutQuad).OnComplete(() =>
+        item.transform.DOMove(coinTarget.position, 0.7f).SetEase(Ease.OutQuad).OnComplete(() =>
         {
             SoundManager.instance.PlaySfx(SfxType.Drop);
             item.SetActive(false);
@@ -105,7 +105,7 @@ public class AddingItemsAds : SingletonMonoBehaviour<AddingItemsAds>
         SoundManager.instance.PlaySfx(SfxType.Upgrade);
         startTrans = item.transform.position;
         // No count is credited on this path. One second after landing, the copy is destroyed.
-        var tw = item.transform.DOMove(magnetTarget.position, 0.7f).SetEase(Ease.OutQuad).OnComplete(() =>
+        item.transform.DOMove(magnetTarget.position, 0.7f).SetEase(Ease.OutQuad).OnComplete(() =>
                {
                    item.GetComponent<Animator>().SetTrigger("Open");
                    SoundManager.instance.PlaySfx(SfxType.MagnetBomb);
