@@ -10,11 +10,11 @@ public class BetterList<T>
 	public IEnumerator<T> GetEnumerator()
 	{
 		// Only the first size slots are enumerated; the buffer past size is spare capacity.
-		int num = 0;
-		while (num < this.size)
+		int i = 0;
+		while (i < this.size)
 		{
-			yield return this.buffer[num];
-			num++;
+			yield return this.buffer[i];
+			i++;
 		}
 		yield break;
 	}
@@ -41,18 +41,18 @@ public class BetterList<T>
 		T[] buffer = this.buffer;
 		// Capacity doubles with a floor of 32: a null or empty buffer gets 32, a 32-slot buffer
 		// gets 64.
-		int num = ((buffer == null) ? 0 : buffer.Length) << 1;
-		if (num < 32)
+		int capacity = ((buffer == null) ? 0 : buffer.Length) << 1;
+		if (capacity < 32)
 		{
-			num = 32;
+			capacity = 32;
 		}
-		T[] array = new T[num];
+		T[] newBuffer = new T[capacity];
 		// With size zero the old buffer is replaced without copying.
 		if (this.buffer != null && this.size > 0)
 		{
-			this.buffer.CopyTo(array, 0);
+			this.buffer.CopyTo(newBuffer, 0);
 		}
-		this.buffer = array;
+		this.buffer = newBuffer;
 	}
 
 	// Token: 0x0600040A RID: 1034 RVA: 0x00038FC4 File Offset: 0x000371C4
@@ -63,12 +63,12 @@ public class BetterList<T>
 		{
 			if (this.size < this.buffer.Length)
 			{
-				T[] array = new T[this.size];
+				T[] newBuffer = new T[this.size];
 				for (int i = 0; i < this.size; i++)
 				{
-					array[i] = this.buffer[i];
+					newBuffer[i] = this.buffer[i];
 				}
-				this.buffer = array;
+				this.buffer = newBuffer;
 			}
 		}
 		else
@@ -170,10 +170,10 @@ public class BetterList<T>
 		{
 			return false;
 		}
-		EqualityComparer<T> @default = EqualityComparer<T>.Default;
+		EqualityComparer<T> comparer = EqualityComparer<T>.Default;
 		for (int i = 0; i < this.size; i++)
 		{
-			if (@default.Equals(this.buffer[i], item))
+			if (comparer.Equals(this.buffer[i], item))
 			{
 				// Only the first matching item is removed.
 				this.size--;
@@ -213,9 +213,9 @@ public class BetterList<T>
 		// value.
 		if (this.buffer != null && this.size != 0)
 		{
-			T t = this.buffer[--this.size];
+			T item = this.buffer[--this.size];
 			this.buffer[this.size] = default(T);
-			return t;
+			return item;
 		}
 		return default(T);
 	}
