@@ -16,7 +16,7 @@ public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
 
     public bool splAdsShowed;
 
-    private float timeInterval;
+    private float nextAdTime;
 
     private DateTime loadTime;
     
@@ -41,9 +41,7 @@ public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
         canShowFirstTime = true;
         LoadAd();
 
-        float timeSplash = Time.timeSinceLevelLoad;
-             
-        timeInterval = timeSplash + 30;
+        nextAdTime = Time.timeSinceLevelLoad + 30;
     }
 
     IEnumerator ShowAdCo()
@@ -79,7 +77,7 @@ public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
         {
             return;
         }
-        if (Time.timeSinceLevelLoad < timeInterval)
+        if (Time.timeSinceLevelLoad < nextAdTime)
         {
             return;
         }
@@ -113,9 +111,7 @@ public partial class AppOpenAdManager : SingletonMonoBehaviour<AppOpenAdManager>
         {
             LoadAd();
         }
-        float timeSplash = Time.timeSinceLevelLoad;
-        
-        timeInterval = timeSplash + AdDisableManager.Instance.GetAdResumeTime();
+        nextAdTime = Time.timeSinceLevelLoad + AdDisableManager.Instance.GetAdResumeTime();
     }
 
     public void ShowAdIfAvailable()
