@@ -16,8 +16,8 @@ public class AnalyticsService
     public static void LogEvent(string eventName, string param, string level)
     {
         string value = param + "_" + level;
-        Parameter param2 = new Parameter(FirebaseAnalytics.ParameterItemName, value);
-        FirebaseAnalytics.LogEvent(eventName, param2);
+        Parameter parameter = new Parameter(FirebaseAnalytics.ParameterItemName, value);
+        FirebaseAnalytics.LogEvent(eventName, parameter);
         Debug.LogWarningFormat("firebase log: eventName={0},itemName={1}", eventName, param);
     }
     

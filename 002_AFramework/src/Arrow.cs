@@ -16,11 +16,11 @@ public class Arrow : MonoBehaviour
 	public Arrow.Direction direction;
 
 	// Token: 0x040005C7 RID: 1479
-	private Rigidbody2D R2;
+	private Rigidbody2D rb2;
 
 	private void Start()
 	{
-		this.R2 = base.GetComponent<Rigidbody2D>();
+		this.rb2 = base.GetComponent<Rigidbody2D>();
 	}
 
 	/// <summary>
@@ -29,9 +29,9 @@ public class Arrow : MonoBehaviour
 	private void FixedUpdate()
 	{
 		Vector2 way = this.direction == Arrow.Direction.Left ? Vector2.left : this.direction == Arrow.Direction.Right ? Vector2.right : this.direction == Arrow.Direction.Up ? Vector2.up : Vector2.down;
-		if (this.R2 != null)
+		if (this.rb2 != null)
 		{
-			this.R2.velocity = way * this.speed;
+			this.rb2.velocity = way * this.speed;
 		}
 		else
 		{

@@ -13,10 +13,10 @@ public class BananaAttack1Manager : MonoBehaviour
 		{
 			// Picks a random slot among the bananas not showing; when all are showing, none is
 			// added.
-			int num = UnityEngine.Random.Range(0, this.bananas.Length);
+			int start = UnityEngine.Random.Range(0, this.bananas.Length);
 			for (int i = 0; i < this.bananas.Length; i++)
 			{
-				int index = (num + i) % this.bananas.Length;
+				int index = (start + i) % this.bananas.Length;
 				if (!this.bananas[index].activeInHierarchy)
 				{
 					base.StartCoroutine(this.Show(index, isRighttoLeft));

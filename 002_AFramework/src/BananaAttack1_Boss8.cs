@@ -19,11 +19,11 @@ public class BananaAttack1_Boss8 : MonoBehaviour
 		yield return null;
 		this.animator.enabled = false;
 		yield return Yielders.Get(this.timeShow);
-		SkeletonAnimationHandleExample component = base.gameObject.GetComponent<SkeletonAnimationHandleExample>();
+		SkeletonAnimationHandleExample spineHandler = base.gameObject.GetComponent<SkeletonAnimationHandleExample>();
 		// The Spine handler is optional; without it only the Animator is turned back on.
-		if (component != null)
+		if (spineHandler != null)
 		{
-			component.PlayAnimationForState("idle", 0);
+			spineHandler.PlayAnimationForState("idle", 0);
 		}
 		this.animator.enabled = true;
 		yield break;

@@ -21,10 +21,10 @@ public class BananaAttack2_Boss8 : MonoBehaviour
 			// it never hurts the player.
 			this.myBody.isKinematic = true;
 			this.hasTargetGround = true;
-			SkeletonAnimationHandleExample component = base.gameObject.GetComponent<SkeletonAnimationHandleExample>();
-			if (component != null)
+			SkeletonAnimationHandleExample spineHandler = base.gameObject.GetComponent<SkeletonAnimationHandleExample>();
+			if (spineHandler != null)
 			{
-				component.PlayAnimationForState("Idle", 0);
+				spineHandler.PlayAnimationForState("Idle", 0);
 			}
 		}
 		else if (!this.hasTargetGround && (this.m_WhatIsTarget.value & 1 << coll.gameObject.layer) > 0)

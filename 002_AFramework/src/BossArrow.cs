@@ -38,12 +38,12 @@ public class BossArrow : MonoBehaviour
 	{
 		if (collision.gameObject.CompareTag("Player"))
 		{
-			Player component = collision.gameObject.GetComponent<Player>();
+			Player player = collision.gameObject.GetComponent<Player>();
 			// The hit effect and damage need both the Player tag and a Player component.
-			if (component != null)
+			if (player != null)
 			{
 				UnityEngine.Object.Instantiate<GameObject>(Resources.Load("HitEffect/PlayerHit2", typeof(GameObject)) as GameObject, collision.transform.position, Quaternion.identity);
-				component.TakeDameByMonster();
+				player.TakeDameByMonster();
 			}
 		}
 	}
