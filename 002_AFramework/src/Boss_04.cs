@@ -467,7 +467,7 @@ public partial class Boss_04 : BossBase
 					this.vectorAttack2 = Vector2.left;
 					newVelocity.x = -this.speedMax * base.transform.localScale.x;
 				}
-				bool flipWall = (bool)base.GetComponent<FlipWall>();
+				bool flipWall = base.GetComponent<FlipWall>();
 				this.FlipXScaleX(this.vectorAttack2, flipWall, false, true);
 				return;
 			}
@@ -579,7 +579,7 @@ public partial class Boss_04 : BossBase
 			"Player"
 		}), 7f);
 		// The effect is tilted 6 degrees per unit of the cast result.
-		perform.transform.eulerAngles = new Vector3(0f, 0f, (float)(6 * straightDirectionCast));
+		perform.transform.eulerAngles = new Vector3(0f, 0f, 6 * straightDirectionCast);
 		this.FlipXScaleX(this.vectorRaycastTarget, false, false, false);
 		this.skeletonAnimation.AnimationState.SetAnimation(0, this.anim_Attack3, false).Complete += delegate(TrackEntry entry)
 		{
