@@ -35,10 +35,7 @@ namespace AFramework.Ads
 		{
 		}
 
-		/// <summary>
-		/// Equals float.MaxValue, the largest finite float value.
-		/// </summary>
-		private const float MaxAvailableTime = 3.4028235E+38f;
+		private const float MaxAvailableTime = float.MaxValue;
 
 		protected float mLastCheckTime;
 
