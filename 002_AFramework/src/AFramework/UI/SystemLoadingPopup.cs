@@ -25,9 +25,5 @@ namespace AFramework.UI
             int dots = (int)(Time.unscaledTime * 2f) % 4;
             mWaitText.text = mWaitText.text.TrimEnd('.') + new string('.', dots);
         }
-
-        public SystemLoadingPopup()
-        {
-        }
     }
 }
