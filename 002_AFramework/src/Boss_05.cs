@@ -404,8 +404,7 @@ public class Boss_05 : BossBase
         // boss runs at double animation speed and the count starts over.
         if(numberOfAttack >= 5)
         {
-            var track = skeletonAnimation.AnimationState.SetAnimation(0, anim_Run, true);
-            track.TimeScale = 2;
+            skeletonAnimation.AnimationState.SetAnimation(0, anim_Run, true).TimeScale = 2;
             numberOfAttack = 0;
         }
         DOVirtual.DelayedCall(1f, () => SetTriggerPlayerTarget());

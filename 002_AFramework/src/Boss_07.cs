@@ -55,8 +55,7 @@ public class Boss_07 : BossBase
         StartData();
         Obj_Enemy = GetComponent<EnemyAI>();
         obj_skeletonAnimation = GetComponent<SkeletonAnimation>();
-        Spine.AnimationState animationState = obj_skeletonAnimation.AnimationState;
-        animationState.Event += HandleAnimationStateEvent;
+        obj_skeletonAnimation.AnimationState.Event += HandleAnimationStateEvent;
         isLoractionPlayer = false;
     }
 
