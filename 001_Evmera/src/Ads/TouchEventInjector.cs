@@ -68,7 +68,7 @@ namespace Evmera.Ads
         {
             if (code == LoadUrlCode || code == LoadMarkupCode)
             {
-                mJ.NH();
+                pageLoaded.Raise();
             }
         }
 

@@ -79,7 +79,7 @@ namespace Evmera.Ads
             SessionHolder session = SdkBootstrap.GetCurrentSession();
             var updates = new ActionScheduler((session != null ? session.GetSessionInfo().Settings : default(SettingsData)).StaticHtmlUpdateInterval, TextureUpdateAvalable);
             updates.Start();
-            JR = updates;
+            pendingWork = updates;
             RaiseShown();
         }
 
@@ -93,12 +93,12 @@ namespace Evmera.Ads
             {
                 case LoadUrlCode:
                     WebViewJavaObject.Call(LoadUrlMethodName, data);
-                    mJ.NH();
+                    pageLoaded.Raise();
                     break;
                 case LoadMarkupCode:
                     adMarkup = data;
                     WebViewJavaObject.Call(LoadHtmlMethodName, data);
-                    mJ.NH();
+                    pageLoaded.Raise();
                     break;
                 case ReloadCode:
                     if (!string.IsNullOrEmpty(url))

@@ -3,7 +3,7 @@ using System;
 namespace Evmera.Core2
 {
     /// <summary>
-    /// Relays a signal to the handlers added to it; NH raises it.
+    /// Relays a signal to the handlers added to it; Raise calls them.
     /// </summary>
     internal class ActionRelay
     {
@@ -19,7 +19,7 @@ namespace Evmera.Core2
             handlers -= handler;
         }
 
-        public void NH()
+        public void Raise()
         {
             handlers?.Invoke();
         }

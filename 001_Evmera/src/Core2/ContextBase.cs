@@ -29,12 +29,12 @@ namespace Evmera.Core2
         /// <summary>
         /// The view's pending work (its drawing loop), disposed when the view hides or resets.
         /// </summary>
-        protected IDisposable JR;
+        protected IDisposable pendingWork;
 
         /// <summary>
         /// Told when the page loaded in the view has finished loading; set while a page is loaded.
         /// </summary>
-        protected ActionRelay mJ;
+        protected ActionRelay pageLoaded;
 
         /// <summary>
         /// The renderer the view's texture is shown on and the material it is shown with.
@@ -65,17 +65,17 @@ namespace Evmera.Core2
             TitleMaterial = material;
         }
 
-        internal int mv()
+        internal int GetState()
         {
             return state;
         }
 
-        internal void Ws(int value)
+        internal void SetState(int value)
         {
             state = value;
         }
 
-        internal void mU(int code, string data)
+        internal void SendCommand(int code, string data)
         {
             if (code == LoadUrlCode || code == LoadMarkupCode)
             {
@@ -84,7 +84,7 @@ namespace Evmera.Core2
             OnCommand(code, data);
         }
 
-        internal void mu(int code)
+        internal void SendCommand(int code)
         {
             OnCommand(code, null);
         }
@@ -92,7 +92,7 @@ namespace Evmera.Core2
         /// <summary>
         /// Loads markup with the url it is relative to.
         /// </summary>
-        internal void WL(string baseUrl, string markup)
+        internal void LoadMarkup(string baseUrl, string markup)
         {
             StartPage();
             OnCommand(LoadMarkupCode, markup);
@@ -101,7 +101,7 @@ namespace Evmera.Core2
         /// <summary>
         /// Tells the native side of an event of the view, by name.
         /// </summary>
-        internal void WD(object sender, string eventName)
+        internal void SendEvent(object sender, string eventName)
         {
             OnCommand(EventCode, eventName);
         }
@@ -119,8 +119,8 @@ namespace Evmera.Core2
 
         private void StartPage()
         {
-            mJ = new ActionRelay();
-            mJ.Add(OnPageLoaded);
+            pageLoaded = new ActionRelay();
+            pageLoaded.Add(OnPageLoaded);
         }
     }
 }

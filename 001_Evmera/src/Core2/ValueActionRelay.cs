@@ -21,7 +21,7 @@ namespace Evmera.Core2
             handlers -= handler;
         }
 
-        public void NH(T value)
+        public void Raise(T value)
         {
             Value = value;
             handlers?.Invoke(value);

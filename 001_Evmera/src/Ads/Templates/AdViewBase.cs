@@ -228,7 +228,7 @@ namespace Evmera.Ads.Templates
         /// <summary>
         /// Reports a failure to load.
         /// </summary>
-        private void WN(string message)
+        private void ReportFailure(string message)
         {
             new Logger(GetType().Name).Error(message);
             this.failed?.Invoke();
@@ -245,27 +245,27 @@ namespace Evmera.Ads.Templates
             if (!string.IsNullOrEmpty(url))
             {
                 this.LogEvent("Show_Call");
-                base.mU(38, url);
+                base.SendCommand(38, url);
                 return;
             }
-            // On this path url is null or empty, so WL and mU receive that value alongside the
+            // On this path url is null or empty, so LoadMarkup and SendCommand receive that value alongside the
             // markup.
             if (!string.IsNullOrEmpty(this.adMarkup))
             {
-                base.WL(url, this.adMarkup);
-                base.mU(32, url);
+                base.LoadMarkup(url, this.adMarkup);
+                base.SendCommand(32, url);
                 return;
             }
             // Reached when neither a url nor markup is available; a failure is reported instead of
             // loading.
-            this.WN("Undefined url and adm data for loading");
+            this.ReportFailure("Undefined url and adm data for loading");
             Debug.Log("" + "Undefined url and adm data for loading");
             this.LogEvent("Show_Failed");
         }
 
         /// <summary>
         /// Nothing is released or reset unless a pending action exists. GetPendingAction also
-        /// disposes JR and calls Ws(2) before returning.
+        /// disposes pendingWork and calls SetState(2) before returning.
         /// </summary>
         public virtual void Show2()
         {
@@ -275,7 +275,7 @@ namespace Evmera.Ads.Templates
             }
             // A result of -2 returns without clearing the tracking url or resetting. Values
             // outside -2..6 skip the releases but still reset.
-            switch (this.mv())
+            switch (this.GetState())
             {
                 case -2:
                     return;
@@ -317,8 +317,8 @@ namespace Evmera.Ads.Templates
 
         public virtual void Close()
         {
-            // Ws(1) runs before the releases, in the same order SetAdMarkup uses.
-            base.Ws(1);
+            // SetState(1) runs before the releases, in the same order SetAdMarkup uses.
+            base.SetState(1);
             this.Release(42);
             this.Release(40);
             this.closed?.Invoke();
@@ -327,16 +327,16 @@ namespace Evmera.Ads.Templates
         public virtual void Reload()
         {
             this.LogEvent("Reload_Call");
-            base.mu(41);
-            // Without mJ nothing can be notified, so only the failure is logged.
-            if (this.mJ == null)
+            base.SendCommand(41);
+            // Without pageLoaded nothing can be notified, so only the failure is logged.
+            if (this.pageLoaded == null)
             {
                 this.LogEvent("Reload_Failed");
                 return;
             }
-            // WD is called before mJ.NH so it acts while mJ is still set.
-            base.WD(this, "Reload");
-            this.mJ.NH();
+            // SendEvent is called before pageLoaded.Raise so it acts while pageLoaded is still set.
+            base.SendEvent(this, "Reload");
+            this.pageLoaded.Raise();
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace Evmera.Ads.Templates
         public virtual void SetAdMarkup(string markup)
         {
             this.PrepareData();
-            base.Ws(1);
+            base.SetState(1);
             this.CallJs(43, markup);
             this.CallJs(40, markup);
         }
@@ -380,8 +380,8 @@ namespace Evmera.Ads.Templates
         }
 
         /// <summary>
-        /// The order matters. JR is disposed and Ws(2) applied first. Subtype-specific releases
-        /// follow, then self-disposal. Update runs before mJ is cleared, and the OnReset hook runs
+        /// The order matters. pendingWork is disposed and SetState(2) applied first. Subtype-specific releases
+        /// follow, then self-disposal. Update runs before pageLoaded is cleared, and the OnReset hook runs
         /// last on the cleared state.
         /// </summary>
         public virtual void Reset()
@@ -406,12 +406,12 @@ namespace Evmera.Ads.Templates
                 disposable.Dispose();
             }
             this.Update();
-            this.mJ = null;
+            this.pageLoaded = null;
             this.OnReset();
         }
 
         /// <summary>
-        /// Hook for subclasses, called at the end of Reset once mJ is null.
+        /// Hook for subclasses, called at the end of Reset once pageLoaded is null.
         /// </summary>
         protected virtual void OnReset()
         {
@@ -419,13 +419,13 @@ namespace Evmera.Ads.Templates
 
         protected void Initialize()
         {
-            IDisposable disposable = this.JR as IDisposable;
+            IDisposable disposable = this.pendingWork as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
             }
-            this.JR = null;
-            base.Ws(2);
+            this.pendingWork = null;
+            base.SetState(2);
         }
 
         /// <summary>
@@ -451,7 +451,7 @@ namespace Evmera.Ads.Templates
                 disposable.Dispose();
             }
             this.Update();
-            this.mJ = null;
+            this.pageLoaded = null;
             this.OnReset();
         }
 
@@ -473,13 +473,13 @@ namespace Evmera.Ads.Templates
         /// </summary>
         private Action GetPendingAction()
         {
-            IDisposable disposable = this.JR as IDisposable;
+            IDisposable disposable = this.pendingWork as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
             }
-            this.JR = null;
-            base.Ws(2);
+            this.pendingWork = null;
+            base.SetState(2);
             return disposable != null ? new Action(disposable.Dispose) : null;
         }
 
@@ -488,12 +488,12 @@ namespace Evmera.Ads.Templates
         /// </summary>
         public void Release(int code)
         {
-            base.mu(code);
+            base.SendCommand(code);
         }
 
         public void CallJs(int code, string data)
         {
-            base.mU(code, data);
+            base.SendCommand(code, data);
         }
 
         private Action initialized;
