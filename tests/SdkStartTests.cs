@@ -229,9 +229,9 @@ public class SdkStartTests : IDisposable
         Assert.Equal(4, holder.GetTexture().width);
 
         int answered = 0;
-        ActionHelpers.RunPair(() => answered++, null);
-        ActionHelpers.RunTriple(() => answered++, null, null);
-        ActionHelpers.RunSingle(() => answered++);
+        ActionHelpers.SendInfoBid(() => answered++, null);
+        ActionHelpers.SendImageBid(() => answered++, null, null);
+        ActionHelpers.SendVideoBid(() => answered++);
         Pump(() => answered == 3);
         Assert.Contains(server.Requests, r => r.Path == "/bid/info?accessToken=session-1&sdkVersion=4.1.0");
         Assert.Contains(server.Requests, r => r.Path == "/bid/image");

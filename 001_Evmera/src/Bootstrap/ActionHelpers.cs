@@ -9,10 +9,10 @@ namespace Evmera.Bootstrap
     internal static class ActionHelpers
     {
         /// <summary>
-        /// Sends an Info-phase bid with a 5000 ms timeout. b runs on a response and c on failure;
+        /// Sends an Info-phase bid with a 5000 ms timeout. onResponse runs on a response and onError on failure;
         /// either may be null.
         /// </summary>
-        internal static void RunPair(Action b, Action c)
+        internal static void SendInfoBid(Action onResponse, Action onError)
         {
             if (Debug.isDebugBuild)
             {
@@ -21,34 +21,33 @@ namespace Evmera.Bootstrap
             // The response itself is discarded; callers only learn that a response arrived.
             new BidRequester(BidRequestPhase.Info, 5000U, new Transmitter()).SendAsync(response =>
             {
-                if (b != null)
+                if (onResponse != null)
                 {
-                    b();
+                    onResponse();
                 }
             }, delegate ()
             {
-                if (c != null)
+                if (onError != null)
                 {
-                    c();
+                    onError();
                 }
             }, BidsProcessor.Instance.requestUrlParameters);
         }
 
         /// <summary>
-        /// Sends an Image-phase bid, which does not pass the URL parameters. b, c and d are the
+        /// Sends an Image-phase bid, which does not pass the URL parameters. onResponse, onError and onTimeout are the
         /// three outcome callbacks, and each may be null.
         /// </summary>
-        internal static void RunTriple(Action b, Action c, Action d)
+        internal static void SendImageBid(Action onResponse, Action onError, Action onTimeout)
         {
             // The start time is captured before sending, so the debug log reports the full round
             // trip for every outcome.
             var start = UtilityUnityScheduler.Instance.GetTime();
             new BidRequester(BidRequestPhase.Image, 5000U, new Transmitter()).SendAsync(response =>
             {
-                Action action = b;
-                if (action != null)
+                if (onResponse != null)
                 {
-                    action();
+                    onResponse();
                 }
 
                 // The user callback always runs before this early return, so timing is logged only
@@ -61,10 +60,9 @@ namespace Evmera.Bootstrap
                 new Logger(typeof(BidsProcessor).Name).Debug(string.Format(Debugging.ImageBidResponseTimeInSeconds, UtilityUnityScheduler.Instance.GetTime() - start));
             }, delegate
             {
-                Action action = c;
-                if (action != null)
+                if (onError != null)
                 {
-                    action();
+                    onError();
                 }
 
                 if (!Debug.isDebugBuild)
@@ -75,10 +73,9 @@ namespace Evmera.Bootstrap
                 new Logger(typeof(BidsProcessor).Name).Debug(string.Format(Debugging.ImageBidResponseTimeInSeconds, UtilityUnityScheduler.Instance.GetTime() - start));
             }, delegate
             {
-                Action action = d;
-                if (action != null)
+                if (onTimeout != null)
                 {
-                    action();
+                    onTimeout();
                 }
 
                 if (!Debug.isDebugBuild)
@@ -91,10 +88,10 @@ namespace Evmera.Bootstrap
         }
 
         /// <summary>
-        /// Sends a Video-phase bid. Failure is ignored silently, so b runs only when a response
+        /// Sends a Video-phase bid. Failure is ignored silently, so onResponse runs only when a response
         /// arrives.
         /// </summary>
-        internal static void RunSingle(Action b)
+        internal static void SendVideoBid(Action onResponse)
         {
             if (Debug.isDebugBuild)
             {
@@ -102,9 +99,9 @@ namespace Evmera.Bootstrap
             }
             new BidRequester(BidRequestPhase.Video, 5000U, new Transmitter()).SendAsync(response =>
             {
-                if (b != null)
+                if (onResponse != null)
                 {
-                    b();
+                    onResponse();
                 }
             }, delegate () { }, BidsProcessor.Instance.requestUrlParameters);
         }
