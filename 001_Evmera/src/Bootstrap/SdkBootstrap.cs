@@ -33,9 +33,9 @@ namespace Evmera.Bootstrap
 
             private SessionHolder sessionHolder;
 
-            public SessionFactoryHandler([NotNull] SessionHolder c)
+            public SessionFactoryHandler([NotNull] SessionHolder sessionHolder)
             {
-                this.sessionHolder = c;
+                this.sessionHolder = sessionHolder;
                 SessionFactory = SessionFactory ?? new GameObjectFactory();
             }
 
@@ -63,9 +63,9 @@ namespace Evmera.Bootstrap
         {
             private SessionHolder sessionHolder;
 
-            public DefaultSessionHandler([NotNull] SessionHolder c)
+            public DefaultSessionHandler([NotNull] SessionHolder sessionHolder)
             {
-                this.sessionHolder = c;
+                this.sessionHolder = sessionHolder;
             }
 
             public override void Process()
@@ -204,54 +204,54 @@ namespace Evmera.Bootstrap
         /// Listeners are held in static events, so a subscriber stays referenced until it is
         /// removed; pair every add with a remove.
         /// </summary>
-        internal static void AddSdkInitializedListener(Action c)
+        internal static void AddSdkInitializedListener(Action listener)
         {
-            sdkInitialized += c;
+            sdkInitialized += listener;
         }
 
-        internal static void RemoveSdkInitializedListener(Action c)
+        internal static void RemoveSdkInitializedListener(Action listener)
         {
-            sdkInitialized -= c;
+            sdkInitialized -= listener;
         }
 
-        internal static void AddSessionStartedListener(Action c)
+        internal static void AddSessionStartedListener(Action listener)
         {
-            sessionStarted += c;
+            sessionStarted += listener;
         }
 
-        internal static void RemoveSessionStartedListener(Action c)
+        internal static void RemoveSessionStartedListener(Action listener)
         {
-            sessionStarted -= c;
+            sessionStarted -= listener;
         }
 
-        internal static void AddSessionFailedListener(Action c)
+        internal static void AddSessionFailedListener(Action listener)
         {
-            sessionFailed += c;
+            sessionFailed += listener;
         }
 
-        internal static void RemoveSessionFailedListener(Action c)
+        internal static void RemoveSessionFailedListener(Action listener)
         {
-            sessionFailed -= c;
+            sessionFailed -= listener;
         }
 
-        internal static void AddSessionDestroyedListener(Action c)
+        internal static void AddSessionDestroyedListener(Action listener)
         {
-            sessionDestroyed += c;
+            sessionDestroyed += listener;
         }
 
-        internal static void RemoveSessionDestroyedListener(Action c)
+        internal static void RemoveSessionDestroyedListener(Action listener)
         {
-            sessionDestroyed -= c;
+            sessionDestroyed -= listener;
         }
 
-        internal static void AddSessionRestartedListener(Action c)
+        internal static void AddSessionRestartedListener(Action listener)
         {
-            sessionRestarted += c;
+            sessionRestarted += listener;
         }
 
-        internal static void RemoveSessionRestartedListener(Action c)
+        internal static void RemoveSessionRestartedListener(Action listener)
         {
-            sessionRestarted -= c;
+            sessionRestarted -= listener;
         }
 
         static SdkBootstrap()
@@ -279,7 +279,7 @@ namespace Evmera.Bootstrap
         /// Starts the SDK with the key kept in the settings: the platform, the user data and the
         /// key are checked first, and a failed check is refused with its message.
         /// </summary>
-        internal static void InitializeWithUserData(UserData c, [Optional] EvmeraLocalFeatures d)
+        internal static void InitializeWithUserData(UserData userData, [Optional] EvmeraLocalFeatures features)
         {
             ConfigureSdk();
             if (!IsPlatformSupported())
@@ -287,7 +287,7 @@ namespace Evmera.Bootstrap
                 Refuse(SdkInitFailedMessage);
                 return;
             }
-            if (!UserData.IsValid(c))
+            if (!UserData.IsValid(userData))
             {
                 Refuse(InvalidUserDataMessage);
                 return;
@@ -297,8 +297,8 @@ namespace Evmera.Bootstrap
                 Refuse(InvalidApiKeyMessage);
                 return;
             }
-            EvmeraSettings.UserData = c;
-            EvmeraSettings.SetLocalSettings(d);
+            EvmeraSettings.UserData = userData;
+            EvmeraSettings.SetLocalSettings(features);
             Start();
         }
 
@@ -355,7 +355,7 @@ namespace Evmera.Bootstrap
         /// The parameter order matches SceneManager.activeSceneChanged: the scene being left comes
         /// first and the newly active one second.
         /// </summary>
-        private static void OnActiveSceneChanged(Scene c, Scene d)
+        private static void OnActiveSceneChanged(Scene previousScene, Scene activeScene)
         {
             if (isStarted)
             {
@@ -528,9 +528,9 @@ namespace Evmera.Bootstrap
             return Shared.hostObject;
         }
 
-        public static void SetHostObject([NotNull] GameObject c)
+        public static void SetHostObject([NotNull] GameObject hostObject)
         {
-            Shared.hostObject = c;
+            Shared.hostObject = hostObject;
         }
 
         [CanBeNull]
@@ -545,9 +545,9 @@ namespace Evmera.Bootstrap
             return Shared.adController;
         }
 
-        private static void SetAdService(AdController c)
+        private static void SetAdService(AdController adController)
         {
-            Shared.adController = c;
+            Shared.adController = adController;
         }
 
         [CanBeNull]
@@ -556,9 +556,9 @@ namespace Evmera.Bootstrap
             return Shared.adPresenter;
         }
 
-        private static void SetSdkManager(AdPresenter c)
+        private static void SetSdkManager(AdPresenter adPresenter)
         {
-            Shared.adPresenter = c;
+            Shared.adPresenter = adPresenter;
         }
 
         [CanBeNull]
@@ -567,9 +567,9 @@ namespace Evmera.Bootstrap
             return Shared.eventsManager;
         }
 
-        private static void SetEventsRelay(MonoBehaviorEventsManager c)
+        private static void SetEventsRelay(MonoBehaviorEventsManager eventsManager)
         {
-            Shared.eventsManager = c;
+            Shared.eventsManager = eventsManager;
         }
 
         [CanBeNull]
@@ -578,9 +578,9 @@ namespace Evmera.Bootstrap
             return Shared.commandBufferInjector;
         }
 
-        private static void SetSessionControl(CommandBufferInjector c)
+        private static void SetSessionControl(CommandBufferInjector commandBufferInjector)
         {
-            Shared.commandBufferInjector = c;
+            Shared.commandBufferInjector = commandBufferInjector;
         }
 
         public static bool IsSdkReady()
@@ -588,9 +588,9 @@ namespace Evmera.Bootstrap
             return sdkReady;
         }
 
-        private static void SetSdkReady(bool c)
+        private static void SetSdkReady(bool ready)
         {
-            sdkReady = c;
+            sdkReady = ready;
         }
 
         public static bool IsPaused()
