@@ -11,9 +11,9 @@ namespace Evmera
     /// </summary>
     public class UserData
     {
-        private const string ds = "MelleRex failed to initialize due to missed AgeSegment";
-        private const string dT = "MelleRex failed to initialize due to missed Gender";
-        private const string dt = "MelleRex failed to initialize due to missed UserData. UserData is required.";
+        private const string MissingAgeSegmentMessage = "MelleRex failed to initialize due to missed AgeSegment";
+        private const string MissingGenderMessage = "MelleRex failed to initialize due to missed Gender";
+        private const string MissingUserDataMessage = "MelleRex failed to initialize due to missed UserData. UserData is required.";
 
         public UserData(AgeSegment userAgeGroup, Gender usersGender, int yearOfBirth = 0)
         {
@@ -69,19 +69,19 @@ namespace Evmera
         {
             if (userData == null)
             {
-                UnityEngine.Debug.LogError(dt);
+                UnityEngine.Debug.LogError(MissingUserDataMessage);
                 return false;
             }
 
             if (userData.UsersGender == Gender.Undefined)
             {
-                UnityEngine.Debug.LogError(dT);
+                UnityEngine.Debug.LogError(MissingGenderMessage);
                 return false;
             }
 
             if (userData.UserAgeGroup == AgeSegment.Undefined)
             {
-                UnityEngine.Debug.LogError(ds);
+                UnityEngine.Debug.LogError(MissingAgeSegmentMessage);
                 return false;
             }
 
@@ -95,8 +95,8 @@ namespace Evmera
         internal void UpdateIABData(NativeIABData iabData)
         {
             ConsentString = iabData.ConsentString;
-            USPrivacyString = iabData.cn;
-            GDPR = iabData.cO;
+            USPrivacyString = iabData.UsPrivacyString;
+            GDPR = iabData.GdprApplies;
         }
 
         /// <summary>

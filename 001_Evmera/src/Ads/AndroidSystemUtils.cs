@@ -64,9 +64,9 @@ namespace Evmera.Ads
         {
             NativeIABData data = Bootstrap.SdkController.LoadIabData();
             AndroidJavaObject preferences = new AndroidJavaClass(PreferenceManagerClassName).CallStatic<AndroidJavaObject>("getDefaultSharedPreferences", Context);
-            data.fK = preferences.Call<string>("getString", "IABTCF_TCString", "");
-            data.cn = preferences.Call<string>("getString", "IABUSPrivacy_String", "");
-            data.cO = preferences.Call<int>("getInt", "IABTCF_gdprApplies", 0);
+            data.TcString = preferences.Call<string>("getString", "IABTCF_TCString", "");
+            data.UsPrivacyString = preferences.Call<string>("getString", "IABUSPrivacy_String", "");
+            data.GdprApplies = preferences.Call<int>("getInt", "IABTCF_gdprApplies", 0);
             return data;
         }
 

@@ -6,7 +6,7 @@ namespace Evmera.Ads
 {
     internal class IosIabBridge : EvmeraPlatformBase
     {
-        private static readonly IIosNativeUtils kz = default;
+        private static readonly IIosNativeUtils nativeUtils = default;
 
         protected override void OnInitialize()
         {

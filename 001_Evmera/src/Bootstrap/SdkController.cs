@@ -43,9 +43,9 @@ namespace Evmera.Bootstrap
         {
             return new NativeIABData
             {
-                fK = "",
-                cn = "",
-                cO = 0,
+                TcString = "",
+                UsPrivacyString = "",
+                GdprApplies = 0,
                 fL = "",
                 aj = true,
                 hp = true,
@@ -76,7 +76,7 @@ namespace Evmera.Bootstrap
             return default(T);
         }
 
-        private static void po(string text, bool hasConsents, string token)
+        private static void OnConsentWithTokenReceived(string text, bool hasConsents, string token)
         {
             SdkController.GetBundleId();
             // Wraps the text and token in a minimal HTML document. Neither value is escaped, so
@@ -93,8 +93,8 @@ namespace Evmera.Bootstrap
         /// This attribute lets IL2CPP expose the static method to native code as a callback. The
         /// signature must match the delegate type exactly.
         /// </summary>
-        [AOT.MonoPInvokeCallback(typeof(aak<string, bool, int, string>))]
-        private static void pP(string text, bool hasConsents, int policyVersion, string gdprApplies)
+        [AOT.MonoPInvokeCallback(typeof(NativeCallback<string, bool, int, string>))]
+        private static void OnConsentReceived(string text, bool hasConsents, int policyVersion, string gdprApplies)
         {
             SdkController.GetBundleId();
             ConsentRequest.TCFFeatures tcfFeatures = new ConsentRequest.TCFFeatures

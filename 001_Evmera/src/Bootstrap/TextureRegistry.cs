@@ -16,7 +16,7 @@ namespace Evmera.Bootstrap
             pendingHolders = new List<TextureHolder>();
             // The list is cleared after iterating rather than during it, because removing items
             // inside the foreach would throw.
-            aAP.DI(LifetimeBeacon.Instance).DG((float _) => {
+            Beacons.Of(LifetimeBeacon.Instance).Subscribe((float _) => {
                 foreach (var item in pendingHolders)
                 {
                     item.Reset();

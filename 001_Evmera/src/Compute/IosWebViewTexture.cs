@@ -7,7 +7,7 @@ namespace Evmera.Compute
     /// <summary>
     /// iOS web view texture: its view is released with code 21 when it resets.
     /// </summary>
-    internal class IosWebViewTexture : WebViewTextureBase, abc
+    internal class IosWebViewTexture : WebViewTextureBase, IIosView
     {
         public IosWebViewTexture(RatioEntry config, int index) : base(config, index)
         {

@@ -20,11 +20,11 @@ namespace Evmera.Native
 
         internal float Value;
 
-        internal string fK;
+        internal string TcString;
 
-        internal string cn;
+        internal string UsPrivacyString;
 
-        internal int cO;
+        internal int GdprApplies;
 
         internal string fL;
 
@@ -51,8 +51,8 @@ namespace Evmera.Native
         internal string cp;
 
         /// <summary>
-        /// The consent string is the record's first IAB field, fK.
+        /// The consent string is the record's first IAB field, TcString.
         /// </summary>
-        internal string ConsentString => fK;
+        internal string ConsentString => TcString;
     }
 }

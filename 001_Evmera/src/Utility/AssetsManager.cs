@@ -9,23 +9,23 @@ namespace Evmera.Utility
     /// </summary>
     public static class AssetsManager
     {
-        private static Dictionary<string, Object> dx;
-        private static Dictionary<string, Shader> dY;
+        private static Dictionary<string, Object> assets;
+        private static Dictionary<string, Shader> shaders;
 
         public static T GetAsset<T>(string path) where T : Object
         {
-            if (dx == null)
+            if (assets == null)
             {
-                dx = new Dictionary<string, Object>();
+                assets = new Dictionary<string, Object>();
             }
             // Failed loads are cached as null too, so a missing path is never retried until the
             // process restarts.
-            if (!dx.TryGetValue(path, out var value))
+            if (!assets.TryGetValue(path, out var value))
             {
                 value = Resources.Load<T>(path);
-                if (!dx.ContainsKey(path))
+                if (!assets.ContainsKey(path))
                 {
-                    dx.Add(path, value);
+                    assets.Add(path, value);
                 }
             }
             // A cached entry loaded under a different T fails this check and is logged, not
@@ -42,11 +42,11 @@ namespace Evmera.Utility
 
         public static Shader GetShader(string name)
         {
-            if (dY == null)
+            if (shaders == null)
             {
-                dY = new Dictionary<string, Shader>();
+                shaders = new Dictionary<string, Shader>();
             }
-            if (dY.TryGetValue(name, out var value))
+            if (shaders.TryGetValue(name, out var value))
             {
                 return value;
             }
@@ -54,9 +54,9 @@ namespace Evmera.Utility
             // Like assets, a shader that is not found is cached as null and later calls return
             // null without searching again.
             value = Shader.Find(name);
-            if (!dY.ContainsKey(name))
+            if (!shaders.ContainsKey(name))
             {
-                dY.Add(name, value);
+                shaders.Add(name, value);
             }
             return value;
         }

@@ -1,11 +1,11 @@
 namespace Evmera.Utility
 {
     /// <summary>
-    /// Reaches a beacon to subscribe to: aAP.DI(beacon).DG(callback).
+    /// Reaches a beacon to subscribe to: Beacons.Of(beacon).Subscribe(callback).
     /// </summary>
-    internal static class aAP
+    internal static class Beacons
     {
-        internal static LifetimeBeacon DI(LifetimeBeacon beacon)
+        internal static LifetimeBeacon Of(LifetimeBeacon beacon)
         {
             return beacon;
         }

@@ -18,7 +18,7 @@ namespace Evmera.Utility
         /// <summary>
         /// Subscribes to the beacon's activations.
         /// </summary>
-        public void DG(Action<float> onActivated)
+        public void Subscribe(Action<float> onActivated)
         {
             activated += onActivated;
         }

@@ -389,8 +389,8 @@ namespace Evmera.Ads.Templates
             this.Initialize();
             this.Release(6);
             this.Release(4);
-            // Views of type abc release 21; all other views release 9.
-            if (this is abc)
+            // Views of type IIosView release 21; all other views release 9.
+            if (this is IIosView)
             {
                 this.Release(21);
             }
@@ -437,7 +437,7 @@ namespace Evmera.Ads.Templates
             this.Initialize();
             this.Release(6);
             this.Release(4);
-            if (this is abc)
+            if (this is IIosView)
             {
                 this.Release(21);
             }
