@@ -56,9 +56,9 @@ namespace Evmera.Ads
         {
         }
 
-        public override void Show2()
+        public override void StopShowing()
         {
-            base.Show2();
+            base.StopShowing();
         }
 
         /// <summary>

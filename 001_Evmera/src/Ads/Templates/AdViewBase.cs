@@ -129,7 +129,7 @@ namespace Evmera.Ads.Templates
 			return AdViewBase.defaultIndex;
 		}
 
-		protected static void SetIndex2(int index)
+		protected static void SetDefaultIndex(int index)
 		{
 			AdViewBase.defaultIndex = index;
 		}
@@ -162,7 +162,7 @@ namespace Evmera.Ads.Templates
         protected AdViewBase(RatioEntry size, int index) : this(size)
         {
             AdViewBase.views[index] = this;
-            AdViewBase.SetIndex2(index);
+            AdViewBase.SetDefaultIndex(index);
         }
 
         internal static AdViewBase GetView(int index)
@@ -245,7 +245,7 @@ namespace Evmera.Ads.Templates
             if (!string.IsNullOrEmpty(url))
             {
                 this.LogEvent("Show_Call");
-                base.SendCommand(38, url);
+                base.SendCommand(LoadUrlCode, url);
                 return;
             }
             // On this path url is null or empty, so LoadMarkup and SendCommand receive that value alongside the
@@ -253,13 +253,13 @@ namespace Evmera.Ads.Templates
             if (!string.IsNullOrEmpty(this.adMarkup))
             {
                 base.LoadMarkup(url, this.adMarkup);
-                base.SendCommand(32, url);
+                base.SendCommand(MarkupLoadingCode, url);
                 return;
             }
             // Reached when neither a url nor markup is available; a failure is reported instead of
             // loading.
-            this.ReportFailure("Undefined url and adm data for loading");
-            Debug.Log("" + "Undefined url and adm data for loading");
+            this.ReportFailure(UndefinedDataMessage);
+            Debug.Log(UndefinedDataMessage);
             this.LogEvent("Show_Failed");
         }
 
@@ -267,7 +267,7 @@ namespace Evmera.Ads.Templates
         /// Nothing is released or reset unless a pending action exists. GetPendingAction also
         /// disposes pendingWork and calls SetState(2) before returning.
         /// </summary>
-        public virtual void Show2()
+        public virtual void StopShowing()
         {
             if (this.GetPendingAction() == null)
             {
@@ -319,15 +319,15 @@ namespace Evmera.Ads.Templates
         {
             // SetState(1) runs before the releases, in the same order SetAdMarkup uses.
             base.SetState(1);
-            this.Release(42);
-            this.Release(40);
+            this.Release(CloseCode);
+            this.Release(RedrawCode);
             this.closed?.Invoke();
         }
 
         public virtual void Reload()
         {
             this.LogEvent("Reload_Call");
-            base.SendCommand(41);
+            base.SendCommand(ReloadCode);
             // Without pageLoaded nothing can be notified, so only the failure is logged.
             if (this.pageLoaded == null)
             {
@@ -353,25 +353,25 @@ namespace Evmera.Ads.Templates
         public virtual void Scroll(Vector2 delta)
         {
             this.Show();
-            this.Release(2);
+            this.Release(HideCode);
         }
 
         public virtual void SetAdMarkup(string markup)
         {
             this.PrepareData();
             base.SetState(1);
-            this.CallJs(43, markup);
-            this.CallJs(40, markup);
+            this.CallJs(LoadMarkupCode, markup);
+            this.CallJs(RedrawCode, markup);
         }
 
         /// <summary>
-        /// Hide goes through Show2 (which releases and resets only with pending work), then
+        /// Hide goes through StopShowing (which releases and resets only with pending work), then
         /// releases 2.
         /// </summary>
         public virtual void Hide()
         {
-            this.Show2();
-            this.Release(2);
+            this.StopShowing();
+            this.Release(HideCode);
         }
 
         public virtual void SetTrackingUrl(string trackingUrl)
