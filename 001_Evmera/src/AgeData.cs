@@ -7,10 +7,10 @@ namespace Evmera
         private readonly int birthValue;
         private readonly ushort extraValue;
 
-        internal AgeData(int value1, ushort value2)
+        internal AgeData(int yearOfBirth, ushort extra)
         {
-            birthValue = value1;
-            extraValue = value2;
+            birthValue = yearOfBirth;
+            extraValue = extra;
         }
 
         /// <summary>

@@ -14,10 +14,10 @@ namespace Evmera.Core2
         string StoreName();
 
         // Token: 0x0600023C RID: 572
-        void AddInitializedHandler(Action p0);
+        void AddInitializedHandler(Action handler);
 
         // Token: 0x0600023D RID: 573
-        void RemoveInitializedHandler(Action p0);
+        void RemoveInitializedHandler(Action handler);
 
         // Token: 0x0600023E RID: 574
         void SetPurchaseHandler(Action<string, bool, int, string> p0);

@@ -4,9 +4,9 @@ namespace Evmera.Core2
     internal interface IBridgeChannel
     {
         // Token: 0x06000238 RID: 568
-        void CallJs(int p0, string p1);
+        void CallJs(int code, string data);
 
         // Token: 0x06000239 RID: 569
-        void Release(int p0);
+        void Release(int code);
     }
 }

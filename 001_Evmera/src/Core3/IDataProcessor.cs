@@ -8,6 +8,6 @@ namespace Evmera.Core3
     internal interface IDataProcessor
     {
         // Token: 0x060006CA RID: 1738
-        void ProcessSamples(int[] p0, Action<float[], bool> p1);
+        void ProcessSamples(int[] frames, Action<float[], bool> onProcessed);
     }
 }

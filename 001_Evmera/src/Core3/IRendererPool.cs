@@ -12,10 +12,10 @@ namespace Evmera.Core3
         List<UnitRenderer> ActiveRenderers();
 
         // Token: 0x060006CC RID: 1740
-        void DrawRenderers(List<UnitRenderer> p0, Camera p1);
+        void DrawRenderers(List<UnitRenderer> drawn, Camera camera);
 
         // Token: 0x060006CD RID: 1741
-        void RequestContexts(Action<IEnumerable<AdBase>> p0);
+        void RequestContexts(Action<IEnumerable<AdBase>> onFillProvided);
 
         // Token: 0x060006CE RID: 1742
         void Flush();

@@ -6,6 +6,6 @@ namespace Evmera.Core3
     internal interface IUnitPresenter
     {
         // Token: 0x0600065C RID: 1628
-        void Present(WebViewAd p0, AdBase p1);
+        void Present(WebViewAd ad, AdBase previous);
     }
 }

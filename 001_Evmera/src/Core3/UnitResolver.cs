@@ -4,6 +4,6 @@ namespace Evmera.Core3
     internal abstract class UnitResolver
     {
         // Token: 0x0600062C RID: 1580
-        public abstract ResolveResult Resolve(AdBase p0);
+        public abstract ResolveResult Resolve(AdBase ad);
     }
 }

@@ -63,14 +63,14 @@ namespace Evmera.Utilities
             return Store.Name;
         }
 
-        public void AddInitializedHandler(Action p0)
+        public void AddInitializedHandler(Action handler)
         {
-            initialized += p0;
+            initialized += handler;
         }
 
-        public void RemoveInitializedHandler(Action p0)
+        public void RemoveInitializedHandler(Action handler)
         {
-            initialized -= p0;
+            initialized -= handler;
         }
 
         public virtual void SetPurchaseHandler(Action<string, bool, int, string> p0)

@@ -15,30 +15,30 @@ namespace Evmera.Utilities
         Text TitleLabel();
 
         // Token: 0x06000A6C RID: 2668
-        GameObject SpawnObject(string p0, [Optional] GameObject p1);
+        GameObject SpawnObject(string name, [Optional] GameObject parent);
 
         // Token: 0x06000A6D RID: 2669
-        void DestroyObject(GameObject p0);
+        void DestroyObject(GameObject gameObject);
 
         // Token: 0x06000A6E RID: 2670
-        void Attach(GameObject p0);
+        void Attach(GameObject gameObject);
 
         // Token: 0x06000A6F RID: 2671
-        Image FindImage(GameObject p0);
+        Image FindImage(GameObject gameObject);
 
         // Token: 0x06000A70 RID: 2672
-        DebugButton CreateDebugButton(GameObject p0, string p1);
+        DebugButton CreateDebugButton(GameObject parent, string title);
 
         // Token: 0x06000A71 RID: 2673
-        Text CreateLabel(GameObject p0, string p1);
+        Text CreateLabel(GameObject parent, string text);
 
         // Token: 0x06000A72 RID: 2674
-        VerticalLayoutGroup GetLayout(GameObject p0);
+        VerticalLayoutGroup GetLayout(GameObject gameObject);
 
         // Token: 0x06000A73 RID: 2675
-        void Detach(GameObject p0);
+        void Detach(GameObject gameObject);
 
         // Token: 0x06000A74 RID: 2676
-        VerticalLayoutGroup GetContentLayout(GameObject p0);
+        VerticalLayoutGroup GetContentLayout(GameObject gameObject);
     }
 }

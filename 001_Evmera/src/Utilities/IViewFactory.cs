@@ -7,6 +7,6 @@ namespace Evmera.Utilities
     internal interface IViewFactory
     {
         // Token: 0x06000A75 RID: 2677
-        IExpandable BuildExpandable(GameObject p0);
+        IExpandable BuildExpandable(GameObject gameObject);
     }
 }

@@ -6,15 +6,15 @@ namespace Evmera.Ads.Templates
     internal interface IRenderCallbacks : IUnitPresenter
     {
         // Token: 0x060007DE RID: 2014
-        void Render(AdPresenterBase p0);
+        void Render(AdPresenterBase presenter);
 
         // Token: 0x060007DF RID: 2015
-        void OnUnitShown(Evmera.Core.WebViewAd p0);
+        void OnUnitShown(Evmera.Core.WebViewAd ad);
 
         // Token: 0x060007E0 RID: 2016
-        void SetUnitVisible(bool p0, Evmera.Core.WebViewAd p1);
+        void SetUnitVisible(bool visible, Evmera.Core.WebViewAd ad);
 
         // Token: 0x060007E1 RID: 2017
-        void OnUnitHidden(Evmera.Core.WebViewAd p0);
+        void OnUnitHidden(Evmera.Core.WebViewAd ad);
     }
 }
