@@ -167,8 +167,8 @@ namespace Evmera.Ads
             OES_Debug.Log($"Start Texture a creation");
 
             const string fileURL = "com.evmera.android.OES.Texture";
-            var viewTexture = new RenderTexture((int)Width, (int)Height, 0, RenderTextureFormat.ARGB32);
-            SetOutputTexture(Texture2D.CreateExternalTexture((int)Width, (int)Height, TextureFormat.RGBA32, false, false, new IntPtr(textureId)));
+            var viewTexture = new RenderTexture(Width, Height, 0, RenderTextureFormat.ARGB32);
+            SetOutputTexture(Texture2D.CreateExternalTexture(Width, Height, TextureFormat.RGBA32, false, false, new IntPtr(textureId)));
             GetOutputTexture().name = fileURL;
             GetOutputTexture().filterMode = FilterMode.Bilinear;
             viewTexture.name = "com.Unity.android." + Width + "x" + Height + "OES.Texture";
