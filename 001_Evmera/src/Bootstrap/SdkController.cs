@@ -78,7 +78,7 @@ namespace Evmera.Bootstrap
 
         private static void OnConsentWithTokenReceived(string text, bool hasConsents, string token)
         {
-            SdkController.GetBundleId();
+            SdkController.GetCallerName();
             // Wraps the text and token in a minimal HTML document. Neither value is escaped, so
             // markup in them is passed through unchanged.
             ConsentRequest.TCFFeatures tcfFeatures = new ConsentRequest.TCFFeatures
@@ -96,7 +96,7 @@ namespace Evmera.Bootstrap
         [AOT.MonoPInvokeCallback(typeof(NativeCallback<string, bool, int, string>))]
         private static void OnConsentReceived(string text, bool hasConsents, int policyVersion, string gdprApplies)
         {
-            SdkController.GetBundleId();
+            SdkController.GetCallerName();
             ConsentRequest.TCFFeatures tcfFeatures = new ConsentRequest.TCFFeatures
             {
                 hasConsentsAndLiNoPrecise = hasConsents,
@@ -107,12 +107,12 @@ namespace Evmera.Bootstrap
             Data.SetTCFSettings(tcfFeatures);
         }
 
-        public static bool IsAvailable(object value)
+        public static bool IsNull(object value)
         {
             return value == null;
         }
 
-        public static bool IsSupported(object value)
+        public static bool IsNotNull(object value)
         {
             return value != null;
         }
@@ -127,7 +127,7 @@ namespace Evmera.Bootstrap
             return array;
         }
 
-        public static bool HasNetworkAccess()
+        public static bool IsLimitTrackingEnabled()
         {
             return Native.NativeBinding.GetLimitTracking();
         }
@@ -153,7 +153,7 @@ namespace Evmera.Bootstrap
             return true;
         }
 
-        public static bool IsConnected()
+        public static bool IsStoreKnown()
         {
             return !(Store.Name == "Unknown");
         }
@@ -219,7 +219,7 @@ namespace Evmera.Bootstrap
             return assembly.GetTypes().FirstOrDefault(type => type.Name == typeName);
         }
 
-        public static string GetBundleId()
+        public static string GetCallerName()
         {
             var stackTrace = new System.Diagnostics.StackTrace();
             StackFrame stackFrame = stackTrace.GetFrame(2);
