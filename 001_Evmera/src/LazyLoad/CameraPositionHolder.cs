@@ -58,9 +58,9 @@ namespace Evmera.LazyLoad
         {
             float maxDistance = 0;
 
-            foreach (Vector3 t in _cameraPositions)
+            foreach (Vector3 position in _cameraPositions)
             {
-                float distance = GetDistance(t, sourcePosition);
+                float distance = GetDistance(position, sourcePosition);
 
                 if (distance > maxDistance)
                 {
@@ -87,9 +87,9 @@ namespace Evmera.LazyLoad
             return Vector3.Distance(Camera.main.transform.position, position);
         }
 
-        private static float GetDistance(Vector3 b, Vector3 c)
+        private static float GetDistance(Vector3 from, Vector3 to)
         {
-            return Vector3.Distance(b, c);
+            return Vector3.Distance(from, to);
         }
         /// <summary>
         /// Adds the current main camera position at the front of the list. Without a main camera it
