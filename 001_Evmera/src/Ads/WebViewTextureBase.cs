@@ -143,7 +143,7 @@ namespace Evmera.Ads
 
         /// <summary>
         /// Creates the Java view at Width x Height and wraps its GPU texture id in a Unity external
-        /// texture. That texture is copied into a RenderTexture, which is then shown on Title.
+        /// texture. That texture is copied into a RenderTexture, which is then shown on TargetRenderer.
         /// </summary>
         protected override void OnDataReceived()
         {
@@ -177,7 +177,7 @@ namespace Evmera.Ads
             ExternalTextureCopier.CopyTexture(texture, GetRenderTexture());
             SetTexture(viewTexture);
             // A UI unit has no renderer: it takes the texture from the view's thumbnail.
-            if (Title == null)
+            if (TargetRenderer == null)
             {
                 _isInitialized = true;
                 RaiseInitialized();
@@ -185,13 +185,13 @@ namespace Evmera.Ads
             }
             // Drawn one queue step before the shader's default, ahead of objects that use that
             // shader's own queue.
-            TitleMaterial.renderQueue = TitleMaterial.shader.renderQueue - 1;
+            TargetMaterial.renderQueue = TargetMaterial.shader.renderQueue - 1;
             // The material shows the RenderTexture copy, not the external texture itself.
-            TitleMaterial.mainTexture = viewTexture;
-            Title.sharedMaterial = TitleMaterial;
+            TargetMaterial.mainTexture = viewTexture;
+            TargetRenderer.sharedMaterial = TargetMaterial;
 
-            Title.sharedMaterial.mainTextureOffset = Vector2.zero;
-            Title.sharedMaterial.mainTextureScale = new Vector2(1, 1);
+            TargetRenderer.sharedMaterial.mainTextureOffset = Vector2.zero;
+            TargetRenderer.sharedMaterial.mainTextureScale = new Vector2(1, 1);
             // Set only after the texture and material are fully assigned.
             _isInitialized = true;
             RaiseInitialized();

@@ -39,9 +39,9 @@ namespace Evmera.Core2
         /// <summary>
         /// The renderer the view's texture is shown on and the material it is shown with.
         /// </summary>
-        protected Renderer Title;
+        protected Renderer TargetRenderer;
 
-        protected Material TitleMaterial;
+        protected Material TargetMaterial;
 
         protected bool _isInitialized;
 
@@ -59,10 +59,10 @@ namespace Evmera.Core2
         /// <summary>
         /// Shows the view's texture on the renderer with the material.
         /// </summary>
-        internal void Attach(Renderer title, Material material)
+        internal void Attach(Renderer renderer, Material material)
         {
-            Title = title;
-            TitleMaterial = material;
+            TargetRenderer = renderer;
+            TargetMaterial = material;
         }
 
         internal int GetState()
