@@ -32,7 +32,7 @@ public class SdkAdUnitsTests : IDisposable
     {
         Engine.Reset();
         typeof(SOSingleton<EvmeraSettings, EvmeraSettingsFactory>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        Evmera.AdDebug.Debug.self.Reset();
+        Evmera.AdDebug.Debug.Instance.Reset();
     }
 
     public void Dispose()

@@ -30,7 +30,7 @@ public class SdkStartTests : IDisposable
     {
         Engine.Reset();
         typeof(SOSingleton<EvmeraSettings, EvmeraSettingsFactory>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        Evmera.AdDebug.Debug.self.Reset();
+        Evmera.AdDebug.Debug.Instance.Reset();
         Listen("initialized", SdkBootstrap.AddSdkInitializedListener, SdkBootstrap.RemoveSdkInitializedListener);
         Listen("started", SdkBootstrap.AddSessionStartedListener, SdkBootstrap.RemoveSessionStartedListener);
         Listen("failed", SdkBootstrap.AddSessionFailedListener, SdkBootstrap.RemoveSessionFailedListener);

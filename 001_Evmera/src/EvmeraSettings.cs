@@ -199,8 +199,8 @@ namespace Evmera
         {
             // Runs on every validation, so the logger always follows the current serialized
             // values.
-            Debug.self.Enabled = EnableLogs;
-            Debug.self.LogLevel = evmeraLogLevel;
+            Debug.Instance.Enabled = EnableLogs;
+            Debug.Instance.LogLevel = evmeraLogLevel;
             // The key is re-applied only when it differs from the last applied one, which avoids
             // repeated decoding and saving.
             if (!string.Equals(previousAPIKey, apiKey))
@@ -230,7 +230,7 @@ namespace Evmera
                 // The host stays the one the settings hold (hostUrl).
                 // The second '$'-separated field sets the log level; Int32.Parse throws if it is
                 // not an integer.
-                Debug.self.LogLevel = Instance.evmeraLogLevel = (LogLevel) Int32.Parse(keyValues[1]);
+                Debug.Instance.LogLevel = Instance.evmeraLogLevel = (LogLevel) Int32.Parse(keyValues[1]);
                 Instance.previousAPIKey = key;
             }
             else

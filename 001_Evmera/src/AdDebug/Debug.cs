@@ -15,7 +15,7 @@ namespace Evmera.AdDebug
     {
         private const string DefaultLogger = "Evmera";
 
-        internal static readonly Debug self = new Debug();
+        internal static readonly Debug Instance = new Debug();
 
         private readonly List<Log> kept = new List<Log>();
 
@@ -27,7 +27,7 @@ namespace Evmera.AdDebug
 
         internal static void LogError(string message)
         {
-            self.Write(LogLevel.Error, DefaultLogger, message);
+            Instance.Write(LogLevel.Error, DefaultLogger, message);
         }
 
         internal void Write(LogLevel level, string logger, string message)

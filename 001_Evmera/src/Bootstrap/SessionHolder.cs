@@ -49,9 +49,9 @@ namespace Evmera.Bootstrap
                     Localization = data.localization,
                     IsValid = true
                 });
-                AdDebug.Debug.self.SetLogSettings(data.logSettings);
+                AdDebug.Debug.Instance.SetLogSettings(data.logSettings);
                 onStarted();
-                AdDebug.Debug.self.SendLogs(data.accessToken);
+                AdDebug.Debug.Instance.SendLogs(data.accessToken);
             }, (code, detail) =>
             {
                 new Logger(GetType().Name).Error(detail);

@@ -16,17 +16,17 @@ namespace Evmera.Utility
 
         public void Debug(string message)
         {
-            AdDebug.Debug.self.Write(LogLevel.Debug, name, message);
+            AdDebug.Debug.Instance.Write(LogLevel.Debug, name, message);
         }
 
         public void Warning(string message)
         {
-            AdDebug.Debug.self.Write(LogLevel.Warning, name, message);
+            AdDebug.Debug.Instance.Write(LogLevel.Warning, name, message);
         }
 
         public void Error(string message)
         {
-            AdDebug.Debug.self.Write(LogLevel.Error, name, message);
+            AdDebug.Debug.Instance.Write(LogLevel.Error, name, message);
         }
     }
 }
