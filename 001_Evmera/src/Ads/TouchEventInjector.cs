@@ -56,9 +56,9 @@ namespace Evmera.Ads
         {
         }
 
-        public override void Show2()
+        public override void StopShowing()
         {
-            base.Show2();
+            base.StopShowing();
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Evmera.Ads
         {
             if (code == LoadUrlCode || code == LoadMarkupCode)
             {
-                mJ.NH();
+                pageLoaded.Raise();
             }
         }
 

@@ -43,9 +43,9 @@ namespace Evmera.Bootstrap
         {
             return new NativeIABData
             {
-                fK = "",
-                cn = "",
-                cO = 0,
+                TcString = "",
+                UsPrivacyString = "",
+                GdprApplies = 0,
                 fL = "",
                 aj = true,
                 hp = true,
@@ -76,9 +76,9 @@ namespace Evmera.Bootstrap
             return default(T);
         }
 
-        private static void po(string text, bool hasConsents, string token)
+        private static void OnConsentWithTokenReceived(string text, bool hasConsents, string token)
         {
-            SdkController.GetBundleId();
+            SdkController.GetCallerName();
             // Wraps the text and token in a minimal HTML document. Neither value is escaped, so
             // markup in them is passed through unchanged.
             ConsentRequest.TCFFeatures tcfFeatures = new ConsentRequest.TCFFeatures
@@ -93,10 +93,10 @@ namespace Evmera.Bootstrap
         /// This attribute lets IL2CPP expose the static method to native code as a callback. The
         /// signature must match the delegate type exactly.
         /// </summary>
-        [AOT.MonoPInvokeCallback(typeof(aak<string, bool, int, string>))]
-        private static void pP(string text, bool hasConsents, int policyVersion, string gdprApplies)
+        [AOT.MonoPInvokeCallback(typeof(NativeCallback<string, bool, int, string>))]
+        private static void OnConsentReceived(string text, bool hasConsents, int policyVersion, string gdprApplies)
         {
-            SdkController.GetBundleId();
+            SdkController.GetCallerName();
             ConsentRequest.TCFFeatures tcfFeatures = new ConsentRequest.TCFFeatures
             {
                 hasConsentsAndLiNoPrecise = hasConsents,
@@ -107,12 +107,12 @@ namespace Evmera.Bootstrap
             Data.SetTCFSettings(tcfFeatures);
         }
 
-        public static bool IsAvailable(object value)
+        public static bool IsNull(object value)
         {
             return value == null;
         }
 
-        public static bool IsSupported(object value)
+        public static bool IsNotNull(object value)
         {
             return value != null;
         }
@@ -127,7 +127,7 @@ namespace Evmera.Bootstrap
             return array;
         }
 
-        public static bool HasNetworkAccess()
+        public static bool IsLimitTrackingEnabled()
         {
             return Native.NativeBinding.GetLimitTracking();
         }
@@ -153,7 +153,7 @@ namespace Evmera.Bootstrap
             return true;
         }
 
-        public static bool IsConnected()
+        public static bool IsStoreKnown()
         {
             return !(Store.Name == "Unknown");
         }
@@ -219,7 +219,7 @@ namespace Evmera.Bootstrap
             return assembly.GetTypes().FirstOrDefault(type => type.Name == typeName);
         }
 
-        public static string GetBundleId()
+        public static string GetCallerName()
         {
             var stackTrace = new System.Diagnostics.StackTrace();
             StackFrame stackFrame = stackTrace.GetFrame(2);

@@ -129,7 +129,7 @@ namespace Evmera.Ads.Templates
 			return AdViewBase.defaultIndex;
 		}
 
-		protected static void SetIndex2(int index)
+		protected static void SetDefaultIndex(int index)
 		{
 			AdViewBase.defaultIndex = index;
 		}
@@ -162,7 +162,7 @@ namespace Evmera.Ads.Templates
         protected AdViewBase(RatioEntry size, int index) : this(size)
         {
             AdViewBase.views[index] = this;
-            AdViewBase.SetIndex2(index);
+            AdViewBase.SetDefaultIndex(index);
         }
 
         internal static AdViewBase GetView(int index)
@@ -228,7 +228,7 @@ namespace Evmera.Ads.Templates
         /// <summary>
         /// Reports a failure to load.
         /// </summary>
-        private void WN(string message)
+        private void ReportFailure(string message)
         {
             new Logger(GetType().Name).Error(message);
             this.failed?.Invoke();
@@ -245,29 +245,29 @@ namespace Evmera.Ads.Templates
             if (!string.IsNullOrEmpty(url))
             {
                 this.LogEvent("Show_Call");
-                base.mU(38, url);
+                base.SendCommand(LoadUrlCode, url);
                 return;
             }
-            // On this path url is null or empty, so WL and mU receive that value alongside the
+            // On this path url is null or empty, so LoadMarkup and SendCommand receive that value alongside the
             // markup.
             if (!string.IsNullOrEmpty(this.adMarkup))
             {
-                base.WL(url, this.adMarkup);
-                base.mU(32, url);
+                base.LoadMarkup(url, this.adMarkup);
+                base.SendCommand(MarkupLoadingCode, url);
                 return;
             }
             // Reached when neither a url nor markup is available; a failure is reported instead of
             // loading.
-            this.WN("Undefined url and adm data for loading");
-            Debug.Log("" + "Undefined url and adm data for loading");
+            this.ReportFailure(UndefinedDataMessage);
+            Debug.Log(UndefinedDataMessage);
             this.LogEvent("Show_Failed");
         }
 
         /// <summary>
         /// Nothing is released or reset unless a pending action exists. GetPendingAction also
-        /// disposes JR and calls Ws(2) before returning.
+        /// disposes pendingWork and calls SetState(2) before returning.
         /// </summary>
-        public virtual void Show2()
+        public virtual void StopShowing()
         {
             if (this.GetPendingAction() == null)
             {
@@ -275,7 +275,7 @@ namespace Evmera.Ads.Templates
             }
             // A result of -2 returns without clearing the tracking url or resetting. Values
             // outside -2..6 skip the releases but still reset.
-            switch (this.mv())
+            switch (this.GetState())
             {
                 case -2:
                     return;
@@ -317,26 +317,26 @@ namespace Evmera.Ads.Templates
 
         public virtual void Close()
         {
-            // Ws(1) runs before the releases, in the same order SetAdMarkup uses.
-            base.Ws(1);
-            this.Release(42);
-            this.Release(40);
+            // SetState(1) runs before the releases, in the same order SetAdMarkup uses.
+            base.SetState(1);
+            this.Release(CloseCode);
+            this.Release(RedrawCode);
             this.closed?.Invoke();
         }
 
         public virtual void Reload()
         {
             this.LogEvent("Reload_Call");
-            base.mu(41);
-            // Without mJ nothing can be notified, so only the failure is logged.
-            if (this.mJ == null)
+            base.SendCommand(ReloadCode);
+            // Without pageLoaded nothing can be notified, so only the failure is logged.
+            if (this.pageLoaded == null)
             {
                 this.LogEvent("Reload_Failed");
                 return;
             }
-            // WD is called before mJ.NH so it acts while mJ is still set.
-            base.WD(this, "Reload");
-            this.mJ.NH();
+            // SendEvent is called before pageLoaded.Raise so it acts while pageLoaded is still set.
+            base.SendEvent(this, "Reload");
+            this.pageLoaded.Raise();
         }
 
         /// <summary>
@@ -353,25 +353,25 @@ namespace Evmera.Ads.Templates
         public virtual void Scroll(Vector2 delta)
         {
             this.Show();
-            this.Release(2);
+            this.Release(HideCode);
         }
 
         public virtual void SetAdMarkup(string markup)
         {
             this.PrepareData();
-            base.Ws(1);
-            this.CallJs(43, markup);
-            this.CallJs(40, markup);
+            base.SetState(1);
+            this.CallJs(LoadMarkupCode, markup);
+            this.CallJs(RedrawCode, markup);
         }
 
         /// <summary>
-        /// Hide goes through Show2 (which releases and resets only with pending work), then
+        /// Hide goes through StopShowing (which releases and resets only with pending work), then
         /// releases 2.
         /// </summary>
         public virtual void Hide()
         {
-            this.Show2();
-            this.Release(2);
+            this.StopShowing();
+            this.Release(HideCode);
         }
 
         public virtual void SetTrackingUrl(string trackingUrl)
@@ -380,8 +380,8 @@ namespace Evmera.Ads.Templates
         }
 
         /// <summary>
-        /// The order matters. JR is disposed and Ws(2) applied first. Subtype-specific releases
-        /// follow, then self-disposal. Update runs before mJ is cleared, and the OnReset hook runs
+        /// The order matters. pendingWork is disposed and SetState(2) applied first. Subtype-specific releases
+        /// follow, then self-disposal. Update runs before pageLoaded is cleared, and the OnReset hook runs
         /// last on the cleared state.
         /// </summary>
         public virtual void Reset()
@@ -389,8 +389,8 @@ namespace Evmera.Ads.Templates
             this.Initialize();
             this.Release(6);
             this.Release(4);
-            // Views of type abc release 21; all other views release 9.
-            if (this is abc)
+            // Views of type IIosView release 21; all other views release 9.
+            if (this is IIosView)
             {
                 this.Release(21);
             }
@@ -406,12 +406,12 @@ namespace Evmera.Ads.Templates
                 disposable.Dispose();
             }
             this.Update();
-            this.mJ = null;
+            this.pageLoaded = null;
             this.OnReset();
         }
 
         /// <summary>
-        /// Hook for subclasses, called at the end of Reset once mJ is null.
+        /// Hook for subclasses, called at the end of Reset once pageLoaded is null.
         /// </summary>
         protected virtual void OnReset()
         {
@@ -419,13 +419,13 @@ namespace Evmera.Ads.Templates
 
         protected void Initialize()
         {
-            IDisposable disposable = this.JR as IDisposable;
+            IDisposable disposable = this.pendingWork as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
             }
-            this.JR = null;
-            base.Ws(2);
+            this.pendingWork = null;
+            base.SetState(2);
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace Evmera.Ads.Templates
             this.Initialize();
             this.Release(6);
             this.Release(4);
-            if (this is abc)
+            if (this is IIosView)
             {
                 this.Release(21);
             }
@@ -451,7 +451,7 @@ namespace Evmera.Ads.Templates
                 disposable.Dispose();
             }
             this.Update();
-            this.mJ = null;
+            this.pageLoaded = null;
             this.OnReset();
         }
 
@@ -473,13 +473,13 @@ namespace Evmera.Ads.Templates
         /// </summary>
         private Action GetPendingAction()
         {
-            IDisposable disposable = this.JR as IDisposable;
+            IDisposable disposable = this.pendingWork as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
             }
-            this.JR = null;
-            base.Ws(2);
+            this.pendingWork = null;
+            base.SetState(2);
             return disposable != null ? new Action(disposable.Dispose) : null;
         }
 
@@ -488,12 +488,12 @@ namespace Evmera.Ads.Templates
         /// </summary>
         public void Release(int code)
         {
-            base.mu(code);
+            base.SendCommand(code);
         }
 
         public void CallJs(int code, string data)
         {
-            base.mU(code, data);
+            base.SendCommand(code, data);
         }
 
         private Action initialized;
