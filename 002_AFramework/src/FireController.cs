@@ -911,9 +911,9 @@ public class FireController : SingletonMonoBehaviour<FireController>
     /// <summary>
     /// The pet shows at the given position and follows the player.
     /// </summary>
-    public void GetPet(Vector3 transform)
+    public void GetPet(Vector3 position)
     {
-        pet.transform.position = transform;
+        pet.transform.position = position;
         pet.gameObject.SetActive(true);
         pet.SetPetMove(true);
     }
@@ -929,9 +929,9 @@ public class FireController : SingletonMonoBehaviour<FireController>
     /// <summary>
     /// The pet waits on its egg until it hatches.
     /// </summary>
-    public void SetShowOnEgg(Vector3 transform)
+    public void SetShowOnEgg(Vector3 position)
     {
-        pet.transform.position = transform;
+        pet.transform.position = position;
         pet.gameObject.SetActive(true);
         pet.SetPetMove(false);
     }
