@@ -130,11 +130,11 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
             // 0.1, so the timer drains four times faster.
             if (GameManager.Instance.isHaveFish && GameManager.Instance.timeActiveFishGoal > 1)
             {
-                GameManager.Instance.timeCountMagnet -= (float) 0.4;
+                GameManager.Instance.timeCountMagnet -= 0.4f;
             }
             else
             {
-                GameManager.Instance.timeCountMagnet -= (float) 0.1;
+                GameManager.Instance.timeCountMagnet -= 0.1f;
             }
 
             // Once the timer goes below zero, the special weapon is stopped. The timer is then
