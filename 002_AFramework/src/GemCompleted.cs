@@ -59,8 +59,7 @@ public class GemCompleted : SingletonMonoBehaviour<GemCompleted>
         // Only events from the "odpowiedz" animation are handled.
         if(trackEntry.ToString().Equals("odpowiedz"))
         {
-            string active = e.Data.Name;
-            switch (active)
+            switch (e.Data.Name)
             {
                 // "happy" reveals all three gems, the head skin and the close button together.
                 case "happy":
