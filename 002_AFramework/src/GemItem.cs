@@ -29,7 +29,7 @@ public class GemItem : MonoBehaviour
         // The horizontal speed comes from BaseHelper.RandomRange(-2, 2), so gems spread sideways
         // while every one starts with an upward speed of 5.
         float x = BaseHelper.RandomRange(-2, 2);
-        this.rb2.velocity = new Vector2(x * 1.0f, this.rb2.velocity.y);
+        this.rb2.velocity = new Vector2(x, this.rb2.velocity.y);
     }
 
     void OnCollisionEnter2D(Collision2D col)
