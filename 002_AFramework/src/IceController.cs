@@ -245,7 +245,7 @@ public class IceController : SingletonMonoBehaviour<IceController> {
 		else{
 			// The timestamp is refreshed whenever the jump-down condition does not hold, so the 1
 			// s measures continuous time in that state.
-			timeJumpDown = Time.time * 1;
+			timeJumpDown = Time.time;
 		}
 	}
 
