@@ -310,9 +310,9 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
             
             // All background children are hidden, then child 0 is shown for level 0 and child 1
             // otherwise, so at least two children are needed.
-            foreach (Transform theme1 in CurrentLevelController.instance.background.transform)
+            foreach (Transform child in CurrentLevelController.instance.background.transform)
             {
-                theme1.gameObject.SetActive(false);
+                child.gameObject.SetActive(false);
             }
 
             if(CurrentLevelController.instance.levelId == 0)
