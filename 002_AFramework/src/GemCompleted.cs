@@ -103,7 +103,7 @@ public class GemCompleted : SingletonMonoBehaviour<GemCompleted>
         gem3.SetActive(false);
         headSkin.SetActive(false);
         btnClose.SetActive(false);
-        PlayAnimAttack();
+        PlayAnimOpening();
         headSkin.GetComponent<HeadSkinCompleted>().indexSkin = idSkinReward;
         yield return new WaitForSeconds(0.5f);
         SetAnimation("odpowiedz", false, 1f, () =>
@@ -142,20 +142,20 @@ public class GemCompleted : SingletonMonoBehaviour<GemCompleted>
         };
         currentAnim = name;
         // The skeleton is disabled 3 s after each call made while the popup is open;
-        // PlayAnimAttack re-enables it.
+        // PlayAnimOpening re-enables it.
         if (gameObject.activeInHierarchy)
         {
-            StartCoroutine(PlayAnim());
+            StartCoroutine(DisableSkeletonLater());
         }
     }
     
-    private IEnumerator PlayAnim()
+    private IEnumerator DisableSkeletonLater()
     {
         yield return new WaitForSeconds(3f);
         skeletonSkin.enabled = false;
     }
 
-    private void PlayAnimAttack()
+    private void PlayAnimOpening()
     {
         skeletonSkin.enabled = true;
         // Only ids 0 to 3 start an opening animation.
