@@ -202,7 +202,7 @@ public class GameController : SingletonMonoBehaviour<GameController>
     /// <summary>
     /// An enemy taken out of the level adds to the saved count of its kind.
     /// </summary>
-    public void destroyNormalBox(EnemyName enemyName, GameObject obj)
+    public void destroyNormalBox(EnemyName enemyName, GameObject enemy)
     {
         PlayerPrefs.SetInt("Kill_" + enemyName, PlayerPrefs.GetInt("Kill_" + enemyName, 0) + 1);
     }
