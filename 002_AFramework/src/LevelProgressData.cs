@@ -49,13 +49,13 @@ public class LevelProgressData : ScriptableObject
             switch (levels[i].levelType)
             {
                 case LevelType.NORMAL:
-                    item1(i, rd);
+                    RollNormalLevel(i, rd);
                     break;
                 case LevelType.BOSS:
-                    item2(i, rd);
+                    RollBossLevel(i, rd);
                     break;
                 case LevelType.CHEST:
-                    item3(i, rd);
+                    RollChestLevel(i, rd);
                     break;
             }
         }
@@ -74,13 +74,13 @@ public class LevelProgressData : ScriptableObject
             switch (levels[i].levelType)
             {
                 case LevelType.NORMAL:
-                    item1(i, rd);
+                    RollNormalLevel(i, rd);
                     break;
                 case LevelType.BOSS:
-                    item2(i, rd);
+                    RollBossLevel(i, rd);
                     break;
                 case LevelType.CHEST:
-                    item3(i, rd);
+                    RollChestLevel(i, rd);
                     break;
             }
         }
@@ -98,13 +98,13 @@ public class LevelProgressData : ScriptableObject
             switch (levels[i].levelType)
             {
                 case LevelType.NORMAL:
-                    item1(i, rd);
+                    RollNormalLevel(i, rd);
                     break;
                 case LevelType.BOSS:
-                    item2(i, rd);
+                    RollBossLevel(i, rd);
                     break;
                 case LevelType.CHEST:
-                    item3(i, rd);
+                    RollChestLevel(i, rd);
                     break;
             }
         }
@@ -122,13 +122,13 @@ public class LevelProgressData : ScriptableObject
             switch (levels[i].levelType)
             {
                 case LevelType.NORMAL:
-                    item1(i, rd);
+                    RollNormalLevel(i, rd);
                     break;
                 case LevelType.BOSS:
-                    item2(i, rd);
+                    RollBossLevel(i, rd);
                     break;
                 case LevelType.CHEST:
-                    item3(i, rd);
+                    RollChestLevel(i, rd);
                     break;
             }
         }
@@ -146,13 +146,13 @@ public class LevelProgressData : ScriptableObject
             switch (levels[i].levelType)
             {
                 case LevelType.NORMAL:
-                    item1(i, rd);
+                    RollNormalLevel(i, rd);
                     break;
                 case LevelType.BOSS:
-                    item2(i, rd);
+                    RollBossLevel(i, rd);
                     break;
                 case LevelType.CHEST:
-                    item3(i, rd);
+                    RollChestLevel(i, rd);
                     break;
             }
         }
@@ -191,7 +191,7 @@ public class LevelProgressData : ScriptableObject
         levels[i] = level;
     }
 
-    void item1(int i, int rd)
+    void RollNormalLevel(int i, int rd)
     {
         // The first level is never changed.
         if (i == 0) return;
@@ -221,7 +221,7 @@ public class LevelProgressData : ScriptableObject
     /// Chest levels are kept. A rd below 600 becomes NORMAL, otherwise the level may become a
     /// chest. rd 600–899 stays BOSS, and rd 900 and above becomes NORMAL.
     /// </summary>
-    void item2(int i, int rd)
+    void RollBossLevel(int i, int rd)
     {
         if (levels[i].levelType == LevelType.CHEST)
         {
@@ -231,8 +231,8 @@ public class LevelProgressData : ScriptableObject
         {
             SetLevelType(i, LevelType.NORMAL);
 
-            // rd < 600 here, so item1 never grants a custom icon.
-            item1(i, rd);
+            // rd < 600 here, so RollNormalLevel never grants a custom icon.
+            RollNormalLevel(i, rd);
         }
         else
         {
@@ -262,8 +262,8 @@ public class LevelProgressData : ScriptableObject
                 {
                     SetLevelType(i, LevelType.NORMAL);
 
-                    // rd >= 900 here, so item1 always grants a custom icon.
-                    item1(i, rd);
+                    // rd >= 900 here, so RollNormalLevel always grants a custom icon.
+                    RollNormalLevel(i, rd);
                 }
             }
 
@@ -272,7 +272,7 @@ public class LevelProgressData : ScriptableObject
     /// <summary>
     /// Acts only on CHEST levels and keeps the chest when GetChest passes.
     /// </summary>
-    void item3(int i, int rd)
+    void RollChestLevel(int i, int rd)
     {
         if (levels[i].levelType != LevelType.CHEST)
         {
@@ -288,7 +288,7 @@ public class LevelProgressData : ScriptableObject
             {
                 SetLevelType(i, LevelType.NORMAL);
 
-                item1(i, rd);
+                RollNormalLevel(i, rd);
             }
             else
             {
@@ -298,8 +298,8 @@ public class LevelProgressData : ScriptableObject
                 {
                     SetLevelType(i, LevelType.BOSS);
 
-                    // rd2 >= 600 here, so item2 skips its NORMAL branch and calls GetChest again.
-                    item2(i, rd2);
+                    // rd2 >= 600 here, so RollBossLevel skips its NORMAL branch and calls GetChest again.
+                    RollBossLevel(i, rd2);
                 }
                 else
                 {
@@ -319,7 +319,7 @@ public class LevelProgressData : ScriptableObject
                     {
                         SetLevelType(i, LevelType.NORMAL);
 
-                        item1(i, rd);
+                        RollNormalLevel(i, rd);
                     }
                 }
             }
