@@ -102,19 +102,19 @@ public class RopeElevator : MonoBehaviour, IWeight
     bool CanMoveUpwards()
     {
         float currentYPos = transform.localPosition.y;
-        return ExistBarrier(new Vector2(0, -1), currentYPos);
+        return NoBarrier(new Vector2(0, -1), currentYPos);
     }
 
     bool CanMoveDownwards()
     {
         float currentYPos = transform.localPosition.y;
-        return ExistBarrier(new Vector2(0, 1), currentYPos);
+        return NoBarrier(new Vector2(0, 1), currentYPos);
     }
 
 
 
 
-    bool ExistBarrier(Vector2 dir, float yPos)
+    bool NoBarrier(Vector2 dir, float yPos)
     {
         // Casts the collider's own bounds skinWidth deep along dir, hitting only collisionMask
         // layers.
