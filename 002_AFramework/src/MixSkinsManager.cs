@@ -19,17 +19,17 @@ public class MixSkinsManager : SingletonMonoBehaviour<MixSkinsManager>
         SkinsLibrarySO skinLibrary = Resources.Load<SkinsLibrarySO>("Arr Character Library File/SkinCharacterLib");
             if (skinLibrary != null)
             {
-                Skeleton ske2 = null;
+                Skeleton baseSkeleton = null;
                 // When the given skeleton's string differs from library entry 0's, the stored main
                 // skeleton supplies the second default skin.
                 if (ske.Skeleton.ToString() != skinLibrary.arrSkins[0].mainSke.Skeleton.ToString())
-                { ske2 = StoreMainSkeleton.Instance.mainSke.Skeleton; }
+                { baseSkeleton = StoreMainSkeleton.Instance.mainSke.Skeleton; }
                 else
-                { ske2 = skinLibrary.arrSkins[0].mainSke.Skeleton; }
+                { baseSkeleton = skinLibrary.arrSkins[0].mainSke.Skeleton; }
 
                 Skin skin = new Skin("newSkin");
                 skin.AddSkin(skeleton.Data.DefaultSkin);
-                skin.AddSkin(ske2.Data.DefaultSkin);
+                skin.AddSkin(baseSkeleton.Data.DefaultSkin);
                 
                 int count = GachaFrenzySO.Instance.listSkinsForCurrentPack.GetCount;
                 // The int overload excludes the maximum, so a count of 5 picks 1 to 4 and entry 0
@@ -56,14 +56,14 @@ public class MixSkinsManager : SingletonMonoBehaviour<MixSkinsManager>
             mainSke = ske.Skeleton;
             StoreMainSkeleton.Instance.mainSke = ske;
         }
-        Skeleton skeleton2 = StoreMainSkeleton.Instance.mainSke.Skeleton;
+        Skeleton storedSkeleton = StoreMainSkeleton.Instance.mainSke.Skeleton;
         SkinsLibrarySO skinLibrary = Resources.Load<SkinsLibrarySO>("Arr Character Library File/SkinCharacterLib");
 
         if (skinLibrary != null)
         {
             Skin skin = new Skin("newSkin");
             skin.AddSkin(skeleton.Data.DefaultSkin);
-            skin.AddSkin(skeleton2.Data.DefaultSkin);
+            skin.AddSkin(storedSkeleton.Data.DefaultSkin);
             skin.AddSkin(skinLibrary.arrSkins[19].mainSke.Skeleton.Data.DefaultSkin);
             // Added last so the stored skin overrides every earlier layer.
             skin.AddSkin(StoreMainSkeleton.Instance.skinCurrent);
@@ -83,7 +83,7 @@ public class MixSkinsManager : SingletonMonoBehaviour<MixSkinsManager>
         }
         Debug.LogError("Skin: " + StoreMainSkeleton.Instance.mainSke.name);
         StoreMainSkeleton.Instance.ske = skeleton;
-        Skeleton skeleton2 = StoreMainSkeleton.Instance.mainSke.Skeleton;
+        Skeleton storedSkeleton = StoreMainSkeleton.Instance.mainSke.Skeleton;
         SkinsLibrarySO skinLibrary = Resources.Load<SkinsLibrarySO>("Arr Character Library File/SkinCharacterLib");
 
         if (skinLibrary != null)
@@ -127,18 +127,18 @@ public class MixSkinsManager : SingletonMonoBehaviour<MixSkinsManager>
         if (skinLibrary != null)
         {
 
-            Skeleton ske2 = null;
+            Skeleton baseSkeleton = null;
             if(ske.Skeleton.ToString() != skinLibrary.arrSkins[0].ogSke.Skeleton.ToString())
-            { ske2 = StoreMainSkeleton.Instance.ogSke.Skeleton; }
+            { baseSkeleton = StoreMainSkeleton.Instance.ogSke.Skeleton; }
             else
-            { ske2 = skinLibrary.arrSkins[0].ogSke.Skeleton;}
+            { baseSkeleton = skinLibrary.arrSkins[0].ogSke.Skeleton;}
             Skin skin = new Skin("newSkin");
             skin.AddSkin(skeleton.Data.DefaultSkin);
-            skin.AddSkin(ske2.Data.DefaultSkin);
+            skin.AddSkin(baseSkeleton.Data.DefaultSkin);
             
-            // A non-empty initialSkinName is looked up by name in ske2's data; otherwise the
+            // A non-empty initialSkinName is looked up by name in baseSkeleton's data; otherwise the
             // entry's own default skin is used.
-            Skin skinMain = skinLibrary.arrSkins[randomSkin].ogSke.initialSkinName != "" ? ske2.Data.FindSkin(skinLibrary.arrSkins[randomSkin].ogSke.initialSkinName) : skinLibrary.arrSkins[randomSkin].ogSke.skeletonDataAsset.GetSkeletonData(true).DefaultSkin;
+            Skin skinMain = skinLibrary.arrSkins[randomSkin].ogSke.initialSkinName != "" ? baseSkeleton.Data.FindSkin(skinLibrary.arrSkins[randomSkin].ogSke.initialSkinName) : skinLibrary.arrSkins[randomSkin].ogSke.skeletonDataAsset.GetSkeletonData(true).DefaultSkin;
             skin.AddSkin(skinMain);
             StoreMainSkeleton.Instance.skinCurrent = skinMain;
 
@@ -170,7 +170,7 @@ public class MixSkinsManager : SingletonMonoBehaviour<MixSkinsManager>
         // This is stored before the library load, so it is updated even when the library is
         // missing.
         StoreMainSkeleton.Instance.ske = skeleton;
-        Skeleton skeleton2 = StoreMainSkeleton.Instance.ogSke.Skeleton;
+        Skeleton storedSkeleton = StoreMainSkeleton.Instance.ogSke.Skeleton;
         SkinsLibrarySO skinLibrary = Resources.Load<SkinsLibrarySO>("Arr Character Library File/SkinCharacterLib");
 
         if (skinLibrary != null)
