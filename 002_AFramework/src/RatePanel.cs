@@ -1,7 +1,6 @@
 using System.Collections;
 using MoreMountains.NiceVibrations;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 public partial class RatePanel : MonoBehaviour
@@ -41,24 +40,20 @@ public partial class RatePanel : MonoBehaviour
 		// Fewer than 3 stars runs the no-rate button's handlers instead of recording a rating.
 		if (this.indexStar < 3)
 		{
-			UnityEvent onClick = this.noRateBtn.onClick;
-			if (onClick != null)
-			{
-				onClick.Invoke();
-			}
+			this.noRateBtn.onClick?.Invoke();
 		}
 		else
 		{
 			this.ClosePanelAnim();
 			Global.HasRated = true;
-			AnalyticManager.Instance.LogRateApp((float)this.indexStar);
+			AnalyticManager.Instance.LogRateApp(this.indexStar);
 		}
 	}
 
 	public void btnYesRateManu()
 	{
 		Global.HasRated = true;
-		AnalyticManager.Instance.LogRateApp((float)this.indexStar);
+		AnalyticManager.Instance.LogRateApp(this.indexStar);
 	}
 
 	public void BtnLaterRate()
@@ -70,16 +65,16 @@ public partial class RatePanel : MonoBehaviour
 
 	private void CheckStar()
 	{
-		int num = 0;
+		int star = 0;
 		for (int i = 0; i < this.starButtons.Length; i++)
 		{
 			this.starButtons[i].GetComponent<Animator>().Play("Idle");
 		}
 		// Stars below indexStar play Select, so indexStar 3 lights stars 0, 1 and 2.
-		while (num < this.indexStar)
+		while (star < this.indexStar)
 		{
-			this.starButtons[num].GetComponent<Animator>().Play("Select");
-			num++;
+			this.starButtons[star].GetComponent<Animator>().Play("Select");
+			star++;
 		}
 	}
 
