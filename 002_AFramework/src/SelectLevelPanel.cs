@@ -23,19 +23,19 @@ public class SelectLevelPanel : MonoBehaviour
 
 	private void Init()
 	{
-		int num = 0;
+		int completed = 0;
 		// The loop count follows itemSelectLevel, so listLevelData needs at least that many
 		// entries. Items are only unlocked here, never locked.
 		for (int i = 0; i < this.itemSelectLevel.Length; i++)
 		{
 			if (DataGlobal.Instance.LevelData.listLevelData[i].Completed)
 			{
-				num++;
+				completed++;
 				this.itemSelectLevel[i].UnLock();
 			}
 		}
 		// The percentage assumes 60 levels, so 15 completed shows 25%.
-		this.levelProgressText.text = "Your Progress: " + (float)num / 60f * 100f + "%";
+		this.levelProgressText.text = "Your Progress: " + completed / 60f * 100f + "%";
 	}
 
 	private void CloseButtonClick()
