@@ -84,7 +84,6 @@ public class RockSpikeMoveItemController : MonoBehaviour
     {
         Vector2 start;
         Vector2 end;
-        float time;
         // The leg into point 0 is measured from the rock's current position, since there is no
         // previous index.
         if (indexTransformMove == 0)
@@ -99,8 +98,7 @@ public class RockSpikeMoveItemController : MonoBehaviour
         }
         var distance = Vector2.Distance(start, end);
         // For example, 4 units at speedMove 2 gives 2 s.
-        time = (float)distance / speedMove;
-        timeMove = time;
+        timeMove = distance / speedMove;
     }
 
     private IEnumerator SetStartDelayMove()
