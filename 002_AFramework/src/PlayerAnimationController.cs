@@ -117,7 +117,7 @@ public class PlayerAnimationController : MonoBehaviour
 
     public void PushFromWall()
     {
-        SetAnimation(CharacterState.Push,false,(float)1.35f);
+        SetAnimation(CharacterState.Push,false,1.35f);
     }
     /// <summary>
     /// TrackTime sets the start position in seconds, so the default of 1 skips the first second of

@@ -57,12 +57,12 @@ public class SawMoveItemController : MonoBehaviour
             this.sawTransform.DOMove(this.listPosMove[1].position, this.timeMove, false).SetEase(this.moveLerpEase).SetLoops(-1, LoopType.Yoyo);
             // Here speedRotate is the duration of one turn in seconds, and directionRotate scales
             // the target angle.
-            this.sawTransform.DORotate(new Vector3(0f, 0f, (float)this.directionRotate * 360f), this.speedRotate, RotateMode.FastBeyond360).SetLoops(-1);
+            this.sawTransform.DORotate(new Vector3(0f, 0f, this.directionRotate * 360f), this.speedRotate, RotateMode.FastBeyond360).SetLoops(-1);
             this.sawTransform.DOPlay();
         }
         else
         {
-            this.sawTransform.DORotate(new Vector3(0f, 0f, (float)this.directionRotate * 360f), this.speedRotate, RotateMode.FastBeyond360).SetLoops(-1);
+            this.sawTransform.DORotate(new Vector3(0f, 0f, this.directionRotate * 360f), this.speedRotate, RotateMode.FastBeyond360).SetLoops(-1);
             this.sawTransform.DOPlay();
             base.StartCoroutine(this.SetStartDelayMove());
         }
@@ -81,7 +81,7 @@ public class SawMoveItemController : MonoBehaviour
         }
         // Here speedRotate is turns per second of level time. Direction 1, speedRotate 0.5 at 2 s
         // gives 360 degrees.
-        this.sawTransform.eulerAngles = new Vector3(0f, 0f, (float)this.directionRotate * 360f * Time.timeSinceLevelLoad * this.speedRotate);
+        this.sawTransform.eulerAngles = new Vector3(0f, 0f, this.directionRotate * 360f * Time.timeSinceLevelLoad * this.speedRotate);
     }
 
     private void Move()
