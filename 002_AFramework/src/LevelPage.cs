@@ -94,7 +94,7 @@ public class LevelPage : MonoBehaviour
         }
         for (int i = 0; i < bullets.Length; i++)
         {
-            var trans = bullets[i].transform.localScale;
+            var scale = bullets[i].transform.localScale;
 
             if (i == index)
             {
@@ -104,16 +104,16 @@ public class LevelPage : MonoBehaviour
                 // The selected bullet sits at -40 + 40i and the others at -34 + 38i. For i = 1
                 // that is x 0 versus x 4.
                 bullets[i].transform.localPosition = new Vector3(-40 + i * 40, -43, 0);
-                trans.x = bulletScales[i] - 1f;
+                scale.x = bulletScales[i] - 1f;
             }
             else
             {
                 bullets[i].transform.GetChild(0).gameObject.SetActive(false);
                 bullets[i].transform.localPosition = new Vector3(-34 + i * 38, -43, 0);
-                trans.x = bulletScales[i] + 1f;
+                scale.x = bulletScales[i] + 1f;
             }
 
-            bullets[i].transform.localScale = trans;
+            bullets[i].transform.localScale = scale;
         }
 
         // Enable or disable previous/next button visibility
