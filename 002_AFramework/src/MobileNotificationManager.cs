@@ -13,7 +13,7 @@ public class MobileNotificationManager : MonoBehaviour
     private void Start()
     {
         // The channel must be registered before sending, and both senders post to this channel id.
-        var c = new AndroidNotificationChannel()
+        var channel = new AndroidNotificationChannel()
         {
             Id = "6.3.1",
             Name = "Default Channel",
@@ -21,7 +21,7 @@ public class MobileNotificationManager : MonoBehaviour
             Description = "Generic notifications",
         };
 
-        AndroidNotificationCenter.RegisterNotificationChannel(c);
+        AndroidNotificationCenter.RegisterNotificationChannel(channel);
 
         var notificationIntentData = AndroidNotificationCenter.GetLastNotificationIntent();
 
