@@ -300,8 +300,7 @@ public class MainMenuManager : SingletonMonoBehaviour<MainMenuManager>
 
     string GetSceneIndex()
     {
-        string sceneIndex = "";
-        return sceneIndex;
+        return "";
     }
     
     public void BoxGroupButtonClick()

@@ -73,8 +73,6 @@ public class selectLevel : MonoBehaviour
 
     private string GetSceneIndex()
     {
-        string name = gameObject.name;
-        name = name.Replace("Level", "");
-        return name;
+        return gameObject.name.Replace("Level", "");
     }
 }
