@@ -49,7 +49,7 @@ public class SceneManage : SingletonMonoBehaviour<SceneManage>
     /// </summary>
     public static void Delay(float milliseconds, Action callBack, MonoBehaviour runner)
     {
-        MonoBehaviour host = runner != null ? runner : (MonoBehaviour)instance;
+        MonoBehaviour host = runner != null ? runner : instance;
         host.StartCoroutine(DelayCall(milliseconds / 1000f, callBack));
     }
 
