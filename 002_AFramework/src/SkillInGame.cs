@@ -30,7 +30,7 @@ public class SkillInGame : MonoBehaviour
             if (this.skillIndex < 3)
             {
                 // An already acquired skill only plays Idle and is not granted again.
-                if (!PlayerController.ShareInstance.FindSkill(Enumerable.ElementAt(PlayerController.ShareInstance.dictSkill, this.skillIndex).Key).acquired)
+                if (!PlayerController.ShareInstance.FindSkill(PlayerController.ShareInstance.dictSkill.ElementAt(this.skillIndex).Key).acquired)
                 {
                     this.SetAnimation(this.skillIndex.ToString(), true, 3f);
                     PlayerController.ShareInstance.PlayerAction_AfterSkillCollected(this.skillIndex, this.playerAvatar.sprite);

@@ -31,7 +31,7 @@ public class SkinInGame : MonoBehaviour
         if (collision.CompareTag("Spider") && PlayerController.ShareInstance != null)
         {
             // Only a skin not owned yet is given.
-            if (!Enumerable.ElementAt(PlayerController.ShareInstance.dictSkin, this.skinIndex).Value.unlocked)
+            if (!PlayerController.ShareInstance.dictSkin.ElementAt(this.skinIndex).Value.unlocked)
             {
                 // The item animation is set here before the callback and set again on success.
                 this.SetAnimation(this.skinIndex.ToString(), true, 3f, false);
@@ -72,7 +72,7 @@ public class SkinInGame : MonoBehaviour
     /// </summary>
     private IEnumerator SetSkinPlayer()
     {
-        PlayerController.Skin skin = Enumerable.FirstOrDefault<KeyValuePair<string, PlayerController.Skin>>(PlayerController.ShareInstance.dictSkin, (KeyValuePair<string, PlayerController.Skin> x) => x.Value.unlocked && x.Value.using1).Value;
+        PlayerController.Skin skin = PlayerController.ShareInstance.dictSkin.FirstOrDefault(x => x.Value.unlocked && x.Value.using1).Value;
         if (this.boySkeleton == null)
         {
             // With no assigned skeleton, uses the GameController's spiderSkeleton.
