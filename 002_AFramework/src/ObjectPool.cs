@@ -22,10 +22,10 @@ public class ObjectPool
     /// </summary>
     public GameObject spawnObject(string name, Transform trans, Vector3 localPosition, Quaternion rotation)
     {
-        GameObject obj = this.despawned.Find((GameObject o) => o != null && this.spawnedNames[o] == name);
-        if (obj != null)
+        GameObject pooled = this.despawned.Find((GameObject o) => o != null && this.spawnedNames[o] == name);
+        if (pooled != null)
         {
-            this.despawned.Remove(obj);
+            this.despawned.Remove(pooled);
         }
         else
         {
@@ -35,13 +35,13 @@ public class ObjectPool
                 Debug.LogError("No pooled prefab " + name);
                 return null;
             }
-            obj = UnityEngine.Object.Instantiate<GameObject>(info.prefab);
-            obj.SetActive(false);
-            this.spawnedNames[obj] = name;
+            pooled = UnityEngine.Object.Instantiate<GameObject>(info.prefab);
+            pooled.SetActive(false);
+            this.spawnedNames[pooled] = name;
         }
-        obj.transform.position = (trans.parent != null) ? trans.parent.TransformPoint(localPosition) : localPosition;
-        obj.transform.rotation = rotation;
-        return obj;
+        pooled.transform.position = (trans.parent != null) ? trans.parent.TransformPoint(localPosition) : localPosition;
+        pooled.transform.rotation = rotation;
+        return pooled;
     }
 
     /// <summary>

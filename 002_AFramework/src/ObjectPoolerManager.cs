@@ -16,8 +16,8 @@ public class ObjectPoolerManager : SingletonMonoBehaviour<ObjectPoolerManager>
 
     public GameObject GetPooledObject(string name, Transform parent)
     {
-        GameObject obj = GetPooledObject(name);
-        obj.transform.SetParent(parent, false);
-        return obj;
+        GameObject pooled = GetPooledObject(name);
+        pooled.transform.SetParent(parent, false);
+        return pooled;
     }
 }
