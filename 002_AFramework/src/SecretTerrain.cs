@@ -12,7 +12,7 @@ public class SecretTerrain : MonoBehaviour
     [SerializeField]
     private int minA;
 
-    private int currentValueI;
+    private int currentAlpha;
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
@@ -38,13 +38,13 @@ public class SecretTerrain : MonoBehaviour
     /// </summary>
     private IEnumerator StartFade(bool isFade = true)
     {
-        this.currentValueI = Mathf.RoundToInt(this.ferr2DT_PathTerrain.vertexColor.a * 255f);
+        this.currentAlpha = Mathf.RoundToInt(this.ferr2DT_PathTerrain.vertexColor.a * 255f);
         int target = isFade ? this.minA : 255;
-        while (this.currentValueI != target)
+        while (this.currentAlpha != target)
         {
-            this.currentValueI = (int)Mathf.MoveTowards(this.currentValueI, target, 15f);
+            this.currentAlpha = (int)Mathf.MoveTowards(this.currentAlpha, target, 15f);
             Color color = this.ferr2DT_PathTerrain.vertexColor;
-            this.ferr2DT_PathTerrain.vertexColor = new Color(color.r, color.g, color.b, this.currentValueI / 255f);
+            this.ferr2DT_PathTerrain.vertexColor = new Color(color.r, color.g, color.b, this.currentAlpha / 255f);
             this.ferr2DT_PathTerrain.Build(true);
             yield return null;
         }
