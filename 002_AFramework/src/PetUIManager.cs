@@ -6,7 +6,6 @@ using TMPro;
 using System.Collections.Generic;
 using Spine.Unity;
 using System;
-using System.Runtime.InteropServices;
 public class PetUIManager : SingletonMonoBehaviour<PetUIManager>
 {
 
@@ -143,7 +142,7 @@ public class PetUIManager : SingletonMonoBehaviour<PetUIManager>
     /// <summary>
     /// Callers may leave out _callBack; C# then passes null for it.
     /// </summary>
-    private void SetAnimCoinPets(string name, bool loop, [Optional] Action _callBack)
+    private void SetAnimCoinPets(string name, bool loop, Action _callBack = null)
     {
         if (currentAnimCoinPets == name)
         {
