@@ -89,8 +89,7 @@ public partial class Stamina : MonoBehaviour
 	{
 		Instance = this;
 		// The animator is optional in the inspector, so it is only disabled when one is assigned.
-		bool flag = this.animatorBtn != null;
-		if (flag)
+		if (this.animatorBtn != null)
 		{
 			this.animatorBtn.enabled = false;
 		}
@@ -107,8 +106,7 @@ public partial class Stamina : MonoBehaviour
 		this.DayNext = DateTime.Now;
 		// Only the day-of-month is compared, so DayLate moves forward once when that number
 		// changes.
-		bool flag = this.DayNext.Day != this.DayLate.Day;
-		if (flag)
+		if (this.DayNext.Day != this.DayLate.Day)
 		{
 			this.DayLate = this.DayNext;
 		}
@@ -148,15 +146,13 @@ public partial class Stamina : MonoBehaviour
 	{
 		// The flag is cleared first so a second tap falls to the error popup until checkDailyBonus
 		// sets it again.
-		bool flag = this.canGetBonus;
-		if (flag)
+		if (this.canGetBonus)
 		{
 			this.canGetBonus = false;
 			this.textCDBonus.text = Loc.Get("CAN_RECEIVE_BONUS");
 			SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_SPINER_0108, 0f);
 			// On streak day 1 every box is hidden before the current one opens.
-			bool flag2 = PlayerPrefsX.GetWeekly() == 1;
-			if (flag2)
+			if (PlayerPrefsX.GetWeekly() == 1)
 			{
 				foreach (GameObject gameObject in this.box)
 				{
@@ -180,8 +176,7 @@ public partial class Stamina : MonoBehaviour
 				}
 			});
 			// Wraps after 7: values 0 to 6 advance by one and 7 returns to 0.
-			bool flag3 = PlayerPrefsX.GetWeekly() > 6;
-			if (flag3)
+			if (PlayerPrefsX.GetWeekly() > 6)
 			{
 				PlayerPrefsX.SetWeekly(0);
 			}
@@ -204,8 +199,7 @@ public partial class Stamina : MonoBehaviour
 		SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_SPINER_0108, 0f);
 		// Rebuilds the quest text and progress bar before the tab is shown.
 		this.checkQuest();
-		bool activeSelf = this.popDaily.activeSelf;
-		if (activeSelf)
+		if (this.popDaily.activeSelf)
 		{
 			// The selected tab gets the _001 sprite and the other tab _002.
 			this.btndailymission.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_mission_001");
@@ -218,8 +212,7 @@ public partial class Stamina : MonoBehaviour
 	public void btnDailybonus()
 	{
 		SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_SPINER_0108, 0f);
-		bool activeSelf = this.popDaily.activeSelf;
-		if (activeSelf)
+		if (this.popDaily.activeSelf)
 		{
 			this.btndailybonus.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_bonus_001");
 			this.btndailymission.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_mission_002");
@@ -232,8 +225,7 @@ public partial class Stamina : MonoBehaviour
 	{
 		SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_SPINER_0108, 0f);
 		// Toggles the mission popup; claimed days are refreshed only when it opens.
-		bool flag = this.popDailymission.activeSelf;
-		if (!flag)
+		if (!this.popDailymission.activeSelf)
 		{
 			this.checkPoint();
 			this.popDailymission.SetActive(true);
@@ -267,8 +259,7 @@ public partial class Stamina : MonoBehaviour
 	public void buyGold()
 	{
 		// The skip event is logged only when the mission tab is showing.
-		bool flag = this.imadailymission.activeSelf;
-		if (flag)
+		if (this.imadailymission.activeSelf)
 		{
 			AppsFlyer.sendEvent("Daily_Mission_skip", new Dictionary<string, string>
 			{
@@ -324,8 +315,7 @@ public partial class Stamina : MonoBehaviour
 			Loc.Get("QUEST_9")
 		};
 		// Each counter is stored capped at its quest's target.
-		bool flag = PlayerPrefsX.GetVideoQuest() >= 15;
-		if (flag)
+		if (PlayerPrefsX.GetVideoQuest() >= 15)
 		{
 			PlayerPrefsX.SetQuestCount1(15);
 		}
@@ -333,8 +323,7 @@ public partial class Stamina : MonoBehaviour
 		{
 			PlayerPrefsX.SetQuestCount1(PlayerPrefsX.GetVideoQuest());
 		}
-		bool flag2 = PlayerPrefsX.GetRetryQuest() >= 30;
-		if (flag2)
+		if (PlayerPrefsX.GetRetryQuest() >= 30)
 		{
 			PlayerPrefsX.SetQuestCount3(30);
 		}
@@ -342,8 +331,7 @@ public partial class Stamina : MonoBehaviour
 		{
 			PlayerPrefsX.SetQuestCount3(PlayerPrefsX.GetRetryQuest());
 		}
-		bool flag3 = PlayerPrefsX.GetWinQuest() >= 30;
-		if (flag3)
+		if (PlayerPrefsX.GetWinQuest() >= 30)
 		{
 			PlayerPrefsX.SetQuestCount4(30);
 		}
@@ -354,8 +342,7 @@ public partial class Stamina : MonoBehaviour
 		// A missing maxLevel key counts as 0.
 		int questCount = PlayerPrefsX.GetUnlockQuest() + PlayerPrefs.GetInt("maxLevel", 0);
 		PlayerPrefsX.SetQuestCount5(questCount);
-		bool flag4 = PlayerPrefsX.GetL2Quest() >= 2;
-		if (flag4)
+		if (PlayerPrefsX.GetL2Quest() >= 2)
 		{
 			PlayerPrefsX.SetQuestCount6(2);
 		}
@@ -363,8 +350,7 @@ public partial class Stamina : MonoBehaviour
 		{
 			PlayerPrefsX.SetQuestCount6(PlayerPrefsX.GetL2Quest());
 		}
-		bool flag5 = PlayerPrefsX.GetL3Quest() >= 2;
-		if (flag5)
+		if (PlayerPrefsX.GetL3Quest() >= 2)
 		{
 			PlayerPrefsX.SetQuestCount7(2);
 		}
@@ -379,8 +365,7 @@ public partial class Stamina : MonoBehaviour
 		// target.
 		this.line2.rectTransform.DOKill(false);
 		// Width is 27 + 27 × points, e.g. 5 points gives 162; a full bar is set to 318 directly.
-		bool flag6 = pointPrefs == 11;
-		if (flag6)
+		if (pointPrefs == 11)
 		{
 			this.line2.rectTransform.sizeDelta = new Vector2(318f, 30f);
 		}
@@ -389,12 +374,10 @@ public partial class Stamina : MonoBehaviour
 			this.line2.rectTransform.DOSizeDelta(new Vector2((float)(27 + 27 * pointPrefs), 30f), 0.1f, false);
 		}
 		// The marker follows the bar only while claim slot 1 holds 0 or 1.
-		bool flag7 = PlayerPrefsX.GetPointClampPrefs(1) == 0 || PlayerPrefsX.GetPointClampPrefs(1) == 1;
-		if (flag7)
+		if (PlayerPrefsX.GetPointClampPrefs(1) == 0 || PlayerPrefsX.GetPointClampPrefs(1) == 1)
 		{
 			this.partical.DOKill(false);
-			bool flag8 = pointPrefs == 11;
-			if (flag8)
+			if (pointPrefs == 11)
 			{
 				this.partical.anchoredPosition = new Vector2(318f, 0f);
 			}
@@ -411,8 +394,7 @@ public partial class Stamina : MonoBehaviour
 		// box and imalock are indexed with day's indices, so they need at least as many entries.
 		for (int i = 0; i < this.day.Length; i++)
 		{
-			bool flag = PlayerPrefsX.GetPointClampPrefs(i) == 1;
-			if (flag)
+			if (PlayerPrefsX.GetPointClampPrefs(i) == 1)
 			{
 				this.day[i].color = new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
 				this.box[i].SetActive(false);
@@ -425,8 +407,7 @@ public partial class Stamina : MonoBehaviour
 	{
 		// Day 7 clears the box row and is then handled as day 1.
 		this.dayCount = PlayerPrefsX.GetWeekly();
-		bool flag = this.dayCount == 7;
-		if (flag)
+		if (this.dayCount == 7)
 		{
 			this.checkAnimHopQua();
 			this.dayCount = 1;
@@ -445,8 +426,7 @@ public partial class Stamina : MonoBehaviour
 				// num2 is Weekly minus one, incremented once, so this writes back the value just
 				// read and the streak is unchanged here.
 				PlayerPrefsX.SetWeekly(++num2);
-				bool flag2 = this.count == 0;
-				if (flag2)
+				if (this.count == 0)
 				{
 					// Adds 75 coins and flies 15 gold sprites.
 					PlayerPrefs.SetInt("Tongtien", PlayerPrefs.GetInt("Tongtien") + 75);
@@ -458,15 +438,13 @@ public partial class Stamina : MonoBehaviour
 					SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
 					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
 				}
-				bool flag3 = this.count >= 1;
-				if (flag3)
+				if (this.count >= 1)
 				{
 					this.Quest[this.count] = this.Quest[this.count].Replace(Loc.Get("QUEST_3"), Loc.Get("QUEST_10"));
 				}
 				else
 				{
-					bool flag4 = this.count == 0;
-					if (flag4)
+					if (this.count == 0)
 					{
 						// Replacing the entry's whole text with QUEST_0 sets the entry to QUEST_0.
 						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
@@ -485,29 +463,25 @@ public partial class Stamina : MonoBehaviour
 				int num = PlayerPrefsX.GetWeekly() - 1;
 				int num2 = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++num2);
-				bool flag5 = this.count == 1;
-				if (flag5)
+				if (this.count == 1)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					bool flag6 = this.count == 0;
-					if (flag6)
+					if (this.count == 0)
 					{
 						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						bool flag7 = this.count >= 2;
-						if (flag7)
+						if (this.count >= 2)
 						{
 							this.Quest[this.count] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							bool flag8 = this.count == 1;
-							if (flag8)
+							if (this.count == 1)
 							{
 								this.Quest[this.count] = Loc.Get("QUEST_10");
 							}
@@ -520,29 +494,25 @@ public partial class Stamina : MonoBehaviour
 				int num = PlayerPrefsX.GetWeekly() - 1;
 				int num2 = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++num2);
-				bool flag9 = this.count == 2;
-				if (flag9)
+				if (this.count == 2)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					bool flag10 = this.count == 0;
-					if (flag10)
+					if (this.count == 0)
 					{
 						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						bool flag11 = this.count >= 2;
-						if (flag11)
+						if (this.count >= 2)
 						{
 							this.Quest[this.count] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							bool flag12 = this.count == 1;
-							if (flag12)
+							if (this.count == 1)
 							{
 								this.Quest[this.count] = Loc.Get("QUEST_10");
 							}
@@ -555,29 +525,25 @@ public partial class Stamina : MonoBehaviour
 				int num = PlayerPrefsX.GetWeekly() - 1;
 				int num2 = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++num2);
-				bool flag13 = this.count == 3;
-				if (flag13)
+				if (this.count == 3)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					bool flag14 = this.count == 0;
-					if (flag14)
+					if (this.count == 0)
 					{
 						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						bool flag15 = this.count >= 2;
-						if (flag15)
+						if (this.count >= 2)
 						{
 							this.Quest[this.count] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							bool flag16 = this.count == 1;
-							if (flag16)
+							if (this.count == 1)
 							{
 								this.Quest[this.count] = Loc.Get("QUEST_10");
 							}
@@ -590,29 +556,25 @@ public partial class Stamina : MonoBehaviour
 				int num = PlayerPrefsX.GetWeekly() - 1;
 				int num2 = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++num2);
-				bool flag17 = this.count == 4;
-				if (flag17)
+				if (this.count == 4)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					bool flag18 = this.count == 0;
-					if (flag18)
+					if (this.count == 0)
 					{
 						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						bool flag19 = this.count >= 2;
-						if (flag19)
+						if (this.count >= 2)
 						{
 							this.Quest[this.count] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							bool flag20 = this.count == 1;
-							if (flag20)
+							if (this.count == 1)
 							{
 								this.Quest[this.count] = Loc.Get("QUEST_10");
 							}
@@ -625,29 +587,25 @@ public partial class Stamina : MonoBehaviour
 				int num = PlayerPrefsX.GetWeekly() - 1;
 				int num2 = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++num2);
-				bool flag21 = this.count == 5;
-				if (flag21)
+				if (this.count == 5)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					bool flag22 = this.count == 0;
-					if (flag22)
+					if (this.count == 0)
 					{
 						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						bool flag23 = this.count >= 2;
-						if (flag23)
+						if (this.count >= 2)
 						{
 							this.Quest[this.count] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							bool flag24 = this.count == 1;
-							if (flag24)
+							if (this.count == 1)
 							{
 								this.Quest[this.count] = Loc.Get("QUEST_10");
 							}
@@ -660,29 +618,25 @@ public partial class Stamina : MonoBehaviour
 				int num = PlayerPrefsX.GetWeekly() - 1;
 				int num2 = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++num2);
-				bool flag25 = this.count == 6;
-				if (flag25)
+				if (this.count == 6)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					bool flag26 = this.count == 0;
-					if (flag26)
+					if (this.count == 0)
 					{
 						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						bool flag27 = this.count >= 2;
-						if (flag27)
+						if (this.count >= 2)
 						{
 							this.Quest[this.count] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							bool flag28 = this.count == 1;
-							if (flag28)
+							if (this.count == 1)
 							{
 								this.Quest[this.count] = Loc.Get("QUEST_10");
 							}
@@ -696,8 +650,7 @@ public partial class Stamina : MonoBehaviour
 			int num = PlayerPrefsX.GetWeekly() - 1;
 			int num2 = PlayerPrefsX.GetWeekly() - 1;
 			PlayerPrefsX.SetWeekly(++num2);
-			bool flag29 = this.count == 0;
-			if (flag29)
+			if (this.count == 0)
 			{
 				this.Quest[num] = Loc.Get("QUEST_10");
 				this.count = 0;
@@ -708,15 +661,13 @@ public partial class Stamina : MonoBehaviour
 				Config.addStamina = 15;
 				SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
 				AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
-				bool flag30 = this.count >= 2;
-				if (flag30)
+				if (this.count >= 2)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					bool flag31 = this.count == 1;
-					if (flag31)
+					if (this.count == 1)
 					{
 						this.Quest[this.count] = Loc.Get("QUEST_10");
 					}
@@ -733,20 +684,17 @@ public partial class Stamina : MonoBehaviour
 	{
 		this.dayNow = DateTime.Now;
 		// Nothing is checked unless the home popup is open.
-		bool activeSelf = this.pophome.activeSelf;
-		if (activeSelf)
+		if (this.pophome.activeSelf)
 		{
 			this.dayNow = DateTime.Now;
 			// 24 hours since the last claim unlocks the bonus; timeFree is set to now so the
 			// countdown reads zero.
-			bool flag = this.dayNow - new DateTime(PlayerPrefsX.GetDailyBonus()) >= TimeSpan.FromHours(24.0);
-			if (flag)
+			if (this.dayNow - new DateTime(PlayerPrefsX.GetDailyBonus()) >= TimeSpan.FromHours(24.0))
 			{
 				this.timeFree = DateTime.Now;
 				// A gap of 48 hours or more resets the streak to 0; 30 hours keeps it, 50 hours
 				// resets it.
-				bool flag2 = this.dayNow - new DateTime(PlayerPrefsX.GetDailyBonus()) >= TimeSpan.FromHours(48.0);
-				if (flag2)
+				if (this.dayNow - new DateTime(PlayerPrefsX.GetDailyBonus()) >= TimeSpan.FromHours(48.0))
 				{
 					PlayerPrefsX.SetWeekly(0);
 				}
@@ -762,8 +710,7 @@ public partial class Stamina : MonoBehaviour
 				this.canGetBonus = true;
 				// Clears all claim slots and shows every box again.
 				this.resetPoint();
-				bool flag3 = PlayerPrefsX.GetDailyLogin() != 0;
-				if (flag3)
+				if (PlayerPrefsX.GetDailyLogin() != 0)
 				{
 					Dictionary<string, string> dictionary = new Dictionary<string, string>();
 					dictionary.Add("DailyBonus", PlayerPrefsX.GetWeekly().ToString());
@@ -775,8 +722,7 @@ public partial class Stamina : MonoBehaviour
 				// The countdown runs to 24 hours after the last claim.
 				this.timeFree = new DateTime(PlayerPrefsX.GetDailyBonus()).AddHours(24.0);
 			}
-			bool flag4 = PlayerPrefsX.GetDailyLogin() == 0;
-			if (flag4)
+			if (PlayerPrefsX.GetDailyLogin() == 0)
 			{
 				this.popDailyBonus.SetActive(true);
 				this.btndailybonus.GetComponent<Image>().sprite = Resources.Load<Sprite>("UIs/quest/daily_bonus_001");
@@ -835,8 +781,7 @@ public partial class Stamina : MonoBehaviour
 		// Clears claim slots 0 to 10; only slots holding 1 are rewritten.
 		for (int j = 0; j < 11; j++)
 		{
-			bool flag = PlayerPrefsX.GetPointClampPrefs(j) == 1;
-			if (flag)
+			if (PlayerPrefsX.GetPointClampPrefs(j) == 1)
 			{
 				PlayerPrefsX.SetPointClampPrefs(j, 0);
 			}
