@@ -154,9 +154,9 @@ public partial class Stamina : MonoBehaviour
 			// On streak day 1 every box is hidden before the current one opens.
 			if (PlayerPrefsX.GetWeekly() == 1)
 			{
-				foreach (GameObject gameObject in this.box)
+				foreach (GameObject boxObject in this.box)
 				{
-					gameObject.SetActive(false);
+					boxObject.SetActive(false);
 				}
 			}
 			// Indexed by the streak value, which can reach 7 before it wraps, so animbox needs
@@ -182,8 +182,8 @@ public partial class Stamina : MonoBehaviour
 			}
 			else
 			{
-				int num = PlayerPrefsX.GetWeekly();
-				PlayerPrefsX.SetWeekly(++num);
+				int weekly = PlayerPrefsX.GetWeekly();
+				PlayerPrefsX.SetWeekly(++weekly);
 			}
 			// Claim time in ticks; checkDailyBonus measures the 24 h and 48 h windows from it.
 			PlayerPrefsX.SetDailyBonus(DateTime.Now.Ticks);
@@ -272,16 +272,8 @@ public partial class Stamina : MonoBehaviour
 		AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(560f, 960f), new Vector3(-625f, 1145f), 1);
 		// Adds 1500 to the stored coin total, then raises both coin events.
 		PlayerPrefs.SetInt("Tongtien", PlayerPrefs.GetInt("Tongtien") + 1500);
-		Action onUpdateCoinEvent = this.OnUpdateCoinEvent;
-		if (onUpdateCoinEvent != null)
-		{
-			onUpdateCoinEvent();
-		}
-		Action onSpendCoinEvent = this.OnSpendCoinEvent;
-		if (onSpendCoinEvent != null)
-		{
-			onSpendCoinEvent();
-		}
+		this.OnUpdateCoinEvent?.Invoke();
+		this.OnSpendCoinEvent?.Invoke();
 	}
 
 	public void buyItemSkip()
@@ -371,7 +363,7 @@ public partial class Stamina : MonoBehaviour
 		}
 		else
 		{
-			this.line2.rectTransform.DOSizeDelta(new Vector2((float)(27 + 27 * pointPrefs), 30f), 0.1f, false);
+			this.line2.rectTransform.DOSizeDelta(new Vector2(27 + 27 * pointPrefs, 30f), 0.1f, false);
 		}
 		// The marker follows the bar only while claim slot 1 holds 0 or 1.
 		if (PlayerPrefsX.GetPointClampPrefs(1) == 0 || PlayerPrefsX.GetPointClampPrefs(1) == 1)
@@ -384,7 +376,7 @@ public partial class Stamina : MonoBehaviour
 			else
 			{
 				// Same x formula as the bar, so the marker sits at the bar's end.
-				this.partical.DOAnchorPos(new Vector2((float)(27 + 27 * pointPrefs), 0f), 0.1f, false);
+				this.partical.DOAnchorPos(new Vector2(27 + 27 * pointPrefs, 0f), 0.1f, false);
 			}
 		}
 	}
@@ -414,18 +406,18 @@ public partial class Stamina : MonoBehaviour
 		}
 		// Marks this day's slot as claimed, which checkPoint later reads.
 		PlayerPrefsX.SetPointClampPrefs(this.dayCount, 1);
-		int swe = this.dayCount;
+		int streakDay = this.dayCount;
 		// Day 1 or 7 takes the else branch; 0 and 3 match no case here.
-		if (swe != 1)
+		if (streakDay != 1)
 		{
-			if (swe == 2)
+			if (streakDay == 2)
 			{
 				// Quest must already hold at least Weekly entries and count + 1 entries.
-				int num = PlayerPrefsX.GetWeekly() - 1;
-				int num2 = PlayerPrefsX.GetWeekly() - 1;
-				// num2 is Weekly minus one, incremented once, so this writes back the value just
-				// read and the streak is unchanged here.
-				PlayerPrefsX.SetWeekly(++num2);
+				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
+				int weekly = PlayerPrefsX.GetWeekly() - 1;
+				// Weekly minus one, incremented once, is the value just read, so this writes it
+				// back and the streak is unchanged here.
+				PlayerPrefsX.SetWeekly(++weekly);
 				if (this.count == 0)
 				{
 					// Adds 75 coins and flies 15 gold sprites.
@@ -447,7 +439,7 @@ public partial class Stamina : MonoBehaviour
 					if (this.count == 0)
 					{
 						// Replacing the entry's whole text with QUEST_0 sets the entry to QUEST_0.
-						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
@@ -458,11 +450,11 @@ public partial class Stamina : MonoBehaviour
 				this.DayLate = DateTime.Now;
 				return;
 			}
-			if (swe == 4)
+			if (streakDay == 4)
 			{
-				int num = PlayerPrefsX.GetWeekly() - 1;
-				int num2 = PlayerPrefsX.GetWeekly() - 1;
-				PlayerPrefsX.SetWeekly(++num2);
+				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
+				int weekly = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++weekly);
 				if (this.count == 1)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
@@ -471,7 +463,7 @@ public partial class Stamina : MonoBehaviour
 				{
 					if (this.count == 0)
 					{
-						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
@@ -489,11 +481,11 @@ public partial class Stamina : MonoBehaviour
 					}
 				}
 			}
-			else if (swe == 5)
+			else if (streakDay == 5)
 			{
-				int num = PlayerPrefsX.GetWeekly() - 1;
-				int num2 = PlayerPrefsX.GetWeekly() - 1;
-				PlayerPrefsX.SetWeekly(++num2);
+				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
+				int weekly = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++weekly);
 				if (this.count == 2)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
@@ -502,7 +494,7 @@ public partial class Stamina : MonoBehaviour
 				{
 					if (this.count == 0)
 					{
-						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
@@ -520,11 +512,11 @@ public partial class Stamina : MonoBehaviour
 					}
 				}
 			}
-			else if (swe == 6)
+			else if (streakDay == 6)
 			{
-				int num = PlayerPrefsX.GetWeekly() - 1;
-				int num2 = PlayerPrefsX.GetWeekly() - 1;
-				PlayerPrefsX.SetWeekly(++num2);
+				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
+				int weekly = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++weekly);
 				if (this.count == 3)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
@@ -533,7 +525,7 @@ public partial class Stamina : MonoBehaviour
 				{
 					if (this.count == 0)
 					{
-						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
@@ -551,11 +543,11 @@ public partial class Stamina : MonoBehaviour
 					}
 				}
 			}
-			else if (swe == 7)
+			else if (streakDay == 7)
 			{
-				int num = PlayerPrefsX.GetWeekly() - 1;
-				int num2 = PlayerPrefsX.GetWeekly() - 1;
-				PlayerPrefsX.SetWeekly(++num2);
+				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
+				int weekly = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++weekly);
 				if (this.count == 4)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
@@ -564,7 +556,7 @@ public partial class Stamina : MonoBehaviour
 				{
 					if (this.count == 0)
 					{
-						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
@@ -582,11 +574,11 @@ public partial class Stamina : MonoBehaviour
 					}
 				}
 			}
-			else if (swe == 8)
+			else if (streakDay == 8)
 			{
-				int num = PlayerPrefsX.GetWeekly() - 1;
-				int num2 = PlayerPrefsX.GetWeekly() - 1;
-				PlayerPrefsX.SetWeekly(++num2);
+				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
+				int weekly = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++weekly);
 				if (this.count == 5)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
@@ -595,7 +587,7 @@ public partial class Stamina : MonoBehaviour
 				{
 					if (this.count == 0)
 					{
-						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
@@ -613,11 +605,11 @@ public partial class Stamina : MonoBehaviour
 					}
 				}
 			}
-			else if (swe == 9)
+			else if (streakDay == 9)
 			{
-				int num = PlayerPrefsX.GetWeekly() - 1;
-				int num2 = PlayerPrefsX.GetWeekly() - 1;
-				PlayerPrefsX.SetWeekly(++num2);
+				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
+				int weekly = PlayerPrefsX.GetWeekly() - 1;
+				PlayerPrefsX.SetWeekly(++weekly);
 				if (this.count == 6)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");
@@ -626,7 +618,7 @@ public partial class Stamina : MonoBehaviour
 				{
 					if (this.count == 0)
 					{
-						this.Quest[num] = this.Quest[num].Replace(this.Quest[num], Loc.Get("QUEST_0"));
+						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
@@ -647,12 +639,12 @@ public partial class Stamina : MonoBehaviour
 		}
 		else
 		{
-			int num = PlayerPrefsX.GetWeekly() - 1;
-			int num2 = PlayerPrefsX.GetWeekly() - 1;
-			PlayerPrefsX.SetWeekly(++num2);
+			int dayIndex = PlayerPrefsX.GetWeekly() - 1;
+			int weekly = PlayerPrefsX.GetWeekly() - 1;
+			PlayerPrefsX.SetWeekly(++weekly);
 			if (this.count == 0)
 			{
-				this.Quest[num] = Loc.Get("QUEST_10");
+				this.Quest[dayIndex] = Loc.Get("QUEST_10");
 				this.count = 0;
 			}
 			else
