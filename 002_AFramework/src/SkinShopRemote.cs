@@ -12,13 +12,3 @@ public class SkinShopRemote
 	public int[] skinIndex;
 	public int[] skinPercent;
 }
-
-public enum SkinShopType
-{
-	Premium,
-	Rescue,
-	Coin,
-	Skill,
-	// The skill tab holds the weapons.
-	Weapon = Skill
-}

@@ -45,19 +45,3 @@ public enum RewardID
 	GetMoreKeyChest,
 	GetSpecialSkin,
 }
-
-public enum RewardType
-{
-	Request, Impression, Completed, Cancel
-}
-
-/// <summary>
-/// Shares its name with AFramework.IAP.RewardInfo; qualify one where both namespaces are imported.
-/// </summary>
-[Serializable]
-public class RewardInfo
-{
-	public TypeItemDice typeItemReward;
-	public int valueReward;
-	public int probability;
-}

@@ -1,0 +1,4 @@
+public enum RewardType
+{
+	Request, Impression, Completed, Cancel
+}
