@@ -172,29 +172,29 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         bool skillTab = tabIndex > 2;
         for (int i = 0; i < (skillTab ? skinWeaponItems.Count : 8); i++)
         {
-            GameObject currentItem = premiumScroll;
-            SkinShopItem currentItemValue = tabIndex == 0 ? skinPremiumItems[i] : null;
+            GameObject scroll = premiumScroll;
+            SkinShopItem shopItem = tabIndex == 0 ? skinPremiumItems[i] : null;
 
             switch (tabIndex)
             {
                 case 1:
-                    currentItem = rescueScroll;
-                    currentItemValue = skinRescueItems[i];
+                    scroll = rescueScroll;
+                    shopItem = skinRescueItems[i];
                     break;
                 case 2:
-                    currentItem = coinScroll;
-                    currentItemValue = skinCoinItems[i];
+                    scroll = coinScroll;
+                    shopItem = skinCoinItems[i];
                     break;
                 case 3:
-                    currentItem = skillScroll;
-                    currentItemValue = skinWeaponItems[i];;
+                    scroll = skillScroll;
+                    shopItem = skinWeaponItems[i];
                     break;
             }
 
             // Tiles are found by child position, not through the sorted lists. With Device.UiScale
             // 1 the scale is 0.88.
-            currentItem.transform.GetChild(0).GetChild(0).GetChild(i).localScale = Vector3.one * 0.88f * Device.UiScale;
-            currentItem.transform.GetChild(0).GetChild(0).GetChild(i).GetComponent<SkinShopItem>().SetData(i, (SkinShopType)tabIndex);
+            scroll.transform.GetChild(0).GetChild(0).GetChild(i).localScale = Vector3.one * 0.88f * Device.UiScale;
+            scroll.transform.GetChild(0).GetChild(0).GetChild(i).GetComponent<SkinShopItem>().SetData(i, (SkinShopType)tabIndex);
         }
 
         CheckSkin(skinIndex, skinShopType);
@@ -660,12 +660,12 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
             playerFire.AnimationState.ClearTracks();
         }
 
-        var a = playerFire.AnimationState.SetAnimation(0, name, loop);
-        a.TimeScale = time;
+        var entry = playerFire.AnimationState.SetAnimation(0, name, loop);
+        entry.TimeScale = time;
 
         if (_callBack != null)
         {
-            a.Complete += delegate(TrackEntry trackEntry) { _callBack(); };
+            entry.Complete += delegate(TrackEntry trackEntry) { _callBack(); };
         }
     }
 
@@ -720,11 +720,11 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         SetButtonWithRandomSkin(set: false);
 
         buyRandomButton.transform.GetChild(0).gameObject.SetActive(true);
-        int _i = PlayerPrefs.GetInt("A_Skin_RandomCount") % 3;
-        currentTheme.rescueRandomSkinIndex = _i;
+        int slot = PlayerPrefs.GetInt("A_Skin_RandomCount") % 3;
+        currentTheme.rescueRandomSkinIndex = slot;
         foreach (SkeletonGraphic sg in randomTopSkeleton)
         {
-            sg.Skeleton.SetSkin(currentTheme.rescue[_i].themeName);
+            sg.Skeleton.SetSkin(currentTheme.rescue[slot].themeName);
             sg.GetComponent<RectTransform>().anchoredPosition = new Vector2(44.4f, 0f);
             sg.AnimationState.ClearTracks();
             sg.AnimationState.TimeScale = 4;
@@ -733,7 +733,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
 
         RectTransform result_rt = result.GetComponent<RectTransform>();
         result.gameObject.SetActive(true);
-        result.Skeleton.SetSkin(currentTheme.rescue[_i].themeName);
+        result.Skeleton.SetSkin(currentTheme.rescue[slot].themeName);
         result_rt.anchoredPosition = new Vector2(400f, 0f);
         result.AnimationState.ClearTracks();
         result.AnimationState.TimeScale = 5;
@@ -754,7 +754,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
 
         foreach (SkeletonGraphic sg in randomBottomSkeleton)
         {
-            sg.Skeleton.SetSkin(currentTheme.coin[_i].themeName);
+            sg.Skeleton.SetSkin(currentTheme.coin[slot].themeName);
             sg.GetComponent<RectTransform>().anchoredPosition = new Vector2(44.4f, 0f);
             sg.AnimationState.ClearTracks();
             sg.AnimationState.TimeScale = 4;
@@ -770,7 +770,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         result_rt.anchoredPosition = Vector2.zero;
 
 
-        result.Skeleton.SetSkin(currentTheme.coin[_i].themeName);
+        result.Skeleton.SetSkin(currentTheme.coin[slot].themeName);
         result.AnimationState.ClearTracks();
         result.AnimationState.SetAnimation(0, "Run_full", true);
         yield return new WaitForSecondsRealtime(2.5f);
@@ -789,17 +789,17 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         // The female theme ends on the coin list entry, and other themes end on the rescue entry.
         if (currentTheme.themeName == "FBLifeFemaleTheme")
         {
-            GameData.SetDataBool(currentTheme.rescue[_i].themeName, true);
-            GameData.SetDataBool(currentTheme.coin[_i].themeName, true);
+            GameData.SetDataBool(currentTheme.rescue[slot].themeName, true);
+            GameData.SetDataBool(currentTheme.coin[slot].themeName, true);
 
-            CheckSkin(_i, SkinShopType.Coin);
+            CheckSkin(slot, SkinShopType.Coin);
             SelectSkinClick();
         }
         else
         {
-            GameData.SetDataBool(currentTheme.rescue[_i].themeName, true);
+            GameData.SetDataBool(currentTheme.rescue[slot].themeName, true);
 
-            CheckSkin(_i, SkinShopType.Rescue);
+            CheckSkin(slot, SkinShopType.Rescue);
             SelectSkinClick();
         }
 
@@ -807,7 +807,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
 
         randoming = false;
         // Stores the next slot, so the following run advances by one.
-        PlayerPrefs.SetInt("A_Skin_RandomCount",_i+1);
+        PlayerPrefs.SetInt("A_Skin_RandomCount",slot+1);
     }
 
     /// <summary>
@@ -854,34 +854,34 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
     {
         MainThemesData currentTheme = GetSkin();
 
-        bool b = false;
+        bool showDot = false;
         for (int i = 0; i < currentTheme.rescue.Count; i++)
         {
             if (GameData.GetDataBool(currentTheme.rescue[i].notifName) == false &&
                 currentTheme.rescue[i].IsUnlocked())
             {
-                b = true;
+                showDot = true;
             }
         }
 
-        rescueNotifiObject.SetActive(b);
+        rescueNotifiObject.SetActive(showDot);
     }
 
     private void CheckSkinCoinNotif()
     {
         MainThemesData currentTheme = GetSkin();
 
-        bool b = false;
+        bool showDot = false;
         for (int i = 0; i < currentTheme.coin.Count; i++)
         {
             if (GameData.GetDataBool(currentTheme.coin[i].notifName) == false &&
                 currentTheme.coin[i].IsUnlocked())
             {
-                b = true;
+                showDot = true;
             }
         }
 
-        coinNotifiObject.SetActive(b);
+        coinNotifiObject.SetActive(showDot);
     }
 
     public void ClosePanelAnim()
