@@ -12,10 +12,10 @@ public class TriggerRock : MonoBehaviour
     {
         if (coll.CompareTag("Player"))
         {
-            float yDistance = coll.transform.position.y;
+            float playerY = coll.transform.position.y;
             // The rock must be at least 10 units below the player. With the player at y 3, the
             // rock must be at y -7 or lower. This is checked on entry only.
-            if (falling.transform.position.y <= yDistance + (-10f)) // Check rock height relative to player
+            if (falling.transform.position.y <= playerY - 10f) // Check rock height relative to player
             {
                 falling.gameObject.SetActive(true); // Enable the rock falling object
                 falling.EneableRock(); // Start rock falling logic

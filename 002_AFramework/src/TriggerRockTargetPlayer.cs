@@ -16,10 +16,10 @@ public class TriggerRockTargetPlayer : MonoBehaviour
         if (coll.CompareTag("Player"))
         {
             // Player's vertical position
-            float yDistance = coll.transform.position.y;
+            float playerY = coll.transform.position.y;
 
             // If the rock is at least 10 units below the player, activate fall
-            if (falling.transform.position.y <= yDistance + (-10f))
+            if (falling.transform.position.y <= playerY - 10f)
             {
                 falling.gameObject.SetActive(true);
                 falling.EneableRock();
@@ -35,10 +35,10 @@ public class TriggerRockTargetPlayer : MonoBehaviour
         // they are 10 units above it.
         if (coll.CompareTag("Player"))
         {
-            float yDistance = coll.transform.position.y;
+            float playerY = coll.transform.position.y;
             // Same test as on enter: rock y at most player y minus 10. A player at y 15 sets it
             // off only when the rock is at y 5 or lower.
-            if (falling.transform.position.y <= yDistance + (-10f))
+            if (falling.transform.position.y <= playerY - 10f)
             {
                 falling.gameObject.SetActive(true);
                 falling.EneableRock();
