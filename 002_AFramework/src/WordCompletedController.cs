@@ -40,7 +40,7 @@ public partial class WordCompletedController : MonoBehaviour
     [SerializeField]                          private Button            noThanksButton;
     [SerializeField] [Header("Box References")] private SkeletonGraphic    boxSkeleton;
     [SerializeField] [Header("Animation")]    private Animator          animator;
-    private ItemRewardConfig typeItemReward;
+    private ItemRewardConfig rewardConfig;
 
     public void ClosePanelAnim()
     {
@@ -60,7 +60,7 @@ public partial class WordCompletedController : MonoBehaviour
     private void Init()
     {
         this.CheckListIDSkillAvailable();
-        this.typeItemReward = this.RandomItemReward();
+        this.rewardConfig = this.RandomItemReward();
         // After any box animation completes, track 0 returns to a non-looping idle. The handler is
         // added once, however often the panel is enabled.
         this.boxSkeleton.AnimationState.Complete -= this.BoxIdle;
@@ -178,9 +178,7 @@ public partial class WordCompletedController : MonoBehaviour
     private int RandomRateReward()
     {
         RandomRate randomRate = new RandomRate();
-        var result = randomRate.RandomItem(0.5f, 0.5f);
-
-        return result;
+        return randomRate.RandomItem(0.5f, 0.5f);
     }
 
     /// <summary>
@@ -195,7 +193,7 @@ public partial class WordCompletedController : MonoBehaviour
     }
 
     /// <summary>
-    /// typeItemReward must be assigned before this runs. An item other than coin, magnet or
+    /// rewardConfig must be assigned before this runs. An item other than coin, magnet or
     /// energy (heart) grants nothing, but the slot still advances and the interstitial still shows.
     /// The reward is worth multiple times its value (twice after the x2 ad).
     /// </summary>
@@ -206,28 +204,28 @@ public partial class WordCompletedController : MonoBehaviour
         this.noThanksButton.gameObject.SetActive(false);
         this.getWithAdsButton.gameObject.SetActive(false);
         // The panel of the item granted shows its value.
-        this.rewardCoin.SetActive(typeItemReward.typeItem == TypeItem.COIN);
-        this.rewardMagnet.SetActive(typeItemReward.typeItem == TypeItem.MAGNET);
-        this.rewardHeart.SetActive(typeItemReward.typeItem == TypeItem.HEART);
-        switch (typeItemReward.typeItem)
+        this.rewardCoin.SetActive(rewardConfig.typeItem == TypeItem.COIN);
+        this.rewardMagnet.SetActive(rewardConfig.typeItem == TypeItem.MAGNET);
+        this.rewardHeart.SetActive(rewardConfig.typeItem == TypeItem.HEART);
+        switch (rewardConfig.typeItem)
         {
 		    case TypeItem.COIN:
             {
-                this.valueReward = typeItemReward.RandomValueItem() * multiple;
+                this.valueReward = rewardConfig.RandomValueItem() * multiple;
                 ResourceController.Coin.CollectCoin(this.valueReward);
 				this.rewardCoinValueText.text = valueReward.ToString();
                 break;
             }
 			case TypeItem.MAGNET:
 			{
-				this.valueReward = typeItemReward.RandomValueItem() * multiple;
+				this.valueReward = rewardConfig.RandomValueItem() * multiple;
 				SaveData.Instance.AddedMagnet(valueReward);
 				this.rewardMagnetValueText.text =  "+" + valueReward.ToString();
 				break;
 			}
 			case TypeItem.HEART:
 			{
-				this.valueReward = typeItemReward.RandomValueItem() * multiple;
+				this.valueReward = rewardConfig.RandomValueItem() * multiple;
 				SaveData.Instance.AddedHeart(valueReward);
                 this.rewardHeartValueText.text = "+" + valueReward.ToString();
 				break;
