@@ -81,8 +81,8 @@ public class StickClashResultPanel : MonoBehaviour
             losePopup.SetActive(false);
             resultTitleText.SetText("LEVEL COMPLETE");
             // The "+step" text shows the coins the completed level earned.
-            int step_ = GameStickClashManager.Instance.GetStepCoinByLevel(level);
-            currentCoinEarnStepValueText.text = "+" + step_;
+            int stepCoin = GameStickClashManager.Instance.GetStepCoinByLevel(level);
+            currentCoinEarnStepValueText.text = "+" + stepCoin;
             // The plain coin icon shows only for levels 1 to 10, the same range in which the x2
             // callback grants coins.
             if (level <= 10) iconCoinRewardNormal.SetActive(true);
