@@ -102,7 +102,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
 
     private IEnumerator CheckNotNull()
     {
-        // Waits until MainSceneMgr exists and the "SkinShopTween" lookup returns null before
+        // Waits until MainMenuManager exists and the "SkinShopTween" lookup returns null before
         // wiring the close button.
         yield return new WaitUntil(() => MainMenuManager.Instance != null && DOTween.GetTweensById("SkinShopTween") == null);
 
