@@ -65,7 +65,7 @@ public partial class Stamina : MonoBehaviour
 
 	public bool canGetBonus;
 
-	private TimeSpan timex;
+	private TimeSpan timeLeft;
 
 	private DateTime timeFree;
 
@@ -111,13 +111,13 @@ public partial class Stamina : MonoBehaviour
 			this.DayLate = this.DayNext;
 		}
 		// Fields print unpadded, so 1 h 5 min 9 s shows as 1:5:9.
-		this.timex = this.timeFree - this.DayNext;
+		this.timeLeft = this.timeFree - this.DayNext;
 		// Once the free time has passed the countdown stays at 0:0:0.
-		if (this.timex < TimeSpan.Zero)
+		if (this.timeLeft < TimeSpan.Zero)
 		{
-			this.timex = TimeSpan.Zero;
+			this.timeLeft = TimeSpan.Zero;
 		}
-		this.textCDBonus.text = string.Format("{0}:{1}:{2}", this.timex.Hours, this.timex.Minutes, this.timex.Seconds);
+		this.textCDBonus.text = string.Format("{0}:{1}:{2}", this.timeLeft.Hours, this.timeLeft.Minutes, this.timeLeft.Seconds);
 	}
 
 	public void clam()
