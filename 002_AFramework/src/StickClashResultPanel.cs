@@ -161,18 +161,18 @@ public class StickClashResultPanel : MonoBehaviour
 
     private void SetRewardAdsWin()
     {
-        coinAdsRewardValue = GetUnlockedSwordList();
+        coinAdsRewardValue = GetUnlockedSwordReward();
         coinAdsRewardValueText.SetText(coinAdsRewardValue.ToString());
     }
 
-    private int GetUnlockedSwordList()
+    private int GetUnlockedSwordReward()
     {
         var allSwordsPrefabs = FirebaseDataManager.Instance.GetSwordPrefabs();
         var swordsUnlocked = 0;
         for (var i = 0; i < allSwordsPrefabs.Count; i++)
         {
-            var swordItem = allSwordsPrefabs[i];
-            var unlockType = (UnlockType)swordItem.unlockType;
+            var sword = allSwordsPrefabs[i];
+            var unlockType = (UnlockType)sword.unlockType;
             var locker = DataStickClashController.Instance().GetUnlockSwordSkin(i);
             // Only unlocked Coin and Ads swords count.
             if (unlockType != UnlockType.Coin && unlockType != UnlockType.Ads) continue;
