@@ -8,12 +8,12 @@ using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
+/// <summary>
+/// Drives the daily screen: the seven-day check-in boxes, the mission tab with its 11-point
+/// progress bar, the ad-based stamina claim and the coin and skip purchases.
+/// </summary>
 public partial class Stamina : MonoBehaviour
 {
-	/// <summary>
-	/// Drives the daily screen: the seven-day check-in boxes, the mission tab with its 11-point
-	/// progress bar, the ad-based stamina claim and the coin and skip purchases.
-	/// </summary>
 	[SerializeField]
 	private Animator animatorBtn;
 

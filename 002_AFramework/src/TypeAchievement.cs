@@ -1,12 +1,12 @@
 using System;
 using UnityEngine;
 
+/// <summary>
+/// Values are stored by position, so add new achievements only at the end.
+/// </summary>
 [System.Serializable]
 public enum TypeAchievement
 {
-    /// <summary>
-    /// Values are stored by position, so add new achievements only at the end.
-    /// </summary>
     CollectCoin,
     CompleteTheLevel,
     TotalKillTheEnemy,
