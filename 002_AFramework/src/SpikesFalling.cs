@@ -21,10 +21,10 @@ public class SpikesFalling : MonoBehaviour
         if (collision.collider.CompareTag("Player"))
         {
             // A Player collision or Spider trigger both use the same falling flag. The first
-            // contact drops the spike, and any later contact calls DesTroyEnemy.
+            // contact drops the spike, and any later contact calls DestroySpike.
             if (this.falling)
             {
-                this.DesTroyEnemy();
+                this.DestroySpike();
             }
             this.falling = true;
             this.rigidbody2D.constraints = RigidbodyConstraints2D.None;
@@ -40,7 +40,7 @@ public class SpikesFalling : MonoBehaviour
         {
             if (this.falling)
             {
-                this.DesTroyEnemy();
+                this.DestroySpike();
             }
             this.falling = true;
             this.rigidbody2D.constraints = RigidbodyConstraints2D.None;
@@ -51,7 +51,7 @@ public class SpikesFalling : MonoBehaviour
     /// <summary>
     /// A spike that is already falling is spent when it hits.
     /// </summary>
-    private void DesTroyEnemy()
+    private void DestroySpike()
     {
         Destroy(this.gameObject);
     }
