@@ -138,7 +138,7 @@ public class HomeSkinUI : SingletonMonoBehaviour<HomeSkinUI>
         GetButton.SetActive(reached && OfferType == SkinShopType.Rescue);
         BuyButton.SetActive(reached && OfferType == SkinShopType.Coin);
         TryButton.SetActive(offer != null && offer.HasTry());
-        SelectButton.SetActive(offer != null && offer.flag);
+        SelectButton.SetActive(offer != null && offer.granted);
         CheckNotif();
     }
 

@@ -41,13 +41,13 @@ public class MainThemesData : ScriptableObject
         switch (type)
         {
             case SkinShopType.Premium:
-                return premium[index].isUnlocked || premium[index].flag;
+                return premium[index].isUnlocked || premium[index].granted;
             case SkinShopType.Rescue:
-                return rescue[index].IsUnlocked() || rescue[index].flag;
+                return rescue[index].IsUnlocked() || rescue[index].granted;
             case SkinShopType.Coin:
-                return coin[index].IsUnlocked() || coin[index].flag;
+                return coin[index].IsUnlocked() || coin[index].granted;
             default:
-                return weapons[index].isUnlocked || weapons[index].flag;
+                return weapons[index].isUnlocked || weapons[index].granted;
         }
     }
 
@@ -56,16 +56,16 @@ public class MainThemesData : ScriptableObject
         switch (type)
         {
             case SkinShopType.Premium:
-                premium[index].flag = value;
+                premium[index].granted = value;
                 break;
             case SkinShopType.Rescue:
-                rescue[index].flag = value;
+                rescue[index].granted = value;
                 break;
             case SkinShopType.Coin:
-                coin[index].flag = value;
+                coin[index].granted = value;
                 break;
             default:
-                weapons[index].flag = value;
+                weapons[index].granted = value;
                 break;
         }
     }

@@ -17,7 +17,7 @@ public class ThemeSkinData
     public string selectName;
     public bool isUnlocked;
     public Sprite icon;
-    [NonSerialized] public bool flag;
+    [NonSerialized] public bool granted;
     [NonSerialized] public int currentLog;
 
     /// <summary>

@@ -13,7 +13,7 @@ public class ThemeWeaponData
     public bool isUnlocked;
     public bool canTry;
     public Sprite icon;
-    [NonSerialized] public bool flag;
+    [NonSerialized] public bool granted;
 
     public bool HasTry()
     {
