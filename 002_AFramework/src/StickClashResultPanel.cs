@@ -81,8 +81,8 @@ public class StickClashResultPanel : MonoBehaviour
             losePopup.SetActive(false);
             resultTitleText.SetText("LEVEL COMPLETE");
             // The "+step" text shows the coins the completed level earned.
-            int step_ = GameStickClashManager.Instance.GetStepCoinByLevel(level);
-            currentCoinEarnStepValueText.text = "+" + step_;
+            int stepCoin = GameStickClashManager.Instance.GetStepCoinByLevel(level);
+            currentCoinEarnStepValueText.text = "+" + stepCoin;
             // The plain coin icon shows only for levels 1 to 10, the same range in which the x2
             // callback grants coins.
             if (level <= 10) iconCoinRewardNormal.SetActive(true);
@@ -161,18 +161,18 @@ public class StickClashResultPanel : MonoBehaviour
 
     private void SetRewardAdsWin()
     {
-        coinAdsRewardValue = GetUnlockedSwordList();
+        coinAdsRewardValue = GetUnlockedSwordReward();
         coinAdsRewardValueText.SetText(coinAdsRewardValue.ToString());
     }
 
-    private int GetUnlockedSwordList()
+    private int GetUnlockedSwordReward()
     {
         var allSwordsPrefabs = FirebaseDataManager.Instance.GetSwordPrefabs();
         var swordsUnlocked = 0;
         for (var i = 0; i < allSwordsPrefabs.Count; i++)
         {
-            var swordItem = allSwordsPrefabs[i];
-            var unlockType = (UnlockType)swordItem.unlockType;
+            var sword = allSwordsPrefabs[i];
+            var unlockType = (UnlockType)sword.unlockType;
             var locker = DataStickClashController.Instance().GetUnlockSwordSkin(i);
             // Only unlocked Coin and Ads swords count.
             if (unlockType != UnlockType.Coin && unlockType != UnlockType.Ads) continue;
