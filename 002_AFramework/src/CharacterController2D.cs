@@ -7,8 +7,8 @@ public class CharacterController2D : MonoBehaviour
 	{
 		this.horizontalMove = Input.GetAxisRaw("Horizontal");
 		this.jump = Input.GetKeyDown(KeyCode.Space);
-		float num = this.horizontalMove * Time.fixedDeltaTime * 10f;
-		this.Move(num, this.jump);
+		float move = this.horizontalMove * Time.fixedDeltaTime * 10f;
+		this.Move(move, this.jump);
 	}
 
 	private void Awake()
@@ -24,10 +24,10 @@ public class CharacterController2D : MonoBehaviour
 		this.m_Grounded = false;
 		// The body counts as grounded when a ground-layer collider other than its own lies within
 		// 0.2 units of the ground check. The flag is cleared on every physics step.
-		Collider2D[] array = Physics2D.OverlapCircleAll(this.m_GroundCheck.position, 0.2f, this.m_WhatIsGround);
-		for (int i = 0; i < array.Length; i++)
+		Collider2D[] colliders = Physics2D.OverlapCircleAll(this.m_GroundCheck.position, k_GroundedRadius, this.m_WhatIsGround);
+		for (int i = 0; i < colliders.Length; i++)
 		{
-			if (array[i].gameObject != base.gameObject)
+			if (colliders[i].gameObject != base.gameObject)
 			{
 				this.m_Grounded = true;
 				break;
@@ -41,7 +41,7 @@ public class CharacterController2D : MonoBehaviour
 		{
 			// The current vertical velocity is kept so gravity and jumps are not overwritten. For
 			// example, move 0.5 with runSpeed 1 gives a target x velocity of 5.
-			Vector3 vector = new Vector2(move * 10f * this.runSpeed, this.m_Rigidbody2D.velocity.y);
+			Vector3 targetVelocity = new Vector2(move * 10f * this.runSpeed, this.m_Rigidbody2D.velocity.y);
 			// The body is held still until the scene has finished loading.
 			if (SceneManage.instance.currentGMState != GMState.LoadSceneFinish)
 			{
@@ -49,7 +49,7 @@ public class CharacterController2D : MonoBehaviour
 			}
 			else
 			{
-				this.m_Rigidbody2D.velocity = Vector3.SmoothDamp(this.m_Rigidbody2D.velocity, vector, ref this.velocity, this.m_MovementSmoothing);
+				this.m_Rigidbody2D.velocity = Vector3.SmoothDamp(this.m_Rigidbody2D.velocity, targetVelocity, ref this.velocity, this.m_MovementSmoothing);
 			}
 			if (move > 0f && !this.m_FacingRight)
 			{
