@@ -108,12 +108,12 @@ public class Cage : SingletonMonoBehaviour<Cage>
 		this.skinID = GameManager.instance.skinID;
 		if (this.skinID == 0)
 		{
-			GameObject gameObject = new GameObject("Fire", new Type[]
+			GameObject fire = new GameObject("Fire", new Type[]
 			{
 				typeof(SkeletonAnimation)
 			});
-			gameObject.transform.parent = base.transform;
-			this.fireSkeleton = gameObject.GetComponent<SkeletonAnimation>();
+			fire.transform.parent = base.transform;
+			this.fireSkeleton = fire.GetComponent<SkeletonAnimation>();
 			this.fireSkeleton.skeletonDataAsset = ListCharacterSkin.instance.playerSkin[0].skeletonData;
 			this.fireSkeleton.timeScale = 0.65f;
 			this.fireSkeleton.Initialize(true);
@@ -123,12 +123,12 @@ public class Cage : SingletonMonoBehaviour<Cage>
 		}
 		else
 		{
-			GameObject gameObject2 = new GameObject("Fire", new Type[]
+			GameObject fire = new GameObject("Fire", new Type[]
 			{
 				typeof(SkeletonAnimation)
 			});
-			gameObject2.transform.parent = base.transform;
-			this.fireSkeleton = gameObject2.GetComponent<SkeletonAnimation>();
+			fire.transform.parent = base.transform;
+			this.fireSkeleton = fire.GetComponent<SkeletonAnimation>();
 			this.fireSkeleton.skeletonDataAsset = ListCharacterSkin.instance.playerSkin[1].skeletonData;
 			this.fireSkeleton.timeScale = 0.65f;
 			this.fireSkeleton.Initialize(true);
@@ -141,17 +141,17 @@ public class Cage : SingletonMonoBehaviour<Cage>
 	{
 		// A missing clip gives a delay of 0 before idle is set again.
 		Spine.Animation animation = this.fireSkeleton.Skeleton.Data.FindAnimation("Key/Acction1");
-		int num;
+		int delay;
 		if (animation != null)
 		{
-			num = Mathf.RoundToInt(animation.Duration * 1000f);
+			delay = Mathf.RoundToInt(animation.Duration * 1000f);
 		}
 		else
 		{
-			num = 0;
+			delay = 0;
 		}
 		this.fireSkeleton.state.SetAnimation(0, "Key/Acction1", false);
-		SceneManage.Delay((float)num, delegate
+		SceneManage.Delay(delay, delegate
 		{
 			this.fireSkeleton.AnimationName = "Key/Idle";
 		}, null);
