@@ -71,7 +71,7 @@ public partial class E3Controllor : MonoBehaviour
 		{
 			yield return new WaitForSeconds(_timeDelayStart);
 		}
-		this.timeDelayAttack = (float)UnityEngine.Random.Range(2, 5);
+		this.timeDelayAttack = UnityEngine.Random.Range(2, 5);
 		this._timeDelayAttack = this.timeDelayAttack;
 		yield break;
 	}
@@ -157,14 +157,14 @@ public partial class E3Controllor : MonoBehaviour
 
 	private void ThrowBomb()
 	{
-		GameObject gameObject = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy3.ToString(), this.transBomb, this.transBomb.localPosition, Quaternion.identity);
-		if (gameObject != null)
+		GameObject bomb = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy3.ToString(), this.transBomb, this.transBomb.localPosition, Quaternion.identity);
+		if (bomb != null)
 		{
-			gameObject.SetActive(true);
-			BulletCtr componentInChildren = gameObject.GetComponentInChildren<BulletCtr>();
-			if (componentInChildren != null)
+			bomb.SetActive(true);
+			BulletCtr bulletCtr = bomb.GetComponentInChildren<BulletCtr>();
+			if (bulletCtr != null)
 			{
-				componentInChildren.Init(this.forceBoom, this);
+				bulletCtr.Init(this.forceBoom, this);
 			}
 		}
 	}
@@ -180,14 +180,14 @@ public partial class E3Controllor : MonoBehaviour
 		}
 		// Only objects on layer 12 tagged Item count. The array sent is [enemy name, bullet type,
 		// bullet].
-		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
-		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		StopBulletCtr bullet = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && bullet != null)
 		{
 			this.TakeDameByPlayer(new object[]
 			{
 				this.enemyName,
-				component.Type,
-				component
+				bullet.Type,
+				bullet
 			});
 		}
 	}
@@ -202,7 +202,7 @@ public partial class E3Controllor : MonoBehaviour
 		{
 			EnemyType enemyType = GameController.Instance.typeOfEnemyDead((EnemyName)_value[0]);
 			BulletType bulletType = (BulletType)_value[1];
-			int num = GameController.Instance.dameOfBullet(this.enemyName, bulletType);
+			int damage = GameController.Instance.dameOfBullet(this.enemyName, bulletType);
 			if (bulletType == BulletType.SlipBullet)
 			{
 				StopBulletCtr stopBulletCtr = (StopBulletCtr)_value[2];
@@ -243,10 +243,10 @@ public partial class E3Controllor : MonoBehaviour
 				}
 				if (!this.CheckHitByGuass(_value))
 				{
-					EnemyHpCtr component = base.gameObject.GetComponent<EnemyHpCtr>();
-					if (component != null)
+					EnemyHpCtr hpCtr = base.gameObject.GetComponent<EnemyHpCtr>();
+					if (hpCtr != null)
 					{
-						component.HpDown(num, this.enemyName, this.txtEff.localPosition, _value);
+						hpCtr.HpDown(damage, this.enemyName, this.txtEff.localPosition, _value);
 					}
 				}
 			}
@@ -255,10 +255,10 @@ public partial class E3Controllor : MonoBehaviour
 
 	private void DisableEnemy()
 	{
-		ItemCtr component = base.gameObject.GetComponent<ItemCtr>();
-		if (component != null)
+		ItemCtr item = base.gameObject.GetComponent<ItemCtr>();
+		if (item != null)
 		{
-			component.ItemTakenOut();
+			item.ItemTakenOut();
 		}
 		else
 		{
@@ -271,10 +271,10 @@ public partial class E3Controllor : MonoBehaviour
 	{
 		if (this.txtEff == null)
 		{
-			Transform transform = base.gameObject.transform.Find("TxtPosAll");
-			if (transform != null)
+			Transform txtPosAll = base.gameObject.transform.Find("TxtPosAll");
+			if (txtPosAll != null)
 			{
-				this.txtEff = transform.Find("TxtPos");
+				this.txtEff = txtPosAll.Find("TxtPos");
 			}
 		}
 	}

@@ -16,10 +16,10 @@ public partial class E4Controller : MonoBehaviour
 		this.GetTxtEff();
 		if (EnemyName.GuavaFruit == this.enemyName)
 		{
-			EnemyCtr component = base.GetComponent<EnemyCtr>();
-			component.GetTxtEff();
-			component.hpDown = this.spriteRenderer.transform;
-			this.transEnd = component.transEndMove;
+			EnemyCtr enemyCtr = base.GetComponent<EnemyCtr>();
+			enemyCtr.GetTxtEff();
+			enemyCtr.hpDown = this.spriteRenderer.transform;
+			this.transEnd = enemyCtr.transEndMove;
 		}
 		else if (EnemyName.Accorn == this.enemyName || EnemyName.GuavaFruit == this.enemyName)
 		{
@@ -136,14 +136,14 @@ public partial class E4Controller : MonoBehaviour
 					this.SetAnimation(this.anim_down, false, 1f);
 				}
 			}
-			else if ((double)Vector3.Distance(base.transform.position, this.posMove.position) <= 0.01)
+			else if (Vector3.Distance(base.transform.position, this.posMove.position) <= 0.01)
 			{
 				this.checkMove = false;
 				this.SetAnimation(this.anim_idle, false, 1f);
 				if (this.enemyName == EnemyName.GuavaFruit)
 				{
-					EnemyCtr component = base.GetComponent<EnemyCtr>();
-					component.isPhase2 = true;
+					EnemyCtr enemyCtr = base.GetComponent<EnemyCtr>();
+					enemyCtr.isPhase2 = true;
 				}
 			}
 		}
@@ -193,14 +193,14 @@ public partial class E4Controller : MonoBehaviour
 		{
 			return;
 		}
-		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
-		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		StopBulletCtr bullet = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && bullet != null)
 		{
 			this.TakeDameByPlayer(new object[]
 			{
 				this.enemyName,
-				component.Type,
-				component
+				bullet.Type,
+				bullet
 			});
 		}
 	}
@@ -211,7 +211,7 @@ public partial class E4Controller : MonoBehaviour
 		{
 			EnemyType enemyType = GameController.Instance.typeOfEnemyDead((EnemyName)_value[0]);
 			BulletType bulletType = (BulletType)_value[1];
-			int num = GameController.Instance.dameOfBullet(this.enemyName, bulletType);
+			int damage = GameController.Instance.dameOfBullet(this.enemyName, bulletType);
 			if (bulletType == BulletType.SlipBullet)
 			{
 				StopBulletCtr stopBulletCtr = (StopBulletCtr)_value[2];
@@ -236,9 +236,9 @@ public partial class E4Controller : MonoBehaviour
 			{
 				if (this.enemyName == EnemyName.GuavaFruit)
 				{
-					EnemyCtr component = base.GetComponent<EnemyCtr>();
-					component.anim_die = this.anim_die;
-					component.curDir = 0;
+					EnemyCtr enemyCtr = base.GetComponent<EnemyCtr>();
+					enemyCtr.anim_die = this.anim_die;
+					enemyCtr.curDir = 0;
 				}
 				else if (this.enemyName == EnemyName.LotusLeaves)
 				{
@@ -253,10 +253,10 @@ public partial class E4Controller : MonoBehaviour
 			{
 				if (!this.CheckHitByGuass(_value))
 				{
-					EnemyHpCtr component2 = base.gameObject.GetComponent<EnemyHpCtr>();
-					if (component2 != null)
+					EnemyHpCtr hpCtr = base.gameObject.GetComponent<EnemyHpCtr>();
+					if (hpCtr != null)
 					{
-						component2.HpDown(num, this.enemyName, this.txtEff.localPosition, _value);
+						hpCtr.HpDown(damage, this.enemyName, this.txtEff.localPosition, _value);
 					}
 				}
 			}
@@ -265,10 +265,10 @@ public partial class E4Controller : MonoBehaviour
 
 	private void DisableEnemy()
 	{
-		ItemCtr component = base.gameObject.GetComponent<ItemCtr>();
-		if (component != null)
+		ItemCtr item = base.gameObject.GetComponent<ItemCtr>();
+		if (item != null)
 		{
-			component.ItemTakenOut();
+			item.ItemTakenOut();
 		}
 		else
 		{
@@ -281,10 +281,10 @@ public partial class E4Controller : MonoBehaviour
 	{
 		if (this.txtEff == null)
 		{
-			Transform transform = base.gameObject.transform.Find("TxtPosAll");
-			if (transform != null)
+			Transform txtPosAll = base.gameObject.transform.Find("TxtPosAll");
+			if (txtPosAll != null)
 			{
-				this.txtEff = transform.Find("TxtPos");
+				this.txtEff = txtPosAll.Find("TxtPos");
 			}
 		}
 	}

@@ -64,7 +64,7 @@ public class E5Controller : MonoBehaviour
 	/// </summary>
 	public void SetDelayStart(int time)
 	{
-		base.Invoke("SetStart", (float)time);
+		base.Invoke("SetStart", time);
 	}
 
 	private void SetStart()
@@ -84,12 +84,12 @@ public class E5Controller : MonoBehaviour
 		}
 	}
 
-	public void SetAnimation(string name, bool loop, float time)
+	public void SetAnimation(string name, bool loop, float timeScale)
 	{
 		if (this.currentAnim != name && this.currentAnim != this.anim_Die)
 		{
 			this.currentAnim = name;
-			this.skeleton.state.SetAnimation(0, name, loop).TimeScale = time;
+			this.skeleton.state.SetAnimation(0, name, loop).TimeScale = timeScale;
 		}
 	}
 
@@ -116,25 +116,25 @@ public class E5Controller : MonoBehaviour
 		}
 		// On the ground and within DistanceToPlayer it jumps at a point JumpEnemyHeight above the
 		// player with ForceToApply; its run never passes maxSpeed.
-		float num = this.player.position.x - base.transform.position.x;
-		if (Mathf.Abs(num) <= this.DistanceToPlayer && Mathf.Abs(this.myRigidbody.velocity.y) < 0.01f)
+		float distanceX = this.player.position.x - base.transform.position.x;
+		if (Mathf.Abs(distanceX) <= this.DistanceToPlayer && Mathf.Abs(this.myRigidbody.velocity.y) < 0.01f)
 		{
-			this.PlayerSound();
-			this.moveDirection = this.Vector2FromAngle(Mathf.Atan2(this.JumpEnemyHeight, num) * Mathf.Rad2Deg);
+			this.PlaySound();
+			this.moveDirection = this.Vector2FromAngle(Mathf.Atan2(this.JumpEnemyHeight, distanceX) * Mathf.Rad2Deg);
 			this.myRigidbody.AddForce(this.moveDirection * this.ForceToApply, ForceMode2D.Impulse);
 		}
 		this.myRigidbody.velocity = new Vector2(Mathf.Clamp(this.myRigidbody.velocity.x, -this.maxSpeed, this.maxSpeed), this.myRigidbody.velocity.y);
 	}
 
-	private void PlayerSound()
+	private void PlaySound()
 	{
 		if (!this.playSound)
 		{
 			this.playSound = true;
-			AudioSource component = base.GetComponent<AudioSource>();
-			if (component != null)
+			AudioSource audioSource = base.GetComponent<AudioSource>();
+			if (audioSource != null)
 			{
-				component.Play();
+				audioSource.Play();
 			}
 		}
 	}
@@ -167,11 +167,11 @@ public class E5Controller : MonoBehaviour
 
 	private void AttackBomb()
 	{
-		GameObject gameObject = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy3.ToString(), this.transBombFire, this.transBombFire.localPosition, Quaternion.identity);
-		if (gameObject != null)
+		GameObject bomb = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy3.ToString(), this.transBombFire, this.transBombFire.localPosition, Quaternion.identity);
+		if (bomb != null)
 		{
-			gameObject.SetActive(true);
-			BulletCtr bulletCtr = gameObject.GetComponentInChildren<BulletCtr>();
+			bomb.SetActive(true);
+			BulletCtr bulletCtr = bomb.GetComponentInChildren<BulletCtr>();
 			if (bulletCtr != null)
 			{
 				bulletCtr.Init(this.Power, this);
@@ -198,14 +198,14 @@ public class E5Controller : MonoBehaviour
 
 	private void OnCollisionEnter2D(Collision2D coll)
 	{
-		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
-		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		StopBulletCtr bullet = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && bullet != null)
 		{
 			this.TakeDameByPlayer(new object[]
 			{
 				this.enemyName,
-				component.Type,
-				component
+				bullet.Type,
+				bullet
 			});
 		}
 	}

@@ -56,7 +56,7 @@ public class E6Controller : MonoBehaviour
 	public void SetDelayStart(int time)
 	{
 		this.checkStart = false;
-		base.Invoke("SetStart", (float)time);
+		base.Invoke("SetStart", time);
 	}
 
 	private void SetStart()
@@ -64,12 +64,12 @@ public class E6Controller : MonoBehaviour
 		this.checkStart = true;
 	}
 
-	public void SetAnimation(string name, bool loop, float time)
+	public void SetAnimation(string name, bool loop, float timeScale)
 	{
 		if (this.currentAnim != name && !this.isDie)
 		{
 			this.currentAnim = name;
-			this.skeleton.state.SetAnimation(0, name, loop).TimeScale = time;
+			this.skeleton.state.SetAnimation(0, name, loop).TimeScale = timeScale;
 		}
 	}
 
@@ -85,21 +85,21 @@ public class E6Controller : MonoBehaviour
 		this.move = (Mathf.Abs(this.player.position.x - base.transform.position.x) <= this.DistanceToPlayer);
 		if (this.move)
 		{
-			this.PlayerSound();
+			this.PlaySound();
 			this.CheckFlip();
 		}
 		this.CheckSetAnim();
 	}
 
-	private void PlayerSound()
+	private void PlaySound()
 	{
 		if (!this.playSound)
 		{
 			this.playSound = true;
-			AudioSource component = base.GetComponent<AudioSource>();
-			if (component != null)
+			AudioSource audioSource = base.GetComponent<AudioSource>();
+			if (audioSource != null)
 			{
-				component.Play();
+				audioSource.Play();
 			}
 		}
 	}
@@ -153,14 +153,14 @@ public class E6Controller : MonoBehaviour
 	/// </summary>
 	private void OnCollisionEnter2D(Collision2D coll)
 	{
-		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
-		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		StopBulletCtr bullet = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && bullet != null)
 		{
 			this.TakeDameByPlayer(new object[]
 			{
 				this.enemyName,
-				component.Type,
-				component
+				bullet.Type,
+				bullet
 			});
 		}
 		else if (this.myRigidbody.velocity.y <= 0f)

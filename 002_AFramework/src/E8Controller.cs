@@ -111,11 +111,11 @@ public class E8Controller : MonoBehaviour
 
 	private void ThrowBomb()
 	{
-		GameObject gameObject = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy8.ToString(), this.transBomb, this.transBomb.localPosition, Quaternion.identity);
-		if (gameObject != null)
+		GameObject bomb = PoolLoader.Instance.PoolBullet.spawnObject(EnumType.BulletEnemy8.ToString(), this.transBomb, this.transBomb.localPosition, Quaternion.identity);
+		if (bomb != null)
 		{
-			gameObject.SetActive(true);
-			BulletCtr bulletCtr = gameObject.GetComponentInChildren<BulletCtr>();
+			bomb.SetActive(true);
+			BulletCtr bulletCtr = bomb.GetComponentInChildren<BulletCtr>();
 			if (bulletCtr != null)
 			{
 				bulletCtr.Init(this.forceBoom, this);
@@ -125,14 +125,14 @@ public class E8Controller : MonoBehaviour
 
 	private void OnCollisionEnter2D(Collision2D coll)
 	{
-		StopBulletCtr component = coll.gameObject.GetComponent<StopBulletCtr>();
-		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && component != null)
+		StopBulletCtr bullet = coll.gameObject.GetComponent<StopBulletCtr>();
+		if (coll.gameObject.layer == 12 && coll.gameObject.tag == TagName.Item && bullet != null)
 		{
 			this.TakeDameByPlayer(new object[]
 			{
 				this.enemyName,
-				component.Type,
-				component
+				bullet.Type,
+				bullet
 			});
 		}
 	}
