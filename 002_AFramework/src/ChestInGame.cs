@@ -173,16 +173,16 @@ public class ChestInGame : MonoBehaviour
 		{
 			this.isEgg = false;
 			this.CheckListIDSkillAvailable();
-			bool flag = false;
-			foreach (int num in this.listIdSkillAvailable)
+			bool skillAvailable = false;
+			foreach (int id in this.listIdSkillAvailable)
 			{
-				if (DataSaveController.instance.GetDataInGameDefault().idSkillCanShow == num)
+				if (DataSaveController.instance.GetDataInGameDefault().idSkillCanShow == id)
 				{
-					flag = true;
+					skillAvailable = true;
 					break;
 				}
 			}
-			if (flag)
+			if (skillAvailable)
 			{
 				UIController.instance.coinInGame ++;
 				Action action = null;
