@@ -369,8 +369,8 @@ public class Boss_08 : BossBase
             System.Random rnd = new System.Random();
             // Next excludes the upper bound, so r is 0 to 18. Horizontal drift is (0.5 - r/100) *
             // 7/3, which is about 1.17 for r = 0 and about 0.75 for r = 18.
-            int ranDamge = rnd.Next(0, 19);
-            vectorMove = new Vector2((0.5f - (float)ranDamge / 100) * 7 / 3, 0);
+            int roll = rnd.Next(0, 19);
+            vectorMove = new Vector2((0.5f - (float)roll / 100) * 7 / 3, 0);
             if (currentPhase == (maxPhase - 1))
             {
                 // In the second-to-last phase both drift and lift are 1.5 times larger, matching
