@@ -161,8 +161,8 @@ public class Boss_09 : BossBase
         numberAttack1++;
         transSpawFire.localEulerAngles = Vector3.zero;
         transSpawFire.localPosition = Vector3.zero;
-        LightningFire obj = Instantiate(lightningFire, transSpawFire.position, Quaternion.identity);
-        obj.Init(1, () => { Destroy(obj.gameObject); }, obj.transform.position.x - 0.5f, 1, obj.transform.position.y, 0, 1f,
+        LightningFire bolt = Instantiate(lightningFire, transSpawFire.position, Quaternion.identity);
+        bolt.Init(1, () => { Destroy(bolt.gameObject); }, bolt.transform.position.x - 0.5f, 1, bolt.transform.position.y, 0, 1f,
             skeletonAnimation.skeleton.FlipX, false);
         skeletonAnimation.AnimationState.SetAnimation(0, anim_Attack1, false).Complete += entry => CompetedAttack1();
     }
@@ -255,21 +255,21 @@ public class Boss_09 : BossBase
     {
         // The float overload includes both ends, so the beam lasts somewhere from 1.25 to 1.99.
         float randomTime = Random.Range(1.25f, 1.99f);
-        LightningFire obj = Instantiate(lightningFire, transSpawFire);
+        LightningFire beam = Instantiate(lightningFire, transSpawFire);
         
         // The beam turns to 270 degrees when the boss is flipped toward the right and to 90
         // degrees otherwise.
-        obj.transform.eulerAngles = new Vector3(0, 0, skeletonAnimation.skeleton.FlipX ? 270 : 90);
+        beam.transform.eulerAngles = new Vector3(0, 0, skeletonAnimation.skeleton.FlipX ? 270 : 90);
         // Five units along the spawn point's local up axis, which the pattern coroutines have
         // already rotated and moved.
-        obj.transform.localPosition = new Vector3(0, 5, 0);
+        beam.transform.localPosition = new Vector3(0, 5, 0);
         // SetParent keeps the world position by default, so the beam stays where transSpawFire
         // placed it even after leaving the spawn point's hierarchy.
-        obj.transform.SetParent(GameContext.frontEffect);
+        beam.transform.SetParent(GameContext.frontEffect);
         // localPosition is read after reparenting, so these bounds are in frontEffect's local
         // space, not transSpawFire's.
-        obj.Init(1, () => { Destroy(obj.gameObject); },
-            obj.transform.localPosition.x - 0.5f,  5, obj.transform.localPosition.y + 8f, 0, randomTime,
+        beam.Init(1, () => { Destroy(beam.gameObject); },
+            beam.transform.localPosition.x - 0.5f,  5, beam.transform.localPosition.y + 8f, 0, randomTime,
             skeletonAnimation.skeleton.FlipX,true);
         
         // Also speed based, so 10f / 2 = 5 is a speed, not five seconds. It hops to local y 5 with
