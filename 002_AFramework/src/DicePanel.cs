@@ -668,21 +668,21 @@ public class DicePanel : MonoBehaviour
     /// Takes a float, so callers pass an int count through an implicit widening conversion. Shows
     /// thousands, millions and billions with one decimal at most: 1500 as 1.5K, 2000000 as 2M.
     /// </summary>
-    public static string ToKMB(float num)
+    public static string ToKMB(float value)
     {
-        if (num >= 1000000000f)
+        if (value >= 1000000000f)
         {
-            return (num / 1000000000f).ToString("0.#") + "B";
+            return (value / 1000000000f).ToString("0.#") + "B";
         }
-        if (num >= 1000000f)
+        if (value >= 1000000f)
         {
-            return (num / 1000000f).ToString("0.#") + "M";
+            return (value / 1000000f).ToString("0.#") + "M";
         }
-        if (num >= 1000f)
+        if (value >= 1000f)
         {
-            return (num / 1000f).ToString("0.#") + "K";
+            return (value / 1000f).ToString("0.#") + "K";
         }
-        return num.ToString("0");
+        return value.ToString("0");
     }
 
     public void ClosePanel()
