@@ -102,12 +102,12 @@ public class DayOfReward : MonoBehaviour
     }
 
     /// <summary>
-    /// param picks the reward kind. Text changes only in the cell whose idDay equals the stored
-    /// day. Any other param, or any other cell, is left untouched.
+    /// rewardType picks the reward kind. Text changes only in the cell whose idDay equals the stored
+    /// day. Any other rewardType, or any other cell, is left untouched.
     /// </summary>
-    public void ADayShow(int param)
+    public void ADayShow(int rewardType)
     {
-        if (param == 1)
+        if (rewardType == 1)
         {
             if (PlayerPrefs.GetInt("days_From_Start", 1) == idDay)
             {
@@ -116,42 +116,42 @@ public class DayOfReward : MonoBehaviour
                 countRewardCoin.text = "+" + SaveData.Instance.CoinExactly(idDay * 200).ToString();
             }
         }
-        else if (param == 2)
+        else if (rewardType == 2)
         {
             if (PlayerPrefs.GetInt("days_From_Start", 1) == idDay)
             {
                 countRewardHeart.text = "+" + (3).ToString();
             }
         }
-        else if (param == 3)
+        else if (rewardType == 3)
         {
             if (PlayerPrefs.GetInt("days_From_Start", 1) == idDay)
             {
                 countRewardCoin.text = "+" + SaveData.Instance.CoinExactly(idDay * 500).ToString();
             }
         }
-        else if (param == 4)
+        else if (rewardType == 4)
         {
             if (PlayerPrefs.GetInt("days_From_Start", 1) == idDay)
             {
                 countRewardCoin.text = "+" + SaveData.Instance.CoinExactly(idDay * 1000).ToString();
             }
         }
-        else if (param == 5)
+        else if (rewardType == 5)
         {
             if (PlayerPrefs.GetInt("days_From_Start", 1) == idDay)
             {
                 countRewardHeart.text = "+" + (2).ToString();
             }
         }
-        else if (param == 6)
+        else if (rewardType == 6)
         {
             if (PlayerPrefs.GetInt("days_From_Start", 1) == idDay)
             {
                 countRewardCoin.text = "+" + SaveData.Instance.CoinExactly(idDay * 200).ToString();
             }
         }
-        else if (param == 7)
+        else if (rewardType == 7)
         {
             if (PlayerPrefs.GetInt("days_From_Start", 1) == idDay)
             {
