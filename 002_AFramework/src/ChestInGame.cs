@@ -2,7 +2,6 @@ using Spine;
 using Spine.Unity;
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using UnityEngine;
 
 public class ChestInGame : MonoBehaviour
@@ -146,7 +145,7 @@ public class ChestInGame : MonoBehaviour
 	/// Spine raises Complete at the end of every loop, so with a looping clip the callback runs
 	/// repeatedly.
 	/// </summary>
-	public void SetAnimation(string name, bool loop, [Optional] [DefaultParameterValue(0.9f)] float time, [Optional] Action _callBack)
+	public void SetAnimation(string name, bool loop, float time = 0.9f, Action _callBack = null)
 	{
 		TrackEntry trackEntry = this.skeleton.state.SetAnimation(0, name, loop);
 		if (_callBack != null)
