@@ -18,7 +18,7 @@ public class DestroyLv : MonoBehaviour
 	private void Update()
 	{
 		this.timeDie += Time.deltaTime;
-		if (this.timeDie >= (float)this.aliveTime)
+		if (this.timeDie >= this.aliveTime)
 		{
 			this.timeDie = 0f;
 			Instantiate(this.Effect, base.transform.position, Quaternion.identity);
