@@ -4,9 +4,9 @@ public class ChongChongTransform : MonoBehaviour
 {
 	private void Awake()
 	{
-		this.temp.x = Mathf.Abs(base.transform.localScale.x);
-		this.temp.y = base.transform.localScale.y;
-		this.temp.z = base.transform.localScale.z;
+		this.startScale.x = Mathf.Abs(base.transform.localScale.x);
+		this.startScale.y = base.transform.localScale.y;
+		this.startScale.z = base.transform.localScale.z;
 	}
 
 	/// <summary>
@@ -17,9 +17,9 @@ public class ChongChongTransform : MonoBehaviour
 	{
 		if (base.transform.localScale.x < 0f)
 		{
-			base.transform.localScale = this.temp;
+			base.transform.localScale = this.startScale;
 		}
 	}
 
-	private Vector3 temp;
+	private Vector3 startScale;
 }
