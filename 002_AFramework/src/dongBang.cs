@@ -22,14 +22,14 @@ public class dongBang : MonoBehaviour
 	/// <summary>
 	/// Freezes the object in place (its body stops) or lets it go.
 	/// </summary>
-	public void Freeze(bool b)
+	public void Freeze(bool freeze)
 	{
-		this.dongbang = b;
+		this.dongbang = freeze;
 		Rigidbody2D body = base.GetComponent<Rigidbody2D>();
 		if (body != null)
 		{
 			body.velocity = Vector2.zero;
-			body.constraints = b ? RigidbodyConstraints2D.FreezeAll : RigidbodyConstraints2D.FreezeRotation;
+			body.constraints = freeze ? RigidbodyConstraints2D.FreezeAll : RigidbodyConstraints2D.FreezeRotation;
 		}
 	}
 
