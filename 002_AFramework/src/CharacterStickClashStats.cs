@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public class CharacterStickClashStats
+{
+	public int level;
+
+	public int strength;
+
+	public CharacterStickClashName characterName;
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class ConfigData
+{
+	public MoreGameInfo featured;
+
+	public MoreGameInfo[] moreGames;
+}

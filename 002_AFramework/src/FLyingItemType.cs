@@ -1,0 +1,6 @@
+public enum FLyingItemType
+{
+	Heart,
+	Coin,
+	Magnet
+}

@@ -1,0 +1,7 @@
+public enum Ferr2DT_ColorType
+{
+	SolidColor,
+	Gradient,
+	DistanceGradient,
+	PreserveVertColor
+}

@@ -1,0 +1,9 @@
+public enum Ferr2DT_FillMode
+{
+	Closed,
+	Skirt,
+	None,
+	InvertedClosed,
+	FillOnlyClosed,
+	FillOnlySkirt
+}
