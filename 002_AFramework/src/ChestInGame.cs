@@ -247,41 +247,41 @@ public class ChestInGame : MonoBehaviour
 		}
 		else if (levelIndex >= 15 && levelIndex < 20)
 		{
-			for (int j = 1; j <= 6; j++)
+			for (int i = 1; i <= 6; i++)
 			{
-				if (j != SceneManage.instance.currentSkillPlayer)
+				if (i != SceneManage.instance.currentSkillPlayer)
 				{
-					this.listIdSkillAvailable.Add(j);
+					this.listIdSkillAvailable.Add(i);
 				}
 			}
 		}
 		else if (levelIndex >= 21 && levelIndex < 24)
 		{
-			for (int k = 1; k <= 7; k++)
+			for (int i = 1; i <= 7; i++)
 			{
-				if (k != SceneManage.instance.currentSkillPlayer)
+				if (i != SceneManage.instance.currentSkillPlayer)
 				{
-					this.listIdSkillAvailable.Add(k);
+					this.listIdSkillAvailable.Add(i);
 				}
 			}
 		}
 		else if (levelIndex >= 24 && levelIndex < 30)
 		{
-			for (int l = 1; l <= 13; l++)
+			for (int i = 1; i <= 13; i++)
 			{
-				if (l != SceneManage.instance.currentSkillPlayer)
+				if (i != SceneManage.instance.currentSkillPlayer)
 				{
-					this.listIdSkillAvailable.Add(l);
+					this.listIdSkillAvailable.Add(i);
 				}
 			}
 		}
 		else
 		{
-			for (int m = 1; m <= 15; m++)
+			for (int i = 1; i <= 15; i++)
 			{
-				if (m != SceneManage.instance.currentSkillPlayer)
+				if (i != SceneManage.instance.currentSkillPlayer)
 				{
-					this.listIdSkillAvailable.Add(m);
+					this.listIdSkillAvailable.Add(i);
 				}
 			}
 		}
