@@ -118,7 +118,7 @@ public class Cage : SingletonMonoBehaviour<Cage>
 			this.fireSkeleton.timeScale = 0.65f;
 			this.fireSkeleton.Initialize(true);
 			// Returns to the idle loop once either action clip completes.
-			this.fireSkeleton.state.Complete += this.AnimationState_Complete1;
+			this.fireSkeleton.state.Complete += this.AnimationState_Complete;
 			this.fireSkeleton.AnimationName = "Key/Idle";
 		}
 		else
@@ -132,7 +132,7 @@ public class Cage : SingletonMonoBehaviour<Cage>
 			this.fireSkeleton.skeletonDataAsset = ListCharacterSkin.instance.playerSkin[1].skeletonData;
 			this.fireSkeleton.timeScale = 0.65f;
 			this.fireSkeleton.Initialize(true);
-			this.fireSkeleton.state.Complete += this.AnimationState_Complete1;
+			this.fireSkeleton.state.Complete += this.AnimationState_Complete;
 			this.fireSkeleton.AnimationName = "Key/Idle";
 		}
 	}
@@ -157,7 +157,7 @@ public class Cage : SingletonMonoBehaviour<Cage>
 		}, null);
 	}
 
-	private void AnimationState_Complete1(TrackEntry trackEntry)
+	private void AnimationState_Complete(TrackEntry trackEntry)
 	{
 		if (trackEntry.Animation.Name.Contains("Key/Acction1") || trackEntry.Animation.Name.Contains("Key/Acction2"))
 		{
