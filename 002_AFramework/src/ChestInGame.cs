@@ -2,7 +2,6 @@ using Spine;
 using Spine.Unity;
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using UnityEngine;
 
 public class ChestInGame : MonoBehaviour
@@ -146,7 +145,7 @@ public class ChestInGame : MonoBehaviour
 	/// Spine raises Complete at the end of every loop, so with a looping clip the callback runs
 	/// repeatedly.
 	/// </summary>
-	public void SetAnimation(string name, bool loop, [Optional] [DefaultParameterValue(0.9f)] float time, [Optional] Action _callBack)
+	public void SetAnimation(string name, bool loop, float time = 0.9f, Action _callBack = null)
 	{
 		TrackEntry trackEntry = this.skeleton.state.SetAnimation(0, name, loop);
 		if (_callBack != null)
@@ -173,16 +172,16 @@ public class ChestInGame : MonoBehaviour
 		{
 			this.isEgg = false;
 			this.CheckListIDSkillAvailable();
-			bool flag = false;
-			foreach (int num in this.listIdSkillAvailable)
+			bool skillAvailable = false;
+			foreach (int id in this.listIdSkillAvailable)
 			{
-				if (DataSaveController.instance.GetDataInGameDefault().idSkillCanShow == num)
+				if (DataSaveController.instance.GetDataInGameDefault().idSkillCanShow == id)
 				{
-					flag = true;
+					skillAvailable = true;
 					break;
 				}
 			}
-			if (flag)
+			if (skillAvailable)
 			{
 				UIController.instance.coinInGame ++;
 				Action action = null;
@@ -248,41 +247,41 @@ public class ChestInGame : MonoBehaviour
 		}
 		else if (levelIndex >= 15 && levelIndex < 20)
 		{
-			for (int j = 1; j <= 6; j++)
+			for (int i = 1; i <= 6; i++)
 			{
-				if (j != SceneManage.instance.currentSkillPlayer)
+				if (i != SceneManage.instance.currentSkillPlayer)
 				{
-					this.listIdSkillAvailable.Add(j);
+					this.listIdSkillAvailable.Add(i);
 				}
 			}
 		}
 		else if (levelIndex >= 21 && levelIndex < 24)
 		{
-			for (int k = 1; k <= 7; k++)
+			for (int i = 1; i <= 7; i++)
 			{
-				if (k != SceneManage.instance.currentSkillPlayer)
+				if (i != SceneManage.instance.currentSkillPlayer)
 				{
-					this.listIdSkillAvailable.Add(k);
+					this.listIdSkillAvailable.Add(i);
 				}
 			}
 		}
 		else if (levelIndex >= 24 && levelIndex < 30)
 		{
-			for (int l = 1; l <= 13; l++)
+			for (int i = 1; i <= 13; i++)
 			{
-				if (l != SceneManage.instance.currentSkillPlayer)
+				if (i != SceneManage.instance.currentSkillPlayer)
 				{
-					this.listIdSkillAvailable.Add(l);
+					this.listIdSkillAvailable.Add(i);
 				}
 			}
 		}
 		else
 		{
-			for (int m = 1; m <= 15; m++)
+			for (int i = 1; i <= 15; i++)
 			{
-				if (m != SceneManage.instance.currentSkillPlayer)
+				if (i != SceneManage.instance.currentSkillPlayer)
 				{
-					this.listIdSkillAvailable.Add(m);
+					this.listIdSkillAvailable.Add(i);
 				}
 			}
 		}
