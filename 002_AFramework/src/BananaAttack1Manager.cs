@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-// Token: 0x020000B3 RID: 179
 public class BananaAttack1Manager : MonoBehaviour
 {
-	// Token: 0x06000421 RID: 1057 RVA: 0x00039CC0 File Offset: 0x00037EC0
 	public void ActiveAttack(bool isRighttoLeft)
 	{
 		// With no bananas assigned, nothing happens.
@@ -44,7 +42,6 @@ public class BananaAttack1Manager : MonoBehaviour
 		this.ActiveAttack(base.transform.position.x >= 30f);
 	}
 
-	// Token: 0x06000422 RID: 1058 RVA: 0x0000F865 File Offset: 0x0000DA65
 	private IEnumerator Show(int index, bool isRighttoLeft)
 	{
 		yield return new WaitForSeconds(this.timeDelayShowNext);
@@ -67,11 +64,9 @@ public class BananaAttack1Manager : MonoBehaviour
 		yield break;
 	}
 
-	// Token: 0x040003A2 RID: 930
 	[SerializeField]
 	private GameObject[] bananas;
 
-	// Token: 0x040003A3 RID: 931
 	[SerializeField]
 	private float timeDelayShowNext;
 

@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-// Token: 0x020000B0 RID: 176
 public class BetterList<T>
 {
-	// Token: 0x06000406 RID: 1030
 	public IEnumerator<T> GetEnumerator()
 	{
 		// Only the first size slots are enumerated; the buffer past size is spare capacity.
@@ -19,23 +17,19 @@ public class BetterList<T>
 		yield break;
 	}
 
-	// Token: 0x17000075 RID: 117
 	[DebuggerHidden]
 	public T this[int i]
 	{
-		// Token: 0x06000407 RID: 1031 RVA: 0x0000F81D File Offset: 0x0000DA1D
 		get
 		{
 			return this.buffer[i];
 		}
-		// Token: 0x06000408 RID: 1032 RVA: 0x0000F830 File Offset: 0x0000DA30
 		set
 		{
 			this.buffer[i] = value;
 		}
 	}
 
-	// Token: 0x06000409 RID: 1033 RVA: 0x00038F68 File Offset: 0x00037168
 	private void AllocateMore()
 	{
 		T[] buffer = this.buffer;
@@ -55,7 +49,6 @@ public class BetterList<T>
 		this.buffer = newBuffer;
 	}
 
-	// Token: 0x0600040A RID: 1034 RVA: 0x00038FC4 File Offset: 0x000371C4
 	private void Trim()
 	{
 		// Shrinks the buffer to exactly size slots; with size zero the buffer becomes null.
@@ -77,7 +70,6 @@ public class BetterList<T>
 		}
 	}
 
-	// Token: 0x0600040B RID: 1035 RVA: 0x0000F843 File Offset: 0x0000DA43
 	public void Clear()
 	{
 		// The buffer and the references it holds are kept; only the count resets. Release also
@@ -85,14 +77,12 @@ public class BetterList<T>
 		this.size = 0;
 	}
 
-	// Token: 0x0600040C RID: 1036 RVA: 0x0000F84C File Offset: 0x0000DA4C
 	public void Release()
 	{
 		this.size = 0;
 		this.buffer = null;
 	}
 
-	// Token: 0x0600040D RID: 1037 RVA: 0x00039038 File Offset: 0x00037238
 	public void Add(T item)
 	{
 		// Grows before writing, so slot size always exists when it is assigned.
@@ -103,7 +93,6 @@ public class BetterList<T>
 		this.buffer[this.size++] = item;
 	}
 
-	// Token: 0x0600040E RID: 1038 RVA: 0x00039078 File Offset: 0x00037278
 	public void Insert(int index, T item)
 	{
 		if (this.buffer == null || this.size == this.buffer.Length)
@@ -129,7 +118,6 @@ public class BetterList<T>
 		}
 	}
 
-	// Token: 0x0600040F RID: 1039 RVA: 0x00039114 File Offset: 0x00037314
 	public bool Contains(T item)
 	{
 		if (this.buffer == null)
@@ -146,7 +134,6 @@ public class BetterList<T>
 		return false;
 	}
 
-	// Token: 0x06000410 RID: 1040 RVA: 0x00039164 File Offset: 0x00037364
 	public int IndexOf(T item)
 	{
 		if (this.buffer == null)
@@ -163,7 +150,6 @@ public class BetterList<T>
 		return -1;
 	}
 
-	// Token: 0x06000411 RID: 1041 RVA: 0x000391B8 File Offset: 0x000373B8
 	public bool Remove(T item)
 	{
 		if (this.buffer == null)
@@ -190,7 +176,6 @@ public class BetterList<T>
 		return false;
 	}
 
-	// Token: 0x06000412 RID: 1042 RVA: 0x00039248 File Offset: 0x00037448
 	public void RemoveAt(int index)
 	{
 		// An out-of-range index or a null buffer is ignored without error.
@@ -206,7 +191,6 @@ public class BetterList<T>
 		}
 	}
 
-	// Token: 0x06000413 RID: 1043 RVA: 0x000392D8 File Offset: 0x000374D8
 	public T Pop()
 	{
 		// An empty list returns default(T), which cannot be told apart from a stored default
@@ -220,7 +204,6 @@ public class BetterList<T>
 		return default(T);
 	}
 
-	// Token: 0x06000414 RID: 1044 RVA: 0x0000F85C File Offset: 0x0000DA5C
 	public T[] ToArray()
 	{
 		// Returns the trimmed internal buffer, not a copy; writing to it changes the list, and an
@@ -229,7 +212,6 @@ public class BetterList<T>
 		return this.buffer;
 	}
 
-	// Token: 0x06000415 RID: 1045 RVA: 0x0000244A File Offset: 0x0000064A
 	[DebuggerHidden]
 	[DebuggerStepThrough]
 	public void Sort(BetterList<T>.CompareFunc comparer)
@@ -240,13 +222,9 @@ public class BetterList<T>
 		}
 	}
 
-	// Token: 0x0400039C RID: 924
 	public T[] buffer;
 
-	// Token: 0x0400039D RID: 925
 	public int size;
 
-	// Token: 0x020000B1 RID: 177
-	// (Invoke) Token: 0x06000417 RID: 1047
 	public delegate int CompareFunc(T left, T right);
 }

@@ -10,10 +10,8 @@ using UnityEngine;
 /// intro when the player comes into range, the hits and the defeat. These names serve where a boss
 /// reads another (spine, bossSpine, rb2d, currentHp, maxHp, hpMax, isDead, isDied).
 /// </summary>
-// Token: 0x020000B9 RID: 185
 public class BossBase : MonoBehaviour
 {
-	// Token: 0x0600043E RID: 1086 RVA: 0x0003A704 File Offset: 0x00038904
 	protected void StartData()
 	{
 		// The bar's width at start counts as full health, and the starting bossHeath as the
@@ -30,7 +28,6 @@ public class BossBase : MonoBehaviour
 		}
 	}
 
-	// Token: 0x0600043F RID: 1087 RVA: 0x0000F948 File Offset: 0x0000DB48
 	private void SetHeathValueUI()
 	{
 		// Width follows the health fraction, clamped to 0..502. With maxHeathWidth 400 and 250 of
@@ -38,7 +35,6 @@ public class BossBase : MonoBehaviour
 		this.heathValue.sizeDelta = new Vector2(Mathf.Clamp(this.maxHeathWidth * (this.bossHeath / this.maxHeath), 0f, 502f), this.heathValue.sizeDelta.y);
 	}
 
-	// Token: 0x06000440 RID: 1088 RVA: 0x0003A75C File Offset: 0x0003895C
 	public virtual void TakeDameByPlayer(object[] _value)
 	{
 		this.SetPlayerDamage();
@@ -80,7 +76,6 @@ public class BossBase : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06000441 RID: 1089 RVA: 0x0003A83C File Offset: 0x00038A3C
 	private void ShowEffHeathAttack(Transform _tranTarget, int damage)
 	{
 		TextUI damageText = (UnityEngine.Object.Instantiate(Resources.Load("Effect_Text", typeof(GameObject))) as GameObject).GetComponent<TextUI>();
@@ -93,14 +88,12 @@ public class BossBase : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06000442 RID: 1090 RVA: 0x0000F998 File Offset: 0x0000DB98
 	protected void PlayEffTakeDame()
 	{
 		// Integer Random.Range excludes the upper bound, so this picks Player_Attack_Hit1, 2 or 3.
 		UnityEngine.Object.Instantiate<GameObject>(Resources.Load("HitEffect/Player_Attack_Hit" + UnityEngine.Random.Range(1, 4).ToString()) as GameObject, base.gameObject.transform.position, Quaternion.identity);
 	}
 
-	// Token: 0x06000443 RID: 1091 RVA: 0x0000F9DA File Offset: 0x0000DBDA
 	public virtual void DefeatBoss()
 	{
 		this.isDie = true;
@@ -118,7 +111,6 @@ public class BossBase : MonoBehaviour
 		this.SetPostEventDead();
 	}
 
-	// Token: 0x06000444 RID: 1092 RVA: 0x0003A89C File Offset: 0x00038A9C
 	public virtual void SetAnimation(string name, bool loop = true, float time = 1f, Action _callBack = null)
 	{
 		// Asking for the animation that is already current does nothing, so a loop is not
@@ -146,7 +138,6 @@ public class BossBase : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06000445 RID: 1093 RVA: 0x0000F9F5 File Offset: 0x0000DBF5
 	public void ChangeColorRed()
 	{
 		// Tints through the skeleton's RGB; alpha is left as it is.
@@ -155,7 +146,6 @@ public class BossBase : MonoBehaviour
 		this.skeletonAnimation.skeleton.B = 0f;
 	}
 
-	// Token: 0x06000446 RID: 1094 RVA: 0x0000FA2D File Offset: 0x0000DC2D
 	public void ChangeColorWhite()
 	{
 		this.skeletonAnimation.skeleton.R = 1f;
@@ -163,13 +153,11 @@ public class BossBase : MonoBehaviour
 		this.skeletonAnimation.skeleton.B = 1f;
 	}
 
-	// Token: 0x06000447 RID: 1095 RVA: 0x0003A934 File Offset: 0x00038B34
 	protected void CheckFlipToPlayer()
 	{
 		this.CheckFlipToPosTarget(WorldGameController.Instance.player.transform.position.x);
 	}
 
-	// Token: 0x06000448 RID: 1096 RVA: 0x0003A98C File Offset: 0x00038B8C
 	protected void CheckFlipToPosTarget(float x)
 	{
 		// flipRight false means the art faces left at scale 1. Either way the boss is turned
@@ -197,13 +185,11 @@ public class BossBase : MonoBehaviour
 		base.transform.localScale = new Vector3(this._valueFlip, 1f, 1f);
 	}
 
-	// Token: 0x06000449 RID: 1097 RVA: 0x0000FA65 File Offset: 0x0000DC65
 	private void SetPostEventDead()
 	{
 		TimerEvent.Current.postEvent(EventGame.OnCodesShowHidButtonCommonInGame, null);
 	}
 
-	// Token: 0x0600044A RID: 1098 RVA: 0x0003AA24 File Offset: 0x00038C24
 	public virtual void SetTriggerPlayerTarget()
 	{
 		// Plays the intro once, then loops Idle and opens this boss's dialog when the intro
@@ -342,71 +328,54 @@ public class BossBase : MonoBehaviour
 		}
 	}
 
-	// Token: 0x040003B6 RID: 950
 	public EnemyName enemyName;
 
-	// Token: 0x040003B7 RID: 951
 	[Header("ani setting")]
 	public bool flipRight;
 
-	// Token: 0x040003B8 RID: 952
 	[Header("SkeletonAnimation References")]
 	[SerializeField]
 	protected SkeletonAnimation skeletonAnimation;
 
-	// Token: 0x040003B9 RID: 953
 	[Header("Status")]
 	[SerializeField]
 	protected float bossHeath;
 
-	// Token: 0x040003BA RID: 954
 	[SerializeField]
 	protected int playerDamage;
 
-	// Token: 0x040003BB RID: 955
 	[SerializeField]
 	protected RectTransform heathValue;
 
-	// Token: 0x040003BC RID: 956
 	[Header("animator")]
 	[SerializeField]
 	private Animator animator;
 
-	// Token: 0x040003BD RID: 957
 	private float maxHeathWidth;
 
-	// Token: 0x040003BE RID: 958
 	protected float maxHeath;
 
-	// Token: 0x040003BF RID: 959
 	[SerializeField]
 	protected Rigidbody2D rb2;
 
-	// Token: 0x040003C0 RID: 960
 	protected string currentAnimName;
 
-	// Token: 0x040003C1 RID: 961
 	[Header("Stun Config")]
 	[SerializeField]
 	protected float timeCountDownStun;
 
-	// Token: 0x040003C2 RID: 962
 	protected float _timeCountDown;
 
-	// Token: 0x040003C3 RID: 963
 	[SerializeField]
 	[Header("Kill Boss Config")]
 	protected GameObject stunObj;
 
-	// Token: 0x040003C4 RID: 964
 	[SerializeField]
 	[Header("Coin Kill Boss")]
 	protected GameObject objCoinKillBoss;
 
-	// Token: 0x040003C5 RID: 965
 	private int damageTarger;
 
-	// Token: 0x040003C6 RID: 966
 	private float _valueFlip;
 
 	protected BossBase.BossState bossState;
