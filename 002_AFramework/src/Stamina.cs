@@ -269,7 +269,7 @@ public partial class Stamina : MonoBehaviour
 				}
 			});
 		}
-		AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(560f, 960f), new Vector3(-625f, 1145f), 1);
+		AddItemEffectManager.Instance.ShowItemsSprite(TypeItem.COIN, new Vector3(560f, 960f), new Vector3(-625f, 1145f), 1);
 		// Adds 1500 to the stored coin total, then raises both coin events.
 		PlayerPrefs.SetInt("Tongtien", PlayerPrefs.GetInt("Tongtien") + 1500);
 		this.OnUpdateCoinEvent?.Invoke();
@@ -422,13 +422,13 @@ public partial class Stamina : MonoBehaviour
 				{
 					// Adds 75 coins and flies 15 gold sprites.
 					PlayerPrefs.SetInt("Tongtien", PlayerPrefs.GetInt("Tongtien") + 75);
-					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(50f, 235f, 0f), default(Vector3), 15);
+					AddItemEffectManager.Instance.ShowItemsSprite(TypeItem.COIN, new Vector3(50f, 235f, 0f), default(Vector3), 15);
 				}
 				else
 				{
 					Config.addStamina = 15;
 					SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
-					AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
+					AddItemEffectManager.Instance.ShowItemsSprite(TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
 				}
 				if (this.count >= 1)
 				{
@@ -652,7 +652,7 @@ public partial class Stamina : MonoBehaviour
 				// Sets 15 stamina and flies 15 coin sprites.
 				Config.addStamina = 15;
 				SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
-				AddItemEffectManager.Instance.ShowItemsSprite(global::TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
+				AddItemEffectManager.Instance.ShowItemsSprite(TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
 				if (this.count >= 2)
 				{
 					this.Quest[this.count] = Loc.Get("QUEST_10");

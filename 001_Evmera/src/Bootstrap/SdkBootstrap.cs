@@ -279,7 +279,7 @@ namespace Evmera.Bootstrap
         /// Starts the SDK with the key kept in the settings: the platform, the user data and the
         /// key are checked first, and a failed check is refused with its message.
         /// </summary>
-        internal static void InitializeWithUserData(UserData userData, [Optional] EvmeraLocalFeatures features)
+        internal static void InitializeWithUserData(UserData userData, EvmeraLocalFeatures features = null)
         {
             ConfigureSdk();
             if (!IsPlatformSupported())

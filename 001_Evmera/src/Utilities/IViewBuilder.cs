@@ -1,4 +1,3 @@
-using System.Runtime.InteropServices;
 using Evmera.AdDebug.Views;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,7 +10,7 @@ namespace Evmera.Utilities
 
         Text TitleLabel();
 
-        GameObject SpawnObject(string name, [Optional] GameObject parent);
+        GameObject SpawnObject(string name, GameObject parent = null);
 
         void DestroyObject(GameObject gameObject);
 

@@ -243,11 +243,11 @@ namespace Evmera.Communication.Models {
 		/// giving three retries: 3, then 10, then 30.
 		/// </summary>
 		static SettingsData() {
-			global::System.Collections.Generic.List<int> retryTimes = new global::System.Collections.Generic.List<int>(3);
+			System.Collections.Generic.List<int> retryTimes = new System.Collections.Generic.List<int>(3);
 			retryTimes.Add(3);
 			retryTimes.Add(10);
 			retryTimes.Add(30);
-			global::Evmera.Communication.Models.SettingsData.DEFAULT_HTTP_RETRY_TIMES = retryTimes.ToArray();
+			DEFAULT_HTTP_RETRY_TIMES = retryTimes.ToArray();
 		}
 	}
 }
