@@ -23,11 +23,11 @@ namespace Evmera.AdUnit
 		}
 
 		/// <summary>
-		/// Unlike the X and Y values, the Z value also takes the current vector.
+		/// Unlike the X and Y values, the Z value also takes the current scale.
 		/// </summary>
-		protected override float GetZValue(ViewData viewData, Vector3 vector, float parentScale)
+		protected override float GetZValue(ViewData viewData, Vector3 scale, float parentScale)
 		{
-			return vector.z;
+			return scale.z;
 		}
 	}
 }

@@ -109,7 +109,7 @@ namespace Evmera.AdUnit
 
 		protected abstract float GetYValue(ViewData viewData, float parentScale);
 
-		protected abstract float GetZValue(ViewData viewData, Vector3 vector, float parentScale);
+		protected abstract float GetZValue(ViewData viewData, Vector3 scale, float parentScale);
 
 		/// <summary>
 		/// 16:9 expressed as a float: 16 / 9 = 1.7777778.

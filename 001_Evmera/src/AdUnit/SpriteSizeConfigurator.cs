@@ -22,7 +22,7 @@ namespace Evmera.AdUnit
 			return GetSize(viewData).y / parentScale;
 		}
 
-		protected override float GetZValue(ViewData viewData, Vector3 vector, float parentScale)
+		protected override float GetZValue(ViewData viewData, Vector3 scale, float parentScale)
 		{
 			return ONE;
 		}

@@ -32,9 +32,9 @@ namespace Evmera.AdUnit
 			return GetPixelSize(viewData).y / parentScale;
 		}
 
-		protected override float GetZValue(ViewData viewData, Vector3 vector, float parentScale)
+		protected override float GetZValue(ViewData viewData, Vector3 scale, float parentScale)
 		{
-			return vector.z;
+			return scale.z;
 		}
 
 		private static Vector2 GetPixelSize(ViewData viewData)
