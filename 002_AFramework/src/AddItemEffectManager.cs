@@ -259,6 +259,5 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 				}
 			});
 		}
-		yield break;
 	}
 }

@@ -61,7 +61,6 @@ public class BananaAttack1Manager : MonoBehaviour
 		{
 			base.transform.localScale = new Vector3(-1f, 1f, 1f);
 		}
-		yield break;
 	}
 
 	[SerializeField]

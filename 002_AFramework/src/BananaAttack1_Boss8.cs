@@ -23,7 +23,6 @@ public class BananaAttack1_Boss8 : MonoBehaviour
 			spineHandler.PlayAnimationForState("idle", 0);
 		}
 		this.animator.enabled = true;
-		yield break;
 	}
 
 	private void HideBanana()

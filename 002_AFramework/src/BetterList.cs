@@ -14,7 +14,6 @@ public class BetterList<T>
 			yield return this.buffer[i];
 			i++;
 		}
-		yield break;
 	}
 
 	[DebuggerHidden]

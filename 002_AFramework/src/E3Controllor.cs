@@ -73,7 +73,6 @@ public partial class E3Controllor : MonoBehaviour
 		}
 		this.timeDelayAttack = UnityEngine.Random.Range(2, 5);
 		this._timeDelayAttack = this.timeDelayAttack;
-		yield break;
 	}
 
 	/// <summary>

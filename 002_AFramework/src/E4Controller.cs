@@ -158,7 +158,6 @@ public partial class E4Controller : MonoBehaviour
 		base.transform.DOMoveY(this.posMove.position.y, 1.2f, false);
 		yield return new WaitForSeconds(1.2f);
 		this.checkMove = true;
-		yield break;
 	}
 
 	private void Update()

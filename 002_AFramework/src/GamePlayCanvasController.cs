@@ -154,7 +154,6 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
             yield return new WaitForSeconds(0.1f);
         }
 
-        yield break;
     }
 
     /// <summary>

@@ -102,7 +102,6 @@ public partial class RatePanel : MonoBehaviour
 		this.canRate = true;
 		this.noRateBtn.transform.localScale = new Vector3(1f, 1f, 1f);
 		this.hand.SetActive(true);
-		yield break;
 	}
 
 	[SerializeField]

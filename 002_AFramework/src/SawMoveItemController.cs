@@ -120,7 +120,6 @@ public class SawMoveItemController : MonoBehaviour
         yield return new WaitForSeconds(this.timeStartDelayMove);
         this.isMove = true;
         this.CalculateTimeMove();
-        yield break;
     }
 
     private IEnumerator SetDelayMoveOfTurn()
@@ -129,7 +128,6 @@ public class SawMoveItemController : MonoBehaviour
         yield return new WaitForSeconds(this.timeDelayMoveOfTurn);
         this.isMove = true;
         this.CalculateTimeMove();
-        yield break;
     }
 
     private void CalculateTimeMove()

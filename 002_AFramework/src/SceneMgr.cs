@@ -87,6 +87,5 @@ public class SceneMgr : SingletonMonoBehaviour<SceneMgr>
         }
         // Cleared even when asyncLoad is null, so a later request can run.
         this.isLoading = false;
-        yield break;
     }
 }
