@@ -193,11 +193,7 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 							// Logs amount × value coins once per landing item.
 							StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
 						}
-						Action onUpdateCoinEvent = this.OnUpdateCoinEvent;
-						if (onUpdateCoinEvent != null)
-						{
-							onUpdateCoinEvent();
-						}
+						this.OnUpdateCoinEvent?.Invoke();
 						if (callback != null)
 						{
 							callback();
@@ -223,11 +219,7 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 							StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
 						}
 						// The coin event fires before the caller's callback.
-						Action onUpdateCoinEvent = this.OnUpdateCoinEvent;
-						if (onUpdateCoinEvent != null)
-						{
-							onUpdateCoinEvent();
-						}
+						this.OnUpdateCoinEvent?.Invoke();
 						if (callback != null)
 						{
 							callback();
@@ -248,11 +240,7 @@ public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffect
 					SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_11_TARGET_FLY_TO, 0f);
 					StatisticManager.WriteChangeCoin(amountItem * valueOfOneItem, Loc.Get("GET_GIFT"));
 				}
-				Action onUpdateCoinEvent = this.OnUpdateCoinEvent;
-				if (onUpdateCoinEvent != null)
-				{
-					onUpdateCoinEvent();
-				}
+				this.OnUpdateCoinEvent?.Invoke();
 				if (callback != null)
 				{
 					callback();
