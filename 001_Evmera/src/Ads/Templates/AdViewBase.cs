@@ -265,7 +265,7 @@ namespace Evmera.Ads.Templates
 
         /// <summary>
         /// Nothing is released or reset unless a pending action exists. GetPendingAction also
-        /// disposes pendingWork and calls SetState(2) before returning.
+        /// disposes pendingWork and calls SetState(State2) before returning.
         /// </summary>
         public virtual void StopShowing()
         {
@@ -279,32 +279,32 @@ namespace Evmera.Ads.Templates
             {
                 case -2:
                     return;
-                case -1:
+                case StateNone:
                     this.Release(9);
                     break;
-                case 0:
+                case State0:
                     this.Release(3);
                     break;
-                case 1:
+                case State1:
                     this.Release(6);
                     this.Release(4);
                     break;
-                case 2:
+                case State2:
                     this.Release(5);
                     this.Release(7);
                     break;
-                case 3:
+                case State3:
                     this.Release(13);
                     this.Release(11);
                     break;
-                case 4:
+                case State4:
                     this.Release(8);
                     break;
-                case 5:
+                case State5:
                     this.Release(10);
                     this.Release(12);
                     break;
-                case 6:
+                case State6:
                     this.Release(15);
                     this.Release(16);
                     break;
@@ -317,8 +317,8 @@ namespace Evmera.Ads.Templates
 
         public virtual void Close()
         {
-            // SetState(1) runs before the releases, in the same order SetAdMarkup uses.
-            base.SetState(1);
+            // SetState(State1) runs before the releases, in the same order SetAdMarkup uses.
+            base.SetState(State1);
             this.Release(CloseCode);
             this.Release(RedrawCode);
             this.closed?.Invoke();
@@ -359,7 +359,7 @@ namespace Evmera.Ads.Templates
         public virtual void SetAdMarkup(string markup)
         {
             this.PrepareData();
-            base.SetState(1);
+            base.SetState(State1);
             this.CallJs(LoadMarkupCode, markup);
             this.CallJs(RedrawCode, markup);
         }
@@ -380,7 +380,7 @@ namespace Evmera.Ads.Templates
         }
 
         /// <summary>
-        /// The order matters. pendingWork is disposed and SetState(2) applied first. Subtype-specific releases
+        /// The order matters. pendingWork is disposed and SetState(State2) applied first. Subtype-specific releases
         /// follow, then self-disposal. Update runs before pageLoaded is cleared, and the OnReset hook runs
         /// last on the cleared state.
         /// </summary>
@@ -425,7 +425,7 @@ namespace Evmera.Ads.Templates
                 disposable.Dispose();
             }
             this.pendingWork = null;
-            base.SetState(2);
+            base.SetState(State2);
         }
 
         /// <summary>
@@ -479,7 +479,7 @@ namespace Evmera.Ads.Templates
                 disposable.Dispose();
             }
             this.pendingWork = null;
-            base.SetState(2);
+            base.SetState(State2);
             return disposable != null ? new Action(disposable.Dispose) : null;
         }
 
