@@ -280,11 +280,11 @@ public class SdkStartTests : IDisposable
     public void AndroidDeviceValuesComeThroughTheJavaBridge()
     {
         Android.VolumeKeyListener.RingerVolume = 12;
-        var device = SdkController.Configuration;
+        var device = SdkController.Platform;
 
-        Assert.Equal(12f / 15f, device.GetPurchaseData().Value, 3);
+        Assert.Equal(12f / 15f, device.GetVolumeData().Value, 3);
         string language = null;
-        device.SetPurchaseHandler((value, success, code, message) => language = value);
+        device.RequestSystemLanguage((value, success, code, message) => language = value);
         Assert.Equal(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, language);
         Assert.Equal("GooglePlay", device.StoreName());
     }

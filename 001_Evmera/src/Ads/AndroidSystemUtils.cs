@@ -7,8 +7,8 @@ using Debug = UnityEngine.Debug;
 namespace Evmera.Ads
 {
     /// <summary>
-    /// Android implementation of the platform utilities. Its purchase-named members actually return
-    /// the device language and the sound volume level.
+    /// Android implementation of the platform utilities: the user agent, the device language and the
+    /// sound volume level.
     /// </summary>
     internal class AndroidSystemUtils : EvmeraPlatformBase, IAndroidNativeUtils
     {
@@ -44,7 +44,7 @@ namespace Evmera.Ads
         /// <summary>
         /// The web user agent of the device, from the Java generator created at initialization.
         /// </summary>
-        public override string ProductId()
+        public override string UserAgent()
         {
             return UserAgentGeneratorClass.CallStatic<string>(GetUserAgentMethodName);
         }
@@ -82,7 +82,7 @@ namespace Evmera.Ads
         /// Gets the system language for the method.
         /// </summary>
         /// <param name="onSystemLanguageResult">On system language result.</param>
-        public override void SetPurchaseHandler(Action<string, bool, int, string> onSystemLanguageResult)
+        public override void RequestSystemLanguage(Action<string, bool, int, string> onSystemLanguageResult)
         {
             string systemLanguage = SystemLocaleClass.CallStatic<string>(GetSystemLanguageMethodName);
 
@@ -94,7 +94,7 @@ namespace Evmera.Ads
         /// maximum music volume. For example, music 5, ringer 7, notification 3 and max 15 give
         /// 7/15, about 0.47.
         /// </summary>
-        public override NativeIABData GetPurchaseData()
+        public override NativeIABData GetVolumeData()
         {
             int currentMusicVolume = VolumeKeyObserverClass.CallStatic<int>("GetMusicVolume");
             int currentRingingVolume = VolumeKeyObserverClass.CallStatic<int>("GetRingerVolume");

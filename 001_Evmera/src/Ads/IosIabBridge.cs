@@ -25,7 +25,7 @@ namespace Evmera.Ads
         /// Always reports "undefined" with success false, so callers can tell that no language was
         /// read.
         /// </summary>
-        public override void SetPurchaseHandler(Action<string, bool,  int,string> systemLanguageCallback)
+        public override void RequestSystemLanguage(Action<string, bool,  int,string> systemLanguageCallback)
         {
             systemLanguageCallback("undefined", false,  0, "undefined");
         }
@@ -34,7 +34,7 @@ namespace Evmera.Ads
         /// The error code is 0 but the value is 0 and the message is "undefined", so a zero volume
         /// here does not mean muted.
         /// </summary>
-        public override NativeIABData GetPurchaseData()
+        public override NativeIABData GetVolumeData()
         {
             return new NativeIABData
             {

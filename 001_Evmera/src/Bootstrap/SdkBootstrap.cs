@@ -403,7 +403,7 @@ namespace Evmera.Bootstrap
         internal static void CollectSessionState()
         {
             ApplicationSettings.Instance.UpdateApplicationSettings();
-            if (SdkController.Configuration is IAndroidNativeUtils android && EvmeraSettings.UserData != null)
+            if (SdkController.Platform is IAndroidNativeUtils android && EvmeraSettings.UserData != null)
             {
                 EvmeraSettings.UserData.UpdateIABData(android.RequestIABData());
             }

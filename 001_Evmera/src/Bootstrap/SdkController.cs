@@ -25,7 +25,7 @@ namespace Evmera.Bootstrap
         /// </summary>
         private const int RetryLimit = 4;
 
-        internal static readonly IBillingService Configuration = EvmeraPlatformBase.Create();
+        internal static readonly IPlatformUtils Platform = EvmeraPlatformBase.Create();
 
         internal static Action OnInitialized;
 

@@ -12,7 +12,7 @@ namespace Evmera.Utilities
     /// them the Android context, the initialized state and its handlers. The device values
     /// default to "undefined" where a platform reads none.
     /// </summary>
-    internal abstract class EvmeraPlatformBase : IBillingService
+    internal abstract class EvmeraPlatformBase : IPlatformUtils
     {
         private const string UnityPlayerClassName = "com.unity3d.player.UnityPlayer";
 
@@ -36,7 +36,7 @@ namespace Evmera.Utilities
         /// <summary>
         /// The platform class of the running platform, initialized.
         /// </summary>
-        internal static IBillingService Create()
+        internal static IPlatformUtils Create()
         {
             EvmeraPlatformBase platform = Application.platform == RuntimePlatform.IPhonePlayer ? new IosIabBridge() : (EvmeraPlatformBase)new AndroidSystemUtils();
             platform.OnInitialize();
@@ -53,7 +53,7 @@ namespace Evmera.Utilities
 
         protected abstract void OnHide();
 
-        public virtual string ProductId()
+        public virtual string UserAgent()
         {
             return null;
         }
@@ -73,12 +73,12 @@ namespace Evmera.Utilities
             initialized -= handler;
         }
 
-        public virtual void SetPurchaseHandler(Action<string, bool, int, string> p0)
+        public virtual void RequestSystemLanguage(Action<string, bool, int, string> onSystemLanguageResult)
         {
-            p0("undefined", false, 0, "undefined");
+            onSystemLanguageResult("undefined", false, 0, "undefined");
         }
 
-        public virtual NativeIABData GetPurchaseData()
+        public virtual NativeIABData GetVolumeData()
         {
             return new NativeIABData { ErrorCode = 0, Message = "undefined", Value = 0 };
         }

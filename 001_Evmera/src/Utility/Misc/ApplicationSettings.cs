@@ -29,11 +29,11 @@ namespace Evmera.Utility.Misc
                 screenResolution = new ScreenResolution(Screen.currentResolution),
                 renderPipelineData = EvmeraSettings.GetRenderPipelineData()
             };
-            SdkController.Configuration.SetPurchaseHandler((language, success, code, message) =>
+            SdkController.Platform.RequestSystemLanguage((language, success, code, message) =>
             {
                 model.locale = success ? language : null;
             });
-            model.userAgent = SdkController.Configuration.ProductId();
+            model.userAgent = SdkController.Platform.UserAgent();
             EvmeraSettings.SetHardwareModel(model);
         }
     }

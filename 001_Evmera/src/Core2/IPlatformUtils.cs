@@ -4,9 +4,9 @@ using UnityEngine;
 
 namespace Evmera.Core2
 {
-    internal interface IBillingService
+    internal interface IPlatformUtils
     {
-        string ProductId();
+        string UserAgent();
 
         string StoreName();
 
@@ -14,8 +14,8 @@ namespace Evmera.Core2
 
         void RemoveInitializedHandler(Action handler);
 
-        void SetPurchaseHandler(Action<string, bool, int, string> p0);
+        void RequestSystemLanguage(Action<string, bool, int, string> onSystemLanguageResult);
 
-        NativeIABData GetPurchaseData();
+        NativeIABData GetVolumeData();
     }
 }
