@@ -78,7 +78,7 @@ public class Boss_05 : BossBase
         skeletonAnimation.AnimationState.SetAnimation(0, anim_Idle, true);
     }
 
-    void AddAddressableAudioAttack(int index)
+    void PlayAttackAudio(int index)
     {
         boss_Source.PlayOneShot(boss_Audio[index]);
     }
@@ -102,7 +102,7 @@ public class Boss_05 : BossBase
         numberOfAttack++;
         // The attack sound plays on the call where the count reaches maxAttack (again once the
         // count restarts after the fifth attack).
-        if (numberOfAttack == maxAttack) AddAddressableAudioAttack(0);
+        if (numberOfAttack == maxAttack) PlayAttackAudio(0);
 
         if (currentBossVersion == BossVersion.Normal)
         {
