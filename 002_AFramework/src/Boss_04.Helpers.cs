@@ -106,7 +106,7 @@ public partial class Boss_04
 	}
 
 	// Whether a wall is just ahead.
-	private void CheckGround()
+	private void CheckWall()
 	{
 		this.IsTouchWall = base.CheckFlipXWall(this.IsFlipX ? Vector2.right : Vector2.left);
 	}

@@ -403,8 +403,8 @@ public partial class Boss_04 : BossBase
 
 	private void Update()
 	{
-		this.CheckGround();
-		this.CheckAttack2();
+		this.CheckWall();
+		this.CheckEnrage();
 		if (Application.isEditor && Input.GetKeyDown(KeyCode.A))
 		{
 			base.rb2.velocity = new Vector2(-3f, 5f);
@@ -484,7 +484,7 @@ public partial class Boss_04 : BossBase
 		}
 	}
 
-	private void CheckAttack2()
+	private void CheckEnrage()
 	{
 		if (base.isDie)
 		{
