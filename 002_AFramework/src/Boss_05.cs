@@ -421,7 +421,7 @@ public class Boss_05 : BossBase
             if (currentBossVersion == BossVersion.Normal)
             {
                 // Alpha falls by 1 per second, so from 1 it reaches 0.2 after 0.8 s (1.6 s in
-                // Extreme). vanishStarted keeps Void from being scheduled on every later frame.
+                // Extreme). vanishStarted keeps Vanish from being scheduled on every later frame.
                 opacity -= Time.deltaTime;
                 opacity3 -= Time.deltaTime;
                 sprite.color = new Color(1, 1, 1, opacity);
@@ -431,7 +431,7 @@ public class Boss_05 : BossBase
                     vanishStarted = true;
                     DOVirtual.DelayedCall(1, () =>
                     {
-                        StartCoroutine(Void());
+                        StartCoroutine(Vanish());
                     });
                 }
             }
@@ -446,7 +446,7 @@ public class Boss_05 : BossBase
                     vanishStarted = true;
                     DOVirtual.DelayedCall(1, () =>
                     {
-                        StartCoroutine(Void());
+                        StartCoroutine(Vanish());
                     });
                 }
             }
@@ -490,7 +490,7 @@ public class Boss_05 : BossBase
         }
     }
 
-    IEnumerator Void()
+    IEnumerator Vanish()
     {
         skeletonAnimation.gameObject.SetActive(false);
         rb2.bodyType = RigidbodyType2D.Static;
