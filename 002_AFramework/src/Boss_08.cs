@@ -367,8 +367,8 @@ public class Boss_08 : BossBase
                 c.enabled = false;
             }
             System.Random rnd = new System.Random();
-            // Next excludes the upper bound, so r is 0 to 18. Horizontal drift is (0.5 - r/100) *
-            // 7/3, which is about 1.17 for r = 0 and about 0.75 for r = 18.
+            // Next excludes the upper bound, so roll is 0 to 18. Horizontal drift is (0.5 - roll/100)
+            // * 7/3, which is about 1.17 for roll = 0 and about 0.75 for roll = 18.
             int roll = rnd.Next(0, 19);
             vectorMove = new Vector2((0.5f - (float)roll / 100) * 7 / 3, 0);
             if (currentPhase == (maxPhase - 1))
