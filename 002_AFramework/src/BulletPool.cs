@@ -21,11 +21,11 @@ public class BulletPool : MonoBehaviour
 
 	public GameObject GetBulletPool_1()
 	{
-		foreach (GameObject g in this.pool)
+		foreach (GameObject burst in this.pool)
 		{
-			if (g != null && !g.activeSelf)
+			if (burst != null && !burst.activeSelf)
 			{
-				return g;
+				return burst;
 			}
 		}
 		GameObject created = UnityEngine.Object.Instantiate<GameObject>(this.bulletPool_1Prefab);
