@@ -480,14 +480,14 @@ public class GamePlayCanvasController : SingletonMonoBehaviour<GamePlayCanvasCon
     /// <summary>
     /// Gives the gem counter's transform, used as a position target.
     /// </summary>
-    public Transform CollectGem()
+    public Transform GetGemCounter()
     {
         return gemsUI.transform;
     }
 
     public void ShowGemAdd()
     {
-        gemsUI.ShowGemAdd();
+        gemsUI.HideGems();
     }
 
     #endregion

@@ -54,7 +54,7 @@ public class GemItem : MonoBehaviour
         {
             this.isMove = true;
             this.rb2.simulated = false;
-            this.targetMove = GamePlayCanvasController.instance.CollectGem();
+            this.targetMove = GamePlayCanvasController.instance.GetGemCounter();
         }
         if (this.isMove && this.targetMove != null)
         {

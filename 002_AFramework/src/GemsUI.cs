@@ -39,7 +39,7 @@ public class GemsUI : MonoBehaviour
     /// The HIDE trigger starts first, and the panel is hidden 0.5 s later so the animation has time
     /// to play.
     /// </summary>
-    public void ShowGemAdd()
+    public void HideGems()
     {
         this.animator.SetTrigger("HIDE");
         Invoke("HidePanel", 0.5f);
