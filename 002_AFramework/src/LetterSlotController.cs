@@ -60,10 +60,9 @@ public class LetterSlotController : MonoBehaviour
         dotweenAnim.delay = time;
     }
 
-    // Mark letter as collected
-    public void PlayCompleteAim()
+    // The completed word spends this letter's id: it keeps it no more.
+    public void CompleteLetter()
     {
-        // This plays nothing. It only spends this letter's id: the completed word keeps it no more.
         LetterInGameData.SetCompleteLetter(letterIngameInfo.id);
     }
 }

@@ -72,7 +72,7 @@ public class WordInGameManager : SingletonMonoBehaviour<WordInGameManager>
 			LetterSlotController slot = this.listLetterSlotController[i];
 			slot.SetDelayTimeDotweenAnim(slot.maxTimeDelayOfAnim * i / count);
 			slot.ShowTextCollected();
-			slot.PlayCompleteAim();
+			slot.CompleteLetter();
 		}
 	}
 
