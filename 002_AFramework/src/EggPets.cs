@@ -12,7 +12,7 @@ public class EggPets : MonoBehaviour
     void Start()
     {
         skeleton.AnimationState.SetAnimation(0, "idle", true);
-        skeleton.AnimationState.Event += Event;
+        skeleton.AnimationState.Event += HandleAnimationStateEvent;
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ public class EggPets : MonoBehaviour
     /// Signature matches the Spine AnimationState event delegate, taking the track entry and the
     /// fired event.
     /// </summary>
-    void Event(TrackEntry trackEntry, Spine.Event e)
+    void HandleAnimationStateEvent(TrackEntry trackEntry, Spine.Event e)
     {
         SingletonMonoBehaviour<FireController>.Instance.PetOutEgg();
     }
