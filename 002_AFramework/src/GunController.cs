@@ -72,14 +72,14 @@ public class GunController : MonoBehaviour
         }
 
         EventController.OnSFX(ZalnorioConstants.SFX_GL);
-        var go = SimplePool2.Spawn(UiController.instance.bullet, posSpawnBullet.transform.position,
+        var bullet = SimplePool2.Spawn(UiController.instance.bullet, posSpawnBullet.transform.position,
             Quaternion.identity);
         // Because the tween is speed-based, speedBullet is in units per second. For example, 18
         // units at speed 6 takes 3 s, and the next cycle starts only after that.
-        go.transform.DOMoveY(go.transform.position.y + 18, speedBullet).SetSpeedBased().SetEase(Ease.Linear).onComplete =
+        bullet.transform.DOMoveY(bullet.transform.position.y + 18, speedBullet).SetSpeedBased().SetEase(Ease.Linear).onComplete =
             delegate()
             {
-                SimplePool2.Despawn(go);
+                SimplePool2.Despawn(bullet);
                 StartCoroutine(this.DelayLoopShoot());
             };
     }

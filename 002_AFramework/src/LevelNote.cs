@@ -13,34 +13,34 @@ public class LevelNote : MonoBehaviour
     /// </summary>
     public void UpdateImage(LevelType levelType, int levelState)
     {
-        Sprite[] arr;
+        Sprite[] sprites;
 
         if (levelType == LevelType.NORMAL)
         {
-            arr = normal;
+            sprites = normal;
         }
         else if (levelType == LevelType.BOSS)
         {
-            arr = rescue;
+            sprites = rescue;
         }
         else
         {
-            arr = coin;
+            sprites = coin;
         }
 
         // A level passed shows the last sprite, the level reached shows levelState, which must be
         // a valid index, and a level ahead shows the first.
         if (level < WorldProgress.instance.level)
         {
-            GetComponent<Image>().sprite = arr[arr.Length - 1];
+            GetComponent<Image>().sprite = sprites[sprites.Length - 1];
         }
         else if (level == WorldProgress.instance.level)
         {
-            GetComponent<Image>().sprite = arr[levelState];
+            GetComponent<Image>().sprite = sprites[levelState];
         }
         else
         {
-            GetComponent<Image>().sprite = arr[0];
+            GetComponent<Image>().sprite = sprites[0];
         }
     }
 }
