@@ -7,12 +7,12 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 
+/// <summary>
+/// Pools flying reward icons and animates them toward the bars, raising coin events when they
+/// land.
+/// </summary>
 public partial class AddItemEffectManager : SingletonMonoBehaviour<AddItemEffectManager>
 {
-	/// <summary>
-	/// Pools flying reward icons and animates them toward the bars, raising coin events when they
-	/// land.
-	/// </summary>
 	[SerializeField]
 	private Sprite[] itemSprites;
 
