@@ -76,11 +76,11 @@ public class SkillInGame : MonoBehaviour
     }
 
     /// <summary>
-    /// Plays on track 0, with time as the TimeScale. Animation names are the index as text, e.g.
+    /// Plays on track 0 at the given time scale. Animation names are the index as text, e.g.
     /// "4".
     /// </summary>
-    public void SetAnimation(string name, bool loop, float time = 1f)
+    public void SetAnimation(string name, bool loop, float timeScale = 1f)
     {
-        this.itemSkeleton.state.SetAnimation(0, name, loop).TimeScale = time;
+        this.itemSkeleton.state.SetAnimation(0, name, loop).TimeScale = timeScale;
     }
 }

@@ -96,8 +96,8 @@ public class SkinInGame : MonoBehaviour
     /// <summary>
     /// forMagnetActive is not read.
     /// </summary>
-    public void SetAnimation(string name, bool loop, float time = 1f, bool forMagnetActive = false)
+    public void SetAnimation(string name, bool loop, float timeScale = 1f, bool forMagnetActive = false)
     {
-        this.itemSkeleton.state.SetAnimation(0, name, loop).TimeScale = time;
+        this.itemSkeleton.state.SetAnimation(0, name, loop).TimeScale = timeScale;
     }
 }

@@ -651,7 +651,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         print(e.Data.Name);
     }
 
-    public void SetAnimation(string name, bool loop, float time = 1f, Action _callBack = null)
+    public void SetAnimation(string name, bool loop, float timeScale = 1f, Action _callBack = null)
     {
         // Tracks are cleared only when the name changes, but track 0 is set either way. Each call
         // with a callback adds a new Complete handler to the new entry.
@@ -661,7 +661,7 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         }
 
         var entry = playerFire.AnimationState.SetAnimation(0, name, loop);
-        entry.TimeScale = time;
+        entry.TimeScale = timeScale;
 
         if (_callBack != null)
         {
