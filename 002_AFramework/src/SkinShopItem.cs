@@ -173,14 +173,14 @@ public class SkinShopItem : MonoBehaviour
                 headB25.SetActive(skinOn && currentTheme.themeName == "FBLifeFemaleTheme");
                 break;
             case SkinShopType.Weapon:
-                bool before = currentTheme.GetWeapons()[skinIndex].isUnlocked;
+                bool unlocked = currentTheme.GetWeapons()[skinIndex].isUnlocked;
 
 
                 // An owned weapon whose lock still shows (it was unlocked since the last refresh)
                 // plays the unlock sound and shrinks the lock to zero. After hiding it, the lock is
                 // scaled back to one so it looks normal the next time it is shown. Otherwise the
                 // lock shows while the weapon is still locked.
-                if (before && lockObject.activeSelf)
+                if (unlocked && lockObject.activeSelf)
                 {
                     SoundManager.Instance.Play(SoundManager.Instance.unlock);
 
@@ -192,7 +192,7 @@ public class SkinShopItem : MonoBehaviour
                 }
                 else
                 {
-                    lockObject.SetActive(!before);
+                    lockObject.SetActive(!unlocked);
                 }
 
 
@@ -254,11 +254,11 @@ public class SkinShopItem : MonoBehaviour
         UIButtonAudio[] buttons = SkinShopMgr.Instance.GetComponentsInChildren<UIButtonAudio>(true);
         UIElementEffect[] elements = SkinShopMgr.Instance.GetComponentsInChildren<UIElementEffect>(true);
 
-        foreach (UIButtonAudio b in buttons)
-            b.needSave = false;
+        foreach (UIButtonAudio button in buttons)
+            button.needSave = false;
 
-        foreach (UIElementEffect b in elements)
-            b.needSave = false;
+        foreach (UIElementEffect element in elements)
+            element.needSave = false;
 
         playerFire.transform.parent.localScale = Vector3.one * 1.5f;
 

@@ -582,12 +582,12 @@ public class SkinShopMgr : SingletonMonoBehaviour<SkinShopMgr>
         MainThemesData currentTheme = GetSkin();
 
         UIButtonAudio[] buttons = GetComponentsInChildren<UIButtonAudio>(true);
-        foreach (UIButtonAudio b in buttons)
-            b.needSave = false;
+        foreach (UIButtonAudio button in buttons)
+            button.needSave = false;
 
         UIElementEffect[] elements = GetComponentsInChildren<UIElementEffect>(true);
-        foreach (UIElementEffect b in elements)
-            b.needSave = false;
+        foreach (UIElementEffect element in elements)
+            element.needSave = false;
 
 
         playerFire.transform.parent.localScale = 1.5f * Vector3.one;
