@@ -47,8 +47,8 @@ public class tanBang : MonoBehaviour
 
     }
 
-    public void tan(bool b) {
-        tanbang = b;
+    public void tan(bool melting) {
+        tanbang = melting;
     }
 
 }
