@@ -173,10 +173,10 @@ public class StickClashResultPanel : MonoBehaviour
         {
             var sword = allSwordsPrefabs[i];
             var unlockType = (UnlockType)sword.unlockType;
-            var locker = DataStickClashController.Instance().GetUnlockSwordSkin(i);
+            var unlocked = DataStickClashController.Instance().GetUnlockSwordSkin(i);
             // Only unlocked Coin and Ads swords count.
             if (unlockType != UnlockType.Coin && unlockType != UnlockType.Ads) continue;
-            if (locker == 1)
+            if (unlocked == 1)
             {
                 swordsUnlocked++;
             }
