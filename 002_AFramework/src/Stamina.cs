@@ -77,7 +77,7 @@ public partial class Stamina : MonoBehaviour
 	/// <summary>
 	/// The quest the check-in boxes work on; 0 until a quest is taken.
 	/// </summary>
-	private int count;
+	private int questIndex;
 
 	private DateTime dayNow;
 
@@ -265,7 +265,7 @@ public partial class Stamina : MonoBehaviour
 			{
 				{
 					"StartDate",
-					(this.count + 1).ToString()
+					(this.questIndex + 1).ToString()
 				}
 			});
 		}
@@ -412,13 +412,13 @@ public partial class Stamina : MonoBehaviour
 		{
 			if (streakDay == 2)
 			{
-				// Quest must already hold at least Weekly entries and count + 1 entries.
+				// Quest must already hold at least Weekly entries and questIndex + 1 entries.
 				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
 				int weekly = PlayerPrefsX.GetWeekly() - 1;
 				// Weekly minus one, incremented once, is the value just read, so this writes it
 				// back and the streak is unchanged here.
 				PlayerPrefsX.SetWeekly(++weekly);
-				if (this.count == 0)
+				if (this.questIndex == 0)
 				{
 					// Adds 75 coins and flies 15 gold sprites.
 					PlayerPrefs.SetInt("Tongtien", PlayerPrefs.GetInt("Tongtien") + 75);
@@ -430,20 +430,20 @@ public partial class Stamina : MonoBehaviour
 					SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
 					AddItemEffectManager.Instance.ShowItemsSprite(TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
 				}
-				if (this.count >= 1)
+				if (this.questIndex >= 1)
 				{
-					this.Quest[this.count] = this.Quest[this.count].Replace(Loc.Get("QUEST_3"), Loc.Get("QUEST_10"));
+					this.Quest[this.questIndex] = this.Quest[this.questIndex].Replace(Loc.Get("QUEST_3"), Loc.Get("QUEST_10"));
 				}
 				else
 				{
-					if (this.count == 0)
+					if (this.questIndex == 0)
 					{
 						// Replacing the entry's whole text with QUEST_0 sets the entry to QUEST_0.
 						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						this.Quest[this.count] = this.Quest[this.count].Replace(Loc.Get("QUEST_3"), Loc.Get("QUEST_10"));
+						this.Quest[this.questIndex] = this.Quest[this.questIndex].Replace(Loc.Get("QUEST_3"), Loc.Get("QUEST_10"));
 					}
 				}
 				// Only day 2 updates DayLate and returns early.
@@ -455,27 +455,27 @@ public partial class Stamina : MonoBehaviour
 				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
 				int weekly = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++weekly);
-				if (this.count == 1)
+				if (this.questIndex == 1)
 				{
-					this.Quest[this.count] = Loc.Get("QUEST_10");
+					this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					if (this.count == 0)
+					if (this.questIndex == 0)
 					{
 						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						if (this.count >= 2)
+						if (this.questIndex >= 2)
 						{
-							this.Quest[this.count] = Loc.Get("QUEST_10");
+							this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							if (this.count == 1)
+							if (this.questIndex == 1)
 							{
-								this.Quest[this.count] = Loc.Get("QUEST_10");
+								this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 							}
 						}
 					}
@@ -486,27 +486,27 @@ public partial class Stamina : MonoBehaviour
 				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
 				int weekly = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++weekly);
-				if (this.count == 2)
+				if (this.questIndex == 2)
 				{
-					this.Quest[this.count] = Loc.Get("QUEST_10");
+					this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					if (this.count == 0)
+					if (this.questIndex == 0)
 					{
 						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						if (this.count >= 2)
+						if (this.questIndex >= 2)
 						{
-							this.Quest[this.count] = Loc.Get("QUEST_10");
+							this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							if (this.count == 1)
+							if (this.questIndex == 1)
 							{
-								this.Quest[this.count] = Loc.Get("QUEST_10");
+								this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 							}
 						}
 					}
@@ -517,27 +517,27 @@ public partial class Stamina : MonoBehaviour
 				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
 				int weekly = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++weekly);
-				if (this.count == 3)
+				if (this.questIndex == 3)
 				{
-					this.Quest[this.count] = Loc.Get("QUEST_10");
+					this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					if (this.count == 0)
+					if (this.questIndex == 0)
 					{
 						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						if (this.count >= 2)
+						if (this.questIndex >= 2)
 						{
-							this.Quest[this.count] = Loc.Get("QUEST_10");
+							this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							if (this.count == 1)
+							if (this.questIndex == 1)
 							{
-								this.Quest[this.count] = Loc.Get("QUEST_10");
+								this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 							}
 						}
 					}
@@ -548,27 +548,27 @@ public partial class Stamina : MonoBehaviour
 				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
 				int weekly = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++weekly);
-				if (this.count == 4)
+				if (this.questIndex == 4)
 				{
-					this.Quest[this.count] = Loc.Get("QUEST_10");
+					this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					if (this.count == 0)
+					if (this.questIndex == 0)
 					{
 						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						if (this.count >= 2)
+						if (this.questIndex >= 2)
 						{
-							this.Quest[this.count] = Loc.Get("QUEST_10");
+							this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							if (this.count == 1)
+							if (this.questIndex == 1)
 							{
-								this.Quest[this.count] = Loc.Get("QUEST_10");
+								this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 							}
 						}
 					}
@@ -579,27 +579,27 @@ public partial class Stamina : MonoBehaviour
 				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
 				int weekly = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++weekly);
-				if (this.count == 5)
+				if (this.questIndex == 5)
 				{
-					this.Quest[this.count] = Loc.Get("QUEST_10");
+					this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					if (this.count == 0)
+					if (this.questIndex == 0)
 					{
 						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						if (this.count >= 2)
+						if (this.questIndex >= 2)
 						{
-							this.Quest[this.count] = Loc.Get("QUEST_10");
+							this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							if (this.count == 1)
+							if (this.questIndex == 1)
 							{
-								this.Quest[this.count] = Loc.Get("QUEST_10");
+								this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 							}
 						}
 					}
@@ -610,27 +610,27 @@ public partial class Stamina : MonoBehaviour
 				int dayIndex = PlayerPrefsX.GetWeekly() - 1;
 				int weekly = PlayerPrefsX.GetWeekly() - 1;
 				PlayerPrefsX.SetWeekly(++weekly);
-				if (this.count == 6)
+				if (this.questIndex == 6)
 				{
-					this.Quest[this.count] = Loc.Get("QUEST_10");
+					this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					if (this.count == 0)
+					if (this.questIndex == 0)
 					{
 						this.Quest[dayIndex] = this.Quest[dayIndex].Replace(this.Quest[dayIndex], Loc.Get("QUEST_0"));
 					}
 					else
 					{
-						if (this.count >= 2)
+						if (this.questIndex >= 2)
 						{
-							this.Quest[this.count] = Loc.Get("QUEST_10");
+							this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 						}
 						else
 						{
-							if (this.count == 1)
+							if (this.questIndex == 1)
 							{
-								this.Quest[this.count] = Loc.Get("QUEST_10");
+								this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 							}
 						}
 					}
@@ -642,10 +642,10 @@ public partial class Stamina : MonoBehaviour
 			int dayIndex = PlayerPrefsX.GetWeekly() - 1;
 			int weekly = PlayerPrefsX.GetWeekly() - 1;
 			PlayerPrefsX.SetWeekly(++weekly);
-			if (this.count == 0)
+			if (this.questIndex == 0)
 			{
 				this.Quest[dayIndex] = Loc.Get("QUEST_10");
-				this.count = 0;
+				this.questIndex = 0;
 			}
 			else
 			{
@@ -653,19 +653,19 @@ public partial class Stamina : MonoBehaviour
 				Config.addStamina = 15;
 				SoundManager.Instance.PlaySoundEffect(SoundManager.SoundEffect.SFX_08_POINT, 0f);
 				AddItemEffectManager.Instance.ShowItemsSprite(TypeItem.COIN, new Vector3(50f, 235f, 0f), new Vector3(-625f, -75f), 15);
-				if (this.count >= 2)
+				if (this.questIndex >= 2)
 				{
-					this.Quest[this.count] = Loc.Get("QUEST_10");
+					this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 				}
 				else
 				{
-					if (this.count == 1)
+					if (this.questIndex == 1)
 					{
-						this.Quest[this.count] = Loc.Get("QUEST_10");
+						this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 					}
 					else
 					{
-						this.Quest[this.count] = Loc.Get("QUEST_10");
+						this.Quest[this.questIndex] = Loc.Get("QUEST_10");
 					}
 				}
 			}
