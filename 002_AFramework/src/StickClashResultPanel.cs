@@ -258,10 +258,10 @@ public class StickClashResultPanel : MonoBehaviour
             // while the level is 10 or below.
             if (level <= 10)
             {
-                Call();
+                GrantX2Reward();
             }
 
-            void Call()
+            void GrantX2Reward()
             {
                 DataStickClashController.Instance()
                     .GainCoin(GameStickClashManager.Instance.GetStepCoinByLevel(level));
