@@ -173,10 +173,10 @@ public class StickClashResultPanel : MonoBehaviour
         {
             var sword = allSwordsPrefabs[i];
             var unlockType = (UnlockType)sword.unlockType;
-            var locker = DataStickClashController.Instance().GetUnlockSwordSkin(i);
+            var unlocked = DataStickClashController.Instance().GetUnlockSwordSkin(i);
             // Only unlocked Coin and Ads swords count.
             if (unlockType != UnlockType.Coin && unlockType != UnlockType.Ads) continue;
-            if (locker == 1)
+            if (unlocked == 1)
             {
                 swordsUnlocked++;
             }
@@ -258,10 +258,10 @@ public class StickClashResultPanel : MonoBehaviour
             // while the level is 10 or below.
             if (level <= 10)
             {
-                Call();
+                GrantX2Reward();
             }
 
-            void Call()
+            void GrantX2Reward()
             {
                 DataStickClashController.Instance()
                     .GainCoin(GameStickClashManager.Instance.GetStepCoinByLevel(level));
