@@ -38,7 +38,7 @@ namespace Evmera.Utilities
         /// </summary>
         internal static IPlatformUtils Create()
         {
-            EvmeraPlatformBase platform = Application.platform == RuntimePlatform.IPhonePlayer ? new IosIabBridge() : (EvmeraPlatformBase)new AndroidSystemUtils();
+            EvmeraPlatformBase platform = Application.platform == RuntimePlatform.IPhonePlayer ? new IosSystemUtils() : (EvmeraPlatformBase)new AndroidSystemUtils();
             platform.OnInitialize();
             return platform;
         }

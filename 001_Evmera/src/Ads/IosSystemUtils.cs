@@ -4,7 +4,7 @@ using Evmera.Utilities;
 
 namespace Evmera.Ads
 {
-    internal class IosIabBridge : EvmeraPlatformBase
+    internal class IosSystemUtils : EvmeraPlatformBase
     {
         private static readonly IIosNativeUtils nativeUtils = default;
 
