@@ -36,9 +36,9 @@ namespace Evmera.Ads
         /// <summary>
         /// A tap at (x, y) runs the click script in the page.
         /// </summary>
-        public override void Scroll(Vector2 input)
+        public override void Touch(Vector2 point)
         {
-            CallJs(ScriptCode, string.Format(ClickEventScriptTemplate, input.x, input.y));
+            CallJs(ScriptCode, string.Format(ClickEventScriptTemplate, point.x, point.y));
         }
 
         public override void Show()

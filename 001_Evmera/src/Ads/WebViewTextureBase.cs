@@ -122,14 +122,14 @@ namespace Evmera.Ads
         }
 
         /// <summary>
-        /// Forwards scroll input to the Java view as a touch at (x, y); a touch on a link is a
+        /// Forwards the touch to the Java view at (x, y); a touch on a link is a
         /// click that leads there. If no Java object exists yet, it only logs.
         /// </summary>
-        public override void Scroll(Vector2 input)
+        public override void Touch(Vector2 point)
         {
             if (WebViewJavaObject != null)
             {
-                string link = WebViewJavaObject.Call<string>(TouchMethodName, input.x, input.y);
+                string link = WebViewJavaObject.Call<string>(TouchMethodName, point.x, point.y);
                 if (!string.IsNullOrEmpty(link))
                 {
                     RaiseClicked(link);

@@ -46,7 +46,7 @@ namespace Evmera.Core2
 
         void Show();
 
-        void Scroll(Vector2 delta);
+        void Touch(Vector2 point);
 
         void Hide();
 

@@ -97,7 +97,7 @@ namespace Evmera.Ads.Templates
                 Texture page = shown.Value.Thumbnail();
                 if (shown.Key.State == UnitState.Showing && shown.Key.Unit.Configuration.Behavior.AllowInteraction && rect.Contains(position) && page != null)
                 {
-                    shown.Value.Scroll(new Vector2((position.x - rect.x) / rect.width * page.width, (rect.y + rect.height - position.y) / rect.height * page.height));
+                    shown.Value.Touch(new Vector2((position.x - rect.x) / rect.width * page.width, (rect.y + rect.height - position.y) / rect.height * page.height));
                     return;
                 }
             }

@@ -350,7 +350,7 @@ namespace Evmera.Ads.Templates
             }
         }
 
-        public virtual void Scroll(Vector2 delta)
+        public virtual void Touch(Vector2 point)
         {
             this.Show();
             this.Release(HideCode);
