@@ -23,7 +23,7 @@ namespace Evmera.Bootstrap
         /// Starts a new download on every call and does not cancel earlier ones. A late callback
         /// from an older request can therefore overwrite a newer texture.
         /// </summary>
-        public void Reset()
+        public void Load()
         {
             if (Debug.isDebugBuild)
             {

@@ -19,7 +19,7 @@ namespace Evmera.Bootstrap
             Beacons.Of(LifetimeBeacon.Instance).Subscribe((float _) => {
                 foreach (var item in pendingHolders)
                 {
-                    item.Reset();
+                    item.Load();
                 }
                 pendingHolders.Clear();
             });
@@ -29,11 +29,11 @@ namespace Evmera.Bootstrap
         {
             if (LifetimeBeacon.IsActive)
             {
-                holder.Reset();
+                holder.Load();
             }
             else
             {
-                // The same holder can be added more than once and would then be reset once per
+                // The same holder can be added more than once and would then be loaded once per
                 // entry when the list flushes.
                 pendingHolders.Add(holder);
             }
