@@ -87,7 +87,7 @@ namespace Evmera.Ads
                     {
                         continue;
                     }
-                    SdkBootstrap.GetSdkManager().Show(unit, ad.ToAdData());
+                    SdkBootstrap.GetSdkManager().Show(unit, ad.ToAdCreative());
                 }
             }, (code, detail) => logger.Error(detail));
         }

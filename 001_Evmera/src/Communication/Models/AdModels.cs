@@ -26,7 +26,7 @@ namespace Evmera.Communication.Models
         /// Only the first stage is converted; later stages are dropped. Call IsEmpty first, since
         /// stages[0] throws on an empty array.
         /// </summary>
-        public AdCreative ToAdData()
+        public AdCreative ToAdCreative()
         {
             var stageData = stages[0];
             return new AdCreative
@@ -35,7 +35,7 @@ namespace Evmera.Communication.Models
                 AdId = adId,
                 Items = new[]
                 {
-                    stageData.ToAdStage()
+                    stageData.ToAdDescriptor()
                 },
             };
         }
@@ -99,7 +99,7 @@ namespace Evmera.Communication.Models
         /// <summary>
         /// adm is the ad markup and becomes html; url becomes the resource address.
         /// </summary>
-        public AdDescriptor ToAdStage()
+        public AdDescriptor ToAdDescriptor()
         {
             return new AdDescriptor
             {
