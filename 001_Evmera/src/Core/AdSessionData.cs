@@ -1,19 +1,19 @@
 namespace Evmera.Core
 {
 	/// <summary>
-	/// Groups an index, session id and description so they can be passed as one factory argument.
+	/// Groups a unit id, ad id and placement id so they can be passed as one factory argument.
 	/// </summary>
 	internal struct AdSessionData
 	{
-		internal int Index;
-		internal string SessionId;
-		internal string Description;
+		internal int UnitId;
+		internal string AdId;
+		internal string PlacementId;
 
-		internal AdSessionData(int index, string sessionId, string description)
+		internal AdSessionData(int unitId, string adId, string placementId)
 		{
-			Index = index;
-			SessionId = sessionId;
-			Description = description;
+			UnitId = unitId;
+			AdId = adId;
+			PlacementId = placementId;
 		}
 	}
 }

@@ -8,16 +8,16 @@ namespace Evmera.Core
 	/// </summary>
 	internal class AdSessionFactory : IFactory<WebViewAd, RenderType, AdSessionData>
 	{
-		public WebViewAd Create(RenderType renderType, AdSessionData adSessionDataDescription)
+		public WebViewAd Create(RenderType renderType, AdSessionData sessionData)
 		{
 			switch (renderType)
 			{
 				case RenderType.Sprite:
-					return new TimedAd(adSessionDataDescription);
+					return new TimedAd(sessionData);
 				case RenderType.UI:
-					return new UnifiedAd(adSessionDataDescription);
+					return new UnifiedAd(sessionData);
 				default:
-					return new WebViewAd(adSessionDataDescription);
+					return new WebViewAd(sessionData);
 			}
 		}
 	}

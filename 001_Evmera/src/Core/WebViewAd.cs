@@ -21,14 +21,14 @@ namespace Evmera.Core
 
         public WebViewAd(AdSessionData data)
         {
-            Index = data.Index;
-            AdId = data.SessionId;
-            PlacementId = data.Description;
+            UnitId = data.UnitId;
+            AdId = data.AdId;
+            PlacementId = data.PlacementId;
             Log = new VisibilityLog();
             Log.Reset();
         }
 
-        public int Index { get; }
+        public int UnitId { get; }
 
         public string AdId { get; }
 
