@@ -277,7 +277,7 @@ public class SdkAdUnitsTests : IDisposable
         Assert.Equal(1, java.Draws);
         Material material = unit.GetComponent<SpriteRenderer>().sharedMaterial;
         Assert.Equal("com.Unity.android.1024x576OES.Texture", material.mainTexture.name);
-        AdViewBase view = SdkBootstrap.GetSdkManager().GetView(unit.Ad);
+        AdViewBase view = SdkBootstrap.GetAdPresenter().GetView(unit.Ad);
         Assert.Same(material.mainTexture, view.Thumbnail());
         Engine.Run(3.1f);
         Assert.Equal(2, java.Draws);
@@ -321,7 +321,7 @@ public class SdkAdUnitsTests : IDisposable
         StartBehindTheKeyCheck();
         Pump(() => unit.Ad != null && unit.Ad.State == UnitState.Showing);
         WebViewAd ad = unit.Ad;
-        AdViewBase view = SdkBootstrap.GetSdkManager().GetView(ad);
+        AdViewBase view = SdkBootstrap.GetAdPresenter().GetView(ad);
         Android.EvmeraWebView java = Android.EvmeraWebView.Last;
 
         SceneManager.LoadScene("Menu");
@@ -347,7 +347,7 @@ public class SdkAdUnitsTests : IDisposable
         StartBehindTheKeyCheck();
         Pump(() => unit.Ad != null && unit.Ad.State == UnitState.Showing);
 
-        Assert.IsType<Evmera.Ads.TouchEventInjector>(SdkBootstrap.GetSdkManager().GetView(unit.Ad));
+        Assert.IsType<Evmera.Ads.TouchEventInjector>(SdkBootstrap.GetAdPresenter().GetView(unit.Ad));
         Texture shown = unit.GetComponent<SpriteRenderer>().sprite.texture;
         Assert.Equal((576, 1024), (shown.width, shown.height));
     }

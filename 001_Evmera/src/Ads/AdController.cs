@@ -83,11 +83,11 @@ namespace Evmera.Ads
                 foreach (AdModel ad in response.data.ads ?? new AdModel[0])
                 {
                     BaseUnit unit = units.FirstOrDefault(candidate => candidate != null && candidate.Id == ad.adUnitId);
-                    if (unit == null || ad.stages == null || ad.IsEmpty() || SdkBootstrap.GetSdkManager() == null)
+                    if (unit == null || ad.stages == null || ad.IsEmpty() || SdkBootstrap.GetAdPresenter() == null)
                     {
                         continue;
                     }
-                    SdkBootstrap.GetSdkManager().Show(unit, ad.ToAdCreative());
+                    SdkBootstrap.GetAdPresenter().Show(unit, ad.ToAdCreative());
                 }
             }, (code, detail) => logger.Error(detail));
         }

@@ -389,9 +389,9 @@ namespace Evmera.Bootstrap
             GameObject host = GetHostObject();
             UnityEngine.Object.DontDestroyOnLoad(host);
             SetAdService(host.AddComponent<AdController>());
-            SetSdkManager(host.AddComponent<AdPresenter>());
+            SetAdPresenter(host.AddComponent<AdPresenter>());
             SetEventsRelay(host.AddComponent<MonoBehaviorEventsManager>());
-            SetSessionControl(host.AddComponent<CommandBufferInjector>());
+            SetCommandBufferInjector(host.AddComponent<CommandBufferInjector>());
             GetEventsRelay().ApplicationPaused += SetPaused;
             host.GetComponent<QuitHandler>().Quitting += OnApplicationQuit;
             EvmeraSettings.SetMainCamera(Camera.main);
@@ -433,9 +433,9 @@ namespace Evmera.Bootstrap
             }
             Shared.hostObject = null;
             SetAdService(null);
-            SetSdkManager(null);
+            SetAdPresenter(null);
             SetEventsRelay(null);
-            SetSessionControl(null);
+            SetCommandBufferInjector(null);
             ResetState();
         }
 
@@ -551,12 +551,12 @@ namespace Evmera.Bootstrap
         }
 
         [CanBeNull]
-        public static AdPresenter GetSdkManager()
+        public static AdPresenter GetAdPresenter()
         {
             return Shared.adPresenter;
         }
 
-        private static void SetSdkManager(AdPresenter adPresenter)
+        private static void SetAdPresenter(AdPresenter adPresenter)
         {
             Shared.adPresenter = adPresenter;
         }
@@ -573,12 +573,12 @@ namespace Evmera.Bootstrap
         }
 
         [CanBeNull]
-        public static CommandBufferInjector GetSessionControl()
+        public static CommandBufferInjector GetCommandBufferInjector()
         {
             return Shared.commandBufferInjector;
         }
 
-        private static void SetSessionControl(CommandBufferInjector commandBufferInjector)
+        private static void SetCommandBufferInjector(CommandBufferInjector commandBufferInjector)
         {
             Shared.commandBufferInjector = commandBufferInjector;
         }
