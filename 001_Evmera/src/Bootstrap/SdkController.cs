@@ -201,7 +201,7 @@ namespace Evmera.Bootstrap
             return SdkController.FindTypeInAssembly(executingAssembly, typeName) ?? (SdkController.FindTypeInAssembly(callingAssembly, typeName) ?? SdkController.FindTypeInAssembly(entryAssembly, typeName));
         }
 
-        public static T CreateObject<T>(Type type)
+        public static T FindObject<T>(Type type)
         {
             return UnityEngine.Object.FindObjectOfType(type) is T found ? found : default(T);
         }
