@@ -52,14 +52,14 @@ namespace Evmera.Compute
 			currentIndex = (currentIndex + 1) % SnapshotCount;
 			if (AllReady(frameIndices))
 			{
-				Process(CreateProcessor());
+				Process(GetOldestSnapshot());
 			}
 		}
 
 		/// <summary>
 		/// The oldest snapshot, next in the ring.
 		/// </summary>
-		private IDataProcessor CreateProcessor()
+		private IDataProcessor GetOldestSnapshot()
 		{
 			return snapshots[currentIndex];
 		}
@@ -86,10 +86,10 @@ namespace Evmera.Compute
 		}
 
 		/// <summary>
-		/// The isSent flag travels with the fill map so the caller can tell whether the readback
+		/// The succeeded flag travels with the fill map so the caller can tell whether the readback
 		/// delivered data.
 		/// </summary>
-		private void OnReadbackCompleted(float[] fillMap, bool isSent)
+		private void OnReadbackCompleted(float[] fillMap, bool succeeded)
 		{
 			Action<IEnumerable<AdBase>> callback = fillProvided;
 			fillProvided = null;
@@ -97,7 +97,7 @@ namespace Evmera.Compute
 			{
 				return;
 			}
-			if (!isSent || fillMap == null)
+			if (!succeeded || fillMap == null)
 			{
 				callback(new AdBase[0]);
 				return;
