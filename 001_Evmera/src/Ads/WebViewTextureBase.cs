@@ -166,15 +166,14 @@ namespace Evmera.Ads
 
             OES_Debug.Log($"Start Texture a creation");
 
-            const string fileURL = "com.evmera.android.OES.Texture";
+            const string outputTextureName = "com.evmera.android.OES.Texture";
             var viewTexture = new RenderTexture(Width, Height, 0, RenderTextureFormat.ARGB32);
             SetOutputTexture(Texture2D.CreateExternalTexture(Width, Height, TextureFormat.RGBA32, false, false, new IntPtr(textureId)));
-            GetOutputTexture().name = fileURL;
+            GetOutputTexture().name = outputTextureName;
             GetOutputTexture().filterMode = FilterMode.Bilinear;
             viewTexture.name = "com.Unity.android." + Width + "x" + Height + "OES.Texture";
             SetRenderTexture(viewTexture);
-            Texture texture = GetOutputTexture();
-            ExternalTextureCopier.CopyTexture(texture, GetRenderTexture());
+            ExternalTextureCopier.CopyTexture(GetOutputTexture(), GetRenderTexture());
             SetTexture(viewTexture);
             // A UI unit has no renderer: it takes the texture from the view's thumbnail.
             if (TargetRenderer == null)
