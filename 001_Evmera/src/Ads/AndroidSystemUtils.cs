@@ -23,7 +23,7 @@ namespace Evmera.Ads
         private const string GetUserAgentMethodName = "GetUserAgent";
 
         private static readonly AndroidJavaClass SystemLocaleClass = new AndroidJavaClass(SystemLocaleClassName);
-        private static readonly AndroidJavaClass VolumeKeyObserverClass = new AndroidJavaClass(VolumeKeyListenerClassName);
+        private static readonly AndroidJavaClass VolumeKeyListenerClass = new AndroidJavaClass(VolumeKeyListenerClassName);
         private static readonly AndroidJavaClass UserAgentGeneratorClass = new AndroidJavaClass(UserAgentGeneratorClassName);
         private static readonly IAndroidNativeUtils Instance = new AndroidSystemUtils();
 
@@ -96,11 +96,11 @@ namespace Evmera.Ads
         /// </summary>
         public override NativeIABData GetVolumeData()
         {
-            int currentMusicVolume = VolumeKeyObserverClass.CallStatic<int>("GetMusicVolume");
-            int currentRingingVolume = VolumeKeyObserverClass.CallStatic<int>("GetRingerVolume");
-            int currentNotificationVolume = VolumeKeyObserverClass.CallStatic<int>("GetNotificationVolume");
+            int currentMusicVolume = VolumeKeyListenerClass.CallStatic<int>("GetMusicVolume");
+            int currentRingingVolume = VolumeKeyListenerClass.CallStatic<int>("GetRingerVolume");
+            int currentNotificationVolume = VolumeKeyListenerClass.CallStatic<int>("GetNotificationVolume");
 
-            int max = VolumeKeyObserverClass.CallStatic<int>("GetMaxMusicVolume");
+            int max = VolumeKeyListenerClass.CallStatic<int>("GetMaxMusicVolume");
             // Each stream is divided by the music maximum, so a stream with a larger range can
             // push the result above 1.
             float volumeLevel = MathF.Max(MathF.Max(currentMusicVolume / (float)max, currentRingingVolume / (float)max), currentNotificationVolume / (float)max);
