@@ -386,7 +386,7 @@ namespace Evmera.Ads.Templates
         /// </summary>
         public virtual void Reset()
         {
-            this.Initialize();
+            this.StopPendingWork();
             this.Release(6);
             this.Release(4);
             // Views of type IIosView release 21; all other views release 9.
@@ -417,7 +417,7 @@ namespace Evmera.Ads.Templates
         {
         }
 
-        protected void Initialize()
+        protected void StopPendingWork()
         {
             IDisposable disposable = this.pendingWork as IDisposable;
             if (disposable != null)
@@ -434,7 +434,7 @@ namespace Evmera.Ads.Templates
         /// </summary>
         private void ResetInternal()
         {
-            this.Initialize();
+            this.StopPendingWork();
             this.Release(6);
             this.Release(4);
             if (this is IIosView)
