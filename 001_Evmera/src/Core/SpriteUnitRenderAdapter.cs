@@ -25,26 +25,26 @@ namespace Evmera.Core
 		/// <summary>
 		/// Distance from the main camera.
 		/// </summary>
-		protected override float GetDistance(SpriteUnitRenderer unitHandler)
+		protected override float GetDistance(SpriteUnitRenderer renderer)
 		{
-			return LazyLoad.CameraPositionHolder.GetDistanceToCamera(unitHandler.SpriteRenderer.transform.position);
+			return LazyLoad.CameraPositionHolder.GetDistanceToCamera(renderer.SpriteRenderer.transform.position);
 		}
 
 		/// <summary>
 		/// The sprite's world box (its scale around its position) on screen.
 		/// </summary>
-		protected override Rect GetBounds(SpriteUnitRenderer unitHandler)
+		protected override Rect GetBounds(SpriteUnitRenderer renderer)
 		{
-			Transform transform = unitHandler.SpriteRenderer.transform;
+			Transform transform = renderer.SpriteRenderer.transform;
 			return GetScreenRect(Camera.main, transform.position, transform.lossyScale);
 		}
 
 		/// <summary>
 		/// The sprite's sorting order: higher draws in front.
 		/// </summary>
-		protected override int GetLayerIndex(SpriteUnitRenderer unitHandler)
+		protected override int GetLayerIndex(SpriteUnitRenderer renderer)
 		{
-			return unitHandler.SpriteRenderer.sortingOrder;
+			return renderer.SpriteRenderer.sortingOrder;
 		}
 	}
 }

@@ -25,15 +25,15 @@ namespace Evmera.Core
 		/// <summary>
 		/// The sibling index: a later sibling draws in front.
 		/// </summary>
-		protected override int GetLayerIndex(UIUnitRenderer unitHandler)
+		protected override int GetLayerIndex(UIUnitRenderer renderer)
 		{
-			return unitHandler.Image.transform.GetSiblingIndex();
+			return renderer.Image.transform.GetSiblingIndex();
 		}
 
 		/// <summary>
 		/// UI draws over the scene, at no distance.
 		/// </summary>
-		protected override float GetDistance(UIUnitRenderer unitHandler)
+		protected override float GetDistance(UIUnitRenderer renderer)
 		{
 			return 0f;
 		}
@@ -41,9 +41,9 @@ namespace Evmera.Core
 		/// <summary>
 		/// The rect around its position, in screen pixels (an overlay canvas).
 		/// </summary>
-		protected override Rect GetBounds(UIUnitRenderer unitHandler)
+		protected override Rect GetBounds(UIUnitRenderer renderer)
 		{
-			RectTransform rectTransform = unitHandler.Image.rectTransform;
+			RectTransform rectTransform = renderer.Image.rectTransform;
 			Vector3 position = rectTransform.position;
 			Vector2 size = new Vector2(rectTransform.sizeDelta.x * rectTransform.lossyScale.x, rectTransform.sizeDelta.y * rectTransform.lossyScale.y);
 			return new Rect(position.x - size.x / 2f, position.y - size.y / 2f, size.x, size.y);

@@ -12,11 +12,11 @@ namespace Evmera.Core
     {
         protected abstract void Assign(Rect[] rects, TAd[] ads);
 
-        protected abstract float GetDistance(TRenderer unitHandler);
+        protected abstract float GetDistance(TRenderer renderer);
 
-        protected abstract Rect GetBounds(TRenderer unitHandler);
+        protected abstract Rect GetBounds(TRenderer renderer);
 
-        protected abstract int GetLayerIndex(TRenderer unitHandler);
+        protected abstract int GetLayerIndex(TRenderer renderer);
 
         /// <summary>
         /// Passes the ads whose units draw with this kind of renderer; returns them in the order
