@@ -23,7 +23,7 @@ namespace Evmera.Core2
 		/// </summary>
 		private static IAdEvents CreateView(RatioEntry size)
 		{
-			int index = AdViewBase.GetDefaultIndex() + 1;
+			int index = AdViewBase.GetLastIndex() + 1;
 			switch (Application.platform)
 			{
 				case RuntimePlatform.Android:

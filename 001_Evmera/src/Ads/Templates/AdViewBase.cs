@@ -124,14 +124,14 @@ namespace Evmera.Ads.Templates
 			this.adSize = size;
 		}
 
-		public static int GetDefaultIndex()
+		public static int GetLastIndex()
 		{
-			return AdViewBase.defaultIndex;
+			return AdViewBase.lastIndex;
 		}
 
-		protected static void SetDefaultIndex(int index)
+		protected static void SetLastIndex(int index)
 		{
-			AdViewBase.defaultIndex = index;
+			AdViewBase.lastIndex = index;
 		}
 
 		/// <summary>
@@ -162,7 +162,7 @@ namespace Evmera.Ads.Templates
         protected AdViewBase(RatioEntry size, int index) : this(size)
         {
             AdViewBase.views[index] = this;
-            AdViewBase.SetDefaultIndex(index);
+            AdViewBase.SetLastIndex(index);
         }
 
         internal static AdViewBase GetView(int index)
@@ -535,7 +535,7 @@ namespace Evmera.Ads.Templates
 
         private const int State0 = 0;
 
-        private static int defaultIndex;
+        private static int lastIndex;
 
         private const int State2 = 2;
 
