@@ -21,7 +21,7 @@ namespace Evmera.Ads
         private IntPtr webViewHandle;
         private Texture2D webViewTexture;
 
-        public TouchEventInjector(RatioEntry config) : base(config)
+        public TouchEventInjector(RatioEntry size) : base(size)
         {
         }
 

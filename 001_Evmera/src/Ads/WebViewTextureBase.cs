@@ -52,7 +52,7 @@ namespace Evmera.Ads
             renderTexture = value;
         }
 
-        protected WebViewTextureBase(RatioEntry config, int index) : base(config, index)
+        protected WebViewTextureBase(RatioEntry size, int index) : base(size, index)
         {
             WebViewJavaObject = new AndroidJavaObject(WebViewClassName);
         }

@@ -9,7 +9,7 @@ namespace Evmera.Compute
     /// </summary>
     internal class AndroidWebViewTexture : WebViewTextureBase
     {
-        public AndroidWebViewTexture(RatioEntry config, int index) : base(config, index)
+        public AndroidWebViewTexture(RatioEntry size, int index) : base(size, index)
         {
         }
 

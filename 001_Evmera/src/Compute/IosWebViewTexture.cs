@@ -9,7 +9,7 @@ namespace Evmera.Compute
     /// </summary>
     internal class IosWebViewTexture : WebViewTextureBase, IIosView
     {
-        public IosWebViewTexture(RatioEntry config, int index) : base(config, index)
+        public IosWebViewTexture(RatioEntry size, int index) : base(size, index)
         {
         }
 
