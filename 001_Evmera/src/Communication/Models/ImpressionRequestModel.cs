@@ -17,14 +17,14 @@ namespace Evmera.Communication.Models
         public int lightCondition { get; set; }
         public string adPlacementId { get; set; }
 
-        public ImpressionRequestModel(WebViewAd sessionData)
+        public ImpressionRequestModel(WebViewAd ad)
             : base("ad-impression")
         {
-            adId = sessionData.AdId;
-            fovCoverage = sessionData.FovCoverage;
-            blockingOpacity = sessionData.BlockingOpacity;
-            lightCondition = sessionData.LightCondition;
-            adPlacementId = sessionData.PlacementId;
+            adId = ad.AdId;
+            fovCoverage = ad.FovCoverage;
+            blockingOpacity = ad.BlockingOpacity;
+            lightCondition = ad.LightCondition;
+            adPlacementId = ad.PlacementId;
         }
     }
 }

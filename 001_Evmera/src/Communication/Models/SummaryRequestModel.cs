@@ -24,17 +24,17 @@ namespace Evmera.Communication.Models
         /// Chaining to this() zeroes every auto-property first, as a struct constructor needs
         /// before assigning them.
         /// </summary>
-        public SummaryData(WebViewAd sessionData) : this()
+        public SummaryData(WebViewAd ad) : this()
         {
-            adId = sessionData.AdId;
-            totalViewTime = sessionData.TotalViewTime;
-            totalLiveTime = sessionData.TotalLiveTime;
-            totalRenderedOnScreenTime = sessionData.TotalRenderedOnScreenTime;
-            lengthOfRegisteredViewSegment = sessionData.LongestViewSegment;
-            totalTimeInWebView = sessionData.TotalTimeInWebView;
-            averageFOV = sessionData.AverageFov;
-            maxFOV = sessionData.MaxFov;
-            bounceBack = sessionData.BounceBack;
+            adId = ad.AdId;
+            totalViewTime = ad.TotalViewTime;
+            totalLiveTime = ad.TotalLiveTime;
+            totalRenderedOnScreenTime = ad.TotalRenderedOnScreenTime;
+            lengthOfRegisteredViewSegment = ad.LongestViewSegment;
+            totalTimeInWebView = ad.TotalTimeInWebView;
+            averageFOV = ad.AverageFov;
+            maxFOV = ad.MaxFov;
+            bounceBack = ad.BounceBack;
         }
     }
     internal class SummaryRequestModel : SignedRequestModel
