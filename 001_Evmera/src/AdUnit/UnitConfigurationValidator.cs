@@ -8,9 +8,9 @@ namespace Evmera.AdUnit
 	/// </summary>
 	public static class UnitConfigurationValidator
 	{
-		public static bool IsSizeValid(float meshSize)
+		public static bool IsSizeValid(float size)
 		{
-			return meshSize >= MINIMUM_SCALE;
+			return size >= MINIMUM_SCALE;
 		}
 		public static bool IsValidMesh(Mesh mesh)
 		{

@@ -47,12 +47,12 @@ namespace Evmera.Core
 		}
 
 		/// <summary>
-		/// True once every transition started has been completed (the shared time is the time the
+		/// True once every transition started has been completed (lastTransitionEnd is the time the
 		/// last one ends).
 		/// </summary>
 		protected static bool IsTransitionComplete()
 		{
-			return Time.time >= sharedTime;
+			return Time.time >= lastTransitionEnd;
 		}
 
 		private void SetTransitionFlag(bool value)
@@ -131,7 +131,7 @@ namespace Evmera.Core
 			if (value)
 			{
 				ResetTransition();
-				sharedTime = Mathf.Max(sharedTime, Time.time + TransitionDuration);
+				lastTransitionEnd = Mathf.Max(lastTransitionEnd, Time.time + TransitionDuration);
 			}
 		}
 
@@ -260,7 +260,7 @@ namespace Evmera.Core
 		/// <summary>
 		/// Static, so every ad unit shares this one value.
 		/// </summary>
-		private static float sharedTime;
+		private static float lastTransitionEnd;
 
 		protected float Progress;
 
