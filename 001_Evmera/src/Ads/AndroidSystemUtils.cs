@@ -62,7 +62,7 @@ namespace Evmera.Ads
         /// </summary>
         public NativeIABData RequestIABData()
         {
-            NativeIABData data = Bootstrap.SdkController.LoadIabData();
+            NativeIABData data = Bootstrap.SdkController.CreateNeutralIabData();
             AndroidJavaObject preferences = new AndroidJavaClass(PreferenceManagerClassName).CallStatic<AndroidJavaObject>("getDefaultSharedPreferences", Context);
             data.TcString = preferences.Call<string>("getString", "IABTCF_TCString", "");
             data.UsPrivacyString = preferences.Call<string>("getString", "IABUSPrivacy_String", "");

@@ -39,7 +39,7 @@ namespace Evmera.Bootstrap
         /// Builds an IAB record with empty strings, zero counters and only the two true flags set.
         /// This acts as the neutral starting state before real consent data arrives.
         /// </summary>
-        internal static NativeIABData LoadIabData()
+        internal static NativeIABData CreateNeutralIabData()
         {
             return new NativeIABData
             {
