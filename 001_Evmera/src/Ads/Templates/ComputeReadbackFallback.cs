@@ -30,14 +30,14 @@ namespace Evmera.Ads.Templates
 			CurrentState = ReadbackState.Pending;
 		}
 
-		private void OnReadbackDone(AsyncGPUReadbackRequest asyncGPUReadbackRequest)
+		private void OnReadbackDone(AsyncGPUReadbackRequest request)
 		{
-			if (asyncGPUReadbackRequest.hasError)
+			if (request.hasError)
 			{
 				NotifyResult(null, false);
 				return;
 			}
-			NotifyResult(asyncGPUReadbackRequest.GetData<float>().ToArray(), true);
+			NotifyResult(request.GetData<float>().ToArray(), true);
 		}
 
 		private static void NotifyResult(float[] fillMap, bool succeeded)
