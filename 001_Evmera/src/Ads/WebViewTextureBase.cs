@@ -52,7 +52,7 @@ namespace Evmera.Ads
             renderTexture = value;
         }
 
-        protected WebViewTextureBase(RatioEntry config, int index) : base(config, index)
+        protected WebViewTextureBase(RatioEntry size, int index) : base(size, index)
         {
             WebViewJavaObject = new AndroidJavaObject(WebViewClassName);
         }
@@ -122,14 +122,14 @@ namespace Evmera.Ads
         }
 
         /// <summary>
-        /// Forwards scroll input to the Java view as a touch at (x, y); a touch on a link is a
+        /// Forwards the touch to the Java view at (x, y); a touch on a link is a
         /// click that leads there. If no Java object exists yet, it only logs.
         /// </summary>
-        public override void Scroll(Vector2 input)
+        public override void Touch(Vector2 point)
         {
             if (WebViewJavaObject != null)
             {
-                string link = WebViewJavaObject.Call<string>(TouchMethodName, input.x, input.y);
+                string link = WebViewJavaObject.Call<string>(TouchMethodName, point.x, point.y);
                 if (!string.IsNullOrEmpty(link))
                 {
                     RaiseClicked(link);
@@ -166,15 +166,14 @@ namespace Evmera.Ads
 
             OES_Debug.Log($"Start Texture a creation");
 
-            const string fileURL = "com.evmera.android.OES.Texture";
+            const string outputTextureName = "com.evmera.android.OES.Texture";
             var viewTexture = new RenderTexture(Width, Height, 0, RenderTextureFormat.ARGB32);
             SetOutputTexture(Texture2D.CreateExternalTexture(Width, Height, TextureFormat.RGBA32, false, false, new IntPtr(textureId)));
-            GetOutputTexture().name = fileURL;
+            GetOutputTexture().name = outputTextureName;
             GetOutputTexture().filterMode = FilterMode.Bilinear;
             viewTexture.name = "com.Unity.android." + Width + "x" + Height + "OES.Texture";
             SetRenderTexture(viewTexture);
-            Texture texture = GetOutputTexture();
-            ExternalTextureCopier.CopyTexture(texture, GetRenderTexture());
+            ExternalTextureCopier.CopyTexture(GetOutputTexture(), GetRenderTexture());
             SetTexture(viewTexture);
             // A UI unit has no renderer: it takes the texture from the view's thumbnail.
             if (TargetRenderer == null)

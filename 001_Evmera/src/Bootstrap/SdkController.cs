@@ -39,7 +39,7 @@ namespace Evmera.Bootstrap
         /// Builds an IAB record with empty strings, zero counters and only the two true flags set.
         /// This acts as the neutral starting state before real consent data arrives.
         /// </summary>
-        internal static NativeIABData LoadIabData()
+        internal static NativeIABData CreateNeutralIabData()
         {
             return new NativeIABData
             {
@@ -201,7 +201,7 @@ namespace Evmera.Bootstrap
             return SdkController.FindTypeInAssembly(executingAssembly, typeName) ?? (SdkController.FindTypeInAssembly(callingAssembly, typeName) ?? SdkController.FindTypeInAssembly(entryAssembly, typeName));
         }
 
-        public static T CreateObject<T>(Type type)
+        public static T FindObject<T>(Type type)
         {
             return UnityEngine.Object.FindObjectOfType(type) is T found ? found : default(T);
         }

@@ -124,14 +124,14 @@ namespace Evmera.Ads.Templates
 			this.adSize = size;
 		}
 
-		public static int GetDefaultIndex()
+		public static int GetLastIndex()
 		{
-			return AdViewBase.defaultIndex;
+			return AdViewBase.lastIndex;
 		}
 
-		protected static void SetDefaultIndex(int index)
+		protected static void SetLastIndex(int index)
 		{
-			AdViewBase.defaultIndex = index;
+			AdViewBase.lastIndex = index;
 		}
 
 		/// <summary>
@@ -162,7 +162,7 @@ namespace Evmera.Ads.Templates
         protected AdViewBase(RatioEntry size, int index) : this(size)
         {
             AdViewBase.views[index] = this;
-            AdViewBase.SetDefaultIndex(index);
+            AdViewBase.SetLastIndex(index);
         }
 
         internal static AdViewBase GetView(int index)
@@ -350,7 +350,7 @@ namespace Evmera.Ads.Templates
             }
         }
 
-        public virtual void Scroll(Vector2 delta)
+        public virtual void Touch(Vector2 point)
         {
             this.Show();
             this.Release(HideCode);
@@ -386,7 +386,7 @@ namespace Evmera.Ads.Templates
         /// </summary>
         public virtual void Reset()
         {
-            this.Initialize();
+            this.StopPendingWork();
             this.Release(6);
             this.Release(4);
             // Views of type IIosView release 21; all other views release 9.
@@ -417,7 +417,7 @@ namespace Evmera.Ads.Templates
         {
         }
 
-        protected void Initialize()
+        protected void StopPendingWork()
         {
             IDisposable disposable = this.pendingWork as IDisposable;
             if (disposable != null)
@@ -434,7 +434,7 @@ namespace Evmera.Ads.Templates
         /// </summary>
         private void ResetInternal()
         {
-            this.Initialize();
+            this.StopPendingWork();
             this.Release(6);
             this.Release(4);
             if (this is IIosView)
@@ -535,7 +535,7 @@ namespace Evmera.Ads.Templates
 
         private const int State0 = 0;
 
-        private static int defaultIndex;
+        private static int lastIndex;
 
         private const int State2 = 2;
 
