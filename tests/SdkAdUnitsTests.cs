@@ -249,8 +249,7 @@ public class SdkAdUnitsTests : IDisposable
         JToken summary = LastBody("post-impression-summary")["impressions"].Single();
         Assert.Equal(unit.Ad.AdId, (string)summary["adId"]);
         Assert.InRange((long)summary["totalViewTime"], 1990, 2100);
-        // The view time sums rounded samples, the segment is rounded once: they may part by a millisecond or two.
-        Assert.InRange((long)summary["lengthOfRegisteredViewSegment"], (long)summary["totalViewTime"] - 2, (long)summary["totalViewTime"] + 2);
+        Assert.Equal((long)summary["totalViewTime"], (long)summary["lengthOfRegisteredViewSegment"]);
         Assert.Equal(4, (int)summary["maxFOV"]);
         Assert.Equal(new[] { unit }, completed);
         Assert.Contains("\"averageExposedArea\":0.04,", unit.Ad.Log.Summarize());

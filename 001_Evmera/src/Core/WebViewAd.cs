@@ -15,6 +15,10 @@ namespace Evmera.Core
 
         private float lastSample = -1f;
 
+        private float viewSeconds;
+
+        private float renderedSeconds;
+
         private int fovSamples;
 
         private long fovSum;
@@ -65,9 +69,9 @@ namespace Evmera.Core
 
         public long TotalLiveTime => liveSince < 0f ? 0L : Milliseconds(Time.realtimeSinceStartup - liveSince);
 
-        public long TotalViewTime { get; private set; }
+        public long TotalViewTime => Milliseconds(viewSeconds);
 
-        public long TotalRenderedOnScreenTime { get; private set; }
+        public long TotalRenderedOnScreenTime => Milliseconds(renderedSeconds);
 
         public long LongestViewSegment { get; private set; }
 
@@ -97,11 +101,11 @@ namespace Evmera.Core
             lastSample = now;
             if (rendered)
             {
-                TotalRenderedOnScreenTime += Milliseconds(seconds);
+                renderedSeconds += seconds;
             }
             if (inView)
             {
-                TotalViewTime += Milliseconds(seconds);
+                viewSeconds += seconds;
                 FovCoverage = fovCoverage;
                 MaxFov = Mathf.Max(MaxFov, fovCoverage);
                 fovSum += fovCoverage;
