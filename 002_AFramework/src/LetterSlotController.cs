@@ -60,7 +60,7 @@ public class LetterSlotController : MonoBehaviour
         dotweenAnim.delay = time;
     }
 
-    // The completed word spends this letter's id: it keeps it no more.
+    // The completed word spends this letter: its saved collection is cleared.
     public void CompleteLetter()
     {
         LetterInGameData.SetCompleteLetter(letterIngameInfo.id);
